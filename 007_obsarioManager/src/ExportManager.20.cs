@@ -1,0 +1,6 @@
+namespace obsario.Manager
+{
+    public partial class ExportManager : BaseManager, IExportManager, In2fManager
+    {
+    }
+}

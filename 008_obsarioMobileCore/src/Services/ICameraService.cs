@@ -1,0 +1,10 @@
+namespace obsario.Mobile.Core.Services
+{
+	/// <summary>
+	/// Sets the platform camera mode before a capture.
+	/// </summary>
+	public interface ICameraService
+	{
+		void SetCameraMode();
+	}
+}

@@ -1,0 +1,9 @@
+namespace obsario.Mobile.Core.ViewModels.Authentication
+{
+    public class MfaCodeViewModel:BaseViewModel
+    {
+        public MfaCodeViewModel()
+        {
+        }
+    }
+}

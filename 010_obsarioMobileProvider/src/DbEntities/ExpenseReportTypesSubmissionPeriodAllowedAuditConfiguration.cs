@@ -1,0 +1,12 @@
+using SQLite;
+
+namespace obsario.Mobile.Provider.DbEntities
+{
+    /// <summary>
+    /// Empty class with no mapped columns.
+    /// </summary>
+    [Table("ExpenseReportTypesSubmissionPeriodAllowedAuditConfigurations")]
+    public class ExpenseReportTypesSubmissionPeriodAllowedAuditConfiguration
+    {
+    }
+}

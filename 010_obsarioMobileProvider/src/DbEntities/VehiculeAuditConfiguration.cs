@@ -1,0 +1,9 @@
+using SQLite;
+
+namespace obsario.Mobile.Provider.DbEntities
+{
+	[Table("VehiculeAuditConfigurations")]
+	public partial class VehiculeAuditConfiguration
+	{
+	}
+}

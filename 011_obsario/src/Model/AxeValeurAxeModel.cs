@@ -1,0 +1,10 @@
+namespace obsario.Model
+{
+    /// <summary>
+    /// Axis value with its parent axis attached.
+    /// </summary>
+    public class AxeValeurAxeModel : AxeValeurModel
+    {
+        public AxeModel Axe{ get; set; }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+
+namespace OBSARIO.RelayedAuthorization.Contracts
+{
+    /// <summary>
+    /// Holds several transactions for one instrument; the reference account is given once for all
+    /// of them.
+    /// </summary>
+    public class PaymentInstrumentTransactionsRequest
+    {
+        private string _payemntInstrumentId = string.Empty;
+        public string PaymentInstrumentId { set => _payemntInstrumentId = value; }
+
+        private Guid _referenceAccountId;
+        public Guid ReferenceAccountId { set => _referenceAccountId = value; }
+
+        /// <summary>
+        /// Starts empty, so a request without transactions carries an empty list.
+        /// </summary>
+        private List<RelayedTransactions> _transactions = new();
+        public List<RelayedTransactions> Transactions { set => _transactions = value; }
+
+
+    }
+}

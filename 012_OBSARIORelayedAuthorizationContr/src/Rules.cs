@@ -1,0 +1,17 @@
+namespace OBSARIO.RelayedAuthorization.Contracts
+{
+    /// <summary>
+    /// Holds one usage limit: a number of days and a number of transactions.
+    /// </summary>
+    public class Rules
+    {
+        /// <summary>
+        /// Both values default to zero when not set.
+        /// </summary>
+        private int _nbrDays = 0;
+        public int NbrDays { set => _nbrDays = value; }
+
+        private int _nbrTransactions = 0;
+        public int NbrTransactions { set => _nbrTransactions = value; }
+    }
+}

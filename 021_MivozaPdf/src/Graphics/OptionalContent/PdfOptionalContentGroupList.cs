@@ -1,0 +1,111 @@
+using System.Collections.ObjectModel;
+using Mivoza.Pdf.Core;
+using Mivoza.Pdf.Core.Cos;
+
+namespace Mivoza.Pdf.Graphics.OptionalContent
+{
+  internal class PdfOptionalContentGroupList : Collection<PdfOptionalContentGroup>
+  {
+    internal PdfOptionalContentGroupList()
+    {
+      cosOCGArray = new PdfCosArray();
+    }
+
+    /// <summary>
+    /// Initializies a new instance of <see cref="PdfOptionalContentGroupList"/> class with specified optional content properties dictionary.
+    /// </summary>
+    /// <param name="cosOCPropertiesDictionary">Optional content properties dictionary.</param>
+    internal PdfOptionalContentGroupList(PdfCosDictionary cosOCPropertiesDictionary)
+    {
+      // If /OCGs is missing, a new array is stored in the dictionary so that later additions are
+      // written back to it.
+      cosOCGArray = cosOCPropertiesDictionary[PdfNames.OCGs] as PdfCosArray;
+      if (cosOCGArray == null)
+      {
+        cosOCGArray = new PdfCosArray();
+        cosOCPropertiesDictionary[PdfNames.OCGs] = cosOCGArray;
+      }
+      for (int i = 0; i < cosOCGArray.Length; i++)
+      {
+        // Entries that are not dictionaries are skipped, so list indexes can differ from indexes
+        // in the array.
+        PdfCosDictionary dictionary = cosOCGArray[i] as PdfCosDictionary;
+        if (dictionary != null)
+        {
+          PdfOptionalContentGroup item = new PdfOptionalContentGroup(dictionary);
+          // Calls the base method so the override does not insert the dictionary into the array a
+          // second time.
+          base.InsertItem(base.Count, item);
+        }
+      }
+    }
+
+    internal PdfCosArray CosOCGArray
+    {
+      get
+      {
+        return cosOCGArray;
+      }
+      set
+      {
+        cosOCGArray = value;
+      }
+    }
+
+    protected override void InsertItem(int index, PdfOptionalContentGroup newItem)
+    {
+      if (IndexOf(newItem) == -1)
+      {
+        base.InsertItem(index, newItem);
+      }
+      // Keeps the array in step with the list. An index past its end appends instead.
+      if (cosOCGArray.IndexOf(newItem.OrderDrive) == -1)
+      {
+        if (index > cosOCGArray.Length)
+        {
+          cosOCGArray.Add(newItem.OrderDrive);
+        }
+        else
+        {
+          cosOCGArray.Insert(index, newItem.OrderDrive);
+        }
+      }
+    }
+
+    protected override void SetItem(int index, PdfOptionalContentGroup newItem)
+    {
+      base.SetItem(index, newItem);
+      // Uses the same index in both, which assumes the list and the array are in the same order.
+      cosOCGArray[index] = newItem.OrderDrive;
+    }
+
+    protected override void RemoveItem(int index)
+    {
+      base.RemoveItem(index);
+      cosOCGArray.RemoveAt(index);
+    }
+
+    protected override void ClearItems()
+    {
+      base.ClearItems();
+      cosOCGArray.Clear();
+    }
+
+    internal PdfOptionalContentGroup GetOptionalContentGroupForCosObject(PdfCosObject cosOCG)
+    {
+      PdfOptionalContentGroup retValue = null;
+      // Looks up by position in the array and reads the list at that index. It returns null when
+      // the object is not in the array.
+      int index = cosOCGArray.IndexOf(cosOCG);
+      if (index != -1)
+      {
+        retValue = this[index];
+      }
+      return retValue;
+    }
+
+    #region Private Fields
+    private PdfCosArray cosOCGArray;
+    #endregion
+  }
+}

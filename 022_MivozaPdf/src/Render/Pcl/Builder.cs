@@ -1,0 +1,37 @@
+using System;
+using Mivoza.Pdf.Core.Cos;
+
+namespace Mivoza.Pdf.Render.Pcl
+{
+	internal class Builder	
+	{
+		internal static double[] SplitPage(PdfCosArray activeValues)
+		{
+			if (activeValues != null)
+			{
+				double[] result = new double[activeValues.Length];
+				for (int i = 0; i < result.Length; i++)
+				{
+					PdfCosNumber value = activeValues[i] as PdfCosNumber;
+					// Every element must be a PdfCosNumber; a non-numeric entry makes the cast
+					// yield null and this dereference throws.
+					result[i] = value.Value;
+				}
+				return result;
+			}
+			else
+			{
+				// A null array yields an empty result rather than null.
+				return new double[0];
+			}
+		}
+	}
+
+	internal class AssemblyInfoAttribute : Attribute
+	{
+		public AssemblyInfoAttribute(string str)
+		{
+
+		}
+	}
+}
