@@ -12,7 +12,7 @@ namespace obsario.Resources {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    public class MobileStrings {
+    public partial class MobileStrings {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

@@ -187,7 +187,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                             {
                                 UserDialogs.Instance.Alert(new AlertConfig
                                 {
-                                    Title = obsarioApp.Warning,
+                                    Title = obsarioApp.WARNING,
                                     OkText = obsarioApp.OK,
                                     Message = MobileStrings("CANNOT_EDIT_EXPENSE_TYPE")
                                 });

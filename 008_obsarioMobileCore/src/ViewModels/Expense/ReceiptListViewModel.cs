@@ -496,7 +496,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 					catch (Exception)
 					{
 						var resources = new ErrorMessagesResource();
-						UserDialogs.Instance.Alert(resources.GetString(nameof(ErrorMessagesResource.NetworkUnreachable), connectedUser.Culture));
+						UserDialogs.Instance.Alert(resources.GetString(nameof(ErrorMessages.NetworkUnreachable), connectedUser.Culture));
 					}
 				});
 			}
