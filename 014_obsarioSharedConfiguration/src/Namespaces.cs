@@ -1,6 +1,7 @@
-// Namespaces the callers import although no type of theirs is used.
-namespace obsario.SharedConfiguration.Abstractions.Services { }
-namespace obsario.SharedConfiguration.Enums { }
-namespace obsario.SharedConfiguration.Implementations { }
-namespace obsario.SharedConfiguration.Parameters { }
-namespace obsario.SharedConfiguration.TaxeService { }
+// Namespaces the callers import although no type of theirs is used; a namespace reaches another
+// assembly only through a type in it.
+namespace obsario.SharedConfiguration.Abstractions.Services { internal static class Namespace { } }
+namespace obsario.SharedConfiguration.Enums { internal static class Namespace { } }
+namespace obsario.SharedConfiguration.Implementations { internal static class Namespace { } }
+namespace obsario.SharedConfiguration.Parameters { internal static class Namespace { } }
+namespace obsario.SharedConfiguration.TaxeService { internal static class Namespace { } }

@@ -1,36 +1,36 @@
 // Namespaces the callers import (`using ZendaNoFramework.X;`, `using DC = ZendaNoFramework.DC;`)
-// although no type of theirs is used.
-namespace ZendaNoFramework.Android { }
-namespace ZendaNoFramework.Base { }
-namespace ZendaNoFramework.Common { }
-namespace ZendaNoFramework.Common.Helpers { }
-namespace ZendaNoFramework.Contract.Parameter { }
-namespace ZendaNoFramework.Converter { }
-namespace ZendaNoFramework.Core { }
-namespace ZendaNoFramework.Core.Attributes { }
-namespace ZendaNoFramework.Core.Cache { }
-namespace ZendaNoFramework.Core.Extension { }
-namespace ZendaNoFramework.Core.Impl { }
-namespace ZendaNoFramework.Core.Logger { }
-namespace ZendaNoFramework.Core.Manager { }
-namespace ZendaNoFramework.Core.Model { }
-namespace ZendaNoFramework.Core.Service { }
-namespace ZendaNoFramework.Core.Utils { }
-namespace ZendaNoFramework.Core.ViewModels { }
-namespace ZendaNoFramework.Core.xml { }
-namespace ZendaNoFramework.DC { }
-namespace ZendaNoFramework.Domain { }
-namespace ZendaNoFramework.Droid { }
-namespace ZendaNoFramework.Droid.Attributes { }
-namespace ZendaNoFramework.EntityFrameworkExcelImport.Helpers { }
-namespace ZendaNoFramework.Exceptions { }
-namespace ZendaNoFramework.Extensions { }
-namespace ZendaNoFramework.Helpers { }
-namespace ZendaNoFramework.Model { }
-namespace ZendaNoFramework.MvvmCross { }
-namespace ZendaNoFramework.Presentation { }
-namespace ZendaNoFramework.Provider.SystemProvider { }
-namespace ZendaNoFramework.Runtime { }
-namespace ZendaNoFramework.Services { }
-namespace ZendaNoFramework.UI { }
-namespace ZendaNoFramework.Utility { }
+// although no type of theirs is used; a namespace reaches another assembly only through a type in it.
+namespace ZendaNoFramework.Android { internal static class Namespace { } }
+namespace ZendaNoFramework.Base { internal static class Namespace { } }
+namespace ZendaNoFramework.Common { internal static class Namespace { } }
+namespace ZendaNoFramework.Common.Helpers { internal static class Namespace { } }
+namespace ZendaNoFramework.Contract.Parameter { internal static class Namespace { } }
+namespace ZendaNoFramework.Converter { internal static class Namespace { } }
+namespace ZendaNoFramework.Core { internal static class Namespace { } }
+namespace ZendaNoFramework.Core.Attributes { internal static class Namespace { } }
+namespace ZendaNoFramework.Core.Cache { internal static class Namespace { } }
+namespace ZendaNoFramework.Core.Extension { internal static class Namespace { } }
+namespace ZendaNoFramework.Core.Impl { internal static class Namespace { } }
+namespace ZendaNoFramework.Core.Logger { internal static class Namespace { } }
+namespace ZendaNoFramework.Core.Manager { internal static class Namespace { } }
+namespace ZendaNoFramework.Core.Model { internal static class Namespace { } }
+namespace ZendaNoFramework.Core.Service { internal static class Namespace { } }
+namespace ZendaNoFramework.Core.Utils { internal static class Namespace { } }
+namespace ZendaNoFramework.Core.ViewModels { internal static class Namespace { } }
+namespace ZendaNoFramework.Core.xml { internal static class Namespace { } }
+namespace ZendaNoFramework.DC { internal static class Namespace { } }
+namespace ZendaNoFramework.Domain { internal static class Namespace { } }
+namespace ZendaNoFramework.Droid { internal static class Namespace { } }
+namespace ZendaNoFramework.Droid.Attributes { internal static class Namespace { } }
+namespace ZendaNoFramework.EntityFrameworkExcelImport.Helpers { internal static class Namespace { } }
+namespace ZendaNoFramework.Exceptions { internal static class Namespace { } }
+namespace ZendaNoFramework.Extensions { internal static class Namespace { } }
+namespace ZendaNoFramework.Helpers { internal static class Namespace { } }
+namespace ZendaNoFramework.Model { internal static class Namespace { } }
+namespace ZendaNoFramework.MvvmCross { internal static class Namespace { } }
+namespace ZendaNoFramework.Presentation { internal static class Namespace { } }
+namespace ZendaNoFramework.Provider.SystemProvider { internal static class Namespace { } }
+namespace ZendaNoFramework.Runtime { internal static class Namespace { } }
+namespace ZendaNoFramework.Services { internal static class Namespace { } }
+namespace ZendaNoFramework.UI { internal static class Namespace { } }
+namespace ZendaNoFramework.Utility { internal static class Namespace { } }
