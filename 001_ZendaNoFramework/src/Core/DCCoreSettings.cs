@@ -37,10 +37,6 @@ namespace ZendaNoFramework
 
         public IDCSettings ImplementedBy<TImpl>()
         {
-            if (!ServiceType.IsAssignableFrom(typeof(TImpl)))
-            {
-                throw new ArgumentException(typeof(TImpl).FullName + " does not implement " + ServiceType.FullName);
-            }
             ImplementationType = typeof(TImpl);
             return this;
         }
