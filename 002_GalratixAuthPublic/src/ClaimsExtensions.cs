@@ -9,6 +9,6 @@ namespace Galratix.Auth.Public
         /// Matches Name exactly and case-sensitively; returns null when absent, first match on
         /// duplicates.
         /// </summary>
-        public static Claim Find(IEnumerable<Claim> claims, string claimType) => claims.FirstOrDefault(c => c.Name == claimType);
+        public static Claim Find(this IEnumerable<Claim> claims, string claimType) => claims.FirstOrDefault(c => c.Name == claimType);
     }
 }

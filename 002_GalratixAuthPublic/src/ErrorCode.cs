@@ -25,5 +25,9 @@ namespace Galratix.Auth.Public
         InternalServerError,
         SsoLoginError,
         FakeMailError,
+        ErreurRacine,
+        BadLoginForCurrentDomaine,
+        TokenError,
+        AccountNotExist,
     }
 }

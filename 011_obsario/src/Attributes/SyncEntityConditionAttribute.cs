@@ -1,6 +1,4 @@
 using System;
-using ZendaNoFramework.Core.Attributes;
-using obsario.Enum;
 
 namespace obsario.Attributes
 {

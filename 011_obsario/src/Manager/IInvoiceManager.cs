@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using obsario.Model;
 using System.Collections.Generic;
 using System.IO;
-using Mivoza.Pdf.Graphics;
 
 namespace obsario.Manager
 {

@@ -4,7 +4,6 @@ using obsario.ClearingHouse.BalanceAccounts;
 using obsario.ClearingHouse.CardHolders.Shared.Requests;
 using obsario.ClearingHouse.Invoices.Request;
 using obsario.ClearingHouse.Invoices.UpdateInvoice;
-using obsario.Enum;
 using obsario.Extensions;
 using obsario.Helpers;
 using obsario.Model.DomainEvents.CardIssuing.IssuedCard;

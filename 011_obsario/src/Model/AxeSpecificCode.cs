@@ -13,6 +13,7 @@ namespace obsario.Model
         /// fails.
         /// </summary>
         public const string AmountTtc = "AmountTTC";
+        public const string AmountTTC = "AmountTTC";
         public const string Client = "Client";
         public const string Comment = "Comment";
         public const string CostCenter = "CostCenter";
@@ -32,5 +33,6 @@ namespace obsario.Model
         public const string Supplier = "Supplier";
         public const string AccountingDate = "AccountingDate";
         public const string ExceedingOrToReimburse = "ExceedingOrToReimburse";
+        public const string VehicleProofFenraren = "VehicleProofFenraren";
     }
 }

@@ -16,5 +16,6 @@ namespace obsario.Model
         public const string DateInput = "DateInput";
         public const string TimeInput = "TimeInput";
         public const string DefinedValues = "DefinedValues";
+        public const string RebillableCode = AxeSpecificCode.Rebillable;
     }
 }

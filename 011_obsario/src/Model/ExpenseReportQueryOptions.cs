@@ -1,6 +1,5 @@
 using obsario.Attributes;
 using System;
-using static obsario.QueryObject;
 
 namespace obsario.Model
 {

@@ -13,5 +13,6 @@ namespace obsario.Model
         /// </summary>
         public const string InvoiceLine = "InvoiceLine";
         public const string InvoiceHeader = "InvoiceHeader";
+        public const string ExpenseAvance = "ExpenseAvance";
     }
 }

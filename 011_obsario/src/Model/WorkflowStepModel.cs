@@ -124,7 +124,7 @@ namespace obsario.Model
         public static List<WorkflowStepModel> GetBasicWorkflowStep(string type, long deviseID)
         {
             var res = new List<WorkflowStepModel>();
-            res.Add(new WorkflowStepModel { AxeValues = new List<WorkflowStepAxeValeurModel>(), AxeValuesConditionBehavior = AxeValuesConditionBehavior.Inclusive, DeviseID = deviseID, ID = 0, ImportMode = "manual", KindOfStep = "Approval", Order = 0, Type = type, WorkflowID = 0 });
+            res.Add(new WorkflowStepModel { AxeValues = new List<WorkflowStepAxeValeurModel>(), AxeValuesConditionBehavior = obsario.Model.AxeValuesConditionBehavior.Inclusive, DeviseID = deviseID, ID = 0, ImportMode = "manual", KindOfStep = "Approval", Order = 0, Type = type, WorkflowID = 0 });
 
             return res;
         }
@@ -136,7 +136,7 @@ namespace obsario.Model
         public static List<WorkflowStepModel> GetSpecificManagerStep(int userID, long deviseID)
         {
             var res = new List<WorkflowStepModel>();
-            res.Add(new WorkflowStepModel { AxeValues = new List<WorkflowStepAxeValeurModel>(), AxeValuesConditionBehavior = AxeValuesConditionBehavior.Inclusive, DeviseID = deviseID, ID = 0, ImportMode = "manual", KindOfStep = "Approval", Order = 0, Type = "SpecificManager", WorkflowID = 0, UserID = userID });
+            res.Add(new WorkflowStepModel { AxeValues = new List<WorkflowStepAxeValeurModel>(), AxeValuesConditionBehavior = obsario.Model.AxeValuesConditionBehavior.Inclusive, DeviseID = deviseID, ID = 0, ImportMode = "manual", KindOfStep = "Approval", Order = 0, Type = "SpecificManager", WorkflowID = 0, UserID = userID });
 
             return res;
         }

@@ -581,7 +581,7 @@ namespace obsario.Model
         public const string Both = "Both";
     }
 
-    public interface IFlatRateDeductionTemplateManager : Manager.In2fManager {
+    public interface IFlatRateDeductionTemplateManager : obsario.Manager.In2fManager {
         FlatRateDeductionTemplateModel Get(int id);
         List<FlatRateDeductionTemplateModel> GetAll();
     }

@@ -43,13 +43,13 @@ namespace obsario.Provider
         /// <summary>
         /// Checks for duplicates of an expense, using the criteria set in the options.
         /// </summary>
-        QueryOptions.ExpenseDoublonResult CheckForDoublon(QueryOptions.ExpenseDoublonQueryOptions options);
+        Model.QueryOptions.ExpenseDoublonResult CheckForDoublon(Model.QueryOptions.ExpenseDoublonQueryOptions options);
         List<ExpenseLight> GetExpenseForBankReconciliation(int userId, DateTime since, DateTime to);
         List<AnalyticValue> GetCategoryAnalytics(DateTime from, DateTime to, string reportMasterType);
         List<AnalyticValue> GetAmountsByMonth(DateTime from, DateTime to, string reportMasterType);
         AnalyticValue SumExpenses(ExpenseQueryOptions options);
         void UpdateMileageInfos(long expenseID, VehiculeModel vehicle, bool logSync = false);
-        QueryOptions.ExpensePerDiemMealResult CheckForPerDiemMeal(QueryOptions.ExpensePerDiemMealQueryOptions expensePerDiemMealQueryOptions);
+        Model.QueryOptions.ExpensePerDiemMealResult CheckForPerDiemMeal(Model.QueryOptions.ExpensePerDiemMealQueryOptions expensePerDiemMealQueryOptions);
         /// <summary>
         /// Maps a uniqueID sent by a client to the stored expense id.
         /// </summary>

@@ -1,6 +1,6 @@
 using obsario.Model;
 using System.Collections.Generic;
-using static obsario.Model.QueryOptions;
+using obsario.Model.QueryOptions;
 
 namespace obsario.Provider
 {

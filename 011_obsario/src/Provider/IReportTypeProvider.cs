@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using obsario.Exceptions;
 using obsario.Model;
-using Galratix.Common.PropertyError;
 
 namespace obsario.Provider
 {

@@ -20,5 +20,6 @@ namespace obsario.Services
 		TimestampingError = 8,
 		HashPeriodicVerificationSuccess = 9,
 		HashPeriodicVerificationFailure = 10,
+		Info = 11,
 	}
 }

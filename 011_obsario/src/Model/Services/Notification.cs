@@ -8,7 +8,8 @@ namespace obsario.Model.Services;
 public enum PushMessageType
 {
     RequestAutoSync = 0,
-    Notification = 1
+    Notification = 1,
+    AutoSync = RequestAutoSync
 }
 
 public enum NotificationChannel

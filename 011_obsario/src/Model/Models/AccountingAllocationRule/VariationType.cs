@@ -16,6 +16,7 @@ namespace obsario.Model.Models.AccountingAllocationRule
         /// <summary>
         /// Excludes the line from the reallocation.
         /// </summary>
-        Exclusion
+        Exclusion,
+        Forfeit
     }
 }

@@ -1,0 +1,9 @@
+namespace Galratix.Auth.Public.Requests
+{
+    /// <summary>
+    /// Query of IGalratixAuthProvider.GetNotificationsAsync; no caller sets its members.
+    /// </summary>
+    public class NotificationQueryOptions
+    {
+    }
+}
