@@ -42,7 +42,7 @@ namespace telveTor.MvvmCross.Validator
         /// casts yield null and the getter call throws.
         /// </summary>
         public static IValidationEntry EqualsTo(
-            IValidationEntry entry,
+            this IValidationEntry entry,
             System.Linq.Expressions.Expression<Func<object>> property
             )
         { 

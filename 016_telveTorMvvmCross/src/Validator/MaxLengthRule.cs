@@ -35,7 +35,7 @@ namespace telveTor.MvvmCross.Validator
 
     public static class MaxLengthRuleExtension
     {
-        public static IValidationEntry MaxLength(IValidationEntry entry, int maxLength)
+        public static IValidationEntry MaxLength(this IValidationEntry entry, int maxLength)
         {
             entry.AddRule(new MaxLengthRule(maxLength));
 

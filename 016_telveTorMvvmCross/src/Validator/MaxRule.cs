@@ -125,7 +125,7 @@ namespace telveTor.MvvmCross.Validator
     public static class MaxRuleExtension
     {
         public static IValidationEntry Max(
-            IValidationEntry entry,
+            this IValidationEntry entry,
             decimal maxValue)
         {
             entry.AddRule(new MaxRule(maxValue));
@@ -134,7 +134,7 @@ namespace telveTor.MvvmCross.Validator
         }
 
         public static IValidationEntry Max(
-            IValidationEntry entry,
+            this IValidationEntry entry,
             DateTime maxValue)
         {
             entry.AddRule(new MaxRule(maxValue));
@@ -143,7 +143,7 @@ namespace telveTor.MvvmCross.Validator
         }
 
         public static IValidationEntry Max(
-            IValidationEntry entry,
+            this IValidationEntry entry,
             Func<decimal> maxFuncValue)
         {
             entry.AddRule(new MaxRule(maxFuncValue));

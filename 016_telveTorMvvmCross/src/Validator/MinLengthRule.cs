@@ -38,7 +38,7 @@ namespace telveTor.MvvmCross.Validator
 
     public static class MinLengthRuleExtension
     {
-        public static IValidationEntry MinLength(IValidationEntry entry, int minLength)
+        public static IValidationEntry MinLength(this IValidationEntry entry, int minLength)
         {
             entry.AddRule(new MinLengthRule(minLength));
 

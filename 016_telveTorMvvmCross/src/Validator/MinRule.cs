@@ -108,7 +108,7 @@ namespace telveTor.MvvmCross.Validator
     public static class MinRuleExtension
     {
         public static IValidationEntry Min(
-            IValidationEntry entry,
+            this IValidationEntry entry,
             decimal minValue)
         {
             entry.AddRule(new MinRule(minValue));
@@ -117,7 +117,7 @@ namespace telveTor.MvvmCross.Validator
         }
 
         public static IValidationEntry Min(
-            IValidationEntry entry,
+            this IValidationEntry entry,
             DateTime minValue)
         {
             entry.AddRule(new MinRule(minValue));

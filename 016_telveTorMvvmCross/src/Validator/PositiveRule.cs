@@ -39,7 +39,7 @@ namespace telveTor.MvvmCross.Validator
 
     public static class PositiveRuleExtension
     {
-        public static IValidationEntry Positive(IValidationEntry entry)
+        public static IValidationEntry Positive(this IValidationEntry entry)
         {
             entry.AddRule(new PositiveRule());
 

@@ -65,7 +65,7 @@ namespace telveTor.MvvmCross.Validator
     public static class RequiredRuleExtension
     {
         public static IValidationEntry Required(
-            IValidationEntry entry,
+            this IValidationEntry entry,
             object emptyValue = null
             )
         {
@@ -75,7 +75,7 @@ namespace telveTor.MvvmCross.Validator
         }
 
         public static IValidationEntry RequiredIf(
-            IValidationEntry entry,
+            this IValidationEntry entry,
             Func<bool> ifPredicate)
         {
             entry.AddRule(new RequiredRule(ifPredicate));
