@@ -1,0 +1,7 @@
+// Stands in for the Microsoft.Maui.Media namespace of Essentials: 008 imports it but calls none of its members.
+namespace Microsoft.Maui.Media
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
