@@ -13,12 +13,8 @@ using obsario.Services;
 
 namespace obsario.Manager
 {
-    public class ExpenseManager : BaseManager, IExpenseManager, In2fManager
+    public partial class ExpenseManager : BaseManager, IExpenseManager, In2fManager
     {
-        private readonly IAxeProvider axeProvider;
-        private readonly ITaxManager taxManager;
-        private readonly ITraceService traceService;
-
         /// <summary>
         /// Category-specific fields read a dedicated property of the expense. Any other code falls
         /// back to the field's stored value: its value ID as text if set, else its free text. The

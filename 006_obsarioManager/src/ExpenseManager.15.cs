@@ -60,7 +60,7 @@ namespace obsario.Manager
 
             // Runs after all defaults are applied, so the update sees the final flag and axe
             // values.
-            await updateExpense(expense, category, user, report, company);
+            await updateExpense(expense, category, user, report, company, null);
         }
 
         /// <summary>
@@ -286,7 +286,7 @@ namespace obsario.Manager
                         continue;
 
                     var stream = new MemoryStream(compressedBytes);
-                    var backupReceipt = await documentManager.AddReceiptAsync(stream, doc.Type, "", null, "", doc.Source, "",null, isAIGenerated: doc.IsAIGenerated == true);
+                    var backupReceipt = await documentManager.AddReceiptAsync(stream, doc.Type, "", null, "", doc.Source, "",null, isAiGeneratedOverride: doc.IsAIGenerated == true);
 
                     result.Receipts.Add(new ReceiptModel
                     {

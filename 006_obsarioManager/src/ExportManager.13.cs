@@ -1,5 +1,3 @@
-extern alias JSonNet11;
-using JSonNet11::Newtonsoft.Json.Linq;
 using obsario.common;
 using obsario.common.Helpers;
 using obsario.Constante;
@@ -46,20 +44,8 @@ using Mivoza.Pdf.Graphics;
 
 namespace obsario.Manager
 {
-    public class ExportManager : BaseManager, IExportManager, In2fManager
+    public partial class ExportManager : BaseManager, IExportManager, In2fManager
     {
-        #region attributes
-        private readonly ITranslationProvider translationProvider;
-
-        private readonly IDependencyResolverService dependencyResolver;
-        private readonly IReportTypeProvider reportTypeProvider;
-        private readonly IUserProvider userProvider;
-        private readonly IReportProvider reportProvider;
-
-        private readonly ConnectedUser connectedUser;
-        private readonly IAppManager appManager;
-
-        #endregion attributes
         /// <summary>
         /// Génère la table Rebillable du Pdf
         /// </summary>

@@ -22,11 +22,10 @@ using Mivoza.Pdf.Graphics;
 using obsario.Model.Subscription;
 using ExpenseTagRelationModel = obsario.Model.DB.ExpenseTagRelationModel;
 using obsario.common;
-using obsario.interfaces;
 
 namespace obsario.Manager
 {
-    public partial class ExportManager : BaseManager, obsario.interfaces.IExportManager, In2fManager
+    public partial class ExportManager : BaseManager, IExportManager, In2fManager
     {
         private telveTor.Pdf.Pcl.PdfTable getPDFRebillableSyntheseCategorie(telveTor.Pdf.Pcl.PdfFlowDocument doc, string culture, string companyCurrency,
             List<ExpensePdfModel> expenseList, int accountID, UserModel user, bool taxActivated, List<ExpenseCategoryModel> categs)

@@ -9,7 +9,7 @@ namespace obsario.Manager
     public static class ExtentionsService
     {
 
-        public static string Amount(UserModel user, IDependencyResolverService dependencyResolver, decimal? amount, string currency = "")
+        public static string Amount(this UserModel user, IDependencyResolverService dependencyResolver, decimal? amount, string currency = "")
         {
             // Null and empty both fall back to the user's default currency.
             if (String.IsNullOrEmpty(currency))
