@@ -480,9 +480,9 @@ namespace obsario.Manager
 
             // A clone is always dated today, whatever date the template carries.
             template.ExpenseDate = DateTime.Today;
-            await feedFromTemplateAsync(result, categ, user, template, report.ReportMasterType);
+            await fillExpenseFromTemplateAsync(user, result, template, categ, report.ReportMasterType);
 
-            // The amount is negated only after feedFromTemplateAsync has filled it in from the
+            // The amount is negated only after fillExpenseFromTemplateAsync has filled it in from the
             // template. updateExpense then sets AmountReimbursableCalculated from AmountTTC again.
             if (categ.Type == "Avance"
                 && (result.AmountTTC ?? 0) > 0)
@@ -528,7 +528,7 @@ namespace obsario.Manager
             template.ForceComputeForeignExpense = (categ.TaxAutoCalculationID ?? 0) > 0;
             template.ExpenseTaxes = template.ExpenseTaxes?.Where(t => t.Amount != 0).Select(t => new ExpenseTaxeModel { Amount = t.Amount, AmountTTC = t.AmountTTC, Rate = t.Rate > 0 ? t.Rate / 100 : 0 }).ToList();
 
-            await feedFromTemplateAsync(result, categ, user, template, report.ReportMasterType);
+            await fillExpenseFromTemplateAsync(user, result, template, categ, report.ReportMasterType);
 
             await updateExpense(result, categ, user, report, company, template);
 
@@ -553,7 +553,7 @@ namespace obsario.Manager
 
             if (categ.LimitOrForfeitOrNone != null)
             {
-                await updateLimitOrForfeitAsync(result, categ, report);
+                await calculateFixedForfeit(user, result, categ, report);
             }
 
             updateFlatRateDeduction(result, categ);

@@ -39,7 +39,7 @@ namespace obsario.Manager
             if (categ.LimitOrForfeitOrNone == "Limit" || categ.LimitOrForfeitOrNone == "Proportional")
             {
                 var applicableLimits = this.getApplicableLimits(categ, options.Expense, options.CompanyID);
-                var limitsRules = applicableLimits.SelectMany(l => this.getLimitRules(l, options.Expense, options.CompanyID, categ)).ToList();
+                var limitsRules = applicableLimits.SelectMany(l => limitToRules(categ, options.Expense, options.ControlDate, l)).ToList();
                 rules.AddRange(limitsRules);
             }
 

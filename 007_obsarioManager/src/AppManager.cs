@@ -52,6 +52,7 @@ namespace obsario.Manager
 		private static Dictionary<int, List<VehiculeBaremKmValuesModel>> barems;
 		private static List<VehiculeBaremKmModel> baremsKm;
 		private bool? hasTransaction;
+		private readonly Dictionary<string, CompanyModel> companiesCache = new Dictionary<string, CompanyModel>();
 
         /// <summary>
         /// Null until Devises, RawDevises or GetUsedDevise has loaded the currency cache.
@@ -145,16 +146,16 @@ namespace obsario.Manager
 			return normalizedDevises;
 		}
 
-		public DeviseModel GetDevise(long id)
+		public DeviseModel GetDevise(long id, bool raw = false)
 		{
 			// Throws when the ID is not in the list, because First has no default.
-			return Devises.First((d) => d.ID == id);
+			return (raw ? RawDevises : Devises).First((d) => d.ID == id);
 		}
 
-		public List<DeviseModel> GetUsedDevise()
+		public List<DeviseModel> GetUsedDevise(bool normalize = true)
 		{
             loadNormalizedCurrencySigle();
-            return normalizeCurrencySigle(appProvider.GetUsedDevises());
+            return normalize ? normalizeCurrencySigle(appProvider.GetUsedDevises()) : appProvider.GetUsedDevises();
 		}
 
 		[ErrorContextResolver]
@@ -193,7 +194,7 @@ namespace obsario.Manager
 			appProvider.SaveDeviseConvRates(deviseConvRates);
 		}
 
-		public void SetForeignExpenseConvRateBonus(int companyID, int foreignExpenseConvRateBonus)
+		public void SetForeignExpenseConvRateBonus(int companyID, decimal foreignExpenseConvRateBonus)
 		{
 			companyProvider.SetForeignExpenseConvRateBonus(companyID, foreignExpenseConvRateBonus);
 		}
@@ -281,9 +282,9 @@ namespace obsario.Manager
 			}
 		}
 
-		public void SaveLanguagesUsed(List<LanguageDisplayModel> languages)
+		public Task SaveLanguagesUsedAsync(List<LanguageDisplayModel> languages)
 		{
-			appProvider.SaveLanguagesUsed(languages);
+			return appProvider.SaveLanguagesUsedAsync(languages);
 		}
 
 		public void CacheAccountTrad(int accountId)
@@ -350,14 +351,14 @@ namespace obsario.Manager
 			return appProvider.GetStatus();
 		}
 
-        public CompanyModel GetCompany(int id)
+        public CompanyModel GetCompany(int id, CompanyQueryOptions queryOptions = null)
         {
-            return companyProvider.Get(id);
+            return companyProvider.Get(id, queryOptions);
         }
 
-        public List<CompanyModel> GetCompanies(bool multiAccount = false, bool allAccount = false)
+        public List<CompanyModel> GetCompanies(CompanyQueryOptions options)
         {
-            return companyProvider.GetList(multiAccount, allAccount);
+            return companyProvider.GetList(options);
         }
 
         public async Task SaveCompany(CompanyModel company)
@@ -512,14 +513,15 @@ namespace obsario.Manager
 			return appProvider.GetIdentityProviders(accountId);
 		}
 
-		public void Save(SsoIdentityProviderModel model)
+		public async Task Save(SsoIdentityProviderModel model, bool isGalratixAuthAudience)
 		{
 			appProvider.Save(model);
+			await this.DC.Resolve<IGalratixAuthProvider>().UpdateIdentityProvidersAsync(model, isGalratixAuthAudience);
 		}
 
-		public void Delete(int ssoIdPId)
+		public Task Delete(int ssoIdPId, Guid idpId = default(Guid))
 		{
-			appProvider.Delete(ssoIdPId);
+			return appProvider.Delete(ssoIdPId, idpId);
 		}
 
 		public bool HasTransaction
@@ -547,6 +549,74 @@ namespace obsario.Manager
         public List<ExpenseReportTypeWfProfileModel> GetWorkflowProfiles(int reportTypeID)
         {
             return this.DC.Resolve<IReportTypeProvider>().GetWorkflowProfiles(reportTypeID);
+        }
+
+        /// <summary>
+        /// Translations are shared by every module, so a module's text is the account's one.
+        /// </summary>
+        public string Translate(AppModule appModule, string tradCode)
+        {
+            return Translate(tradCode);
+        }
+
+        public void RemoveBaremFromCache(int baremID)
+        {
+            barems?.Remove(baremID);
+        }
+
+        public async Task<bool> IsGalratixAuthAudience(Guid uniqueAccountId)
+        {
+            var identityProviders = await this.DC.Resolve<IGalratixAuthProvider>().GetTenantIdentityProvidersAsync(uniqueAccountId.ToString());
+            return identityProviders != null && identityProviders.Any();
+        }
+
+        public object GetAccountParam<T>(T options) where T : AccountParamQueryOptions
+        {
+            return appProvider.GetAccountParam(options);
+        }
+
+        public string GetApplicationParam(string key)
+        {
+            return appProvider.GetApplicationParam(key);
+        }
+
+        public T GetApplicationParam<T>(string key) where T : class
+        {
+            return appProvider.GetApplicationParam<T>(key);
+        }
+
+        /// <summary>
+        /// Each country with its own currency, taken from the full currency list.
+        /// </summary>
+        public List<Model.Models.CountryCurrencyModel> GetCountriesCurrencies()
+        {
+            return Countries.Select(c => new Model.Models.CountryCurrencyModel
+            {
+                Country = c,
+                Currency = RawDevises.FirstOrDefault(d => d.ID == c.DeviseID)
+            }).ToList();
+        }
+
+        /// <summary>
+        /// Companies are read once per ID and options and then kept by this manager.
+        /// </summary>
+        public CompanyModel GetCompanyFromCache(int companyID, CompanyQueryOptions queryOptions = null)
+        {
+            var key = companyID + "|" + Newtonsoft.Json.JsonConvert.SerializeObject(queryOptions);
+            lock (companiesCache)
+            {
+                if (!companiesCache.TryGetValue(key, out var company))
+                {
+                    company = GetCompany(companyID, queryOptions);
+                    companiesCache[key] = company;
+                }
+                return company;
+            }
+        }
+
+        public List<string> GetWebArchivingCountries()
+        {
+            return appProvider.GetWebArchivingCountries();
         }
 	}
 }
