@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using c = obsario.Model;
 using obsario.Mobile.Provider.DbEntities;
-using obsario.Mobile.Provider.AutoMapper.DefaultMapper;
+using obsario.Mobile.Provider.AutoMapper;
 
 namespace obsario.Mobile.Provider
 {
@@ -156,9 +156,9 @@ namespace obsario.Mobile.Provider
                         AdvancePaymentType = "PunctualManual",
                         AdvanceManualListID = l.ID
                     }),
-                    FirstAdvancePayment = firstAdd.MapToAdvancePaymentModel(),
+                    FirstAdvancePayment = DefaultMapper.Mapper.MapToAdvancePaymentModel(firstAdd),
 					CreationDate = l.CreationDate,
-					ReportsAffected = reports.MapToExpenseReportModel().ToList(),
+					ReportsAffected = DefaultMapper.Mapper.MapToExpenseReportModel(reports).ToList(),
 					IsTimeout = account?.AdvancePaymentMode != "ManualHybrid"
 						? null
 						: DateTime.Today.AddDays(-(account.AdvancePaymentManualHybridAffectedInDay ?? 0)) >= firstAdd.Date.Date
@@ -179,7 +179,7 @@ namespace obsario.Mobile.Provider
 
 			foreach (var advancePaymentManualAffectation in advancePaymentManualAffectations)
 			{
-				var adv = advancePaymentManualAffectation.MapToAdvancePaymentManualAffectation();
+				var adv = DefaultMapper.Mapper.MapToAdvancePaymentManualAffectation(advancePaymentManualAffectation);
 				// IDs are taken from db.Next for each insert, one row at a time, so the rows must
 				// be inserted in sequence.
 				adv.ID = db.Next<DbEntities.AdvancePaymentManualAffectation>(du => du.ID);
@@ -201,7 +201,7 @@ namespace obsario.Mobile.Provider
 
 			if(current == null)
 			{
-				var row = request.MapToAdvancePaymentRequest();
+				var row = DefaultMapper.Mapper.MapToAdvancePaymentRequest(request);
 				row.UniqueID = context.NewGuid();
 				row.ID = db.Next<DbEntities.AdvancePaymentRequest>(s => s.ID);
 				db.Insert(row);				

@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ZendaNoFramework;
-using obsario.Enum;
 using obsario.Mobile.Provider.AutoMapper;
 using obsario.Model;
 using obsario.Mobile.Provider.DbEntities;
 using SQLite;
 using obsario.Provider;
 using obsario.Extension;
-using obsario.Exception;
 
 namespace obsario.Mobile.Provider
 {

@@ -101,10 +101,10 @@ namespace obsario.Mobile.Provider
             // Higher status values come first, then older expense dates. Ties are broken by the
             // creation date of the last validation step, and a null step sorts first.
             return tmp2
-                .OrderByDescending(e => e.Expense.Status)
+                .OrderByDescending(e => status.FirstOrDefault(s => s.ID == e.ActualValidationStep?.StatusID)?.Code)
                 .ThenBy(e => e.Expense.ExpenseDate)
                 .ThenBy(e => e.ActualValidationStep?.CreationDate)
-                .Select(e => (ExpenseProjection)e.Expense)
+                .Select(e => e.ToProjection(status))
                 .ToList();
         }
         public int? GetKmDoneSinceLastRefill(long vehicleID, DateTime date, long skipExpenseID)

@@ -11,10 +11,8 @@ using obsario.Services;
 
 namespace obsario.Mobile.Provider
 {
-	public class ExpenseProvider : SqlBaseProvider, IExpenseProvider
+	public partial class ExpenseProvider : SqlBaseProvider, IExpenseProvider
 	{
-		private readonly IDbProvider dbProvider;
-		private readonly ITraceService tracer;
 
 		public void Save(ExpenseModel value)
 		{

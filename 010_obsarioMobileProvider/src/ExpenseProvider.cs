@@ -6,7 +6,7 @@ using obsario.Model;
 using obsario.Model.Enum;
 using obsario.Provider;
 using obsario.Services;
-using ML = obsario.Mobile.Provider.AutoMapper.DefaultMapper.Mapper;
+using ML = obsario.Mobile.Provider.AutoMapper.DefaultMapper;
 using PE = obsario.Mobile.Provider.DbEntities;
 
 namespace obsario.Mobile.Provider;
@@ -255,7 +255,7 @@ public partial class ExpenseProvider : SqlBaseProvider, IExpenseProvider {
         // The joins have to come before where, and the parameters must follow the order in which
         // the "?" marks were appended above.
         foreach (var entity in con.Query<PE.Expense>($"{tableExpense} {join} {where}", [.. parameters])) {
-            var item = ML.MapToExpenseModel(entity);
+            var item = ML.Mapper.MapToExpenseModel(entity);
             expenses.Add(item);
         }
 

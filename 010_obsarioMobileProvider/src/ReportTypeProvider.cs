@@ -10,7 +10,6 @@ namespace obsario.Mobile.Provider
     using obsario.common.Helpers;
     using obsario.Exceptions;
     using obsario.Model;
-    using DbEntities = Mobile.Provider.DbEntities;
 
     public class ReportTypeProvider : SqlBaseProvider, obsario.Provider.IReportTypeProvider
     {

@@ -77,7 +77,7 @@ namespace obsario.Mobile.Provider
         public List<WorkflowStepModel> GetSteps(int wfID, bool withAxeName = false, bool withAxeValues = true)
         {
             var steps = getDbSteps(wfID);
-            return steps.MapToWorkflowStepModel().ToList();
+            return DefaultMapper.Mapper.MapToWorkflowStepModel(steps).ToList();
         }
 
         public bool IsInUse(int ID)
@@ -105,7 +105,7 @@ namespace obsario.Mobile.Provider
             // a time into the list.
             foreach (var dWorkflowStep in dWorkflowSteps)
             {
-                WorkflowStepModel workflowStepModel = dWorkflowStep.MapToWorkflowStepModel();
+                WorkflowStepModel workflowStepModel = DefaultMapper.Mapper.MapToWorkflowStepModel(dWorkflowStep);
                 steps.Add(workflowStepModel);
             }
 

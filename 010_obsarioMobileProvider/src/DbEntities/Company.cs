@@ -9,6 +9,8 @@ namespace obsario.Mobile.Provider.DbEntities
     [Table("Entities_Company")]
     public class Company
     {
+        public const string TableName = "Entities";
+        public const string TableNameSpecific = "Entities_Company";
 		public string Address { get; set; }
 
 		/// <summary>

@@ -9,6 +9,7 @@ namespace obsario.Mobile.Provider.DbEntities
     [Table("CompanyInvoiceParameters")]
     public class CompanyInvoiceParameter
     {
+        public const string TableName = "CompanyInvoiceParameters";
 	    [PrimaryKey]
 	    public int ID { get; set; }
 

@@ -9,6 +9,7 @@ namespace obsario.Mobile.Provider.DbEntities
     [Table("Countries")]
     public class Country
     {
+        public const string TableName = "Countries";
 	    [PrimaryKey]
         public int ID { get; set; }
 
