@@ -328,7 +328,7 @@ namespace obsario.Mobile.Provider
 				if (options?.IncludeExpenseAxeValues == true)
 					expense.ExpensesAxesValeurs = DefaultMapper.Mapper.MapToExpensesAxesValeurModel(db.Table<ExpensesAxesValeur>().Where(v => v.ExpenseID == expense.ID).ToList()).ToList();
 				if (options?.IncludeExpenseCategory == true && expense.ExpenseCategoryID != null)
-					expense.ExpenseCategory = DefaultMapper.Mapper.MapToExpenseCategoryModel(db.Find<ExpenseCategory>(expense.ExpenseCategoryID.Value));
+					expense.ExpenseCategoryModel = DefaultMapper.Mapper.MapToExpenseCategoryModel(db.Find<ExpenseCategory>(expense.ExpenseCategoryID.Value));
 			}
 			return expenses;
 		}
