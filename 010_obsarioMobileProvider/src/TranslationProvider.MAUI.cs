@@ -12,7 +12,7 @@ using SQLite;
 
 namespace obsario.Mobile.Provider
 {
-	public class TranslationProvider : SqlBaseProvider, ITranslationProvider
+	public partial class TranslationProvider : SqlBaseProvider, ITranslationProvider
 	{
 		[InjectField]
 		private IDbProvider dbProvider;
