@@ -11,7 +11,7 @@ namespace obsario.Mobile.Provider
     /// <summary>
     /// Counts message conversations per expense and per expense report from the local database.
     /// </summary>
-    public class InternalMailProvider : IInternalMailProvider
+    public partial class InternalMailProvider : IInternalMailProvider
     {
         [InjectField]
         IDbProvider dbProvider;
