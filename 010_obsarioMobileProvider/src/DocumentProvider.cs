@@ -12,7 +12,7 @@ using System.IO;
 
 namespace obsario.Mobile.Provider
 {
-    public class DocumentProvider : SqlBaseProvider, IDocumentProvider
+    public partial class DocumentProvider : SqlBaseProvider, IDocumentProvider
     {
         private readonly IDbProvider dbProvider;
         private readonly ICacheProvider cacheProvider;
