@@ -10,7 +10,7 @@ using obsario.Mobile.Provider.DbEntities;
 
 namespace obsario.Mobile.Provider
 {
-    public class VehicleProvider : SqlBaseProvider, IVehicleProvider
+    public partial class VehicleProvider : SqlBaseProvider, IVehicleProvider
     {
         [InjectField]
         IDbProvider dbProvider = null;
