@@ -12,7 +12,7 @@ using System.Linq;
 
 namespace obsario.Mobile.Provider
 {
-    public class ExpensePendingProvider : IExpensePendingProvider
+    public partial class ExpensePendingProvider : IExpensePendingProvider
     {
 
         [InjectField]

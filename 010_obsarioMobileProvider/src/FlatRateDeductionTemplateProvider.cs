@@ -12,7 +12,7 @@ namespace obsario.Mobile.Provider
     /// Reads flat-rate deduction templates of the signed-in account, each filled with its amount
     /// rows; soft-deleted templates are never returned.
     /// </summary>
-    class FlatRateDeductionTemplateProvider : SqlBaseProvider, IFlatRateDeductionTemplateProvider
+    partial class FlatRateDeductionTemplateProvider : SqlBaseProvider, IFlatRateDeductionTemplateProvider
     {
         [InjectField]
         IDbProvider dbProvider;
