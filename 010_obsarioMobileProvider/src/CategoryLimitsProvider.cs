@@ -10,7 +10,7 @@ using obsario.Provider;
 
 namespace obsario.Mobile.Provider
 {
-    public class CategoryLimitsProvider : ICategoryLimitsProvider
+    public partial class CategoryLimitsProvider : ICategoryLimitsProvider
     {
         private readonly IDbProvider dbProvider;
 

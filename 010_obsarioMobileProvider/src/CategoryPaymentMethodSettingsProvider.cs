@@ -8,7 +8,7 @@ using obsario.Provider;
 
 namespace obsario.Mobile.Provider
 {
-    public class CategoryPaymentMethodSettingsProvider : ICategoryPaymentMethodSettingsProvider
+    public partial class CategoryPaymentMethodSettingsProvider : ICategoryPaymentMethodSettingsProvider
     {
         private readonly IDbProvider dbProvider;
 

@@ -23,7 +23,7 @@ namespace obsario.Mobile.Provider
         public List<FlatRateDeductionTemplateModel> Save(List<FlatRateDeductionTemplateModel> templates)
         {
             var db = dbProvider.Get();
-            var result = new List<FlatRateDeductionTemplateModel>();
+            var ids = new List<int>();
             db.RunInTransaction(() =>
             {
                 foreach (var template in templates)
@@ -39,6 +39,7 @@ namespace obsario.Mobile.Provider
                     }
                     else
                         db.Update(row);
+                    ids.Add(row.ID);
                     db.Execute("delete from FlatRateDeductionTemplateAmounts where FlatRateDeductionTemplateID = ?", row.ID);
                     foreach (var amount in template.FlatRateDeductionTemplateAmounts ?? new List<FlatRateDeductionTemplateAmountModel>())
                     {
@@ -49,9 +50,7 @@ namespace obsario.Mobile.Provider
                     }
                 }
             });
-            foreach (var template in templates)
-                result.Add(Get(db.Table<FlatRateDeductionTemplate>().Where(t => t.UniqueID == template.UniqueID || t.ID == template.ID).OrderByDescending(t => t.ID).First().ID));
-            return result;
+            return ids.Select(Get).ToList();
         }
     }
 }
