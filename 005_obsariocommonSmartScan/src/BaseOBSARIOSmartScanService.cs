@@ -27,7 +27,7 @@ using W = Mivoza.Pdf.Rendering;
 
 namespace obsario.common.SmartScan
 {
-    public abstract class BaseOBSARIOSmartScanService : ISmartScanService
+    public abstract partial class BaseOBSARIOSmartScanService : ISmartScanService
     {
 		public List<BaseDetectionLayerService> AdditionnalDetectionLayers { get; private set; } = new List<BaseDetectionLayerService>();
 		public abstract int OcrPictureSize { get; }
@@ -50,6 +50,7 @@ namespace obsario.common.SmartScan
             if (source.Type == SmartScanSourceType.PdfStream)
             {
                 entries = await readPdf(source);
+                OcrResult = new OcrResult() { OcrTextEntries = entries };
 
                 // MivozaResult is set only for PDF input that yielded entries.
                 if (entries != null)
@@ -57,7 +58,8 @@ namespace obsario.common.SmartScan
             }
             else
             {
-                entries = await OnReadImage(source);
+                OcrResult = await OnReadImage(source, false);
+                entries = OcrResult?.OcrTextEntries;
             }
 
             BeforeDeduceOcrResult(entries);
@@ -143,17 +145,17 @@ namespace obsario.common.SmartScan
                 }
                 // A fresh Base64 source is built so OnReadImage never receives the PDF stream.
                 // Only the size, DocumentID and ReportTypeID carry over.
-                return await OnReadImage(new SmartScanSource(source.Width,source.Height)
+                return (await OnReadImage(new SmartScanSource(source.Width,source.Height)
                 {
                     Base64 = base64,
                     Type = SmartScanSourceType.Base64,
                     DocumentID = source.DocumentID,
                     ReportTypeID = source.ReportTypeID
-                });
+                }, true))?.OcrTextEntries;
             }
         }
 
-        protected abstract Task<List<OcrTextEntry>> OnReadImage(SmartScanSource source);
+        protected abstract Task<OcrResult> OnReadImage(SmartScanSource source, bool fromReadPdf);
         protected virtual void OnImageRead(string readText) { }
 
         protected virtual void BeforeDeduceOcrResult(List<OcrTextEntry> entries) { }
@@ -186,7 +188,7 @@ namespace obsario.common.SmartScan
             // Drops any currency that is a substring of the spaced lowercase alphabet, such as a
             // single letter. "EUR" or "€" is kept. Each kept value is wrapped in \b word
             // boundaries for regex use.
-            var currency = options.Currencies.Distinct().Where(s => !"a b c d e f g h i j k l m n o p q r s t u v w x y z".Contains(s.ToLower())).Select(s => @"\b" + s + @"\b").ToList();
+            var currency = options.Currencies.SelectMany(c => new[] { c.Code, c.Sigle }).Distinct().Where(s => !"a b c d e f g h i j k l m n o p q r s t u v w x y z".Contains(s.ToLower())).Select(s => @"\b" + s + @"\b").ToList();
             var settings = (JObject)JsonConvert.DeserializeObject(json);
             // Clones are taken before OcrDocument is built, so the layers get their own copies of
             // the entries whatever the document does with its list.
