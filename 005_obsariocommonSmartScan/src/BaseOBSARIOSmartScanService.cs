@@ -258,7 +258,7 @@ namespace obsario.common.SmartScan
                     {
                         if (taxNumberSettings.DoSearch)
                             result.Description = taxNumber.Value.Description;
-                        result.TaxNumber = taxNumber.Value.TaxNumber;
+                        result.VatNumber = taxNumber.Value.TaxNumber;
                     }
                 }
                 catch (Exception ex)
