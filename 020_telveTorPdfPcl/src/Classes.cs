@@ -17,7 +17,14 @@ namespace telveTor.Pdf.Pcl
         Jpeg = 0,
         Png = 1,
         Tiff = 2,
-        Raw = 3
+        Raw = 3,
+        /// <summary>
+        /// The format is read from the image data.
+        /// </summary>
+        Auto = 4,
+        PNG = Png,
+        PngImage = Png,
+        PdfTransparentImage = Auto
     }
 
     /// <summary>

@@ -51,8 +51,8 @@ public class PdfCell : PdfFlowable
 
     internal int CalculateWidth(PdfTable parent, PdfColumn[] columns, int idx)
     {
-        // Returns 0 for a single-column cell, or ColSpan so the caller can skip the cells this one
-        // covers.
+        // Returns 0 for a single-column cell, or ColSpan - 1: the number of following cells this
+        // one covers, which the caller skips.
         var ret = 0;
         // Column widths are fractions of the table width, e.g. 0.25 of 400 gives 100.
         Width = columns[idx].Width * parent.Width;
@@ -64,7 +64,7 @@ public class PdfCell : PdfFlowable
             {
                 Width += columns[idx + i].Width * parent.Width;
             }
-            ret = ColSpan;
+            ret = ColSpan - 1;
         }
         return ret;
     }

@@ -67,6 +67,41 @@ namespace telveTor.Pdf.Pcl
         /// <summary>
         /// Draw all borders.
         /// </summary>
-        All = 0xF
+        All = 0xF,
+
+        /// <summary>
+        /// Exterior only, under the names the reports use for it.
+        /// </summary>
+        Outline = AllExterior,
+        Around = AllExterior,
+        Square = AllExterior,
+
+        /// <summary>
+        /// Lines above and below the table, under the names the reports use for them.
+        /// </summary>
+        Top = ExteriorHorizontal,
+        Bottom = ExteriorHorizontal,
+
+        /// <summary>
+        /// A line between rows.
+        /// </summary>
+        SingleLine = Horizontal,
+
+        /// <summary>
+        /// Lines above, between and below the rows.
+        /// </summary>
+        Rows = ExteriorHorizontal | Horizontal,
+        HorizonalLines = ExteriorHorizontal | Horizontal,
+
+        /// <summary>
+        /// Inner borders only (between rows and between columns).
+        /// </summary>
+        Inner = Vertical | Horizontal,
+        Internal = Vertical | Horizontal,
+
+        /// <summary>
+        /// Exterior and inner borders.
+        /// </summary>
+        DoubleSiblings = All
     }
 }

@@ -51,6 +51,28 @@ public class PdfFlowDocument : PdfEntity
     }
     public void Save(Stream stream) => Document.Save(stream);
 
+    /// <summary>
+    /// Puts a picture (JPEG, PNG...) on a new page of its own, fitted into the content area with
+    /// its aspect ratio kept.
+    /// </summary>
+    public void AddPictureAsNewPage(Stream picture)
+    {
+        NewPage();
+        Draw(new PdfImageFlowable(picture, Settings.AvailableWidh, Settings.AvailableHeight, PdfImageType.Auto));
+    }
+
+    /// <summary>
+    /// Closes the pages and returns the saved document, rewound to its start.
+    /// </summary>
+    public MemoryStream ToMemoryStream()
+    {
+        EndDoc();
+        var stream = new MemoryStream();
+        Save(stream);
+        stream.Seek(0, SeekOrigin.Begin);
+        return stream;
+    }
+
     public void StartDoc()
     {
         Document.Pages.Clear();

@@ -46,6 +46,7 @@ public sealed class PdfImageFlowable : PdfFlowable
                 PdfImageType.Png => new PdfPngImage(Stream),
                 PdfImageType.Tiff => new PdfTiffImage(Stream),
                 PdfImageType.Raw => new PdfRawImage(Stream),
+                PdfImageType.Auto => PdfImage.Load(Stream),
                 _ => throw new ArgumentOutOfRangeException()
             };
         }

@@ -69,8 +69,8 @@ public class PdfRow : PdfEntity
             else
             {
                 pdfCell.PrepareDraw(table.CellPadding, this, columns[col]);
-                // CalculateWidth returns ColSpan, which is one more than the number of cells to
-                // skip. So a span of 2 also skips the cell after the one actually covered.
+                // CalculateWidth returns the number of following cells this one covers, which are
+                // skipped: a span of 2 skips the next cell.
                 skip = pdfCell.CalculateWidth(table, columns, col);
                 var doc = table.Document;
                 var ret = pdfCell.OnDraw(doc, 0, 0, PdfFlowableDrawOption.Measure);

@@ -325,7 +325,7 @@ namespace telveTor.Pdf.Pcl
                 // Draw cell
                 r.Cells(i).PrepareDraw(CellPadding, r, col);
                 // The value returned is the number of following columns this cell covers. For
-                // example, 2 skips the next two columns.
+                // example, a ColSpan of 3 skips the next two columns.
                 c = r.Cells(i).CalculateWidth(this, this.columns, i);
                 // Cells never start a page break; only whole rows are moved by OnDraw.
                 r.Cells(i).OnDraw(document, left, y, PdfFlowableDrawOption.Draw | PdfFlowableDrawOption.SkipPageControl);

@@ -250,6 +250,10 @@ namespace Mivoza.Pdf.Graphics
         /// </summary>
         HelveticaBoldItalic,
         /// <summary>
+        /// Font family Helvetica oblique: the slanted face, as Helvetica italic.
+        /// </summary>
+        HelveticaOblique = HelveticaItalic,
+        /// <summary>
         /// Font family Times Roman.
         /// </summary>
         TimesRoman,
@@ -458,7 +462,11 @@ namespace Mivoza.Pdf.Graphics
         /// <summary>
         /// Align text to the bottom inside of the layout area.
         /// </summary>
-        Bottom
+        Bottom,
+        /// <summary>
+        /// Center text inside of the layout area vertically, as Middle.
+        /// </summary>
+        Center = Middle
     }
 
     #endregion

@@ -37,7 +37,11 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
         /// <summary>
         /// Never exported.
         /// </summary>
-        NeverExport
+        NeverExport,
+        /// <summary>
+        /// Always exported, as AlwaysExport.
+        /// </summary>
+        AlwaysOn = AlwaysExport
     }
 
     /// <summary>
@@ -56,7 +60,11 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
         /// <summary>
         /// Never printed.
         /// </summary>
-        NeverPrint
+        NeverPrint,
+        /// <summary>
+        /// Always printed, as AlwaysPrint.
+        /// </summary>
+        AlwaysOn = AlwaysPrint
     }
 
     /// <summary>
@@ -75,6 +83,10 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
         /// <summary>
         /// Never visible.
         /// </summary>
-        NeverVisible
+        NeverVisible,
+        /// <summary>
+        /// Visible when on, as VisibleWhenOn.
+        /// </summary>
+        Enabled = VisibleWhenOn
     }
 }
