@@ -25,7 +25,7 @@ using ZXing;
 
 namespace obsario.Mobile.Core.ViewModels.Expense
 {
-    public sealed partial class ExpenseEditViewModel : BaseViewModel.BaseViewModel<ExpenseEditViewModel.NavigationParameter, ExpenseEditViewModel.NavigationResult>, IAnalyticsViewModel
+    public sealed partial class ExpenseEditViewModel : BaseViewModel<ExpenseEditViewModel.NavigationParameter, ExpenseEditViewModel.NavigationResult>, IAnalyticsViewModel
     {
         #region Expense Loading
 

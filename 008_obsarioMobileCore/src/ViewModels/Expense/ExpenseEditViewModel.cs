@@ -1111,7 +1111,6 @@ namespace obsario.Mobile.Core.ViewModels.Expense
         private List<VehiculeBaremKmValuesModel> barems;
         private decimal? kmDone;
         private int? perDiemStepCount;
-        private string _ReimbursableMessage;
         [InjectField]
         private ConnectedUser connectedUser;
 
