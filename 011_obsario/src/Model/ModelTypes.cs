@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace obsario.Model
 {
@@ -75,6 +76,8 @@ namespace obsario.Model
 
     public class AccountParamQueryOptions
     {
+        public int AccountID { get; set; }
+        public string Key { get; set; }
     }
 
     public class AccountValidationModel
@@ -83,10 +86,19 @@ namespace obsario.Model
 
     public class AccountingDisplayModel
     {
+        public int ID { get; set; }
+        public DateTime CreationDate { get; set; }
     }
 
     public class AccountingExportFileModel
     {
+        public int AccountID { get; set; }
+        public int CompanyID { get; set; }
+        public int? ExportAccFileID { get; set; }
+        public string ExportFileFormatTypeName { get; set; }
+        public string FileName { get; set; }
+        public string FileContent { get; set; }
+        public string Encoding { get; set; }
     }
 
     public class AccountingExportFileNotificationModel
@@ -107,6 +119,11 @@ namespace obsario.Model
 
     public class AdvancePaymentBalanceQueryOptions
     {
+        public int UserID { get; set; }
+        public string AdvancePaymentType { get; set; }
+        public DateTime? DateMax { get; set; }
+        public int? AdvanceManualListID { get; set; }
+        public bool? UseUserDevise { get; set; }
     }
 
     public class AdvancePaymentExportCombinedResult
@@ -115,6 +132,11 @@ namespace obsario.Model
 
     public class AdvancePaymentExportFileModel
     {
+        public int AccountID { get; set; }
+        public List<int> AdvancePaymentIDs { get; set; }
+        public string FileName { get; set; }
+        public string FileContent { get; set; }
+        public string Encoding { get; set; }
     }
 
     public class AdvancePaymentExportResultModel
@@ -127,6 +149,8 @@ namespace obsario.Model
 
     public class AdvancePaymentFilesDisplayModel
     {
+        public DateTime CreationDate { get; set; }
+        public List<int> AdvancePaymentFileIDs { get; set; }
     }
 
     public class AdvancePaymentInfoModel
@@ -135,14 +159,28 @@ namespace obsario.Model
 
     public class AdvancePaymentManualQueryOptions
     {
+        public int? UserID { get; set; }
+        public int? ReportID { get; set; }
+        public bool? Accounted { get; set; }
     }
 
     public class AdvancePaymentRequestDisplayModel
     {
+        public decimal? Amount { get; set; }
+        public int? DeviseID { get; set; }
+        public string Currency { get; set; }
+        public string Comment { get; set; }
     }
 
     public class AdvancePaymentRequestUpdateDisplayModel
     {
+        public decimal? UpdatedAmount { get; set; }
+        public int? UpdatedDeviseID { get; set; }
+        public string Currency { get; set; }
+        public string UpdatedComment { get; set; }
+        public string UpdatedBy { get; set; }
+        public int? UpdatedByID { get; set; }
+        public DateTime? UpdatedDate { get; set; }
     }
 
     public class AdvancePaymentSavedResult
@@ -151,30 +189,51 @@ namespace obsario.Model
 
     public class AdyenChangeCardPinRequest
     {
+        public string PaymentInstrumentId { get; set; }
     }
 
     public class AdyenChangeCardPinResponse
     {
+        public bool IsSuccess { get; set; }
+        public string ErrorCode { get; set; }
+
+        public static AdyenChangeCardPinResponse Failure(string errorCode) => new AdyenChangeCardPinResponse { IsSuccess = false, ErrorCode = errorCode };
     }
 
     public class AdyenPublicKeyResponse
     {
+        public string PublicKey { get; set; }
     }
 
     public class AdyenRevealCardPinResponse
     {
+        public bool IsSuccess { get; set; }
+        public string ErrorCode { get; set; }
+        public string EncryptedPinBlock { get; set; }
+        public string Token { get; set; }
+
+        public static AdyenRevealCardPinResponse Failure(string errorCode) => new AdyenRevealCardPinResponse { IsSuccess = false, ErrorCode = errorCode };
     }
 
     public class AdyenRevealCardRequest
     {
+        public string PaymentInstrumentId { get; set; }
+        public string EncryptedKey { get; set; }
     }
 
     public class AdyenRevealCardResponse
     {
+        public bool IsSuccess { get; set; }
+        public string ErrorCode { get; set; }
+        public string EncryptedData { get; set; }
+
+        public static AdyenRevealCardResponse Failure(string errorCode) => new AdyenRevealCardResponse { IsSuccess = false, ErrorCode = errorCode };
     }
 
     public class AnalyticValue
     {
+        public string Name { get; set; }
+        public decimal? Value { get; set; }
     }
 
     public class AppModule
@@ -187,10 +246,17 @@ namespace obsario.Model
 
     public class AuthMethodCardRequest
     {
+        public string Password { get; set; }
+        public string Phone { get; set; }
     }
 
     public class AuthMethodCardResponse
     {
+        public bool IsSuccess { get; set; }
+        public string ErrorCode { get; set; }
+
+        public static AuthMethodCardResponse Success() => new AuthMethodCardResponse { IsSuccess = true };
+        public static AuthMethodCardResponse Failure(string errorCode) => new AuthMethodCardResponse { IsSuccess = false, ErrorCode = errorCode };
     }
 
     public class AutoSubmission
@@ -207,6 +273,10 @@ namespace obsario.Model
 
     public class AvailableForOnBoardingCompany
     {
+        public int LegalEntityId { get; set; }
+        public string Name { get; set; }
+        public int CountryId { get; set; }
+        public string OnboardingType { get; set; }
     }
 
     public class AxeExportFileModel
@@ -215,14 +285,28 @@ namespace obsario.Model
 
     public class AxeValeurQueryOptions
     {
+        public int? UserID { get; set; }
+        public int? ParentAxeValeurID { get; set; }
+        public bool? ExpenseMode { get; set; }
+        public string Predicate { get; set; }
+        public List<string> ValuesFilter { get; set; }
+        public List<string> CodeStartWith { get; set; }
     }
 
     public class BalanceAccountBalance
     {
+        public decimal Available { get; set; }
+        public decimal Balance { get; set; }
+        public decimal Reserved { get; set; }
+        public string CurrencyCode { get; set; }
     }
 
     public class BalanceAccountBalanceResult
     {
+        public decimal Available { get; set; }
+        public decimal Balance { get; set; }
+        public decimal Reserved { get; set; }
+        public string Sigle { get; set; }
     }
 
     public class BalanceAccountBankStatementsQueryOptions
@@ -231,14 +315,20 @@ namespace obsario.Model
 
     public class BalanceAccountBusinessLineRequest
     {
+        public string IndustryCode { get; set; }
     }
 
     public class BalanceAccountTransactionQueryOptions
     {
+        public string Cursor { get; set; }
+        public int Month { get; set; }
+        public int Year { get; set; }
     }
 
     public class DefaultTransactionAccountInfo
     {
+        public string ExternalBalanceAccountId { get; set; }
+        public string ExternalIssuedCardId { get; set; }
     }
 
     public class ExpenseLimitRaiseModel
@@ -251,6 +341,8 @@ namespace obsario.Model
 
     public class InternalRecipientsModel
     {
+        public ImportAknowledgementInternalRecipientsType RecipientsType { get; set; }
+        public List<string> Recipients { get; set; }
     }
 
     public class MissionOrderValidationCustomNotification
