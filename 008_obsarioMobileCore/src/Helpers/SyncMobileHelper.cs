@@ -28,7 +28,7 @@ using obsario.Mobile.Core.ViewModels;
 
 namespace obsario.Mobile.Core.Helpers
 {
-    public class SyncMobileHelper : IDCObject, ISyncEvent
+    public partial class SyncMobileHelper : IDCObject, ISyncEvent
     {
         private In2fContext context;
         private IFileSystemService fileSystem;

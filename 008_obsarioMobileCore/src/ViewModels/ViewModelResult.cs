@@ -17,6 +17,8 @@ namespace obsario.Mobile.Core.ViewModels
 		NeedRefresh,
 		Transfer,
 		linkTransaction,
-		NotFound
+		NotFound,
+		OkClosing,
+		Unmodified
 	}
 }

@@ -1015,7 +1015,7 @@ namespace obsario.Mobile.Core.WebServices
         /// <summary>
         /// If token will expires in the next 5 minutes, ask a new one from webservice
         /// </summary>
-        private async Task ensureAuthTokenValidity()
+        internal async Task ensureAuthTokenValidity()
         {
             // "Debug workflow"
             // Do not ask authentification token to webservice in debug mode

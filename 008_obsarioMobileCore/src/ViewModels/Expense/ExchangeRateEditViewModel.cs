@@ -267,7 +267,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
         {
             var result = new NavigationResult
             {
-                Result = string.IsNullOrEmpty(Param.ExpenseCacheKey) ? ViewModelResult.Cancel : ViewModelResult.OK,
+                Result = string.IsNullOrEmpty(Param.ExpenseCacheKey) ? ViewModelResult.Cancel : ViewModelResult.Ok,
                 CompanyConvRate = (UserCurrency == CompanyCurrency ? userConvRate : companyConvRate).ToDecimal().GetValueOrDefault(),
                 UserConvRate = userConvRate.ToDecimal().GetValueOrDefault(),
             };

@@ -412,7 +412,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 		public override bool OnClosing()
 		{
 			ReturnResult(new NavigationResult{
-                Result = isModified ? ViewModelResult.Modified : ViewModelResult.Unmodified
+                Result = isModified ? ViewModelResult.Ok : ViewModelResult.Unmodified
             });
 
 			return false;

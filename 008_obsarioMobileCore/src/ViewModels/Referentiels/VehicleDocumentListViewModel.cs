@@ -338,7 +338,7 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
         public override bool OnClosing()
         {
             // The caller gets Success only if a document was added or removed, and Back otherwise.
-            ReturnResult(new NavigationResult() { Result = isModified ? ViewModelResult.Success : ViewModelResult.Back });
+            ReturnResult(new NavigationResult() { Result = isModified ? ViewModelResult.Ok : ViewModelResult.Cancel });
             return false;
         }
     }
