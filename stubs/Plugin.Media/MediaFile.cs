@@ -4,9 +4,9 @@ using System.IO;
 
 namespace Plugin.Media.Abstractions
 {
-    public sealed class MediaFile
+    public sealed class MediaFile : IDisposable
     {
-        readonly Func<Stream> streamGetter;
+        Func<Stream> streamGetter;
 
         public MediaFile(string path, Func<Stream> streamGetter, Func<Stream> streamGetterForExternalStorage = null, string albumPath = null, string originalFilename = null)
         {
@@ -18,7 +18,14 @@ namespace Plugin.Media.Abstractions
 
         public Stream GetStream()
         {
+            if (streamGetter == null)
+                throw new ObjectDisposedException(nameof(MediaFile));
             return streamGetter();
+        }
+
+        public void Dispose()
+        {
+            streamGetter = null;
         }
     }
 }

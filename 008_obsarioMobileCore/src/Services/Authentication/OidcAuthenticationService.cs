@@ -95,7 +95,7 @@ namespace obsario.Mobile.Core.Services.Authentication
                 .WithClientId(authInfo.ClientId)
                 .WithScope(authInfo.Scope)
                 .Build();
-            var refreshTokenResult = await oidcClient.RefreshTokenAsync(authInfo.RefreshToken, extra: null, oidcClient.Options.Scope);
+            var refreshTokenResult = await oidcClient.RefreshTokenAsync(authInfo.RefreshToken, backChannelParameters: null, oidcClient.Options.Scope);
 
             // When the refresh fails, the stored tokens are left unchanged and the caller only
             // receives false.
