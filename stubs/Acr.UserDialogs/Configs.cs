@@ -13,11 +13,6 @@ namespace Acr.UserDialogs
         public string Message { get; set; }
         public string OkText { get; set; } = DefaultOkText;
         public Action OnAction { get; set; }
-
-        public AlertConfig SetTitle(string title) { Title = title; return this; }
-        public AlertConfig SetMessage(string message) { Message = message; return this; }
-        public AlertConfig SetOkText(string text) { OkText = text; return this; }
-        public AlertConfig SetAction(Action action) { OnAction = action; return this; }
     }
 
     public class ConfirmConfig
@@ -58,7 +53,6 @@ namespace Acr.UserDialogs
         public bool IsCancellable { get; set; } = true;
         public string Text { get; set; }
         public string Placeholder { get; set; }
-        public int? MaxLength { get; set; }
         public InputType InputType { get; set; } = InputType.Default;
         public Action<PromptResult> OnAction { get; set; }
     }
@@ -73,7 +67,6 @@ namespace Acr.UserDialogs
 
         public bool Ok { get; }
         public string Text { get; }
-        public string Value => Text;
     }
 
     public class ActionSheetOption
@@ -99,35 +92,12 @@ namespace Acr.UserDialogs
         public ActionSheetOption Cancel { get; set; }
         public ActionSheetOption Destructive { get; set; }
         public IList<ActionSheetOption> Options { get; set; } = new List<ActionSheetOption>();
-
-        public ActionSheetConfig SetTitle(string title) { Title = title; return this; }
-        public ActionSheetConfig Add(string text, Action action = null, string icon = null)
-        {
-            Options.Add(new ActionSheetOption(text, action, icon));
-            return this;
-        }
-        public ActionSheetConfig SetCancel(string text = null, Action action = null, string icon = null)
-        {
-            Cancel = new ActionSheetOption(text ?? "Cancel", action, icon);
-            return this;
-        }
-        public ActionSheetConfig SetDestructive(string text = null, Action action = null, string icon = null)
-        {
-            Destructive = new ActionSheetOption(text ?? "Remove", action, icon);
-            return this;
-        }
     }
 
     public enum ToastPosition
     {
         Top,
         Bottom
-    }
-
-    public class ToastAction
-    {
-        public string Text { get; set; }
-        public Action Action { get; set; }
     }
 
     public class ToastConfig
@@ -145,10 +115,7 @@ namespace Acr.UserDialogs
         public string Message { get; set; }
         public TimeSpan Duration { get; set; } = DefaultDuration;
         public Color? BackgroundColor { get; set; } = DefaultBackgroundColor;
-        public Color? MessageTextColor { get; set; } = DefaultMessageTextColor;
         public ToastPosition Position { get; set; } = DefaultPosition;
-        public string Icon { get; set; }
-        public ToastAction Action { get; set; }
     }
 
     public class ProgressDialogConfig
@@ -161,15 +128,12 @@ namespace Acr.UserDialogs
         public bool IsDeterministic { get; set; }
         public bool AutoShow { get; set; } = true;
         public Action OnCancel { get; set; }
-        public bool IsCancellable => OnCancel != null;
     }
 
     public interface IProgressDialog : IDisposable
     {
         string Title { get; set; }
-        int PercentComplete { get; set; }
         bool IsShowing { get; }
         void Show();
-        void Hide();
     }
 }

@@ -231,23 +231,18 @@ namespace Acr.UserDialogs
 
         class ProgressDialog : IProgressDialog
         {
-            readonly ProgressDialogConfig config;
-
             public ProgressDialog(ProgressDialogConfig config)
             {
-                this.config = config;
                 Title = config.Title;
             }
 
             public string Title { get; set; }
-            public int PercentComplete { get; set; }
             public bool IsShowing { get; private set; }
 
             public void Show() => IsShowing = true;
-            public void Hide() => IsShowing = false;
-            public void Dispose() => Hide();
+            public void Dispose() => IsShowing = false;
 
-            public override string ToString() => config.IsDeterministic ? $"{Title} {PercentComplete}%" : Title;
+            public override string ToString() => Title;
         }
 
         class Disposer : IDisposable

@@ -1,4 +1,4 @@
-// Part of the GoogleApi stand-in: the place table (places.csv in this folder) the Maps and Places
+// Stands in for the Google Maps/Places back end of GoogleApi: the place table (places.csv in this folder) the Maps and Places
 // answers come from, and great-circle distances.
 using System;
 using System.Collections.Generic;

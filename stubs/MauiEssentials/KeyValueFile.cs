@@ -1,5 +1,5 @@
-// Part of the Microsoft.Maui.Essentials stand-in: the file store behind Preferences and SecureStorage
-// (one JSON object of strings per file, under FileSystem.AppDataDirectory, reread when the folder changes).
+// Stands in for the platform stores behind Microsoft.Maui.Storage Preferences and SecureStorage: one JSON object
+// of strings per file, under FileSystem.AppDataDirectory, reread when the folder changes.
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;

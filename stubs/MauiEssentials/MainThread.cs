@@ -12,19 +12,6 @@ namespace Microsoft.Maui.ApplicationModel
             action();
         }
 
-        public static Task InvokeOnMainThreadAsync(Action action)
-        {
-            try
-            {
-                action();
-                return Task.CompletedTask;
-            }
-            catch (Exception ex)
-            {
-                return Task.FromException(ex);
-            }
-        }
-
         public static Task<T> InvokeOnMainThreadAsync<T>(Func<T> func)
         {
             try
@@ -34,18 +21,6 @@ namespace Microsoft.Maui.ApplicationModel
             catch (Exception ex)
             {
                 return Task.FromException<T>(ex);
-            }
-        }
-
-        public static Task InvokeOnMainThreadAsync(Func<Task> funcTask)
-        {
-            try
-            {
-                return funcTask();
-            }
-            catch (Exception ex)
-            {
-                return Task.FromException(ex);
             }
         }
 
