@@ -13,7 +13,6 @@ namespace Acr.UserDialogs
         Task AlertAsync(AlertConfig config, CancellationToken? cancelToken = null);
 
         IDisposable Confirm(ConfirmConfig config);
-        Task<bool> ConfirmAsync(string message, string title = null, string okText = null, string cancelText = null, CancellationToken? cancelToken = null);
         Task<bool> ConfirmAsync(ConfirmConfig config, CancellationToken? cancelToken = null);
 
         IDisposable ActionSheet(ActionSheetConfig config);

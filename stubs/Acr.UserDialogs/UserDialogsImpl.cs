@@ -106,17 +106,6 @@ namespace Acr.UserDialogs
             return closer(dialog);
         }
 
-        public Task<bool> ConfirmAsync(string message, string title = null, string okText = null, string cancelText = null, CancellationToken? cancelToken = null)
-        {
-            return ConfirmAsync(new ConfirmConfig
-            {
-                Message = message,
-                Title = title,
-                OkText = okText ?? ConfirmConfig.DefaultOkText,
-                CancelText = cancelText ?? ConfirmConfig.DefaultCancelText
-            }, cancelToken);
-        }
-
         public Task<bool> ConfirmAsync(ConfirmConfig config, CancellationToken? cancelToken = null)
         {
             var tcs = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
