@@ -170,6 +170,14 @@ namespace MvvmCross.Commands
             _canExecute = canExecute;
         }
 
+        /// <summary>
+        /// For an action that answers whether it did its work; the answer is not used by the command.
+        /// </summary>
+        public MvxAsyncCommand(Func<Task<bool>> execute, Func<bool> canExecute = null, bool allowConcurrentExecutions = false)
+            : this((Func<Task>)execute, canExecute, allowConcurrentExecutions)
+        {
+        }
+
         protected override bool CanExecuteImpl(object parameter) => _canExecute == null || _canExecute();
 
         protected override Task ExecuteAsyncImpl(object parameter) => _execute();

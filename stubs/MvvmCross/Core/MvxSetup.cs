@@ -80,11 +80,13 @@ namespace MvvmCross.Core
         }
 
         /// <summary>
-        /// The assemblies searched for [MvxPlugin] classes.
+        /// The assemblies searched for [MvxPlugin] classes: the loaded ones built against MvvmCross.
         /// </summary>
         protected virtual IEnumerable<Assembly> GetPluginAssemblies()
         {
-            return AppDomain.CurrentDomain.GetAssemblies();
+            var mvvmCross = typeof(MvxSetup).Assembly.GetName().Name;
+            return AppDomain.CurrentDomain.GetAssemblies()
+                .Where(a => !a.IsDynamic && a.GetReferencedAssemblies().Any(r => r.Name == mvvmCross));
         }
 
         private void LoadPlugins(IMvxIoCProvider iocProvider)

@@ -72,7 +72,7 @@ namespace MvvmCross.Views
         /// A request without an instance gets its view model from the registered loader, as a
         /// view created by the system would.
         /// </summary>
-        public Task<bool> ShowViewModel(MvxViewModelRequest request)
+        public virtual Task<bool> ShowViewModel(MvxViewModelRequest request)
         {
             return RunOnMainThread(() =>
             {
@@ -102,7 +102,7 @@ namespace MvvmCross.Views
         /// Closing removes the view model wherever it is in the stack; when it was on top, the one
         /// below appears again. A view model not shown gives false.
         /// </summary>
-        public Task<bool> ChangePresentation(MvxPresentationHint hint)
+        public virtual Task<bool> ChangePresentation(MvxPresentationHint hint)
         {
             if (!(hint is MvxClosePresentationHint closeHint))
             {
