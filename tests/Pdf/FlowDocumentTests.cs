@@ -114,7 +114,6 @@ public class FlowDocumentTests
 
         png.Position = 0;
         using var image = Image.Load<Rgb24>(png);
-        image.SaveAsPng("/tmp/render-test.png");
         Assert.Equal((595, 842), (image.Width, image.Height));
         // The title is drawn black in the top-left corner; the rest of the paper stays white.
         Assert.True(image[40, 45].R < 64);
