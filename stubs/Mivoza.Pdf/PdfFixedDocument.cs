@@ -316,8 +316,8 @@ namespace Mivoza.Pdf
 
         /// <summary>
         /// The content of pages firstPage..lastPage (counted from 0), each to be drawn as a form.
-        /// The annotation and form field flags are taken for the SDK's form; the pages are taken as
-        /// they print, so both are drawn in when the page's content holds them.
+        /// A form carries the page's content stream: annotations and form fields that only live in
+        /// widgets are not drawn in, whatever the two flags ask.
         /// </summary>
         public PdfPageContent[] ExtractPageContent(int firstPage, int lastPage, bool includeAnnotations, bool includeFormFields)
         {

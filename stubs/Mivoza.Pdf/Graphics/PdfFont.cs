@@ -65,28 +65,32 @@ namespace Mivoza.Pdf.Graphics
         {
             var xfont = FontOrDefault(font);
             lines = new List<string>();
-            foreach (var paragraph in (text ?? string.Empty).Replace("\r\n", "\n").Split('\n'))
+            // The measuring context is shared, so one layout measures at a time.
+            lock (MeasureContext)
             {
-                if (width <= 0)
+                foreach (var paragraph in (text ?? string.Empty).Replace("\r\n", "\n").Split('\n'))
                 {
-                    lines.Add(paragraph);
-                    continue;
-                }
-                var current = string.Empty;
-                foreach (var word in paragraph.Split(' '))
-                {
-                    var candidate = current.Length == 0 ? word : current + " " + word;
-                    if (current.Length == 0 || MeasureContext.MeasureString(candidate, xfont).Width <= width)
+                    if (width <= 0)
                     {
-                        current = candidate;
+                        lines.Add(paragraph);
+                        continue;
                     }
-                    else
+                    var current = string.Empty;
+                    foreach (var word in paragraph.Split(' '))
                     {
-                        lines.Add(current);
-                        current = word;
+                        var candidate = current.Length == 0 ? word : current + " " + word;
+                        if (current.Length == 0 || MeasureContext.MeasureString(candidate, xfont).Width <= width)
+                        {
+                            current = candidate;
+                        }
+                        else
+                        {
+                            lines.Add(current);
+                            current = word;
+                        }
                     }
+                    lines.Add(current);
                 }
-                lines.Add(current);
             }
             return lines.Count * xfont.GetHeight() + (lines.Count - 1) * lineSpacingAdjustment;
         }
