@@ -250,10 +250,6 @@ namespace Mivoza.Pdf.Graphics
         /// </summary>
         HelveticaBoldItalic,
         /// <summary>
-        /// Font family Helvetica oblique: the slanted face, as Helvetica italic.
-        /// </summary>
-        HelveticaOblique = HelveticaItalic,
-        /// <summary>
         /// Font family Times Roman.
         /// </summary>
         TimesRoman,
@@ -420,7 +416,11 @@ namespace Mivoza.Pdf.Graphics
         /// <summary>
         /// STSong-Light BoldItalic
         /// </summary>
-        SinoTypeSongLightBoldItalic
+        SinoTypeSongLightBoldItalic,
+        /// <summary>
+        /// Font family Helvetica oblique: the slanted face, as Helvetica italic.
+        /// </summary>
+        HelveticaOblique = HelveticaItalic
     }
 
     /// <summary>

@@ -137,6 +137,16 @@ namespace Mivoza.Pdf.Graphics
             }
         }
 
+        /// <summary>
+        /// True when the font is italic but no slanted face of its family is installed (Debian's
+        /// fonts-dejavu-core has none): the writer then slants the upright face itself.
+        /// </summary>
+        internal static bool MustSlant(XFont font)
+        {
+            if ((font.Style & XFontStyle.Italic) == 0) return false;
+            return ResolveFace(font.FontFamily.Name, font.Bold, true).simItalic;
+        }
+
         static Dictionary<string, string> findFontFiles()
         {
             var files = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
@@ -163,6 +173,12 @@ namespace Mivoza.Pdf.Graphics
 
         public FontResolverInfo ResolveTypeface(string familyName, bool isBold, bool isItalic)
         {
+            var found = ResolveFace(familyName, isBold, isItalic);
+            return new FontResolverInfo(found.face, found.simBold, found.simItalic);
+        }
+
+        static (string face, bool simBold, bool simItalic) ResolveFace(string familyName, bool isBold, bool isItalic)
+        {
             if (!FamilyFiles.TryGetValue(familyName, out var baseName)) baseName = FamilyFiles[Sans];
             var italicSuffix = baseName == "DejaVuSerif" ? "Italic" : "Oblique";
             var candidates = new List<(string face, bool simBold, bool simItalic)>();
@@ -172,7 +188,7 @@ namespace Mivoza.Pdf.Graphics
             candidates.Add((baseName, isBold, isItalic));
             var found = candidates.FirstOrDefault(c => FontFiles.ContainsKey(c.face));
             if (found.face == null) found = candidates.Last();
-            return new FontResolverInfo(found.face, found.simBold, found.simItalic);
+            return found;
         }
     }
 }

@@ -22,7 +22,24 @@ namespace Mivoza.Pdf.Graphics
 
         public void DrawString(string text, PdfFont font, PdfBrush brush, double x, double y)
         {
-            Gfx.DrawString(text ?? string.Empty, PdfTextEngine.FontOrDefault(font), (brush ?? new PdfBrush()).ToXBrush(), x, y, XStringFormats.TopLeft);
+            var xfont = PdfTextEngine.FontOrDefault(font);
+            var state = slant(xfont, y);
+            Gfx.DrawString(text ?? string.Empty, xfont, (brush ?? new PdfBrush()).ToXBrush(), x, y, XStringFormats.TopLeft);
+            if (state != null) Gfx.Restore(state);
+        }
+
+        /// <summary>
+        /// Slants what follows by 12 degrees around the baseline of a line whose top is at y, when
+        /// the italic font has no slanted face installed; returns the state to restore, or null.
+        /// </summary>
+        XGraphicsState slant(XFont font, double y)
+        {
+            if (!StandardFontResolver.MustSlant(font)) return null;
+            var state = Gfx.Save();
+            var k = System.Math.Tan(12 * System.Math.PI / 180);
+            var baseline = y + font.Size * font.FontFamily.GetCellAscent(font.Style) / font.FontFamily.GetEmHeight(font.Style);
+            Gfx.MultiplyTransform(new XMatrix(1, 0, -k, 1, k * baseline, 0));
+            return state;
         }
 
         /// <summary>
@@ -55,7 +72,9 @@ namespace Mivoza.Pdf.Graphics
                 }
                 else if (brush != null)
                 {
+                    var state = slant(font, y);
                     Gfx.DrawString(line, font, brush, x, y, XStringFormats.TopLeft);
+                    if (state != null) Gfx.Restore(state);
                 }
                 y += font.GetHeight() + layout.LineSpacingAdjustment;
             }
