@@ -78,7 +78,7 @@ public class FlowDocumentTests
         using var pdf = PigDocument.Open(ms.ToArray());
         var third = pdf.GetPage(1).GetWords().Single(w => w.Text == "Third");
         // Column 3 starts half way across the 535-point table: 30 + 267.5, plus the 2-point padding.
-        Assert.Equal(299.5, third.BoundingBox.Left, 0);
+        Assert.Equal(299.5, third.BoundingBox.Left, 0.5);
     }
 
     [Fact]
@@ -98,8 +98,8 @@ public class FlowDocumentTests
         Assert.Equal(2, pdf.NumberOfPages);
         var image1 = Assert.Single(pdf.GetPage(1).GetImages());
         // Fitted into the 535 x 782 content area with the 3:4 ratio kept.
-        Assert.Equal(535, image1.Bounds.Width, 0);
-        Assert.Equal(713.3, image1.Bounds.Height, 0);
+        Assert.Equal(535, image1.Bounds.Width, 0.5);
+        Assert.Equal(713.3, image1.Bounds.Height, 0.5);
         Assert.Single(pdf.GetPage(2).GetImages());
     }
 
