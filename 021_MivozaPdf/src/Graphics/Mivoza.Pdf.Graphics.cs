@@ -416,7 +416,11 @@ namespace Mivoza.Pdf.Graphics
         /// <summary>
         /// STSong-Light BoldItalic
         /// </summary>
-        SinoTypeSongLightBoldItalic
+        SinoTypeSongLightBoldItalic,
+        /// <summary>
+        /// Font family Helvetica oblique: the slanted face, as Helvetica italic.
+        /// </summary>
+        HelveticaOblique = HelveticaItalic
     }
 
     /// <summary>
@@ -458,7 +462,11 @@ namespace Mivoza.Pdf.Graphics
         /// <summary>
         /// Align text to the bottom inside of the layout area.
         /// </summary>
-        Bottom
+        Bottom,
+        /// <summary>
+        /// Center text inside of the layout area vertically, as Middle.
+        /// </summary>
+        Center = Middle
     }
 
     #endregion
