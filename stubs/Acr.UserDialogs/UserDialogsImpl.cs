@@ -106,17 +106,6 @@ namespace Acr.UserDialogs
             return closer(dialog);
         }
 
-        public Task<bool> ConfirmAsync(string message, string title = null, string okText = null, string cancelText = null, CancellationToken? cancelToken = null)
-        {
-            return ConfirmAsync(new ConfirmConfig
-            {
-                Message = message,
-                Title = title,
-                OkText = okText ?? ConfirmConfig.DefaultOkText,
-                CancelText = cancelText ?? ConfirmConfig.DefaultCancelText
-            }, cancelToken);
-        }
-
         public Task<bool> ConfirmAsync(ConfirmConfig config, CancellationToken? cancelToken = null)
         {
             var tcs = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
@@ -231,23 +220,18 @@ namespace Acr.UserDialogs
 
         class ProgressDialog : IProgressDialog
         {
-            readonly ProgressDialogConfig config;
-
             public ProgressDialog(ProgressDialogConfig config)
             {
-                this.config = config;
                 Title = config.Title;
             }
 
             public string Title { get; set; }
-            public int PercentComplete { get; set; }
             public bool IsShowing { get; private set; }
 
             public void Show() => IsShowing = true;
-            public void Hide() => IsShowing = false;
-            public void Dispose() => Hide();
+            public void Dispose() => IsShowing = false;
 
-            public override string ToString() => config.IsDeterministic ? $"{Title} {PercentComplete}%" : Title;
+            public override string ToString() => Title;
         }
 
         class Disposer : IDisposable

@@ -65,28 +65,32 @@ namespace Mivoza.Pdf.Graphics
         {
             var xfont = FontOrDefault(font);
             lines = new List<string>();
-            foreach (var paragraph in (text ?? string.Empty).Replace("\r\n", "\n").Split('\n'))
+            // The measuring context is shared, so one layout measures at a time.
+            lock (MeasureContext)
             {
-                if (width <= 0)
+                foreach (var paragraph in (text ?? string.Empty).Replace("\r\n", "\n").Split('\n'))
                 {
-                    lines.Add(paragraph);
-                    continue;
-                }
-                var current = string.Empty;
-                foreach (var word in paragraph.Split(' '))
-                {
-                    var candidate = current.Length == 0 ? word : current + " " + word;
-                    if (current.Length == 0 || MeasureContext.MeasureString(candidate, xfont).Width <= width)
+                    if (width <= 0)
                     {
-                        current = candidate;
+                        lines.Add(paragraph);
+                        continue;
                     }
-                    else
+                    var current = string.Empty;
+                    foreach (var word in paragraph.Split(' '))
                     {
-                        lines.Add(current);
-                        current = word;
+                        var candidate = current.Length == 0 ? word : current + " " + word;
+                        if (current.Length == 0 || MeasureContext.MeasureString(candidate, xfont).Width <= width)
+                        {
+                            current = candidate;
+                        }
+                        else
+                        {
+                            lines.Add(current);
+                            current = word;
+                        }
                     }
+                    lines.Add(current);
                 }
-                lines.Add(current);
             }
             return lines.Count * xfont.GetHeight() + (lines.Count - 1) * lineSpacingAdjustment;
         }
@@ -133,6 +137,16 @@ namespace Mivoza.Pdf.Graphics
             }
         }
 
+        /// <summary>
+        /// True when the font is italic but no slanted face of its family is installed (Debian's
+        /// fonts-dejavu-core has none): the writer then slants the upright face itself.
+        /// </summary>
+        internal static bool MustSlant(XFont font)
+        {
+            if ((font.Style & XFontStyle.Italic) == 0) return false;
+            return ResolveFace(font.FontFamily.Name, font.Bold, true).simItalic;
+        }
+
         static Dictionary<string, string> findFontFiles()
         {
             var files = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
@@ -159,6 +173,12 @@ namespace Mivoza.Pdf.Graphics
 
         public FontResolverInfo ResolveTypeface(string familyName, bool isBold, bool isItalic)
         {
+            var found = ResolveFace(familyName, isBold, isItalic);
+            return new FontResolverInfo(found.face, found.simBold, found.simItalic);
+        }
+
+        static (string face, bool simBold, bool simItalic) ResolveFace(string familyName, bool isBold, bool isItalic)
+        {
             if (!FamilyFiles.TryGetValue(familyName, out var baseName)) baseName = FamilyFiles[Sans];
             var italicSuffix = baseName == "DejaVuSerif" ? "Italic" : "Oblique";
             var candidates = new List<(string face, bool simBold, bool simItalic)>();
@@ -168,7 +188,7 @@ namespace Mivoza.Pdf.Graphics
             candidates.Add((baseName, isBold, isItalic));
             var found = candidates.FirstOrDefault(c => FontFiles.ContainsKey(c.face));
             if (found.face == null) found = candidates.Last();
-            return new FontResolverInfo(found.face, found.simBold, found.simItalic);
+            return found;
         }
     }
 }
