@@ -10,7 +10,6 @@ namespace obsario.ClearingHouse.CardHolders.Shared.Requests { }
 namespace obsario.ClearingHouse.Invoices.Request { }
 namespace obsario.ClearingHouse.Invoices.UpdateInvoice { }
 namespace obsario.Exceptions.Response { }
-namespace obsario.Model.Enum { }
 namespace obsario.Model.Enums { }
 namespace obsario.Model.Domain { }
 namespace obsario.Model.Models.Configuration { }
