@@ -159,7 +159,7 @@ namespace obsario.Model
 
     public class AdvancePaymentManualQueryOptions
     {
-        public int? UserID { get; set; }
+        public long? UserID { get; set; }
         public int? ReportID { get; set; }
         public bool? Accounted { get; set; }
     }
@@ -167,7 +167,7 @@ namespace obsario.Model
     public class AdvancePaymentRequestDisplayModel
     {
         public decimal? Amount { get; set; }
-        public int? DeviseID { get; set; }
+        public long? DeviseID { get; set; }
         public string Currency { get; set; }
         public string Comment { get; set; }
     }
@@ -175,7 +175,7 @@ namespace obsario.Model
     public class AdvancePaymentRequestUpdateDisplayModel
     {
         public decimal? UpdatedAmount { get; set; }
-        public int? UpdatedDeviseID { get; set; }
+        public long? UpdatedDeviseID { get; set; }
         public string Currency { get; set; }
         public string UpdatedComment { get; set; }
         public string UpdatedBy { get; set; }

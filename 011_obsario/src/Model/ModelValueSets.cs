@@ -278,50 +278,51 @@ namespace obsario.Model
         public const string CanManageIssuedCards = "CanManageIssuedCards";
     }
 
-    public enum CategTypeSpecific
+    [StringEnum]
+    public static class CategTypeSpecific
     {
-        AxeCatSpeAppliedRate,
-        AxeCatSpeCarRentCompany,
-        AxeCatSpeCarRentEnd,
-        AxeCatSpeCarRentEndTime,
-        AxeCatSpeCarRentMarque,
-        AxeCatSpeCarRentModel,
-        AxeCatSpeCarRentStart,
-        AxeCatSpeCarRentStartTime,
-        AxeCatSpeChosenPlace,
-        AxeCatSpeCompteur,
-        AxeCatSpeFlightCompany,
-        AxeCatSpeFlightEnd,
-        AxeCatSpeFlightEndTime,
-        AxeCatSpeFlightNumber,
-        AxeCatSpeFlightStart,
-        AxeCatSpeFlightStartTime,
-        AxeCatSpeFuelCompteur,
-        AxeCatSpeFuelVehicule,
-        AxeCatSpeFuelVolume,
-        AxeCatSpeHotelNbNights,
-        AxeCatSpeHotelTaxAmount,
-        AxeCatSpeRestoExternalGuests,
-        AxeCatSpeRestoInternalGuests,
-        AxeCatSpeRestoMealType,
-        AxeCatSpeRoadVehicule,
-        AxeCatSpeTipAmount,
-        AxeCatSpeTrainEnd,
-        AxeCatSpeTrainEndTime,
-        AxeCatSpeTrainNumTrain,
-        AxeCatSpeTrainStart,
-        AxeCatSpeTrainStartTime,
-        AxeCatSpeVehicule,
-        AxeCatSpeVisitedPlace,
-        Checkbox,
-        DateInput,
-        DecimalInput,
-        Dropdown,
-        IntegerInput,
-        PerDiem,
-        Specific,
-        StringInput,
-        TimeInput,
+        public const string AxeCatSpeAppliedRate = "AxeCatSpeAppliedRate";
+        public const string AxeCatSpeCarRentCompany = "AxeCatSpeCarRentCompany";
+        public const string AxeCatSpeCarRentEnd = "AxeCatSpeCarRentEnd";
+        public const string AxeCatSpeCarRentEndTime = "AxeCatSpeCarRentEndTime";
+        public const string AxeCatSpeCarRentMarque = "AxeCatSpeCarRentMarque";
+        public const string AxeCatSpeCarRentModel = "AxeCatSpeCarRentModel";
+        public const string AxeCatSpeCarRentStart = "AxeCatSpeCarRentStart";
+        public const string AxeCatSpeCarRentStartTime = "AxeCatSpeCarRentStartTime";
+        public const string AxeCatSpeChosenPlace = "AxeCatSpeChosenPlace";
+        public const string AxeCatSpeCompteur = "AxeCatSpeCompteur";
+        public const string AxeCatSpeFlightCompany = "AxeCatSpeFlightCompany";
+        public const string AxeCatSpeFlightEnd = "AxeCatSpeFlightEnd";
+        public const string AxeCatSpeFlightEndTime = "AxeCatSpeFlightEndTime";
+        public const string AxeCatSpeFlightNumber = "AxeCatSpeFlightNumber";
+        public const string AxeCatSpeFlightStart = "AxeCatSpeFlightStart";
+        public const string AxeCatSpeFlightStartTime = "AxeCatSpeFlightStartTime";
+        public const string AxeCatSpeFuelCompteur = "AxeCatSpeFuelCompteur";
+        public const string AxeCatSpeFuelVehicule = "AxeCatSpeFuelVehicule";
+        public const string AxeCatSpeFuelVolume = "AxeCatSpeFuelVolume";
+        public const string AxeCatSpeHotelNbNights = "AxeCatSpeHotelNbNights";
+        public const string AxeCatSpeHotelTaxAmount = "AxeCatSpeHotelTaxAmount";
+        public const string AxeCatSpeRestoExternalGuests = "AxeCatSpeRestoExternalGuests";
+        public const string AxeCatSpeRestoInternalGuests = "AxeCatSpeRestoInternalGuests";
+        public const string AxeCatSpeRestoMealType = "AxeCatSpeRestoMealType";
+        public const string AxeCatSpeRoadVehicule = "AxeCatSpeRoadVehicule";
+        public const string AxeCatSpeTipAmount = "AxeCatSpeTipAmount";
+        public const string AxeCatSpeTrainEnd = "AxeCatSpeTrainEnd";
+        public const string AxeCatSpeTrainEndTime = "AxeCatSpeTrainEndTime";
+        public const string AxeCatSpeTrainNumTrain = "AxeCatSpeTrainNumTrain";
+        public const string AxeCatSpeTrainStart = "AxeCatSpeTrainStart";
+        public const string AxeCatSpeTrainStartTime = "AxeCatSpeTrainStartTime";
+        public const string AxeCatSpeVehicule = "AxeCatSpeVehicule";
+        public const string AxeCatSpeVisitedPlace = "AxeCatSpeVisitedPlace";
+        public const string Checkbox = "Checkbox";
+        public const string DateInput = "DateInput";
+        public const string DecimalInput = "DecimalInput";
+        public const string Dropdown = "Dropdown";
+        public const string IntegerInput = "IntegerInput";
+        public const string PerDiem = "PerDiem";
+        public const string Specific = "Specific";
+        public const string StringInput = "StringInput";
+        public const string TimeInput = "TimeInput";
     }
 
     public enum ExpenseReportReportMasterType
