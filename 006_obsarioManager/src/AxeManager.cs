@@ -4,7 +4,6 @@ using obsario.common.CsvHelper;
 using obsario.common.Helpers;
 using obsario.Exceptions;
 using obsario.Model;
-using obsario.Model.Model;
 using obsario.Provider;
 using obsario.Validation;
 using System;

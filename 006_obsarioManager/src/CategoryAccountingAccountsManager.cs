@@ -3,7 +3,6 @@ using obsario.Model.Manager;
 using obsario.Model;
 using obsario.Model.Models.AccountingAccountsByAxe;
 using System.Collections.Generic;
-using obsario.Model.Models.CategorySetings;
 using obsario.Provider;
 using System;
 

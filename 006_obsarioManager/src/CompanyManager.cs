@@ -1,4 +1,3 @@
-using obsario.Model.Enum;
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;

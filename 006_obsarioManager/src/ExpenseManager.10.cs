@@ -1,10 +1,7 @@
 using MediatR;
 using Newtonsoft.Json;
 using obsario.Attributes;
-using obsario.common.Exceptions;
 using obsario.common.Helpers;
-using obsario.common.Resx;
-using obsario.Log.Contracts;
 using obsario.Model;
 using obsario.Model.Exceptions;
 using obsario.Model.Services;

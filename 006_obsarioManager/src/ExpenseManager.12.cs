@@ -1,7 +1,6 @@
 using obsario;
 using Newtonsoft.Json;
 using obsario.Model;
-using obsario.Model.Enum;
 using obsario.Model.Provider;
 using obsario.Provider;
 using System;

@@ -6,17 +6,10 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using obsario.common.Helpers;
-using obsario.Helper;
-using obsario.Helpers;
-using obsario.Manager.Config;
 using obsario.Model;
-using obsario.Model.Enum;
 using obsario.Model.Models;
 using obsario.Provider;
-using obsario.SharedConfiguration.Abstractions.Services;
-using obsario.SharedConfiguration.Enums;
 using telveTor.Pdf;
-using telveTor.Pdf.Drawing;
 
 namespace obsario.Manager
 {

@@ -7,13 +7,11 @@ using obsario.Model;
 using obsario.common;
 using obsario.common.Helpers;
 using obsario.common.Services;
-using obsario.model.enums;
 using obsario.Provider;
 using Newtonsoft.Json;
 using OBSARIO.RelayedAuthorization.Contracts;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using Polly;
 using System.Globalization;
 using MediatR;
 

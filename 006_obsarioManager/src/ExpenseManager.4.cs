@@ -1,6 +1,5 @@
 using obsario.common;
 using obsario.Model;
-using obsario.Model.Enum;
 using System.Collections.Generic;
 
 namespace obsario.Manager;

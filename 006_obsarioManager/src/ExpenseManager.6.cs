@@ -1,16 +1,7 @@
-using Galratix.Auth.Public.Wcf;
-using m2m;
-using obsario.Core;
 using obsario.Exceptions;
 using obsario.Model;
-using obsario.Model.Enum;
-using obsario.obsaRioStandards;
 using obsario.Provider;
-using obsario.SharedConfiguration.Implementations;
 using obsario.Validation;
-using obsario.wcf.GateWayServices;
-using obsario.wcf.Helpers;
-using NCalc;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using obsario.common.Helpers;
 using obsario.Exceptions;
 using obsario.Model;
-using obsario.Model.Enum;
 using obsario.Model.Manager;
 using obsario.Model.Provider;
 using obsario.Provider;

@@ -2,28 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.Caching;
 using System.Threading.Tasks;
 using obsario.Common;
 using obsario.Model;
-using obsario.Model.Enum;
 using obsario.Model.Manager;
 using obsario.Model.Models;
-using obsario.Model.OperationHistory;
-using obsario.Model.OperationHistory.Expense;
 using obsario.Model.Services;
-using obsario.Model.Services.Translation;
 using obsario.Provider;
 using obsario.Services;
-using obsario.SharedConfiguration.TaxeService;
-using obsario.Common.Option;
 using telveTor.Pdf;
-using telveTor.Pdf.Data;
-using telveTor.Pdf.PCL;
-using telveTor.Pdf.Writer;
-using telveTor.PDF2Document;
 using Newtonsoft.Json;
-using obsario.Shared;
 
 namespace obsario.Manager
 {

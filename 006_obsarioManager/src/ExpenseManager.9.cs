@@ -1,10 +1,6 @@
-using MenuItems;
 using obsario.common.Helpers;
 using obsario.Model;
-using obsario.Model.Auth;
-using obsario.Model.Enum;
 using obsario.Model.Models;
-using obsario.Model.OCR;
 using obsario.Provider;
 using Newtonsoft.Json;
 using System;

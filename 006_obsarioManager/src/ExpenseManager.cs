@@ -4,25 +4,17 @@ using System.Data;
 using System.Linq;
 using obsario.Common;
 using obsario.Model;
-using obsario.Model.Comparer;
 using obsario.Model.Exceptions;
-using obsario.Model.Extensions;
-using obsario.Model.Modification_de_deppense;
 using obsario.Model.QueryOptions;
 using obsario.Model.Services;
-using obsario.Model.Translate;
 using obsario.Provider;
-using OBSARIO.Provider.Extensions;
 using Newtonsoft.Json;
 using obsario.Services;
-using Polly;
 using TaskParameter = obsario.Model.TaskParameter;
 using WhiteListedDocumentExtension = obsario.Model.WhiteListedDocumentExtension;
-using obsario.Common.Services;
 using obsario.common.Services;
 using obsario.Model.Provider;
 using obsario.Model.Manager;
-using obsario.Model.Enum;
 using obsario.Validation;
 
 namespace obsario.Manager

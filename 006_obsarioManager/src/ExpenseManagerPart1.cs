@@ -1,20 +1,10 @@
-using obsario.Common.FoundationModel.Core;
-using obsario.Common.FoundationModel.Enums;
-using obsario.Common.FoundationModel.Helpers;
-using obsario.Common.FoundationModel.Infrastructure;
-using obsario.Common.FoundationModel.Mappers;
-using obsario.Common.FoundationModel.Models;
 using obsario.Provider;
-using OBSARIO_REST_API.Source.DataContract;
-using OBSARIO_REST_API.Source.Handler;
-using OBSARIO_REST_API.Source.Handler.Exceptions;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Resources;
 using System.Threading.Tasks;
-using obsario.Configuration;
 using obsario.SharedConfiguration;
 using obsario.Common;
 using Newtonsoft.Json;
@@ -22,15 +12,9 @@ using Newtonsoft.Json;
 using obsario.Manager;
 
 using obsario.Model.Models;
-using obsario.Model.Enum;
 using static obsario.Model.Enum.ApiHandlerExceptionCode;
 using obsario.Model;
-using obsario.Interface;
 using obsario.Services;    
-using obsario.Interface.V2;
-using obsario.Provider.V2;
-using obsario.Common.Tools;
-using obsario.Common.FoundationModel.Tools;
 
 namespace obsario.Manager
 {

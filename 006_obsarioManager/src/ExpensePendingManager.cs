@@ -4,10 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Attributes;
-using Common;
-using Interfaces;
 using Model;
-using Model.Ancestor;
 using Model.Models;
 using Model.Provider;
 

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Model;
-using common.Helpers;
 using Provider;
 
 public class ExpensePeriodManager : BaseManager, IExpensePeriodManager

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using Mivoza.Pdf;
 using Mivoza.Pdf.Graphics;
-using obsario.Service;
 using obsario.Provider;
 using obsario.Model;
 using obsario.Services;

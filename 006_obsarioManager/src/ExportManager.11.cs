@@ -1,6 +1,4 @@
 using telveTor.Pdf.Pcl;
-using telveTor.Pdf.Pcl.Enums;
-using telveTor.Pdf.Pcl.Resources.EmbededFonts;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;
@@ -9,11 +7,8 @@ using System.IO;
 using System.Linq;
 using System.Web;
 using obsario.common.CsvHelper;
-using obsario.common.DataHelper;
 using obsario.common.Helpers;
-using obsario.Extentions;
 using obsario.Model;
-using obsario.Model.Enum;
 using obsario.Provider;
 using obsario.Services;
 using Mivoza.Pdf;

@@ -1,25 +1,16 @@
 using obsario.common.Helpers;
-using obsario.dao;
-using OBSARIO.Common.Constantes;
 using obsario.Model;
-using obsario.Model.Enum;
-using obsario.Model.Helpers;
 using obsario.Model.Provider;
-using obsario.Resources.Resources;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using obsario.Model.DB;
-using obsario.Model.Common.Excel;
-using obsario.Model.Constantes;
 using telveTor.Pdf.Pcl;
 using obsario.Services;
 using obsario.Provider;
 using Mivoza.Pdf.Annotations;
 using Mivoza.Pdf.Graphics;
-using obsario.Model.Subscription;
 using ExpenseTagRelationModel = obsario.Model.DB.ExpenseTagRelationModel;
 using obsario.common;
 

@@ -1,12 +1,9 @@
-using Galratix.Services.Caching;
 using obsario;
 using obsario.common.Helpers;
 using obsario.Manager;
 using obsario.Model;
-using obsario.Model.Enum;
 using obsario.Model.Services.Storage;
 using obsario.Provider;
-using obsario.Security;
 using obsario.Services;
 using telveTor.Pdf.Pcl;
 using System;

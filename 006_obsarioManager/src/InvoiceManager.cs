@@ -11,10 +11,8 @@ using obsario.SharedConfiguration;
 using obsario.Model.Models.Invoices;
 using System.Diagnostics;
 using System.Transactions;
-using obsario.Model.Enum;
 using Newtonsoft.Json;
 using System.IO;
-using Polly;
 using obsario.Model.QueryOptions;
 using obsario.Model.Provider;
 

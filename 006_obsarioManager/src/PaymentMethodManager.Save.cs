@@ -1,7 +1,6 @@
 using System;
 using obsario.Exceptions;
 using obsario.Model;
-using obsario.Model.Enum;
 using obsario.Provider;
 using obsario.Services;
 

@@ -10,7 +10,6 @@ using obsario.Attributes;
 using obsario.Model;
 using obsario.Provider;
 using obsario.Services;
-using obsario.Services.Dto.Commands;
 using Newtonsoft.Json;
 
 namespace obsario.Manager

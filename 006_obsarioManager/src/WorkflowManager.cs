@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using obsario.Exceptions;
 using obsario.Model;
-using obsario.Model.Enum;
 using obsario.Provider;
 using obsario.Validation;
 namespace obsario.Manager

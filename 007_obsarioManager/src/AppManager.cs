@@ -5,16 +5,10 @@ using System.Threading.Tasks;
 using System.Globalization;
 
 using ZendaNoFramework;
-using ZendaNoFramework.Common;
 
-using obsario.I18n;
 using obsario.Provider;
 using obsario.Model;
-using obsario.Model.Enum;
 using obsario.Validation;
-using obsario.Utils;
-using obsario.Exports;
-using obsario.Mail;
 using obsario.Exceptions;
 using obsario.Attributes;
 

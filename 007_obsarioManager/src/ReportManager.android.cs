@@ -11,7 +11,6 @@ using obsario.Exceptions;
 using obsario.common;
 using System.Diagnostics;
 using obsario.Attributes;
-using obsario.Extensions;
 using obsario.Services;
 using obsario.Validation;
 
@@ -64,6 +63,9 @@ namespace obsario.Manager
 
         [InjectField]
         private ITranslationProvider translationProvider;
+
+        [InjectField]
+        private IWorkflowManager workflowManager;
         #endregion
 
         #region private methods
@@ -533,10 +535,15 @@ namespace obsario.Manager
             return expenses.Where(ex => ex.ExpensesAxesValeurs.Any(v => v.AxeID == axeValueCondition.AxeID && v.AxeValeurID == axeValueCondition.AxeValeurID)).ToList();
         }
 
-        public async Task ApplyNewWorkflow(int reportID, int workflowId)
+        public async Task ApplyNewWorkflow(int reportID, int workflowId, int? realUserID)
         {
             var steps = await PrepareSubmit(reportID, workflowId);
-            reportProvider.Submit(reportID, steps, true);
+            reportProvider.Submit(reportID, workflowId, steps, true, realUserID);
+        }
+
+        public Task<List<ExpenseReportValidationStepModel>> PrepareSubmit(ReportDisplayModel report, List<ExpenseModel> expenses, UserModel user, int workflowId, int? realUserID, bool? isAutomatic)
+        {
+            return this.PrepareSubmit((int)report.ID, workflowId);
         }
 
         public Task<List<ExpenseReportValidationStepModel>> PrepareSubmit(int reportID)
@@ -573,12 +580,12 @@ namespace obsario.Manager
             List<WorkflowStepModel> steps;
             if (workflowId == 0)
             {
-                steps = appManager.GetWorkflowSteps(reportModel.ExpenseReportTypeID, employee.UserProfileID, employee.CompanyID.Value, reportModel.ReportMasterType);
+                steps = workflowManager.GetWorkflowSteps(reportModel.ExpenseReportTypeID, employee.UserProfileID, employee.CompanyID.Value, reportModel.ReportMasterType);
             }
             else
             {
                 reportProvider.RemoveRemainingValidationSteps(reportID);
-                steps = appManager.GetWorkflowSteps(workflowId, false);
+                steps = workflowManager.GetWorkflowSteps(workflowId, false);
             }
 
             // A single rate is used for all amount conditions. It is based on the currency of the
@@ -1111,7 +1118,7 @@ namespace obsario.Manager
 
                 if (manager.ApprovalExempted == true && (manager.ManagerID == null || manager.ManagerID == 0))
                 {
-                    var steps = appManager.GetWorkflowSteps(report.ExpenseReportTypeID, user.UserProfileID, user.CompanyID.Value, report.ReportMasterType);
+                    var steps = workflowManager.GetWorkflowSteps(report.ExpenseReportTypeID, user.UserProfileID, user.CompanyID.Value, report.ReportMasterType);
                     if (steps.Any(s => s.Type == "ManagerN2" && s.KindOfStep == "Approval"))
                     {
                         var rate = await getRateAsync(report.DeviseID, steps, (int)report.AffectedUserID);
@@ -1209,7 +1216,7 @@ namespace obsario.Manager
                 // exception.
                 if (context.IsWeb == true && vehicles != null && vehicles.Count > 0)
                 {
-                    List<WorkflowStepModel> sl = appManager.GetWorkflowSteps(report.ExpenseReportTypeID, user.UserProfileID, user.CompanyID.Value, report.ReportMasterType);
+                    List<WorkflowStepModel> sl = workflowManager.GetWorkflowSteps(report.ExpenseReportTypeID, user.UserProfileID, user.CompanyID.Value, report.ReportMasterType);
                     VehiculeModel v1 = vehicleProvider.GetVehicle(vehicles[0]);
                     reportProvider.CheckVehiculeAndSendMail(sl, v1.DisplayName(), user.DisplayName(), user.Culture, user.CompanyID.Value);
                 }
@@ -1307,15 +1314,15 @@ namespace obsario.Manager
             }
         }
 
-        public void Reject(int reportID, string comment, DateTime date, string uniqueID)
+        public void Reject(int reportID, string comment, DateTime date, string uniqueID, int? realUserID)
         {
             businessLogic.ValidateReportReject(reportID);
-            reportProvider.Reject(reportID, comment, date, uniqueID);
+            reportProvider.Reject(reportID, comment, date, uniqueID, realUserID);
         }
 
-        public void Transfer(int reportID, int? managerID, string comment)
+        public void Transfer(int reportID, int? managerID, string comment, int transferUserID)
         {
-            reportProvider.Transfer(reportID, managerID, comment);
+            reportProvider.Transfer(reportID, managerID, comment, transferUserID);
         }
 
         public void CancelMissionOrder(int reportID)
@@ -1324,13 +1331,13 @@ namespace obsario.Manager
             reportProvider.CancelMissionOrder(reportID);
         }
 
-        public void Validate(int reportID, DateTime validationDate)
+        public void Validate(int reportID, DateTime validationDate, int? realUserID, int? stepId)
         {
             businessLogic.ValidateReportValidate(reportID);
 
-            reportProvider.ValidateReportProbatingDone(true, reportID);
+            reportProvider.ValidateReportProbatingDone(true, false, true, reportID);
 
-            reportProvider.Validate(reportID, validationDate, true);
+            reportProvider.Validate(reportID, validationDate, stepId, true, realUserID);
         }
 
         public void ValidateListValidation(List<int> reports)
@@ -1338,32 +1345,35 @@ namespace obsario.Manager
             businessLogic.ValidateReportsValidate(reports);
         }
 
-        public void ValidateList(List<int> reports, DateTime validationDate)
+        public void ValidateList(List<ReportDisplayModel> reportModels, DateTime validationDate, int? realUserID)
         {
+            List<int> reports = reportModels?.Select(r => (int)r.ID).ToList();
+
             if (reports != null && reports.Any())
             {
                 // A single report goes through Validate, which sends its own mail. Batches are
                 // validated together and mailed once.
                 if (reports.Count == 1)
                 {
-                    Validate(reports.First(), validationDate);
+                    Validate(reports.First(), validationDate, realUserID, null);
                     return;
                 }
 
                 businessLogic.ValidateReportsValidate(reports);
 
-                reportProvider.ValidateReportProbatingDone(true, reports.ToArray());
+                reportProvider.ValidateReportProbatingDone(true, false, true, reports.ToArray());
                 reports.ForEach(r =>
                 {
-                    this.reportProvider.Validate(r, validationDate, false);
+                    this.reportProvider.Validate(r, validationDate, null, false, realUserID);
                 });
 
                 this.reportProvider.SendApproveOrVerifyMail(reports);
             }
         }
 
-        public List<LimitRaisedModel> CheckLimitsRaised(List<ReportDisplayModel> reports)
+        public List<LimitRaisedModel> CheckLimitsRaised(List<int> reportIDs)
         {
+            List<ReportDisplayModel> reports = reportIDs?.Select(id => GetModel(id)).ToList();
             List<LimitRaisedModel> limits = null;
             if (reports != null && reports.Count > 0)
             {
@@ -1408,7 +1418,15 @@ namespace obsario.Manager
             return limits;
         }
 
-        public AccountingDisplayModel Count(List<int> reports, DateTime now, List<AccountingExportFileModel> exportFiles)
+        public AccountingDisplayModel Count(DateTime? accountingDate,
+            List<int> reports,
+            DateTime now,
+            List<AccountingExportFileModel> exportFiles,
+            int? realUserID,
+            DateTime? requestedExecutionDate,
+            bool isAutoAccounting,
+            AppModules currentModule,
+            Dictionary<int, int> companyAccountNumbers)
         {
             AccountingDisplayModel result = null;
 
@@ -1424,7 +1442,7 @@ namespace obsario.Manager
                 // "00042" in the file name.
                 using (IDbTransaction transaction = dbProvider.BeginTransaction())
                 {
-                    Tuple<int, int> result2 = reportProvider.CreateExpenseReportAccounting(now);
+                    Tuple<int, int> result2 = reportProvider.CreateExpenseReportAccounting(accountingDate, now, requestedExecutionDate, isAutoAccounting, companyAccountNumbers);
                     accountingID = result2.Item1;
                     accountingNumber = result2.Item2;
 
@@ -1446,9 +1464,8 @@ namespace obsario.Manager
                         reportProvider.CreateExpenseReportAccountingDocument(reportAccountingDocument);
                     });
 
-                    foreach (int reportID in reports)
+                    foreach (var ret in reportProvider.Count(reports, now, accountingID, accountingDate, realUserID))
                     {
-                        var ret = reportProvider.Count(reportID, now, accountingID);
                         if (ret.Item1 != null)
                             countresults.Add(ret.Item1);
                         if (ret.Item2 != null)
@@ -1547,14 +1564,14 @@ namespace obsario.Manager
             return this.reportProvider.GetNotProcessedReports(userID);
         }
 
-        public void Complete(int reportID, DateTime completeDate)
+        public void Complete(int reportID, DateTime completeDate, int? realUserID)
         {
             List<int> cl = new List<int>();
             cl.Add(reportID);
-            CompleteList(cl, completeDate);
+            CompleteList(cl, completeDate, realUserID);
         }
 
-        public void CompleteList(List<int> reports, DateTime completeDate)
+        public void CompleteList(List<int> reports, DateTime completeDate, int? realUserID)
         {
             if (reports != null && reports.Any())
             {
@@ -1567,9 +1584,9 @@ namespace obsario.Manager
                     int reportID = reports.First();
                     businessLogic.ValidateReportValidate(reportID);
 
-                    reportProvider.ValidateReportProbatingDone(true, reportID);
+                    reportProvider.ValidateReportProbatingDone(false, true, true, reportID);
 
-                    Tuple<CompleteResult, AdvancePaymentSavedResult> ret = reportProvider.Complete(reportID, completeDate);
+                    Tuple<CompleteResult, AdvancePaymentSavedResult> ret = reportProvider.Complete(reportID, completeDate, realUserID);
                     if (ret.Item1 != null)
                         completeResults.Add(ret.Item1);
                     if (ret.Item2 != null)
@@ -1579,11 +1596,11 @@ namespace obsario.Manager
                 {
                     businessLogic.ValidateReportsValidate(reports);
 
-                    reportProvider.ValidateReportProbatingDone(true, reports.ToArray());
+                    reportProvider.ValidateReportProbatingDone(false, true, true, reports.ToArray());
 
                     reports.ForEach(r =>
                     {
-                        Tuple<CompleteResult, AdvancePaymentSavedResult> ret = reportProvider.Complete(r, completeDate);
+                        Tuple<CompleteResult, AdvancePaymentSavedResult> ret = reportProvider.Complete(r, completeDate, realUserID);
                         if (ret.Item1 != null)
                             completeResults.Add(ret.Item1);
                         if (ret.Item2 != null)
@@ -1603,9 +1620,19 @@ namespace obsario.Manager
             }
         }
 
-        public ExpenseReportValidationStepModel GetCurrentReportStepByExpense(int expenseID)
+        public ExpenseReportValidationStepModel GetCurrentReportStepByExpense(int expenseID, AppModules appModule)
         {
-            return reportProvider.GetCurrentReportStepByExpense(expenseID);
+            return reportProvider.GetCurrentReportStepByExpense(expenseID, appModule);
+        }
+
+        public ExpenseReportValidationStepModel GetCurrentReportStep(int reportId)
+        {
+            return reportProvider.GetCurrentReportStep(reportId);
+        }
+
+        public Task<List<int>> GetReportIdsWithAiDocumentsAsync(List<int> expenseReportIds)
+        {
+            return reportProvider.GetReportIdsWithAiDocumentsAsync(expenseReportIds);
         }
 
         public bool Lock(int reportId)
@@ -1616,6 +1643,203 @@ namespace obsario.Manager
         public bool Unlock(int reportId, bool force)
         {
             return this.reportProvider.Unlock(reportId, force);
+        }
+
+        public List<int> Delete(IEnumerable<ReportIDModel> reports)
+        {
+            return reports.SelectMany(r => Delete(r)).Distinct().ToList();
+        }
+
+        public void SaveInvoice(InvoiceModel invoice)
+        {
+            this.DC.Resolve<IInvoiceProvider>().Save(invoice);
+        }
+
+        /// <summary>
+        /// The step a new report starts with: its open status, already reached, set by the user
+        /// who creates it (and the real user acting for them, if any).
+        /// </summary>
+        public ExpenseReportValidationStepModel CreateFirstStep(StatusModel openStatus, int connectedUserID, int? realValidationUserID)
+        {
+            return new ExpenseReportValidationStepModel
+            {
+                StatusID = openStatus.ID,
+                Status = openStatus,
+                IsActualStatus = true,
+                CreationDate = DateTime.Now,
+                CreationUserID = connectedUserID,
+                ValidationUserID = connectedUserID,
+                RealValidationUserID = realValidationUserID,
+                ValidationDate = DateTime.Now,
+                UniqueID = context.NewGuid()
+            };
+        }
+
+        /// <summary>
+        /// A new, not yet saved report of the given type for the user, named after the type's
+        /// name format and starting at its open status.
+        /// </summary>
+        public ExpenseReportModel CreateReport(int userID, int? realUserID, int companyID, int reportTypeID, bool isRefusalExpenseReport = false)
+        {
+            ExpenseReportTypeModel reportType = GetReportType(reportTypeID);
+            StatusModel openStatus = appManager.GetStatus().First(s => s.Code == StatusCode.Draft);
+            return new ExpenseReportModel
+            {
+                AffectedUserID = userID,
+                CreationUserID = connectedUser.ID,
+                CompanyID = companyID,
+                ExpenseReportTypeID = reportTypeID,
+                ReportMasterType = reportType?.MasterType,
+                CreationDate = DateTime.Now,
+                Name = isRefusalExpenseReport ? GenerateRefusalReportName(reportType, userID) : GenerateReportName(reportType, userID),
+                UniqueID = context.NewGuid(),
+                ExpenseReportValidationSteps = new List<ExpenseReportValidationStepModel> { CreateFirstStep(openStatus, connectedUser.ID, realUserID) }
+            };
+        }
+
+        public string GenerateReportName(ExpenseReportTypeModel expenseReportTypeModel, int? userId = null)
+        {
+            string format = expenseReportTypeModel?.DefaultNameFormat;
+            // The conditional format replaces the default one on the days its day condition
+            // holds, e.g. "<" 5: before the 5th of the month.
+            if (!string.IsNullOrEmpty(expenseReportTypeModel?.ConditionalNameFormat) && expenseReportTypeModel.ConditionalNameFormatDayDate.HasValue)
+            {
+                int day = DateTime.Today.Day, limit = expenseReportTypeModel.ConditionalNameFormatDayDate.Value;
+                bool holds = expenseReportTypeModel.ConditionalNameFormatOperation switch
+                {
+                    "<" => day < limit,
+                    "<=" => day <= limit,
+                    ">" => day > limit,
+                    ">=" => day >= limit,
+                    _ => day == limit
+                };
+                if (holds)
+                {
+                    format = expenseReportTypeModel.ConditionalNameFormat;
+                }
+            }
+            if (string.IsNullOrEmpty(format))
+            {
+                format = appManager.GetAccount(connectedUser.AccountID)?.DefaultReportNameFormat;
+            }
+            return formatReportName(format, expenseReportTypeModel, userId);
+        }
+
+        public string GenerateRefusalReportName(ExpenseReportTypeModel expenseReportTypeModel, int? userId = null)
+        {
+            if (string.IsNullOrEmpty(expenseReportTypeModel?.ExpenseRefusalDefaultNameFormat))
+            {
+                return GenerateReportName(expenseReportTypeModel, userId);
+            }
+            return formatReportName(expenseReportTypeModel.ExpenseRefusalDefaultNameFormat, expenseReportTypeModel, userId);
+        }
+
+        /// <summary>
+        /// Each {...} of the format is a date pattern written with today's date in the user's
+        /// culture, e.g. "Expenses {MMMM yyyy}"; without a format the report type's name and the
+        /// month are used.
+        /// </summary>
+        private string formatReportName(string format, ExpenseReportTypeModel expenseReportTypeModel, int? userId)
+        {
+            string culture = userId.HasValue && userId.Value != connectedUser.ID ? userProvider.GetUser(userId.Value, false)?.Culture : connectedUser.Culture;
+            var cultureInfo = new System.Globalization.CultureInfo(string.IsNullOrEmpty(culture) ? "en" : culture);
+            if (string.IsNullOrEmpty(format))
+            {
+                string typeName = expenseReportTypeModel == null ? null : appManager.Translate(expenseReportTypeModel.TradCode);
+                format = (string.IsNullOrEmpty(typeName) ? string.Empty : typeName + " ") + "{MMMM yyyy}";
+            }
+            return System.Text.RegularExpressions.Regex.Replace(format, @"\{([^}]*)\}", m => DateTime.Today.ToString(m.Groups[1].Value, cultureInfo)).Trim();
+        }
+
+        /// <summary>
+        /// The report's workflow (the one set on it, or the one of its type for the user's profile
+        /// and company) with its steps adapted to the report's expenses.
+        /// </summary>
+        public WorkflowModel GetWorkflowAndSteps(ExpenseReportModel report, List<ExpenseModel> expenses)
+        {
+            UserModel user = userProvider.GetUser(report.AffectedUserID, false);
+            WorkflowModel workflow = report.WorkflowID.HasValue
+                ? workflowManager.GetWorkflow(report.WorkflowID.Value)
+                : workflowManager.GetWorkflow(report.ExpenseReportTypeID, user.UserProfileID, user.CompanyID.GetValueOrDefault());
+            if (workflow != null)
+            {
+                workflow.Steps = workflowManager.ApplyCustomWorkflowSteps(workflowManager.GetWorkflowSteps(workflow.ID), expenses, report.CompanyID, report.ReportMasterType);
+            }
+            return workflow;
+        }
+
+        public List<ExpenseReportValidationStepModel> GetValidationSteps(ExpenseReportModel report, decimal? reportAmountTTC, List<ExpenseModel> expenses, WorkflowStepModel step, decimal rate, List<StatusModel> status, ExpenseReportValidationStepModel lastStep, UserModel user)
+        {
+            var result = new List<ExpenseReportValidationStepModel>();
+            ReportDisplayModel reportModel = GetModel(report.ID);
+            foreach (WorkflowStepModel workflowStep in workflowManager.GetWorkflowStepsFromConditionnalSteps(report, expenses, step, reportAmountTTC, rate))
+            {
+                var validationStep = getValidationStep(reportModel, expenses, workflowStep, rate, status, lastStep, user);
+                if (validationStep != null)
+                {
+                    result.Add(validationStep);
+                    lastStep = validationStep;
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The validation steps of the report, in workflow order, each one after the step before it.
+        /// </summary>
+        public async Task<List<ExpenseReportValidationStepModel>> CalculateValidationSteps(List<WorkflowStepModel> steps, ExpenseReportModel report, List<ExpenseModel> expenses)
+        {
+            ReportDisplayModel reportModel = GetModel(report.ID);
+            UserModel user = userProvider.GetUser(report.AffectedUserID, false);
+            List<StatusModel> status = appManager.GetStatus();
+            decimal rate = await getRateAsync(reportModel.DeviseID, steps, report.AffectedUserID);
+            decimal? amount = expenses.Sum(e => e.AmountTTC * e.ImputCompanyDeviseConvRate.GetValueOrDefault(1));
+
+            var result = new List<ExpenseReportValidationStepModel>();
+            ExpenseReportValidationStepModel lastStep = report.ExpenseReportValidationSteps?.LastOrDefault(s => s.IsActualStatus);
+            foreach (WorkflowStepModel step in steps)
+            {
+                var validationSteps = GetValidationSteps(report, amount, expenses, step, rate, status, lastStep, user);
+                result.AddRange(validationSteps);
+                lastStep = validationSteps.LastOrDefault() ?? lastStep;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The reports the submission would give: for the first split step whose condition takes
+        /// some expenses but not all, those expenses form a report of their own.
+        /// </summary>
+        public async Task<List<ReportAndExpensesDisplayModel>> GetSplittedReportsAccordingToWorkflow(ReportDisplayModel report, List<ExpenseModel> expenses, UserModel user)
+        {
+            var steps = workflowManager.GetWorkflowSteps(report.ExpenseReportTypeID, user.UserProfileID, user.CompanyID.GetValueOrDefault(), report.ReportMasterType);
+            decimal rate = await getRateAsync(report.DeviseID, steps, user.ID);
+            var result = new List<ReportAndExpensesDisplayModel>();
+            var remaining = expenses.ToList();
+            foreach (WorkflowStepModel step in steps.Where(s => s.Split == true).OrderBy(s => s.ID))
+            {
+                var conditions = step.AxeValues != null && step.AxeValues.Any() ? step.AxeValues : new List<WorkflowStepAxeValeurModel> { null };
+                foreach (WorkflowStepAxeValeurModel condition in conditions)
+                {
+                    var matching = getExpenseSatisfyingCondition(remaining, step, rate, condition);
+                    if (matching.Any() && matching.Count != remaining.Count)
+                    {
+                        result.Add(new ReportAndExpensesDisplayModel { ReportDisplayModel = report, Expenses = matching, WorkflowSteps = new List<WorkflowStepModel> { step } });
+                        remaining = remaining.Except(matching).ToList();
+                    }
+                }
+            }
+            result.Insert(0, new ReportAndExpensesDisplayModel { ReportDisplayModel = report, Expenses = remaining, WorkflowSteps = steps });
+            return result;
+        }
+
+        /// <summary>
+        /// The currency of the first company that has a workflow for this report type.
+        /// </summary>
+        public DeviseModel GetFirstCompanyDevise(int expenseReportTypeId)
+        {
+            int companyID = reportTypeProvider.GetWorkflowProfiles(expenseReportTypeId).Select(p => p.CompanyID).First();
+            return appManager.GetDevise(appManager.GetCompany(companyID).DeviseID);
         }
         #endregion
     }

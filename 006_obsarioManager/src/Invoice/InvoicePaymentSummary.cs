@@ -1,5 +1,4 @@
 using obsario.Model;
-using obsario.Model.Enum;
 using obsario.Model.Models.Invoices;
 using obsario.Provider;
 using System;

@@ -1,5 +1,4 @@
 using obsario.Model;
-using obsario.Model.Enum;
 using obsario.Model.Manager;
 using obsario.Provider;
 using obsario.Services;

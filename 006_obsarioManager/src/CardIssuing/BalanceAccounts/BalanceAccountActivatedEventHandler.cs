@@ -1,7 +1,6 @@
 using obsario.Model;
 using obsario.Model.DomainEvents;
 using obsario.Model.DomainEvents.CardIssuing;
-using obsario.Model.Logic;
 using obsario.Model.Manager;
 using obsario.Model.Services;
 using obsario.Provider;

@@ -5,7 +5,6 @@ namespace obsario.Manager.CardIssuing.IssuedCards
     using obsario.Model.Manager;
     using obsario.Model.Services;
     using obsario.Provider;
-    using obsario.Provider.MyAccount;
     using System;
     using System.Collections.Generic;
     using System.Threading.Tasks;

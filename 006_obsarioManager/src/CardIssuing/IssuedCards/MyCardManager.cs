@@ -1,11 +1,9 @@
 using Newtonsoft.Json;
-using obsario.common.Extensions;
 using obsario.common.Helpers;
 using obsario.Exceptions;
 using obsario.Model;
 using obsario.Model.Manager;
 using obsario.Model.Exceptions.CardIssuing;
-using obsario.Model.Exceptions.ExternalCardIssuer;
 using obsario.Model.Services;
 using obsario.Provider;
 using obsario.SharedConfiguration;
