@@ -7,9 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Claims;
-using static obsario.Model.AccountDashboardModel;
-using static obsario.Model.ExpenseTypeModel;
-using static obsario.Model.Models.CalculateAmountModel;
 
 namespace obsario.Manager
 {

@@ -10,8 +10,6 @@ using obsario.Model.Services;
 using obsario.Provider;
 using Newtonsoft.Json;
 using obsario.Services;
-using TaskParameter = obsario.Model.TaskParameter;
-using WhiteListedDocumentExtension = obsario.Model.WhiteListedDocumentExtension;
 using obsario.common.Services;
 using obsario.Model.Provider;
 using obsario.Model.Manager;

@@ -12,7 +12,6 @@ using Newtonsoft.Json;
 using obsario.Manager;
 
 using obsario.Model.Models;
-using static obsario.Model.Enum.ApiHandlerExceptionCode;
 using obsario.Model;
 using obsario.Services;    
 

@@ -11,7 +11,6 @@ using obsario.Services;
 using obsario.Provider;
 using Mivoza.Pdf.Annotations;
 using Mivoza.Pdf.Graphics;
-using ExpenseTagRelationModel = obsario.Model.DB.ExpenseTagRelationModel;
 using obsario.common;
 
 namespace obsario.Manager

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Net.Mail;
 using System.Text;
 using Encoding = System.Text.Encoding;
-using Enums=obsario.Model.Enum;
 using obsario.common.Helpers;
 using System.Transactions;
 using obsario.Model;

@@ -11,6 +11,7 @@ using obsario.Services;
 using System.Transactions;
 using System.Net.Http;
 using obsario.Model.Models.Invoices;
+using obsario.Model.QueryOptions;
 using obsario.Validation;
 using OBSARIO.RelayedAuthorization.Contracts;
 using obsario.Attributes;

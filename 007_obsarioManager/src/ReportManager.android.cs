@@ -320,7 +320,7 @@ namespace obsario.Manager
                 // Rules are recalculated for each expense's date, category and user. The distinct
                 // IDs of the other reports touched by that recalculation are collected, so callers
                 // can refresh them.
-                expenses.ForEach(e => ExpenseManager.calculateRules(new List<ExpenseCategoryModel>(), categoryProvider, expenseProvider, reportProvider, appManager, this, null, e.ExpenseDate, e.ExpenseCategoryID, e.AffectedUserID).Where(e2 =>
+                expenses.ForEach(e => DC.Resolve<IExpenseManager>().CalculateRules(new CalculateRuleOptions { ControlDate = e.ExpenseDate, ControlCategory = e.ExpenseCategoryID, AffectedUserID = e.AffectedUserID }).Where(e2 =>
                     e2.ExpenseReportID != null).Select(e2 => e2.ExpenseReportID).Distinct().ToList().ForEach(i =>
                     {
                         if (!reportsIDs.Contains(i.Value))
@@ -584,7 +584,9 @@ namespace obsario.Manager
             }
             else
             {
-                reportProvider.RemoveRemainingValidationSteps(reportID);
+                // The steps still to come are dropped: the new workflow's steps take their place.
+                ExpenseReportModel current = reportProvider.Get(reportID);
+                reportProvider.MergeSteps(reportID, current.ExpenseReportValidationSteps.Where(s => s.IsActualStatus || s.ValidationDate != null).ToList());
                 steps = workflowManager.GetWorkflowSteps(workflowId, false);
             }
 
@@ -645,7 +647,7 @@ namespace obsario.Manager
                                 AxeModel axe = ac.GetAxe(av.AxeID);
                                 string name = appManager.Translate(axe.TradCode);
 
-                                List<CompanyModel> companies = appManager.GetCompanies(false, false);
+                                List<CompanyModel> companies = appManager.GetCompanies(new CompanyQueryOptions());
                                 if (companies.Count > 1)
                                 {
                                     var compName = companies.FirstOrDefault(o => o.ID == axe.CompanyID)?.Name;
@@ -726,17 +728,17 @@ namespace obsario.Manager
             WorkflowModel workflow;
             if (steps != null && steps.Any())
             {
-                workflow = appManager.GetWorkflow(steps.First().WorkflowID, false);
+                workflow = workflowManager.GetWorkflow(steps.First().WorkflowID, false);
             }
             else
             {
                 if (workflowId == 0)
                 {
-                    workflow = appManager.GetWorkflow(reportModel.ExpenseReportTypeID, employee.UserProfileID, employee.CompanyID.Value);
+                    workflow = workflowManager.GetWorkflow(reportModel.ExpenseReportTypeID, employee.UserProfileID, employee.CompanyID.Value);
                 }
                 else
                 {
-                    workflow = appManager.GetWorkflow(workflowId, false);
+                    workflow = workflowManager.GetWorkflow(workflowId, false);
                 }
             }
 
@@ -893,7 +895,10 @@ namespace obsario.Manager
 
             // A null ApproveBeforeCheck is stored as true. This matches the ordering above, where
             // only an explicit false puts checks first.
-            reportProvider.SetWorkflow(reportID, workflow.ID, workflow.ApproveBeforeCheck ?? true);
+            ExpenseReportModel submittedReport = reportProvider.Get(reportID);
+            submittedReport.WorkflowID = workflow.ID;
+            submittedReport.ApproveBeforeCheck = workflow.ApproveBeforeCheck ?? true;
+            reportProvider.Save(submittedReport);
 
             return etapes;
         }
@@ -907,7 +912,7 @@ namespace obsario.Manager
 
             using (ISyncTransaction transaction = syncManager.CreateTransaction(report, steps))
             {
-                reportProvider.Submit(report.ID, steps, true);
+                reportProvider.Submit(report.ID, reportProvider.Get(report.ID).WorkflowID.GetValueOrDefault(), steps, true);
                 transaction.Commit();
             }
         }
@@ -939,7 +944,7 @@ namespace obsario.Manager
                 else
                 {
                     var steps = await PrepareSubmit(report.ID);
-                    reportProvider.Submit(report.ID, steps, true);
+                    reportProvider.Submit(report.ID, reportProvider.Get(report.ID).WorkflowID.GetValueOrDefault(), steps, true);
                 }
                 sync.Commit();
             }
@@ -962,7 +967,7 @@ namespace obsario.Manager
                 // Si il est différent du réél alors on récupére la conversion avec la devise du rapport
                 if (depDevise != arrDevise)
                 {
-                    rate = await DC.Resolve<In2fRateService>().GetAsync(depDevise, arrDevise, DateTime.Now, userID);
+                    rate = await DC.Resolve<In2fRateService>().GetAsync(() => dbProvider.TryGetDbName(out var dbName) ? dbName : connectedUser.DbName, depDevise, arrDevise, DateTime.Now, userID);
                 }
             }
 
@@ -1218,7 +1223,7 @@ namespace obsario.Manager
                 {
                     List<WorkflowStepModel> sl = workflowManager.GetWorkflowSteps(report.ExpenseReportTypeID, user.UserProfileID, user.CompanyID.Value, report.ReportMasterType);
                     VehiculeModel v1 = vehicleProvider.GetVehicle(vehicles[0]);
-                    reportProvider.CheckVehiculeAndSendMail(sl, v1.DisplayName(), user.DisplayName(), user.Culture, user.CompanyID.Value);
+                    checkVehiculeAndSendMail(sl, v1, user);
                 }
 
                 var exceptionIncomplete = new ReportCheckException(report.IncompleteCount, report.BlockingAlert, n2Set, vehicles, datesSup, missingBankInfo);
@@ -1309,7 +1314,7 @@ namespace obsario.Manager
 
             using (ISyncTransaction transaction = syncManager.CreateTransaction(report, comment, date, newStepUniqueID))
             {
-                reportProvider.Recall(report.ID, comment, date, newStepUniqueID);
+                reportProvider.Recall(report.ID, comment, date, newStepUniqueID, null);
                 transaction.Commit();
             }
         }
@@ -1386,7 +1391,7 @@ namespace obsario.Manager
                 // nothing is found.
                 foreach (ReportDisplayModel report in reports.Where(r => r.AmountReimbursed != r.AmountTTC))
                 {
-                    decimal diff = this.reportProvider.CheckLimitRaised((int)report.ID);
+                    decimal diff = this.checkLimitRaised((int)report.ID);
 
                     if (diff > 0)
                     {
@@ -1486,7 +1491,7 @@ namespace obsario.Manager
                 foreach (IGrouping<string, CountResult> report in countresults.GroupBy(r => r.UserMail))
                 {
                     var ct = report.First();
-                    mailServiceMultiMsg.SendPaidApprovalNew(report.Key, ct.UserUniqueID, ct.UserCulture, report.ToList());
+                    mailServiceMultiMsg.SendPaidApprovalNew(report.Key, ct.UserUniqueID, ct.UserCulture, ct.UserDateFormat, userProvider.GetUser(report.Key)?.CurrencyBeforeAmount == true, report.ToList(), new List<BudgetConsumedModel>());
                 }
 
                 advancePaymentProvider.SendAdvancePaymentEmails(advancePaymentSavedResults, true);
@@ -1613,7 +1618,7 @@ namespace obsario.Manager
                 foreach (IGrouping<string, CompleteResult> report in completeResults.GroupBy(r => r.UserMail))
                 {
                     var ct = report.First();
-                    mailServiceMultiMsg.SendCompleteMissionOrderNew(report.Key, ct.UserUniqueID, ct.UserCulture, report.ToList(), translationProvider.GetUserTranslation(ct.ElementName, ct.UserCulture, ct.AccountID));
+                    mailServiceMultiMsg.SendCompleteMissionOrderNew(report.Key, ct.UserUniqueID, ct.UserCulture, report.ToList(), translationProvider.GetUserTranslation(ct.ElementName, ct.UserCulture, ct.AccountID), null);
                 }
 
                 advancePaymentProvider.SendAdvancePaymentEmails(advancePaymentSavedResults, true);
@@ -1645,6 +1650,29 @@ namespace obsario.Manager
             return this.reportProvider.Unlock(reportId, force);
         }
 
+        /// <summary>
+        /// What the report's raised limits add on top of the computed reimbursement, in the
+        /// company currency.
+        /// </summary>
+        private decimal checkLimitRaised(int reportID)
+        {
+            return expenseProvider.GetExpenses(new ExpenseQueryOptions { ReportID = reportID })
+                .Where(e => e.PlafondIsRaised && e.Deleted == null)
+                .Sum(e => (e.AmountReimbursableEffective.GetValueOrDefault() - e.AmountReimbursableCalculated.GetValueOrDefault()) * e.ImputCompanyDeviseConvRate.GetValueOrDefault(1));
+        }
+
+        /// <summary>
+        /// Tells the workflow's validators that the report uses a vehicle not yet approved.
+        /// </summary>
+        private void checkVehiculeAndSendMail(List<WorkflowStepModel> steps, VehiculeModel vehicle, UserModel user)
+        {
+            var mailTos = steps.Where(s => s.UserID.HasValue).Select(s => userProvider.GetUser(s.UserID.Value, false)?.Mail).Where(m => !string.IsNullOrEmpty(m)).Distinct().ToList();
+            if (mailTos.Any())
+            {
+                this.DC.Resolve<IMailService>().SendNonApprovedVehicle(mailTos, user.FirstName + " " + user.LastName, vehicle.Name, appManager.GetCompany(user.CompanyID.Value).Name, user.Culture, user.CompanyID.Value, vehicle.ID, Enumerable.Empty<(string Name, string OldValue, string NewValue)>());
+            }
+        }
+
         public List<int> Delete(IEnumerable<ReportIDModel> reports)
         {
             return reports.SelectMany(r => Delete(r)).Distinct().ToList();
@@ -1652,7 +1680,7 @@ namespace obsario.Manager
 
         public void SaveInvoice(InvoiceModel invoice)
         {
-            this.DC.Resolve<IInvoiceProvider>().Save(invoice);
+            this.DC.Resolve<IInvoiceManager>().Save(invoice, connectedUser.ID);
         }
 
         /// <summary>
