@@ -7,7 +7,7 @@ namespace obsario.Mobile.Provider
 	/// <summary>
 	/// Holds the local database and connected user, but exposes no operations of its own yet.
 	/// </summary>
-	public class IssuedCardLimitIncreaseRequestProvider : IIssuedCardLimitIncreaseRequestProvider
+	public partial class IssuedCardLimitIncreaseRequestProvider : IIssuedCardLimitIncreaseRequestProvider
 	{
 		private readonly IDbProvider dbProvider;
 		private readonly ConnectedUser connectedUser;

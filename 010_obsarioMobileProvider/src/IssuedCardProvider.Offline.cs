@@ -11,7 +11,7 @@ namespace obsario.Mobile.Provider
 	/// <summary>
 	/// Answers payment-card questions from the local SQLite data only.
 	/// </summary>
-	public class IssuedCardProvider : IIssuedCardProvider
+	public partial class IssuedCardProvider : IIssuedCardProvider
 	{
 		private readonly IDbProvider dbProvider;
 		private readonly ConnectedUser connectedUser;
