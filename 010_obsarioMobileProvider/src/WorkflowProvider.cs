@@ -1,6 +1,5 @@
 using ZendaNoFramework;
 using obsario.Common;
-using obsario.Constants;
 using obsario.Model;
 using obsario.Model.Enum;
 using obsario.Mobile.Provider.AutoMapper;

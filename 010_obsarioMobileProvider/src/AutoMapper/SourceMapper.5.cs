@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DbEntity = obsario.Mobile.Provider.DbEntities;
-using DbEnums = obsario.Mobile.Provider.DbEntities.Enum;
 using WcfEntity = obsario.Model;
 using WcfEnums = obsario.Model.Enum;
 

@@ -1,4 +1,3 @@
-using obsario.Constants;
 using obsario.Model.Enum;
 using System;
 using SQLite;
