@@ -13,7 +13,7 @@ namespace obsario.Mobile.Provider
 	/// <summary>
 	/// Advances Payments services
 	/// </summary>
-	public class AdvancePaymentProvider : SqlBaseProvider, IAdvancePaymentProvider
+	public partial class AdvancePaymentProvider : SqlBaseProvider, IAdvancePaymentProvider
 	{
 		#region Inject
 
