@@ -5,10 +5,7 @@ using obsario.Model.QueryOptions;
 
 namespace obsario.Mobile.Provider
 {
-    /// <summary>
-    /// Declares no members of its own.
-    /// </summary>
-    public class InvoiceProvider : IInvoiceProvider
+    public partial class InvoiceProvider : IInvoiceProvider
     {
     }
 }

@@ -152,12 +152,13 @@ namespace obsario.Mobile.Provider.DbEntities
     }
 
 	/// <summary>
-	/// Invoice has no PrimaryKey property. SQLite-net can insert and query these rows, but Update
-	/// and Delete by object throw NotSupportedException because no key identifies the row.
+	/// The supplier-invoice part of an expense report, keyed by the report's ID.
 	/// </summary>
 	[Table("Invoices")]
 	public class Invoice
 	{
+		[PrimaryKey]
+		public int ID { get; set; }
 		public DateTime InvoiceDate { get; set; }
 		public DateTime? DueDate { get; set; }
 		public string Type { get; set; }
