@@ -112,7 +112,7 @@ namespace obsario.Mobile.Provider
                 "i.PaymentMethodType, i.Type, i.Source, i.InvoicePaymentID, i.TaxAmount, i.TaxExcludedAmount, i.DepositAmountTTC, i.InvoiceLinesDesignationsSummary, " +
                 "(select s.Code from ExpenseReportValidationSteps v inner join Status s on s.ID = v.StatusID where v.ExpenseReportID = r.ID and v.IsActualStatus = 1 and v.Deleted is null) as StatusCode, " +
                 "d.ID as HeaderExpenseID, d.AmountTTC as TotalAmount, d.AmountTTC * coalesce(d.ImputCompanyDeviseConvRate, 1) as CompanyTotalAmount, d.DeviseID as CurrencyID, d.AlertCloneExpenseID, " +
-                "(select eav.AxeValeurID from ExpensesAxesValeurs eav inner join Suppliers su on su.ID = eav.AxeValeurID where eav.ExpenseID = d.ID) as SupplierID " +
+                "(select eav.AxeValeurID from ExpensesAxesValeurs eav inner join Axes ax on ax.ID = eav.AxeID where eav.ExpenseID = d.ID and ax.SpecificCode = 'Supplier') as SupplierID " +
                 "from ExpenseReports r inner join Invoices i on i.ID = r.ID inner join ExpenseReportTypes t on t.ID = r.ExpenseReportTypeID " +
                 "left join Expenses d on d.DetailExpenseReportID = r.ID and d.Deleted is null " +
                 "where r.Deleted is null and t.MasterType = ? and t.AccountID = ?", masterType, connectedUser.AccountID);
