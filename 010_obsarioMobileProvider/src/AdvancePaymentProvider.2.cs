@@ -6,6 +6,7 @@ using System.Text;
 using SQLite;
 using obsario.Mobile.Provider.AutoMapper;
 using obsario.Mobile.Provider.DbEntities;
+using obsario.Provider;
 using c = obsario.Model;
 
 namespace obsario.Mobile.Provider

@@ -31,7 +31,10 @@ namespace obsario.Mobile.Provider
 			}
 			var configuration = db.Find<IssuedCardConfiguration>(card.Id);
 			if (configuration != null)
-				model.IssuedCardConfiguration = configuration.CopyTo<IssuedCardConfigurationModel>();
+			{
+				model.IssuedCardConfiguration = IssuedCardConfigurationModel.Empty(configuration.UniqueID);
+				EntityCopy.CopyInto(configuration, model.IssuedCardConfiguration);
+			}
 			return model;
 		}
 

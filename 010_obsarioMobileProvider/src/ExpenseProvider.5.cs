@@ -106,15 +106,15 @@ namespace obsario.Mobile.Provider
                 // Suggestions come only from the connected user's own expenses that are not
                 // deleted.
                 var elt = requete.Where(e => e.AffectedUserID == connectedUser.ID && e.Deleted == null);
-                // This branch filters in memory, so ExpensesAxesValeurs must be loaded on each
-                // expense. Distinct runs after the date sort and Take(15) after Distinct, so the
+                // This branch filters in memory: the axe values of each expense are read from
+                // ExpensesAxesValeurs. Distinct runs after the date sort and Take(15) after Distinct, so the
                 // result is up to 15 different values, newest first. Only the first matching axis
                 // value of each expense is kept.
                 var res = elt
-                .Select(e => new { Expense = e, ExpensesAxesValeurs = e.ExpensesAxesValeurs.Where(eav => eav.AxeID.Value == axeID && eav.ValeurText.ToLower().Contains(predicate.ToLower())).ToList() })
+                .Select(e => new { Expense = e, ExpensesAxesValeurs = db.Table<DbEntities.ExpensesAxesValeur>().Where(eav => eav.ExpenseID == e.ID && eav.AxeID == axeID).ToList().Where(eav => eav.Value != null && eav.Value.ToLower().Contains(predicate.ToLower())).ToList() })
                 .Where(e => e.ExpensesAxesValeurs != null && e.ExpensesAxesValeurs.Any())
                 .OrderByDescending(e => e.Expense.ExpenseDate)
-                .Select(e => e.ExpensesAxesValeurs.FirstOrDefault().ValeurText)
+                .Select(e => e.ExpensesAxesValeurs.FirstOrDefault().Value)
                 .Distinct()
                 .Take(15)
                 .ToList();

@@ -104,12 +104,12 @@ namespace obsario.Mobile.Provider
                 // whose remainder is not an integer.
                 foreach (var expense in expenses.Where(e=>(expenseToPrintIsSelected && (expensesIdToPrint != null && expensesIdToPrint.Contains(e.ID)) || !expenseToPrintIsSelected)).OrderBy(e => e.ExpenseDate).ThenBy(e => int.Parse(e.Reference.Substring(1))))
                 {
-                    // First throws if a currency code has no entry in appManager.Devises.
-                    DeviseModel userCurrency = appManager.Devises.First(d => d.Code == affectedUser.CurrencyCode);
+                    // First throws if a currency has no entry in appManager.Devises.
+                    DeviseModel userCurrency = appManager.Devises.First(d => d.ID == affectedUser.DeviseID);
                     string userCurrencyIsSpecificInFont = CommonHelper.IsSpecificCurrencySigleNotInFont(userCurrency);
-                    DeviseModel companyCurrency = appManager.Devises.First(d => d.Code == company.CurrencyCode);
+                    DeviseModel companyCurrency = appManager.Devises.First(d => d.ID == company.DeviseID);
                     string companyCurrencyIsSpecificInFont = CommonHelper.IsSpecificCurrencySigleNotInFont(companyCurrency);
-                    DeviseModel currencyExpense = appManager.Devises.First(d => d.Code == expense.CurrencyCode);
+                    DeviseModel currencyExpense = appManager.Devises.First(d => d.ID == expense.DeviseID);
                     string expensecurrencyIsSpecificInFont = CommonHelper.IsSpecificCurrencySigleNotInFont(currencyExpense);
 
                     //Si les devises ne sont pas les mêmes et si deux devises utilisent le même sigle 

@@ -64,7 +64,6 @@ namespace obsario.Mobile.Provider
             var user = db.Find<User>(userID);
             if (user == null)
                 return null;
-            var displayName = (user.FirstName + " " + user.LastName).Trim();
             return new InternalMailUserModel()
             {
                 ID = user.ID,
@@ -72,9 +71,6 @@ namespace obsario.Mobile.Provider
                 LastName = user.LastName,
                 Mail = user.Mail,
                 AvatarID = user.AvatarID,
-                DisplayName = displayName,
-                ShortDisplayName = user.FirstName,
-                Initials = string.Concat(new[] { user.FirstName, user.LastName }.Where(n => !string.IsNullOrEmpty(n)).Select(n => char.ToUpper(n[0]))),
             };
         }
 

@@ -49,25 +49,20 @@ namespace obsario.Mobile.Provider
 			{
 				var holder = db.Find<User>(c.CardHolderId);
 				var limits = CardQueries.Limits(db, c.Id);
-				return new IssuedCardItem()
+				var line = new IssuedCardLineResponseModel()
 				{
 					Id = c.Id,
-					Type = c.CardType,
 					Status = c.Status,
-					Number = c.LastFour,
-					ExpireOn = c.ExpirationDate,
+					CardType = c.CardType,
+					ExpirationDate = c.ExpirationDate,
+					LastFourNumber = c.LastFourNumber,
 					LastTransactionOn = c.LastTransaction,
-					CardHolderName = c.CardHolderName ?? (holder != null ? (holder.FirstName + " " + holder.LastName).Trim() : null),
-					CardHolderEmail = holder?.Mail,
-					CardHolderAvatarId = holder?.AvatarID,
-					BalanceAccountName = db.Find<BalanceAccount>(c.BalanceAccountId)?.Name,
 					MonthlyLimit = limits.MonthlyLimit,
-					MonthlyUsed = limits.MonthlyUsed,
-					HasWeeklyLimit = limits.WeeklyLimit != null,
-					WeeklyLimit = limits.WeeklyLimit ?? 0m,
-					WeeklyUsed = limits.WeeklyUsed,
-					Sigle = limits.Sigle,
+					WeeklyLimit = limits.WeeklyLimit,
+					CardHolder = new IssuedCardLineCardHolder() { FirstName = holder?.FirstName, LastName = holder?.LastName, Mail = holder?.Mail, AvatarId = holder?.AvatarID },
+					BalanceAccount = new IssuedCardLineBalanceAccount() { Name = db.Find<BalanceAccount>(c.BalanceAccountId)?.Name, CurrencySymbol = limits.Sigle },
 				};
+				return IssuedCardItem.Build(line, new IssuedCardItemLimitsModel() { MonthlyUsed = limits.MonthlyUsed, WeeklyUsed = limits.WeeklyUsed });
 			}).ToList());
 		}
 
