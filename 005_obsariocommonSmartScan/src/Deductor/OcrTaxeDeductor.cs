@@ -1,3 +1,4 @@
+using obsario.common.Helpers;
 using obsario.common.SmartScan.Ocr;
 using obsario.Model;
 using System;

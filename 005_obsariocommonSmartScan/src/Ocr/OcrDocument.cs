@@ -1,3 +1,4 @@
+using obsario.common.Helpers;
 using obsario.Model;
 using System;
 using System.Collections;

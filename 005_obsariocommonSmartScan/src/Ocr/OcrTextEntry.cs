@@ -1,3 +1,4 @@
+using obsario.common.Helpers;
 using Newtonsoft.Json;
 using obsario.Model;
 using System;
