@@ -57,7 +57,7 @@ namespace obsario.common.SmartScan.Ocr
                 if (l.Count == 1) return l[0];
                 var words = l.OrderBy(e => e.Box.Left).ToList();
                 var box = words.Select(w => w.Box).Aggregate(OcrRect.Union);
-                return new OcrTextEntry(string.Join(" ", words.Select(w => w.String.Value.Trim())), box) { Language = words[0].Language };
+                return new OcrTextEntry(string.Join(" ", words.Select(w => w.String.Value.Trim())), box) { Language = words[0].Language, Page = words[0].Page };
             })
             .OrderBy(e => e.Box?.Top ?? 0)
             .ThenBy(e => e.Box?.Left ?? 0)

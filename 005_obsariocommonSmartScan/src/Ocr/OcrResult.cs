@@ -10,6 +10,12 @@ namespace obsario.common.SmartScan.Ocr
         public List<OcrTextEntry> OcrTextEntries { get; set; } = new List<OcrTextEntry>();
 
         /// <summary>
+        /// Every piece of text of the document, when the engine gave more than the lines it
+        /// deduced from; empty otherwise.
+        /// </summary>
+        public List<OcrTextEntry> OcrFullTextEntries { get; set; } = new List<OcrTextEntry>();
+
+        /// <summary>
         /// Text of a QR code found on the picture, if any.
         /// </summary>
         public string QRCodeText { get; set; }

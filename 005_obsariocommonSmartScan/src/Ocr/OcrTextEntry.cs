@@ -53,6 +53,11 @@ namespace obsario.common.SmartScan.Ocr
         public OcrRect Box { get; set; }
         public string Language { get; set; }
 
+        /// <summary>
+        /// Index of the document page the text stands on.
+        /// </summary>
+        public int Page { get; set; }
+
         [JsonIgnore]
         public List<OcrDecimalValue> Numbers { get; private set; } = new List<OcrDecimalValue>();
 
@@ -64,7 +69,7 @@ namespace obsario.common.SmartScan.Ocr
         /// </summary>
         public OcrTextEntry Clone()
         {
-            return new OcrTextEntry(String?.Value, Box == null ? null : (OcrRect)Box.Clone()) { Language = Language };
+            return new OcrTextEntry(String?.Value, Box == null ? null : (OcrRect)Box.Clone()) { Language = Language, Page = Page };
         }
 
         public override string ToString()
