@@ -32,7 +32,7 @@ public class SmartScanTests
         using var bmp = new SKBitmap(800, 60 + lines.Length * 50);
         using (var canvas = new SKCanvas(bmp))
         using (var paint = new SKPaint() { Color = SKColors.Black, IsAntialias = true })
-        using (var font = new SKFont(SKTypeface.FromFamilyName("DejaVu Sans Mono"), 30))
+        using (var font = new SKFont(SKTypeface.FromFile("/usr/share/fonts/truetype/dejavu/DejaVuSansMono.ttf"), 30))
         {
             canvas.Clear(SKColors.White);
             for (int i = 0; i < lines.Length; i++)
