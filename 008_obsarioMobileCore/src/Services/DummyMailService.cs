@@ -62,7 +62,7 @@ namespace obsario.Mobile.Core.Services
             throw new NotImplementedException();
         }
 
-        public void SendSubmitApprovalNew(string mail, string managerUniqueID, string culture, List<obsario.Provider.UserMailNotifyResult> verifyResults, string masterType, string elementName)
+        public void SendSubmitApprovalNew(string mail, string managerUniqueID, string culture, List<obsario.Model.UserMailNotifyResult> verifyResults, string masterType, string elementName)
         {
             throw new NotImplementedException();
         }
@@ -97,12 +97,12 @@ namespace obsario.Mobile.Core.Services
             throw new NotImplementedException();
         }
 
-        public void SendNonApprovedVehicle(List<string> mailTos, string userDisplayName, string vehicleDisplayName, string userCompanyName, string culture, int companyID, int vehicleID, IEnumerable<(string PropertyLabel, string OldValue, string NewValue)> diffs)
+        public void SendNonApprovedVehicle(List<string> mailTos, string userDisplayName, string vehicleDisplayName, string userCompanyName, string culture, int companyID, int vehicleID, IEnumerable<(string Name, string OldValue, string NewValue)> diffs)
         {
             throw new NotImplementedException();
         }
 
-        public void SendAutoAccountingResult(string companyName, string accountingDate, string accountantMail, Exceptions.ExpenseReportAutoAccounting[] results, IEnumerable<Exceptions.TradFunc> globalErrors, IEnumerable<Model.AccountingExportFileNotificationModel> notifs)
+        public void SendAutoAccountingResult(string companyName, string accountingDate, string accountantMail, Model.ExpenseReportAutoAccounting[] results, IEnumerable<Exceptions.TradFunc> globalErrors, IEnumerable<Model.AccountingExportFileNotificationModel> notifs)
         {
             throw new NotImplementedException();
         }

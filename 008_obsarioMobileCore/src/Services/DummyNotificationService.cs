@@ -72,7 +72,7 @@ namespace obsario.Mobile.Core.Services
             throw new NotImplementedException();
         }
 
-        public void SendSubmitApproval(string mail, string managerUniqueID, string culture, List<obsario.Provider.UserMailNotifyResult> verifyResults, string masterType, string elementName)
+        public void SendSubmitApproval(string mail, string managerUniqueID, string culture, List<obsario.Model.UserMailNotifyResult> verifyResults, string masterType, string elementName)
         {
             throw new NotImplementedException();
         }

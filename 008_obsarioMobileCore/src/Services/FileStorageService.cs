@@ -1,4 +1,5 @@
 using obsario.IO;
+using obsario.Model;
 using obsario.Model.Services.Storage;
 
 namespace obsario.Mobile.Core.Services

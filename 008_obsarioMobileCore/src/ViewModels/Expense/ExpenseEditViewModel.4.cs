@@ -13,7 +13,6 @@ using obsario.Common.Format.ExpenseMetadata;
 using obsario.Common.Service;
 using obsario.Common.Tools;
 using obsario.Mobile.Core.Helpers;
-using obsario.Mobile.Core.Provider;
 using obsario.Mobile.Core.Services;
 using obsario.Mobile.Core.Validator.RuleDrawers;
 using obsario.Mobile.Provider.Helpers;

@@ -11,6 +11,7 @@ using obsario.Mobile.Core.Helpers;
 using Microcharts;
 using SkiaSharp;
 using obsario.Mobile.Core.Services;
+using ComboItem = obsario.Mobile.Core.ViewModels.WizardViewModel.ComboItem;
 
 namespace obsario.Mobile.Core.ViewModels.Main
 {

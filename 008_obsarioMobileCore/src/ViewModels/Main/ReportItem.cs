@@ -1,4 +1,5 @@
 using System.Drawing;
+using Color = System.Drawing.Color;
 using System.Windows.Input;
 using obsario.Model;
 using obsario.Provider;

@@ -323,23 +323,5 @@ namespace obsario.Mobile.Core.ViewModels.Report
                 });
             }
         }
-
-        protected void advanePaymentRequest()
-        {
-            // The report is saved first so the advance-payment screen works on stored report data.
-            saveReport();
-
-            var p = new ReportAdvancePaymentRequestViewModel.NavigationParameter
-            {
-                ReportID = report.ReportID,
-                Amount = report.AdvancePaymentRequest?.Amount,
-                Comment = report.AdvancePaymentRequest?.Comment,
-                DeviseID = report.AdvancePaymentRequest?.DeviseID ?? companyDeviseID,
-                Currency = context.Me.Account.Devises.FirstOrDefault(d => d.ID == report.AdvancePaymentRequest?.DeviseID)?.Code ?? context.Me.Account.Devises.FirstOrDefault(d => d.ID == companyDeviseID)?.Code,
-                CanEdit = Editable
-            };
-            Task.Delay(500);
-            ShowViewModelForResult<ReportAdvancePaymentRequestViewModel, ReportAdvancePaymentRequestViewModel.NavigationParameter, ReportAdvancePaymentRequestViewModel.NavigationResult>(p, onAdvancePaymentRequested);
-        }
     }
 }

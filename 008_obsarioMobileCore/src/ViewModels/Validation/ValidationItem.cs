@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using Color = System.Drawing.Color;
 using Humanizer;
 using obsario.Manager;
 using obsario.Model;
