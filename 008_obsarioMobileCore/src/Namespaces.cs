@@ -71,7 +71,6 @@ namespace obsario.Model.EnumLibelle { }
 namespace obsario.Model.Enumerations { }
 namespace obsario.Model.Enums.Capability { }
 namespace obsario.Model.EvaluationRights { }
-namespace obsario.Model.Exception { }
 namespace obsario.Model.Extensions { }
 namespace obsario.Model.Filter { }
 namespace obsario.Model.Helpers { }

@@ -16,7 +16,6 @@ using obsario.Mobile.Core.Extensions;
 using obsario.Model.Manager;
 using obsario.Mobile.Core.Error;
 using obsario.Mobile.Core.Helpers;
-using obsario.Model.Exception;
 using obsario.Mobile.Core.WebServices;
 using obsario.Mobile.Core.Helpers.WebAppApiClient;
 using telveTor.MvvmCross.MvxPlugins.Connectivity;

@@ -12,7 +12,7 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
     public class ClientEditViewModel : BaseAxeValeurEditViewModel<ClientModel>
     {
         [InjectField]
-        private Provider.ConnectedUser _connectedUser;
+        private obsario.Provider.ConnectedUser _connectedUser;
         [InjectField]
         private IAppManager _appManager;
         [InjectField]
@@ -20,7 +20,7 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
 
         #region dependencies
 
-        protected override Provider.ConnectedUser connectedUser => _connectedUser;
+        protected override obsario.Provider.ConnectedUser connectedUser => _connectedUser;
         protected override IAppManager appManager => _appManager;
         protected override IAxeManager axeManager => _axeManager;
 

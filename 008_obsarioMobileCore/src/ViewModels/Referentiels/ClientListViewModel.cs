@@ -16,7 +16,7 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
     public class ClientListViewModel : BaseAxeValeurListViewModel<ClientModel, ClientEditViewModel>
 	{
         [InjectField]
-        private Provider.ConnectedUser _connectedUser;
+        private obsario.Provider.ConnectedUser _connectedUser;
         [InjectField]
         private IAppManager _appManager;
         [InjectField]
@@ -24,7 +24,7 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
 
         #region dependencies
 
-        protected override Provider.ConnectedUser connectedUser => _connectedUser;
+        protected override obsario.Provider.ConnectedUser connectedUser => _connectedUser;
         protected override IAppManager appManager => _appManager;
         protected override IAxeManager axeManager => _axeManager;
 

@@ -24,7 +24,7 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
         [InjectField] private ConnectedUser connectedUser;
         [InjectField] private Manager.IAppManager appManager;
         [InjectField] private Manager.IVehicleManager vehicleManager;
-        [InjectField] private Provider.ICompanyProvider companyProvider;
+        [InjectField] private obsario.Provider.ICompanyProvider companyProvider;
 
         private CompanyModel userCompany => appManager.GetCompany(connectedUser.CompanyID ?? 0);
 

@@ -691,7 +691,7 @@ namespace obsario.Mobile.Core.ViewModels.Report
                     var expenseModel = expenseManager.GetExpense(expense.ID);
                     editPerDiemAction = () =>
                     {
-                        DC.Resolve<NavigationService>().Navigate<DailyAllowanceSelectionViewModel, DailyAllowanceSelectionViewModel.NavigationParameter, DailyAllowanceSelectionViewModel.AllowanceDelete>(new DailyAllowanceSelectionViewModel.NavigationParameter
+                        DC.Resolve<NavigationService>().NavigateAsync<DailyAllowanceSelectionViewModel, DailyAllowanceSelectionViewModel.NavigationParameter, DailyAllowanceSelectionViewModel.AllowanceDelete>(new DailyAllowanceSelectionViewModel.NavigationParameter
                         {
                             ExpenseReportID = report.ID,
                             ExpenseReportTypeID = report.ExpenseReportTypeID,
