@@ -55,7 +55,6 @@ namespace obsario.Mobile.Core.ViewModels.Picker { }
 namespace obsario.Mobile.Core.ViewModels.Receipts { }
 namespace obsario.Mobile.Core.ViewModels.Users { }
 namespace obsario.Mobile.Core.WebServices.Models { }
-namespace obsario.Mobile.Mvx { }
 namespace obsario.Mobile.Provider.Helpers { }
 namespace obsario.Mobile.Provider.JOB { }
 namespace obsario.Mobile.Provider.ViewModels { }

@@ -41,19 +41,19 @@ namespace obsario.Mobile.Core.ValidationRules
             return entry;
         }
 
-        public static bool HasAnyRealError(List<IValidationEntry> allErrors)
+        public static bool HasAnyRealError(this List<IValidationEntry> allErrors)
         {
             // A failure counts as a real error only when its rule is not marked IWarningRule, so a
             // form with only warnings can still be submitted.
             return allErrors.Any(e => e.Errors.Any(r => !(r is IWarningRule)));
         }
 
-        public static bool HasWarning(IViewModelValidator validator)
+        public static bool HasWarning(this IViewModelValidator validator)
         {
             return validator.AllErrors.Any(e => e.Errors.Any(r => r is IWarningRule));
         }
 
-        public static bool HasWarning(IValidationEntry entry)
+        public static bool HasWarning(this IValidationEntry entry)
         {
             return entry.Errors.Any(r => r is IWarningRule);
         }

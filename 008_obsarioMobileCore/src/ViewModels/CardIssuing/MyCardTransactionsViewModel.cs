@@ -23,7 +23,6 @@ using obsario.Provider;
 using obsario.Resources;
 using telveTor.MvvmCross.MvxPlugins.Connectivity;
 using ViewModelRequestTranslation;
-using ComboItem = obsario.Mobile.Core.ViewModels.WizardViewModel.ComboItem;
 
 namespace obsario.Mobile.Core.ViewModels.CardIssuing
 {

@@ -6,6 +6,7 @@ using System.Windows.Input;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using obsario.Manager;
+using obsario.common.Helpers;
 using obsario.Mobile.Core.Helpers;
 using obsario.Model;
 using obsario.Provider;
@@ -243,7 +244,10 @@ namespace obsario.Mobile.Core.ViewModels.Expense
         /// </summary>
         public bool ShowAndroidLabel => !ShowCheckbox && !ShowClient;
 
-        public int? MaxLength => axeStatus?.Axe?.MaxLength;
+        /// <summary>
+        /// Axes carry no length limit of their own.
+        /// </summary>
+        public int? MaxLength => null;
 
         public int NbDecimales => type == "IntegerInput" ? 0 : 2;
 

@@ -8,6 +8,7 @@ using obsario.Manager;
 using obsario.Mobile.Core.Helpers;
 using obsario.Mobile.Core.ValidationRules;
 using obsario.Model;
+using obsario.Model.Models;
 using obsario.Services;
 
 namespace obsario.Mobile.Core.ViewModels.Expense

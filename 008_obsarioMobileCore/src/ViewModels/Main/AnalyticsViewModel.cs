@@ -11,7 +11,6 @@ using obsario.Mobile.Core.Helpers;
 using Microcharts;
 using SkiaSharp;
 using obsario.Mobile.Core.Services;
-using ComboItem = obsario.Mobile.Core.ViewModels.WizardViewModel.ComboItem;
 
 namespace obsario.Mobile.Core.ViewModels.Main
 {

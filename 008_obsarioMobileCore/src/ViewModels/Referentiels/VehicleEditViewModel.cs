@@ -15,7 +15,6 @@ using obsario.common.Helpers;
 using obsario.Model;
 using obsario.Provider;
 using obsario.Resources;
-using ComboItem = obsario.Mobile.Core.ViewModels.WizardViewModel.ComboItem;
 
 namespace obsario.Mobile.Core.ViewModels.Referentiels
 {

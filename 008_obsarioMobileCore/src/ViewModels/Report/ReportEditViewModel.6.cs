@@ -25,7 +25,6 @@ using obsario.Model.Exceptions.CardIssuing;
 using obsario.Model.Helpers;
 using obsario.Mobile.Core.Helpers;
 using obsario.Mobile.Core.ViewModels.Expense;
-using obsario.Mobile.Mvx;
 using obsario.Mobile.Sync;
 using obsario.Provider;
 using obsario.Resources;

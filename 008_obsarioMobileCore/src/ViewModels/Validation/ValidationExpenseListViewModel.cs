@@ -135,7 +135,7 @@ namespace obsario.Mobile.Core.ViewModels.Validation
                 IsRefacturable = e.IsRebillable,
                 IsAlert = e.Alerts?.Count > 0,
                 IsIncomplete = e.IsIncomplete,
-                ExpenseReportTypeID = e.ExpenseReportTypeID
+                ExpenseReportTypeID = e.ReportTypeID
             };
         }
 
