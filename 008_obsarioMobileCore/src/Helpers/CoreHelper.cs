@@ -773,7 +773,7 @@ namespace obsario.Mobile.Core.Helpers
         /// Known application exceptions show a translated alert. Any other exception is logged
         /// locally and remotely, and the user is offered a bug report by mail.
         /// </summary>
-        public static void HandleException(Exception ex, bool allowDisconnect = true)
+        public static void HandleException(this Exception ex, bool allowDisconnect = true)
         {
             string currentCulture = CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
             if (Context.Me != null && !string.IsNullOrEmpty(Context.Me.Culture))
@@ -1065,7 +1065,7 @@ namespace obsario.Mobile.Core.Helpers
         /// Accepts only 6 hex digits, with or without "#", and throws otherwise. For example,
         /// "#E25331" gives R=226, G=83, B=49.
         /// </summary>
-        public static System.Drawing.Color FromHex(string hex)
+        public static System.Drawing.Color FromHex(this string hex)
         {
             if (hex.StartsWith("#"))
             {
@@ -2576,7 +2576,7 @@ namespace obsario.Mobile.Core.Helpers
             UserDialogs.Instance.Alert(msg);
         }
 
-        public static IDisposable ToastOBSARIOCustom(IUserDialogs instance, string message, TimeSpan? duration = null)
+        public static IDisposable ToastOBSARIOCustom(this IUserDialogs instance, string message, TimeSpan? duration = null)
         {
             if (!duration.HasValue)
             {
@@ -2592,7 +2592,7 @@ namespace obsario.Mobile.Core.Helpers
             return instance.Toast(message, duration);
         }
 
-        public static IDisposable ToastOBSARIOCustom(IUserDialogs instance, ToastConfig toastConfig)
+        public static IDisposable ToastOBSARIOCustom(this IUserDialogs instance, ToastConfig toastConfig)
         {
             if (context.Platform == obsarioPlatform.Ios)
             {
@@ -2760,7 +2760,7 @@ namespace obsario.Mobile.Core.Helpers
             return result;
         }
 
-        public static string GetCategoryTypeIcon(string input)
+        public static string GetCategoryTypeIcon(this string input)
         {
             switch (input)
             {

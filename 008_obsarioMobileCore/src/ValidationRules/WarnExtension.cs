@@ -48,6 +48,11 @@ namespace obsario.Mobile.Core.ValidationRules
             return allErrors.Any(e => e.Errors.Any(r => !(r is IWarningRule)));
         }
 
+        public static bool HasWarning(this List<IValidationEntry> allErrors)
+        {
+            return allErrors.Any(e => e.Errors.Any(r => r is IWarningRule));
+        }
+
         public static bool HasWarning(this IViewModelValidator validator)
         {
             return validator.AllErrors.Any(e => e.Errors.Any(r => r is IWarningRule));

@@ -449,7 +449,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                     return;
                 }
                 CoreHelper.SetAxeSpecificValue(expense, vehicle.AxeStatus.Axe.CategTypeSpecificCode, vehicle.AxeValeurID);
-                onMileageVehicleChanged(askConfirm: false);
+                onMileageVehicleChanged(false);
             };
 
             this._AxeMileage = new List<AxeDrawer> { vehicle };

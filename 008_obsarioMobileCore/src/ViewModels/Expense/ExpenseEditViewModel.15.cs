@@ -10,6 +10,7 @@ using obsario.Mobile.Core.ValidationRules;
 using obsario.Model;
 using obsario.Model.Models;
 using obsario.Services;
+using telveTor.MvvmCross.Validator;
 
 namespace obsario.Mobile.Core.ViewModels.Expense
 {
@@ -24,6 +25,16 @@ namespace obsario.Mobile.Core.ViewModels.Expense
         /// totals already count it, so it is taken out before the edited amount is added.
         /// </summary>
         private decimal storedCompanyAmount;
+
+        /// <summary>
+        /// The category's payment method field, read when the payment method is prefilled.
+        /// </summary>
+        private AxeStatusInCategModel asPayment;
+
+        /// <summary>
+        /// Set to keep every forfeit of the category, counter-only ones included.
+        /// </summary>
+        private bool forced;
 
         #region Amount
 
@@ -245,7 +256,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 
         /// <summary>
         /// With one tax line, the tax is taken back out of the amount (tips excluded): amount 120
-        /// at 20 % gives a tax of 20.
+        /// at a rate of 0.2 gives a tax of 20.
         /// </summary>
         private void updateTaxesAmount()
         {
@@ -261,7 +272,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                 decimal amountTTC = (expense.AmountTTC ?? 0) - tips;
                 var tax = expense.ExpenseTaxes[0];
                 tax.AmountTTC = amountTTC;
-                tax.Amount = DecimalHelper.Fix(amountTTC - amountTTC / (1 + tax.Rate / 100), 2);
+                tax.Amount = DecimalHelper.Fix(amountTTC - amountTTC / (1 + tax.Rate), 2);
             }
 
             updateTaxeDescription();
@@ -276,7 +287,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 
             TaxDescription = expense?.ExpenseTaxes == null || !expense.ExpenseTaxes.Any()
                 ? string.Empty
-                : string.Join(", ", expense.ExpenseTaxes.Select(t => $"{t.Rate} % : {context.FormatAmount(connectedUser, t.Amount, sigle)}"));
+                : string.Join(", ", expense.ExpenseTaxes.Select(t => $"{(t.Rate * 100).ToString("0.##")} % : {context.FormatAmount(connectedUser, t.Amount, sigle)}"));
 
             RaisePropertyChanged(() => TaxHash);
         }
@@ -616,6 +627,104 @@ namespace obsario.Mobile.Core.ViewModels.Expense
             if (categ?.LimitOrForfeitOrNone != null)
                 updateAxeCompLimitsAndForfeit(item);
         }
+
+        #endregion
+
+        #region Validation, mission order link, view
+
+        /// <summary>
+        /// The amount and date are required; fields the category makes mandatory only warn, so an
+        /// expense can be saved incomplete. Numbers cannot be negative.
+        /// </summary>
+        private void createValidationRules()
+        {
+            if (ShowAmount)
+                AddValidationFor(() => AmountTTC).Required().WithErrorProperty(() => AmountTTCErrors);
+
+            if (ShowDate)
+                AddValidationFor(() => ExpenseDate).Required();
+
+            string statusOf(string specificCode) => categ?.AxeStatus?.FirstOrDefault(st => st.Axe.SpecificCode == specificCode)?.Status;
+
+            if (ShowDescription && statusOf("Description") == "Mandatory")
+                AddValidationFor(() => Description).WarnRequired().WithErrorProperty(() => DescriptionErrors);
+
+            if (statusOf("Comment") == "Mandatory")
+                AddValidationFor(() => Comment).WarnRequired().WithErrorProperty(() => CommentErrors);
+
+            if (receiptIsMandatory())
+            {
+                AddValidationFor(() => ReceiptHash).WarnRequired(string.Empty).WithErrorProperty(() => ReceiptHashErrors);
+                AddValidationFor(() => SecondReceiptHash).WarnRequired(string.Empty).WithErrorProperty(() => SecondReceiptHashErrors);
+            }
+
+            if (ShowPaymentMethod && statusOf("PaymentMethod") == "Mandatory")
+                AddValidationFor(() => SelectedPaymentMethod).WarnRequiredIf(() => SelectedPaymentMethod == null || SelectedPaymentMethod.ID == 0).WithErrorProperty(() => PaymentMethodErrors);
+
+            if (ShowTax && statusOf("Tax") == "Mandatory")
+                AddValidationFor(() => TaxDescription).WarnRequired(string.Empty).WithErrorProperty(() => TaxDescriptionErrors);
+
+            if (ShowMileage)
+                AddValidationFor(() => MileageDistance).Required().WithErrorProperty(() => MileageDistanceErrors);
+
+            if (ShowForfeitQty)
+                AddValidationFor(() => ForfeitQty).Required().WithErrorProperty(() => ForfeitQtyErrors);
+
+            foreach (AxeDrawer ad in (_AxeSpecifics ?? new List<AxeDrawer>()).Concat(_AxeComplementaires ?? new List<AxeDrawer>()))
+            {
+                if (ad.AxeStatus?.Axe == null || ad.AxeStatus.Status == "Hidden")
+                    continue;
+
+                var entry = ad.AxeStatus.Axe.IsCombo()
+                    ? AddValidationFor(ad, d => d.AxeValeurID).WithErrorProperty(ad, d => d.AxeValeurIDErrors)
+                    : AddValidationFor(ad, d => d.Value).WithErrorProperty(ad, d => d.ValueErrors);
+
+                if (ad.AxeStatus.Axe.Type == "DecimalInput" || ad.AxeStatus.Axe.Type == "IntegerInput")
+                    entry.Min(0);
+
+                if (ad.IsMandatory)
+                    entry.WarnRequired();
+            }
+
+            if (ShowMissionOrderLinked && MissionOrderLink != null && categ.ExpensesLinkedToMissionOrder == "Mandatory")
+                AddValidationFor(MissionOrderLink, m => m.IsMissionOrderLinked);
+        }
+
+        private async void missionOrderLinkDone(object sender, ExpenseMissionOrderModel missionOrderExpense)
+        {
+            await linkExpenseToMissionOrder(missionOrderExpense);
+        }
+
+        private void missionOrderLinkDeleted(object sender, EventArgs e)
+        {
+            expense.ExpensePreApprovedByExpense = null;
+            expense.ExpensePreApprovedByExpenseID = null;
+            saveNeeded = true;
+        }
+
+        /// <summary>
+        /// Runs the action once the view is shown, and completes when it has run.
+        /// </summary>
+        private Task RunOnViewAsync(Action action)
+        {
+            var done = new TaskCompletionSource<bool>();
+            RunOnView(() =>
+            {
+                try
+                {
+                    action();
+                    done.SetResult(true);
+                }
+                catch (Exception e)
+                {
+                    done.SetException(e);
+                }
+            });
+            return done.Task;
+        }
+
+        private static bool isOfVariableType(CoreHelper.OptionalVariable variable, string type)
+            => variable.ExpensePerDiemVariableAmount?.PerDiemVariable?.Type == type;
 
         #endregion
 

@@ -189,7 +189,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                                 {
                                     Title = obsarioApp.WARNING,
                                     OkText = obsarioApp.OK,
-                                    Message = MobileStrings("CANNOT_EDIT_EXPENSE_TYPE")
+                                    Message = CoreHelper.MobileStrings("CANNOT_EDIT_EXPENSE_TYPE")
                                 });
                             });
                         }
@@ -354,7 +354,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                             categ = pendingExpenseCateg;
                             RunOnView(() =>
                             {
-                                UserDialogs.Instance.Toast(new ToastConfig(MobileStrings("EXPENSE_CATEGORY_CHANGED"))
+                                UserDialogs.Instance.Toast(new ToastConfig(CoreHelper.MobileStrings("EXPENSE_CATEGORY_CHANGED"))
                                 {
                                     Duration = TimeSpan.FromSeconds(4),
                                     Position = ToastPosition.Bottom

@@ -22,6 +22,7 @@ using Plugin.Media.Abstractions;
 using Humanizer;
 using obsario.common.Helpers;
 using ZXing;
+using Color = System.Drawing.Color;
 
 namespace obsario.Mobile.Core.ViewModels.Expense
 {

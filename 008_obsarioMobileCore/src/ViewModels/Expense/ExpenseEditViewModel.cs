@@ -167,7 +167,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                 _SelectedPaymentMethod = value;
                 // Runs before the change notifications, so bindings read state already updated for
                 // the new method.
-                onPaymentMethodChanged(animateReceiptZone: true, forceDisplayAxeCompl: true);
+                onPaymentMethodChanged(true, true);
                 RaisePropertyChanged(() => SelectedPaymentMethod);
                 // The card-transaction link depends on the payment method, so it is refreshed with
                 // it.

@@ -1,6 +1,6 @@
 using System.Globalization;
 
-namespace obsario.common.Helpers
+namespace obsario
 {
     /// <summary>
     /// The conversions the mobile screens call on typed text and amounts: text to number, and
@@ -8,13 +8,18 @@ namespace obsario.common.Helpers
     /// </summary>
     public static class ConversionExtensions
     {
-        public static decimal? ToDecimal(this string value) => DecimalHelper.ToDecimal(value);
+        public static decimal? ToDecimal(this string value) => obsario.common.Helpers.DecimalHelper.ToDecimal(value);
 
         public static int? ToInt(this string value)
             => int.TryParse(value?.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int result) ? result : (int?)null;
 
-        public static decimal Fix(this decimal value, int decimals = 2) => DecimalHelper.Fix(value, decimals);
+        /// <summary>
+        /// A percentage as a fraction: 20 gives 0.2.
+        /// </summary>
+        public static decimal? ToFraction(this decimal? percent) => percent / 100;
 
-        public static decimal? Fix(this decimal? value, int decimals = 2) => DecimalHelper.Fix(value, decimals);
+        public static decimal Fix(this decimal value, int decimals = 2) => obsario.common.Helpers.DecimalHelper.Fix(value, decimals);
+
+        public static decimal? Fix(this decimal? value, int decimals = 2) => obsario.common.Helpers.DecimalHelper.Fix(value, decimals);
     }
 }
