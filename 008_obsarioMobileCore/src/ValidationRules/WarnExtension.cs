@@ -48,11 +48,6 @@ namespace obsario.Mobile.Core.ValidationRules
             return allErrors.Any(e => e.Errors.Any(r => !(r is IWarningRule)));
         }
 
-        public static bool HasWarning(this List<IValidationEntry> allErrors)
-        {
-            return allErrors.Any(e => e.Errors.Any(r => r is IWarningRule));
-        }
-
         public static bool HasWarning(this IViewModelValidator validator)
         {
             return validator.AllErrors.Any(e => e.Errors.Any(r => r is IWarningRule));
@@ -63,7 +58,7 @@ namespace obsario.Mobile.Core.ValidationRules
             return entry.Errors.Any(r => r is IWarningRule);
         }
 
-        public static bool HasWarning(List<IValidationEntry> entries)
+        public static bool HasWarning(this List<IValidationEntry> entries)
         {
             // Stops at the first entry with a warning; an empty list gives false.
             foreach (var entry in entries)
