@@ -34,7 +34,6 @@ namespace obsario.Mobile.Core.Messages { }
 namespace obsario.Mobile.Core.Models { }
 namespace obsario.Mobile.Core.Mvvm { }
 namespace obsario.Mobile.Core.Navigation { }
-namespace obsario.Mobile.Core.Resources { }
 namespace obsario.Mobile.Core.Services.CameraServices { }
 namespace obsario.Mobile.Core.Shell { }
 namespace obsario.Mobile.Core.Sync { }

@@ -4,7 +4,6 @@ using obsario.common.Helpers;
 using obsario.Manager;
 using obsario.Model;
 using obsario.Model.Enum;
-using obsario.Mobile.Core.Resources;
 using obsario.Mobile.Core.ViewModels.Expenses;
 using obsario.Mobile.Core.ViewModels.Users;
 using obsario.Mobile.Provider;

@@ -5,6 +5,8 @@ namespace obsario.Mobile.Core.ViewModels.Report
 {
     public partial class ReportEditViewModel
     {
+        private string Translate(string key) => appManager.Translate(key);
+
         /// <summary>
         /// Back from the per diem actions: deleted expenses leave the list; an edited period goes
         /// on to its calculation result, as a period edited from the expense list does.
