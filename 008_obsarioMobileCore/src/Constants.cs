@@ -146,10 +146,13 @@ namespace obsario.Mobile.Core
         Dark
     }
 
-    public enum DocumentTypes
+    /// <summary>
+    /// Document kinds as DocumentModel.Type holds them.
+    /// </summary>
+    public static class DocumentTypes
     {
-        Image,
-        Pdf
+        public const string Image = "Image";
+        public const string Pdf = "Pdf";
     }
 
     /// <summary>

@@ -7,8 +7,20 @@ namespace obsario.Mobile.Core.Helpers
     {
         /// <summary>
         /// Asks the Services API for a new mobile token when the stored one expires within five
-        /// minutes (the check SyncHandler makes before each sync).
+        /// minutes (the check SyncHandler makes before each sync); false when none could be had.
         /// </summary>
-        public Task RefreshAuthToken() => DC.Resolve<SyncHandler>().ensureAuthTokenValidity();
+        public async Task<bool> RefreshAuthToken()
+        {
+            try
+            {
+                await DC.Resolve<SyncHandler>().ensureAuthTokenValidity();
+            }
+            catch (WebServiceException)
+            {
+                return false;
+            }
+
+            return IsAuthTokenValid();
+        }
     }
 }

@@ -66,7 +66,7 @@ namespace obsario.Mobile.Core.Helpers
         /// <typeparam name="T">Expected type of the value</typeparam>
         /// <param name="key">Cache key (last portion of the key without file prefix)</param>
         /// <returns>Data or null if not found</returns>
-        public static T Pull<T>(string key, [CallerFilePath] string callerFilePath = "")
+        public static T Pull<T>(this string key, [CallerFilePath] string callerFilePath = "")
         {
             // Lookup matches by suffix and ignores the caller prefix, so any caller can pull an
             // entry; with several keys ending the same way, the first one enumerated wins.

@@ -18,8 +18,11 @@ namespace obsario
         /// </summary>
         public static decimal? ToFraction(this decimal? percent) => percent / 100;
 
-        public static decimal Fix(this decimal value, int decimals = 2) => obsario.common.Helpers.DecimalHelper.Fix(value, decimals);
+        public static string CapitalizeFirstLetter(this string value, bool restToLower = true)
+            => obsario.common.Helpers.StringHelper.CapitalizeFirstLetter(value, restToLower);
 
-        public static decimal? Fix(this decimal? value, int decimals = 2) => obsario.common.Helpers.DecimalHelper.Fix(value, decimals);
+        public static decimal Fix(this decimal value, int digits = 2) => obsario.common.Helpers.DecimalHelper.Fix(value, digits);
+
+        public static decimal? Fix(this decimal? value, int digits = 2) => obsario.common.Helpers.DecimalHelper.Fix(value, digits);
     }
 }
