@@ -12,7 +12,7 @@ namespace obsario.Model
     [SyncInitialCondition("ID = {AccountID}")]
     [RegisterDependantEntity(typeof(LanguagesUsedModel))]
     [RegisterDependantEntity(typeof(AccountParamModel))]
-    public class AccountModel : obsarioModel
+    public partial class AccountModel : obsarioModel
     {
         [SyncEntityField]
         public bool AccountingAllocationEnabled { get; set; }

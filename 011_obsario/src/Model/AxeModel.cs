@@ -12,7 +12,7 @@ namespace obsario.Model
   /// </summary>
   [SyncEntity]
   [SyncInitialCondition("CompanyID = {CompanyID}")]
-  public class AxeModel : obsarioModel
+  public partial class AxeModel : obsarioModel
   {
     #region Properties
 

@@ -47,7 +47,7 @@ namespace obsario.Model
   [CallCustomMethods("CompareVolumeMeasureUnit")]
   [RegisterDependantEntity(typeof(AxePreFillModel))]
   [RegisterDependantEntity(typeof(UserParameterModel))]
-  public class UserModel : obsarioModel, IEntityWithCriticalInfos, IAuthorizable
+  public partial class UserModel : obsarioModel, IEntityWithCriticalInfos, IAuthorizable
   {
     [SyncEntityField]
     public string AccountingAuxiliaryAccount { get; set; }
