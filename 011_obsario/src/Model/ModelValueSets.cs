@@ -325,6 +325,36 @@ namespace obsario.Model
         public const string TimeInput = "TimeInput";
     }
 
+    [StringEnum]
+    public static class CategoryTypeModel
+    {
+        public const string AxeCatSpeCarRentCompany = "AxeCatSpeCarRentCompany";
+        public const string AxeCatSpeCarRentEnd = "AxeCatSpeCarRentEnd";
+        public const string AxeCatSpeCarRentEndTime = "AxeCatSpeCarRentEndTime";
+        public const string AxeCatSpeCarRentMarque = "AxeCatSpeCarRentMarque";
+        public const string AxeCatSpeCarRentModel = "AxeCatSpeCarRentModel";
+        public const string AxeCatSpeCarRentStart = "AxeCatSpeCarRentStart";
+        public const string AxeCatSpeCarRentStartTime = "AxeCatSpeCarRentStartTime";
+        public const string AxeCatSpeFlightCompany = "AxeCatSpeFlightCompany";
+        public const string AxeCatSpeFlightEnd = "AxeCatSpeFlightEnd";
+        public const string AxeCatSpeFlightEndTime = "AxeCatSpeFlightEndTime";
+        public const string AxeCatSpeFlightNumber = "AxeCatSpeFlightNumber";
+        public const string AxeCatSpeFlightStart = "AxeCatSpeFlightStart";
+        public const string AxeCatSpeFlightStartTime = "AxeCatSpeFlightStartTime";
+        public const string AxeCatSpeFuelCompteur = "AxeCatSpeFuelCompteur";
+        public const string AxeCatSpeFuelVolume = "AxeCatSpeFuelVolume";
+        public const string AxeCatSpeHotelCheckInDate = "AxeCatSpeHotelCheckInDate";
+        public const string AxeCatSpeHotelNbNights = "AxeCatSpeHotelNbNights";
+        public const string AxeCatSpeHotelTaxAmount = "AxeCatSpeHotelTaxAmount";
+        public const string AxeCatSpeRestoMealType = "AxeCatSpeRestoMealType";
+        public const string AxeCatSpeTipAmount = "AxeCatSpeTipAmount";
+        public const string AxeCatSpeTrainEnd = "AxeCatSpeTrainEnd";
+        public const string AxeCatSpeTrainEndTime = "AxeCatSpeTrainEndTime";
+        public const string AxeCatSpeTrainNumTrain = "AxeCatSpeTrainNumTrain";
+        public const string AxeCatSpeTrainStart = "AxeCatSpeTrainStart";
+        public const string AxeCatSpeTrainStartTime = "AxeCatSpeTrainStartTime";
+    }
+
     public enum ExpenseReportReportMasterType
     {
         MissionOrders,
