@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Security.Cryptography;
@@ -16,7 +17,7 @@ namespace obsario.common.Helpers
         /// <summary>
         /// Removes accents and other diacritics: "Élève à Noël" gives "Eleve a Noel".
         /// </summary>
-        public static string RemoveDiacritics(string value)
+        public static string RemoveDiacritics(this string value)
         {
             if (string.IsNullOrEmpty(value))
             {
@@ -43,7 +44,7 @@ namespace obsario.common.Helpers
         /// <summary>
         /// Upper-cases the first letter; the rest is lower-cased unless restToLower is false.
         /// </summary>
-        public static string CapitalizeFirstLetter(string value, bool restToLower = true)
+        public static string CapitalizeFirstLetter(this string value, bool restToLower = true)
         {
             if (string.IsNullOrEmpty(value))
             {
@@ -57,12 +58,12 @@ namespace obsario.common.Helpers
         /// <summary>
         /// Cuts the value to at most maxLength characters.
         /// </summary>
-        public static string Truncate(string value, int maxLength) => value == null || value.Length <= maxLength ? value : value.Substring(0, maxLength);
+        public static string Truncate(this string value, int maxLength) => value == null || value.Length <= maxLength ? value : value.Substring(0, maxLength);
 
         /// <summary>
         /// Brings every line return (\r\n, \r, \n) to \n.
         /// </summary>
-        public static string CleanLineReturn(string value) => value?.Replace("\r\n", "\n").Replace('\r', '\n');
+        public static string CleanLineReturn(this string value) => value?.Replace("\r\n", "\n").Replace('\r', '\n');
 
         /// <summary>
         /// A tax payer identification number is 13 digits, the first one 0 to 3; spaces are
@@ -74,26 +75,35 @@ namespace obsario.common.Helpers
             return digits != null && digits.Length == 13 && digits.All(char.IsAsciiDigit) && digits[0] <= '3';
         }
 
-        public static string SanitizeMail(string mail) => mail?.Trim().ToLowerInvariant();
+        public static string SanitizeMail(this string mail) => mail?.Trim().ToLowerInvariant();
 
         /// <summary>
-        /// Replaces each {Name} of the template with the value of the property Name of values:
-        /// Parameterize("via {Mail}", new { Mail = "a@b.c" }) gives "via a@b.c".
+        /// Replaces each {Name} of the template with the value named Name: a property of values,
+        /// or a key when values is a dictionary. Parameterize("via {Mail}", new { Mail = "a@b.c" })
+        /// gives "via a@b.c".
         /// </summary>
-        public static string Parameterize(string template, object values)
+        public static string Parameterize(this string template, object values)
         {
             if (template == null || values == null)
             {
                 return template;
             }
 
-            foreach (var property in values.GetType().GetProperties())
+            var pairs = values is IDictionary<string, string> dictionary
+                ? dictionary.Select(p => (p.Key, p.Value))
+                : values.GetType().GetProperties().Select(p => (p.Name, p.GetValue(values)?.ToString()));
+            foreach (var (name, value) in pairs)
             {
-                template = template.Replace("{" + property.Name + "}", property.GetValue(values)?.ToString() ?? string.Empty);
+                template = template.Replace("{" + name + "}", value ?? string.Empty);
             }
 
             return template;
         }
+
+        /// <summary>
+        /// The whole number typed, or null when it is not one.
+        /// </summary>
+        public static int? ToInt(this string value) => int.TryParse(value?.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out var result) ? result : (int?)null;
 
         /// <summary>
         /// A random string of upper-case letters and digits, without the ones easily mistaken
