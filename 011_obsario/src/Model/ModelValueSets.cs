@@ -510,4 +510,143 @@ namespace obsario.Model
     {
         public const StatusCode draft = StatusCode.Draft;
     }
+
+    /// <summary>
+    /// Translation codes the screens translate directly.
+    /// </summary>
+    public static class NameTradCode
+    {
+        public const string CANCEL = "CANCEL";
+        public const string DELETE = "DELETE";
+        public const string EXPENSE_CATEGORY_MORE_CARMAINTENANCE = "EXPENSE_CATEGORY_MORE_CARMAINTENANCE";
+        public const string EXPENSE_CATEGORY_MORE_FUEL = "EXPENSE_CATEGORY_MORE_FUEL";
+        public const string EXPENSE_CATEGORY_MORE_HOTEL = "EXPENSE_CATEGORY_MORE_HOTEL";
+        public const string EXPENSE_CATEGORY_MORE_MEAL = "EXPENSE_CATEGORY_MORE_MEAL";
+        public const string EXPENSE_CATEGORY_MORE_PARKING = "EXPENSE_CATEGORY_MORE_PARKING";
+        public const string EXPENSE_CATEGORY_MORE_PLANE = "EXPENSE_CATEGORY_MORE_PLANE";
+        public const string EXPENSE_CATEGORY_MORE_RENTAL = "EXPENSE_CATEGORY_MORE_RENTAL";
+        public const string EXPENSE_CATEGORY_MORE_TOLL = "EXPENSE_CATEGORY_MORE_TOLL";
+        public const string EXPENSE_CATEGORY_MORE_TRAIN = "EXPENSE_CATEGORY_MORE_TRAIN";
+        public const string EXPENSE_CATEGORY_TYPE_PERDIEM = "EXPENSE_CATEGORY_TYPE_PERDIEM";
+        public const string EXPENSE_CLONE = "EXPENSE_CLONE";
+        public const string EXPENSE_LINK_TO_TRANSACTION = "EXPENSE_LINK_TO_TRANSACTION";
+        public const string EXPENSE_PERDIEM_EDIT = "EXPENSE_PERDIEM_EDIT";
+        public const string EXPENSE_SWITCH_CATEGORY = "EXPENSE_SWITCH_CATEGORY";
+        public const string MIN_LENGTH_REQUIRED = "MIN_LENGTH_REQUIRED";
+        public const string NO = "NO";
+        public const string NOT_EQUALS = "NOT_EQUALS";
+        public const string NUMBER_OVERFLOW = "NUMBER_OVERFLOW";
+        public const string OK = "OK";
+        public const string POSTIVE_NUMBER_REQUIRED = "POSTIVE_NUMBER_REQUIRED";
+        public const string REQUIRED_FIELD = "REQUIRED_FIELD";
+        public const string YES = "YES";
+    }
+
+    /// <summary>
+    /// Translation codes of the application texts, by feature.
+    /// </summary>
+    public static class CodeTradAPP
+    {
+        public static class DailyAllowance
+        {
+            public const string DAILY_ALLOWANCE_24_HOURS_RULE_HOURS_COMMENT = "DAILY_ALLOWANCE_24_HOURS_RULE_HOURS_COMMENT";
+            public const string DAILY_ALLOWANCE_DAY_COMMENT = "DAILY_ALLOWANCE_DAY_COMMENT";
+            public const string DAILY_ALLOWANCE_DELETE_ERROR = "DAILY_ALLOWANCE_DELETE_ERROR";
+            public const string DAILY_ALLOWANCE_HOURS8_LOCAL_TIME_COMMENT = "DAILY_ALLOWANCE_HOURS8_LOCAL_TIME_COMMENT";
+            public const string DAILY_ALLOWANCE_HOURS_COMMENT = "DAILY_ALLOWANCE_HOURS_COMMENT";
+            public const string DAILY_ALLOWANCE_HOURS_COMMENT_DETAIL = "DAILY_ALLOWANCE_HOURS_COMMENT_DETAIL";
+            public const string DAILY_ALLOWANCE_HOURS_COMMENT_RETURN = "DAILY_ALLOWANCE_HOURS_COMMENT_RETURN";
+            public const string DAILY_ALLOWANCE_MOVE_ERROR = "DAILY_ALLOWANCE_MOVE_ERROR";
+            public const string DAILY_ALLOWANCE_TWENTY_FOUR_HOURS_INTERMEDIATE_STEP_ERROR = "DAILY_ALLOWANCE_TWENTY_FOUR_HOURS_INTERMEDIATE_STEP_ERROR";
+            public const string DAILY_ALLOWANCE_TWENTY_FOUR_HOURS_START_END_ERROR = "DAILY_ALLOWANCE_TWENTY_FOUR_HOURS_START_END_ERROR";
+        }
+    }
+
+    /// <summary>
+    /// Names of the expense fields an axe's typeahead fills.
+    /// </summary>
+    [StringEnum]
+    public static class ExpenseAutocomplete
+    {
+        public const string AxeVehiculeMileage = "AxeVehiculeMileage";
+        public const string PlaneArrival = "PlaneArrival";
+        public const string PlaneArrivalTime = "PlaneArrivalTime";
+        public const string PlaneCompany = "PlaneCompany";
+        public const string PlaneDeparture = "PlaneDeparture";
+        public const string PlaneDepartureTime = "PlaneDepartureTime";
+        public const string PlaneFlightNumber = "PlaneFlightNumber";
+        public const string RentalCarArrival = "RentalCarArrival";
+        public const string RentalCarArrivalTime = "RentalCarArrivalTime";
+        public const string RentalCarBrand = "RentalCarBrand";
+        public const string RentalCarCompany = "RentalCarCompany";
+        public const string RentalCarDeparture = "RentalCarDeparture";
+        public const string RentalCarDepartureTime = "RentalCarDepartureTime";
+        public const string RentalCarModel = "RentalCarModel";
+        public const string TrainArrival = "TrainArrival";
+        public const string TrainArrivalTime = "TrainArrivalTime";
+        public const string TrainDeparture = "TrainDeparture";
+        public const string TrainDepartureTime = "TrainDepartureTime";
+        public const string TrainNumber = "TrainNumber";
+    }
+
+    public static class CoreConstants
+    {
+        public static class AccountTypes
+        {
+            public const string Free = AccountType.Free;
+            public const string Pro = AccountType.Pro;
+        }
+
+        public static class ExpenseCategoryTypes
+        {
+            public const string PerDiem = "PerDiem";
+        }
+    }
+
+    public static class CommonCoreConstants
+    {
+        public static class PerDiemTypes
+        {
+            public const string TwentyFourHoursRule = "TwentyFourHoursRule";
+        }
+    }
+
+    public static class ModelConstants
+    {
+        /// <summary>
+        /// Ids of the general vehicle types (VehiculeTypeModel).
+        /// </summary>
+        public enum GeneralVehicleType
+        {
+            Car = 1,
+            Motorbike = 2,
+            Bike = 3,
+            Truck_Medium = 4,
+            Truck_Heavy = 5,
+            Plane = 6,
+            Ship = 7,
+            Other = 8,
+        }
+    }
+
+    public static class DataTypeString
+    {
+        public static class Axe
+        {
+            /// <summary>
+            /// Axe.Type values for the typed inputs.
+            /// </summary>
+            public static class DataTypeString
+            {
+                public const string Money = "Money";
+            }
+        }
+    }
+
+    [StringEnum]
+    public static class DocumentTypes
+    {
+        public const string Image = DocumentType.Image;
+        public const string Pdf = DocumentType.Pdf;
+    }
 }
