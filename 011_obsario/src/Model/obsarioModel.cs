@@ -16,7 +16,7 @@ namespace obsario.Model
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        [Newtonsoft.Json.JsonIgnore, System.Text.Json.Serialization.JsonIgnore]
+        [Newtonsoft.Json.JsonIgnore, System.Text.Json.Serialization.JsonIgnore, System.Xml.Serialization.XmlIgnore]
         public IReadOnlyList<IDomainEvent> DomainEvents => domainEvents;
 
         public void RaiseDomainEvent(IDomainEvent domainEvent)
