@@ -1,5 +1,6 @@
 using obsario.Model;
 using obsario.Provider;
+using obsario.Model.Enum;
 using System;
 using System.Collections.Generic;
 using obsario.common.Helpers;

@@ -1,3 +1,4 @@
+using obsario.Model.Enum;
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;

@@ -1,6 +1,7 @@
 using obsario;
 using Newtonsoft.Json;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Model.Provider;
 using obsario.Provider;
 using System;
@@ -14,21 +15,21 @@ namespace obsario.Manager
     {
         public void UpdateIncompleteState(ExpenseModel expense, ExpenseCategoryModel categ, UserModel user)
         {
-            var dateAxe = categ.AxeStatus.FirstOrDefault(ex => ex.AxeNumber == 0 && ex.Axe == "Date");
+            var dateAxe = categ.AxeStatus.FirstOrDefault(ex => ex.Axe?.SpecificCode == AxeSpecificCode.Date);
             if (dateAxe == null || dateAxe.Status == "Mandatory")
-                expense.IsIncomplete = !expense.AmountTTC.HasValue;
+                expense.IsIncomplete = !expense.ExpenseDate.HasValue;
             // Each check returns on the first failure, so later checks only run while the expense
             // is still complete, and a later check can overwrite the flag with false.
             if (expense.IsIncomplete == true)
                 return;
 
-            var amountAxe = categ.AxeStatus.FirstOrDefault(ex => ex.AxeNumber == 0 && ex.Axe == "Montant");
+            var amountAxe = categ.AxeStatus.FirstOrDefault(ex => ex.Axe?.SpecificCode == AxeSpecificCode.AmountTTC);
             if (amountAxe == null || amountAxe.Status == "Mandatory")
-                expense.IsIncomplete = !expense.ExpenseDate.HasValue;
+                expense.IsIncomplete = !expense.AmountTTC.HasValue;
             if (expense.IsIncomplete == true)
                 return;
 
-            var justificatifAxe = categ.AxeStatus.FirstOrDefault(ex => ex.AxeNumber == 0 && ex.Axe == "Justificatif");
+            var justificatifAxe = categ.AxeStatus.FirstOrDefault(ex => ex.Axe?.SpecificCode == AxeSpecificCode.Receipt);
             if (justificatifAxe != null && justificatifAxe.Status == "Mandatory")
             {
                 if (justificatifAxe.Amount.HasValue && justificatifAxe.Amount.Value > 0)
@@ -46,7 +47,7 @@ namespace obsario.Manager
             if (expense.IsIncomplete == true)
                 return;
 
-            var commentAxe = categ.AxeStatus.FirstOrDefault(ex => ex.AxeNumber == 0 && ex.Axe == "Commentaire");
+            var commentAxe = categ.AxeStatus.FirstOrDefault(ex => ex.Axe?.SpecificCode == AxeSpecificCode.Comment);
             if (commentAxe != null && commentAxe.Status == "Mandatory")
             {
                 if (commentAxe.Amount.HasValue && commentAxe.Amount.Value > 0)
@@ -62,7 +63,7 @@ namespace obsario.Manager
                     return;
             }
 
-            var descriptionAxe = categ.AxeStatus.FirstOrDefault(ex => ex.AxeNumber == 0 && ex.Axe == "Description");
+            var descriptionAxe = categ.AxeStatus.FirstOrDefault(ex => ex.Axe?.SpecificCode == AxeSpecificCode.Description);
             if (descriptionAxe != null && descriptionAxe.Status == "Mandatory")
             {
                 if (descriptionAxe.Amount.HasValue && descriptionAxe.Amount.Value > 0)
@@ -77,22 +78,22 @@ namespace obsario.Manager
             if (expense.IsIncomplete == true)
                 return;
 
-            var pmStatus = categ.AxeStatus.FirstOrDefault(ex => ex.AxeNumber == 0 && ex.Axe == "PaymentMethods");
+            var pmStatus = categ.AxeStatus.FirstOrDefault(ex => ex.Axe?.SpecificCode == AxeSpecificCode.PaymentMethod);
             if (pmStatus != null && pmStatus.Status == "Mandatory")
             {
                 if (pmStatus.Amount.HasValue && pmStatus.Amount.Value > 0)
                 {
-                    expense.IsIncomplete = (expense.AmountTTC >= pmStatus.Amount * expense.ImputCompanyDeviseConvRate) && !expense.ExpensesAxesValeurs.Any(a => a.ExpenseAxeModel.Axe == "PaymentMethods");
+                    expense.IsIncomplete = (expense.AmountTTC >= pmStatus.Amount * expense.ImputCompanyDeviseConvRate) && !expense.ExpensesAxesValeurs.Any(a => a.AxeID == pmStatus.AxeID);
                 }
                 else
                 {
-                    expense.IsIncomplete = !expense.ExpensesAxesValeurs.Any(a => a.ExpenseAxeModel.Axe == "PaymentMethods");
+                    expense.IsIncomplete = !expense.ExpensesAxesValeurs.Any(a => a.AxeID == pmStatus.AxeID);
                 }
             }
             if (expense.IsIncomplete == true)
                 return;
 
-            var taxStatus = categ.AxeStatus.FirstOrDefault(ex => ex.AxeNumber == 0 && ex.Axe == "Taxe");
+            var taxStatus = categ.AxeStatus.FirstOrDefault(ex => ex.Axe?.SpecificCode == AxeSpecificCode.Tax);
             if (taxStatus != null && taxStatus.Status == "Mandatory")
             {
                 // The report type's tax setting is cached per report type ID so the provider is
@@ -120,17 +121,17 @@ namespace obsario.Manager
             if (expense.IsIncomplete == true)
                 return;
 
-            // Custom axes are checked in OrderIndex order. The flat-rate deduction entry shares
-            // the axe list but is not a field to fill in, so it is excluded.
-            foreach (var axe in categ.AxeStatus.Where(cas => cas.AxeNumber != 0 && cas.AxeNumber != AxeStatusInCategModel.FLAT_RATE_DEDUCTION_STATUS_CODE).OrderBy(cas => cas.OrderIndex).ToList())
+            // Custom axes (no specific code) are checked in rank order; a value or a picked item
+            // fills them.
+            foreach (var axe in categ.AxeStatus.Where(cas => cas.Axe != null && string.IsNullOrEmpty(cas.Axe.SpecificCode) && string.IsNullOrEmpty(cas.Axe.CategTypeSpecificCode)).OrderBy(cas => cas.Axe.RankOrder).ToList())
             {
                 if (axe.Status != "Mandatory") continue;
 
                 // A null value list or values that are only empty strings both count as unset.
                 if (axe.Amount.HasValue && axe.Amount > 0)
-                    expense.IsIncomplete = (expense.AmountTTC >= axe.Amount * expense.ImputCompanyDeviseConvRate) && (expense.ExpensesAxesValeurs == null || !expense.ExpensesAxesValeurs.Any(v => axe.AxeNumber == v.ExpensesAxesValeur_ExpenseAxe && !string.IsNullOrEmpty(v.Value)));
+                    expense.IsIncomplete = (expense.AmountTTC >= axe.Amount * expense.ImputCompanyDeviseConvRate) && (expense.ExpensesAxesValeurs == null || !expense.ExpensesAxesValeurs.Any(v => axe.AxeID == v.AxeID && (v.AxeValeurID.HasValue || !string.IsNullOrEmpty(v.Value))));
                 else
-                    expense.IsIncomplete = expense.ExpensesAxesValeurs == null || !expense.ExpensesAxesValeurs.Any(v => axe.AxeNumber == v.ExpensesAxesValeur_ExpenseAxe && !string.IsNullOrEmpty(v.Value));
+                    expense.IsIncomplete = expense.ExpensesAxesValeurs == null || !expense.ExpensesAxesValeurs.Any(v => axe.AxeID == v.AxeID && (v.AxeValeurID.HasValue || !string.IsNullOrEmpty(v.Value)));
 
                 if (expense.IsIncomplete == true)
                     return;
@@ -139,10 +140,10 @@ namespace obsario.Manager
             // The receipt threshold starts from the Justificatif amount. It stays null when that
             // axe is absent or has no amount, which later means multiple receipts are required at
             // any amount.
-            var receiptThreshold = categ.AxeStatus.FirstOrDefault(ex => ex.AxeNumber == 0 && ex.Axe == "Justificatif")?.Amount * expense.ImputCompanyDeviseConvRate;
+            var receiptThreshold = categ.AxeStatus.FirstOrDefault(ex => ex.Axe?.SpecificCode == AxeSpecificCode.Receipt)?.Amount * expense.ImputCompanyDeviseConvRate;
 
-            // Standard axes other than Montant are checked again through their specific values.
-            foreach (var axe in categ.AxeStatus.Where(cas => cas.AxeNumber == 0 && cas.Axe != "Montant").OrderBy(cas => cas.OrderIndex).ToList())
+            // Category-specific fields are checked through their specific values.
+            foreach (var axe in categ.AxeStatus.Where(cas => !string.IsNullOrEmpty(cas.Axe?.CategTypeSpecificCode)).OrderBy(cas => cas.Axe.RankOrder).ToList())
             {
                 if (axe.Status != "Mandatory") continue;
 

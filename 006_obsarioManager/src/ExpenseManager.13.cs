@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using obsario.common.Helpers;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Provider;
 using obsario.Services;
 using obsario.SharedConfiguration;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Model.Models;
 
 namespace obsario.Manager

@@ -7,6 +7,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using obsario.common.Helpers;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Model.Models;
 using obsario.Provider;
 using telveTor.Pdf;

@@ -1,5 +1,6 @@
 namespace obsario.Manager
 {
+    using System;
     using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
@@ -8,6 +9,13 @@ namespace obsario.Manager
 
     public partial class ExpenseManager
     {
+        // The meal time bands GuessMealTypeByOcr reads a receipt's time against.
+        private static readonly TimeSpan BeginOfDay = TimeSpan.Zero;
+        private static readonly TimeSpan BeginBreakFast = new TimeSpan(6, 0, 0);
+        private static readonly TimeSpan BeginLunch = new TimeSpan(10, 0, 0);
+        private static readonly TimeSpan BeginDinner = new TimeSpan(16, 0, 0);
+        private static readonly TimeSpan EndOfDay = new TimeSpan(22, 0, 0);
+
         public List<ExpenseMetadataModel> GetMetadatas(long expenseId)
         {
             return expenseProvider.GetMetadatas(expenseId);

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using obsario.common.Helpers;
 using obsario.Provider;
+using obsario.Model.Enum;
 using Mivoza.Pdf;
 using obsario.SharedConfiguration;
 using MediatR;
@@ -36,7 +37,7 @@ namespace obsario.Manager
             List<int?> missingCategIDs = categIDs.Where(i => !cacheService.Contains<ExpenseCategoryModel>(i)).ToList();
             // Only categories absent from the cache hit the provider, in one call; the cached ones
             // are appended afterwards, so this.categs holds each distinct category exactly once.
-            this.categs = categoryProvider.GetCategories(missingCategIDs, loadTranslationSiblings: true);
+            this.categs = categoryProvider.GetCategories(missingCategIDs);
             foreach (int? categId in categIDs.Where(c => !missingCategIDs.Contains(c)))
             {
                 this.categs.Add(cacheService.Get<ExpenseCategoryModel>(categId));
@@ -66,7 +67,7 @@ namespace obsario.Manager
                     .Where(a => !a.AxeValeurID.HasValue).Select(a => a.AxeID).Distinct().ToList();
                 // fetching from DB only one missing axe at a time would be time consuming, so only fetch missing ones all at once
                 List<int> missingAxeIds = axeIdsToSearch.Where(a => !cacheService.Contains<AxeModel>(a)).ToList();
-                axes = axeProvider.GetAxes(missingAxeIds, loadTranslationSiblings: true);
+                axes = axeProvider.GetAxes(missingAxeIds);
                 foreach (int axeIdToSearch in axeIdsToSearch.Where(a => !missingAxeIds.Contains(a)))
                 {
                     axes.Add(cacheService.Get<AxeModel>(axeIdToSearch));
@@ -240,7 +241,7 @@ namespace obsario.Manager
             {
                 if (!companyPaymentAxeID.ContainsKey(companyID))
                 {
-                    AxeModel paymentAxe = this.axeProvider.GetAxes(companyID, loadTranslationSiblings: false)
+                    AxeModel paymentAxe = this.axeProvider.GetAxes(companyID)
                         .FirstOrDefault(a => a.Type == "Specific" && a.SpecificCode == "PaymentMethod");
                     if (paymentAxe is null)
                         return -1;

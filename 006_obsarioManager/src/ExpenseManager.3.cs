@@ -31,7 +31,7 @@ namespace obsario.Manager
                 {
                     // Categories are cached per manager instance, behind the shared cacheService.
                     // This check-then-add on categs is not done under the lock.
-                    categs.Add(cacheService.Get(e.ExpenseCategoryID.Value, () => categoryProvider.Get(e.ExpenseCategoryID.Value)));
+                    categs.Add(cacheService.Get(e.ExpenseCategoryID.Value, () => categoryProvider.GetCategory(e.ExpenseCategoryID.Value, null)));
                 }
                 categ = categs.First(c => c.ID == e.ExpenseCategoryID);
             }
@@ -255,7 +255,7 @@ namespace obsario.Manager
             {
                 foreach (ExpenseTaxeModel taxe in m.Taxes)
                 {
-                    if (!categ.TaxTypes.Any(c => c.Rate == taxe.Rate))
+                    if (!categ.TaxTypes.Any(c => c.Rates.Any(r => r.Rate == taxe.Rate)))
                     {
                         // Only the first tax rate that is not among the category's configured
                         // rates is reported.
@@ -325,9 +325,7 @@ namespace obsario.Manager
             }
 
             var paymentAxeID = getPaymentAxe(report.CompanyID);
-            // This dereferences paymentAxeID.ID, so a company without a payment axis would throw
-            // here.
-            var axe = e.ExpensesAxesValeurs?.FirstOrDefault(a => a.AxeID == paymentAxeID.ID);
+            var axe = e.ExpensesAxesValeurs?.FirstOrDefault(a => a.AxeID == paymentAxeID);
             if (axe != null)
             {
                 if (axe.AxeValeurID != null)
@@ -397,39 +395,27 @@ namespace obsario.Manager
             if (e.Messages != null)
             {
 
-                // A message can land in more than one list if its status matches several groups.
-                // Statuses matching none of them are dropped.
+                // Each message is its translated text with its values put in ({{Key}}), listed by
+                // its type: Alert, Limit, or Blocking.
                 e.Messages.ForEach(message =>
                 {
-                    var parameters = new Dictionary<string, object>();
-                    if (!string.IsNullOrEmpty(message.ValidatorCheckerId))
+                    string msg = translationProvider.GetUserTranslation(message.TradCode, culture, accountID) ?? message.TradCode;
+                    foreach (var value in message.MessageValues ?? new List<ExpenseValidationMessageValueModel>())
                     {
-                        parameters.Add("validatorCheckerId", message.ValidatorCheckerId);
+                        msg = msg.Replace("{{" + value.Key + "}}", value.IsTradCode == true ? translationProvider.GetAppTranslation(value.Value, culture) : value.Value);
                     }
 
-                    if (message.InvalidValue != null)
+                    if (message.Type == "Alert")
                     {
-                        foreach (var invalidValue in message.InvalidValue)
-                        {
-                            // Add throws if an invalid-value key repeats "validatorCheckerId" or
-                            // another key already present.
-                            parameters.Add(invalidValue.Key, invalidValue.Value);
-                        }
+                        m.Alerts.Add(msg);
                     }
-
-                    var msg = translationProvider.GetTranslation(message.Code, culture, accountID, isAdmin: false, values: parameters);
-
-                    if (msg.MessageStatus == MessageStatusEnum.UnderAuditAlert || msg.MessageStatus == MessageStatusEnum.Alert)
+                    if (message.Type == "Limit")
                     {
-                        m.Alerts.Add(msg.Value);
+                        m.Limits.Add(msg);
                     }
-                    if (msg.MessageStatus == MessageStatusEnum.UnderAuditLimit || msg.MessageStatus == MessageStatusEnum.Limit)
+                    if (message.Type == "Blocking")
                     {
-                        m.Limits.Add(msg.Value);
-                    }
-                    if (msg.MessageStatus == MessageStatusEnum.UnderAuditBlocking || msg.MessageStatus == MessageStatusEnum.Blocking || msg.MessageStatus == MessageStatusEnum.BlockingWarning)
-                    {
-                        m.BlockingOccurences.Add(msg.Value);
+                        m.BlockingOccurences.Add(msg);
                     }
                 });
             }

@@ -1,5 +1,6 @@
 using obsario.common;
 using obsario.Model;
+using obsario.Model.Enum;
 using System.Collections.Generic;
 
 namespace obsario.Manager;

@@ -5,6 +5,7 @@ using System.Linq;
 using obsario.common;
 using obsario.common.Helpers;
 using obsario.Model;
+using obsario.Model.Enum;
 
 namespace obsario.Manager;
 

@@ -1,5 +1,6 @@
 using obsario.Exceptions;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Provider;
 using obsario.Validation;
 using Newtonsoft.Json.Linq;
@@ -540,7 +541,7 @@ namespace obsario.Manager
             if (!context.IsMobile)
             {
                 // The Task is waited on at once, so this behaves like a synchronous call.
-                var getImputCompETUDeviseTask = Task.Run(() => expense.ImputCompanyDevise = appManager.GetDevise(expense.ImputCompanyDeviseID ?? 0, false));
+                var getImputCompETUDeviseTask = Task.Run(() => appManager.GetDevise(expense.ImputCompanyDeviseID, false));
                 getImputCompETUDeviseTask.Wait();
             }
             // When the expense currency equals the target currency, the conversion rate is forced
@@ -576,7 +577,7 @@ namespace obsario.Manager
                         // Any tax with a positive amount whose rate is not among the category's
                         // tax types is enough to raise the alert. Once that happens, the amount
                         // reconciliation below is skipped.
-                        if (taxe.Amount > 0 && !categ.TaxTypes.Any(tt => tt.TaxRate == taxe.Rate))
+                        if (taxe.Amount > 0 && !categ.TaxTypes.Any(tt => tt.Rates.Any(r => r.Rate == taxe.Rate)))
                         {
                             expense.AlertVat = true;
                             break;
@@ -631,7 +632,7 @@ namespace obsario.Manager
                                 }
                                 // Vérifier que le taux de la taxe fait partie des taux de la catégorie
                                 ExpenseTaxeModel expTaxeForRate = expense.ExpenseTaxes?.Find(etm => etm.Rate == taxe.Rate);
-                                if (expTaxeForRate != null && categ.TaxTypes.Where(tp => tp.TaxRate == expTaxeForRate.Rate)?.Count() == 0)
+                                if (expTaxeForRate != null && categ.TaxTypes.Where(tp => tp.Rates.Any(r => r.Rate == expTaxeForRate.Rate))?.Count() == 0)
                                 {
                                     expense.AlertVat = true;
                                     return;

@@ -1,6 +1,7 @@
 using obsario.common.Helpers;
 using obsario.Exceptions;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Model.Manager;
 using obsario.Model.Provider;
 using obsario.Provider;
@@ -429,7 +430,7 @@ namespace obsario.Manager
 			// Children receive references numbered after the parent's index, in the order returned
 			// by the provider.
 			int index = _GetIndexForExpense(expense.Reference);
-			UserModel user = userProvider.GetUser(expense.AffectedUserID, showErrors: false);
+			UserModel user = userProvider.GetUser(expense.AffectedUserID, false);
 			foreach (long splitExpenseId in splitExpenses)
 			{
 				index++;

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using obsario.Common;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Model.Manager;
 using obsario.Model.Models;
 using obsario.Model.Services;
@@ -115,7 +116,7 @@ namespace obsario.Manager
 			string[] archivingModules = { "Aruba" };
 			// Only receipts archived by the listed modules have their external archiving fields
 			// cleared. A null receipt list clears nothing.
-			var validReceipts = expense.Receipts?.Where((r) => archivingModules.Contains(r.Document.ArchivingModuleName));
+			var validReceipts = expense.Receipts?.Where((r) => archivingModules.Contains(r.Document.ExternalArchivingModule));
 			var docIds = validReceipts?.Select((r) => r.Document.ID).ToList() ?? new List<string>();
 			foreach (string item in docIds)
 			{
@@ -224,7 +225,7 @@ namespace obsario.Manager
         {
 			var childsAxes = targetCategory.AxeStatus.Where(ax => ax.Axe.ParentAxeID != null);
 
-            foreach (var childAxeStatus in childsAxes.Where(ax => ax.Status != ExpenseCategory.DISABLED))
+            foreach (var childAxeStatus in childsAxes.Where(ax => ax.Status != ParamStatus.Hidden))
             {
 				applyChildAxeValue(expense, targetCategory, childAxeStatus);
 			}

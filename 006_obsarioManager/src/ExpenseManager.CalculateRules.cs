@@ -32,7 +32,7 @@ namespace obsario.Manager
 
             if (categ.MaxOccurenceActivated && options.ControlDate != null)
             {
-                var maxOccurencesRules = this.getMaxOccurenceRule(options.ControlDate, categ);
+                var maxOccurencesRules = getMaxOccurenceRule(options.ControlDate, categ);
                 rules.Add(maxOccurencesRules);
             }
 
@@ -89,6 +89,9 @@ namespace obsario.Manager
             {
                 expenses.Add(options.Expense);
             }
+
+            // The amounts each expense comes in with, to tell at the end which ones the rules changed.
+            var initialAmounts = expenses.Distinct().ToDictionary(e => e, e => (e.AmountReimbursableCalculated, e.PlafondIsRaised));
 
             var expenseReportIds = new List<ExpenseReportModel>();
             expenses.ForEach(e =>
@@ -218,7 +221,7 @@ namespace obsario.Manager
                                 return e.ID == resetLimitRule.ExpenseID;
                             }
                         })
-                        .OrderByDescending(e => e.Status)
+                        .OrderByDescending(e => expenseReportIds.FirstOrDefault(r => r.ID == e.ExpenseReportID)?.GetActualStatus() ?? StatusCode.None)
                         .ThenBy(e => e.ExpenseDate)
                        .ThenBy(e => e.ReferenceToInt())
                        .ToList();
@@ -235,7 +238,7 @@ namespace obsario.Manager
                         && e.ExpenseDate >= rule.DateMin
                         && e.ExpenseDate <= rule.DateMax
                         && e.ExpenseCategoryID == rule.CategoryID || e.ID == rule.ExpenseID)
-                    .OrderByDescending(e => e.Status)
+                    .OrderByDescending(e => expenseReportIds.FirstOrDefault(r => r.ID == e.ExpenseReportID)?.GetActualStatus() ?? StatusCode.None)
                     .ThenBy(e => e.ExpenseDate)
                     .ThenBy(e => e.ReferenceToInt()).ToList();
                 }
@@ -499,7 +502,7 @@ namespace obsario.Manager
             expenses.ForEach(e =>
             {
                 // Only expenses whose reimbursable amount or raised flag changed are returned.
-                if (e.MultipleEventArgsHasChanged(nameof(ExpenseModel.AmountReimbursableCalculated), nameof(ExpenseModel.PlafondIsRaised)))
+                if (initialAmounts[e] != (e.AmountReimbursableCalculated, e.PlafondIsRaised))
                 {
                     updatedExpenses.Add(e);
                 }

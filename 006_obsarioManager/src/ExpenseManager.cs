@@ -13,6 +13,7 @@ using obsario.Services;
 using obsario.common.Services;
 using obsario.Model.Provider;
 using obsario.Model.Manager;
+using obsario.Model.Enum;
 using obsario.Validation;
 
 namespace obsario.Manager

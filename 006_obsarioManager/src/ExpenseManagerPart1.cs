@@ -12,6 +12,7 @@ using Newtonsoft.Json;
 using obsario.Manager;
 
 using obsario.Model.Models;
+using obsario.Model.Enum;
 using obsario.Model;
 using obsario.Services;    
 
@@ -237,10 +238,10 @@ namespace obsario.Manager
         {
             List<Tuple<AxeStatusInCategModel, AxeValeurModel>> bestMatch = new List<Tuple<AxeStatusInCategModel, AxeValeurModel>>();
 
-            // Vehicle, terminal and hidden axe types are excluded here. Vehicles are handled in
-            // fillAxeSpecifics. Axes are processed by rank so that the rebillable matching sees
+            // Category-specific axes (vehicles and the like) are excluded here: they are handled
+            // in fillAxeSpecifics. Axes are processed by rank so that the rebillable matching sees
             // them in display order.
-            foreach (var item in categ.AxeStatus.Where(s => s.Axe.Type != AxeModel.axeTypeRoadVehicle && s.Axe.Type != AxeModel.axeTypeTerminal && s.Axe.Type != AxeModel.axeTypeHidden && s.Axe.Type != AxeModel.axeTypeHiddenUser && s.Axe.Type != AxeModel.axeTypeHiddenAdmin && s.Axe.Type != AxeModel.axeTypeHiddenSystem).OrderBy(s => s.Axe.RankOrder))
+            foreach (var item in categ.AxeStatus.Where(s => s.Axe.Type != AxeTypes.Specific).OrderBy(s => s.Axe.RankOrder))
             {
                 var expensesAxesValeur = new ExpensesAxesValeurModel
                 {

@@ -9,6 +9,7 @@ using System.Web;
 using obsario.common.CsvHelper;
 using obsario.common.Helpers;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Provider;
 using obsario.Services;
 using Mivoza.Pdf;

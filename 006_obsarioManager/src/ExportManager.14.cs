@@ -1,5 +1,6 @@
 using obsario.common.Helpers;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Model.Provider;
 using System;
 using System.Collections.Generic;

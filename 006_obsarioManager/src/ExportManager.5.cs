@@ -10,6 +10,7 @@ using Encoding = System.Text.Encoding;
 using obsario.common.Helpers;
 using System.Transactions;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.common;
 using OBSARIO.RelayedAuthorization.Contracts;
 using telveTor.Pdf.Pcl;

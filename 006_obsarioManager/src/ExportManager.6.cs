@@ -1,6 +1,7 @@
 using obsario.common;
 using obsario.common.Helpers;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Provider;
 using obsario.Services;
 using obsario.SharedConfiguration;

@@ -2,6 +2,7 @@ using obsario;
 using obsario.common.Helpers;
 using obsario.Manager;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Model.Services.Storage;
 using obsario.Provider;
 using obsario.Services;

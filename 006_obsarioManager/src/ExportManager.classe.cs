@@ -4,6 +4,7 @@ using System.Linq;
 using OBSARIO.RelayedAuthorization.Contracts;
 using obsario.common.Helpers;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Provider;
 using obsario.Services;
 using Newtonsoft.Json;

@@ -1,6 +1,7 @@
 using obsario.common.Helpers;
 using obsario.common.Services;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Model.Services;
 using obsario.Model.Services.Storage;
 using obsario.Provider;

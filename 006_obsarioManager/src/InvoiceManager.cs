@@ -11,6 +11,7 @@ using obsario.SharedConfiguration;
 using obsario.Model.Models.Invoices;
 using System.Diagnostics;
 using System.Transactions;
+using obsario.Model.Enum;
 using Newtonsoft.Json;
 using System.IO;
 using obsario.Model.QueryOptions;

@@ -1,6 +1,7 @@
 using System;
 using obsario.Exceptions;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Provider;
 using obsario.Services;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using obsario.Exceptions;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Provider;
 using obsario.Validation;
 namespace obsario.Manager

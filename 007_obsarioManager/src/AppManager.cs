@@ -8,6 +8,7 @@ using ZendaNoFramework;
 
 using obsario.Provider;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Validation;
 using obsario.Exceptions;
 using obsario.Attributes;

@@ -1,4 +1,5 @@
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Model.Models.Invoices;
 using obsario.Provider;
 using System;

@@ -1,4 +1,5 @@
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Model.Manager;
 using obsario.Provider;
 using obsario.Services;

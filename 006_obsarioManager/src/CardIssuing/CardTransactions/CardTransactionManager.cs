@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using obsario.Exceptions;
 using obsario.Services;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Model.Manager;
 using obsario.Provider;
 using obsario.SharedConfiguration;

@@ -3,6 +3,7 @@ using obsario.Exceptions;
 using obsario.Model;
 using obsario.Model.DomainEvents;
 using obsario.Model.DomainEvents.CardIssuing.IssuedCard;
+using obsario.Model.Enum;
 using obsario.Provider;
 using obsario.Services;
 using System;
