@@ -383,7 +383,7 @@ namespace obsario.Manager
 
         private List<ExpensePerDiemExpenseModel> calculateExpensesClassic(int userId, int reportId, int categoryId, List<ExpensePerDiemModel> expensePerDiems)
         {
-            var perDiems = dailyAllowanceProvider.GetActiveUserPerDiems(userId, forCalculation: false, ruleType: DailyAllowanceTypeValue.ClassicRule);
+            var perDiems = dailyAllowanceProvider.GetActiveUserPerDiems(userId, type: DailyAllowanceTypeValue.ClassicRule);
 
             var report = reportManager.Get(reportId);
             var user = userManager.GetUser(userId);
@@ -795,7 +795,7 @@ namespace obsario.Manager
 
         private List<ExpensePerDiemExpenseModel> calculateExpensesCalendarDay(DailyAllowanceTypeSelected perDiemType, int userId, int reportId, int categoryId, List<ExpensePerDiemModel> expensePerDiems)
         {
-            var perDiems = dailyAllowanceProvider.GetActiveUserPerDiems(userId, forCalculation: false, ruleType: DailyAllowanceTypeValue.CalendarDayRule);
+            var perDiems = dailyAllowanceProvider.GetActiveUserPerDiems(userId, type: DailyAllowanceTypeValue.CalendarDayRule);
 
             // Only allowance schemes for the chosen host place take part in the calendar-day
             // calculation.
@@ -1285,7 +1285,7 @@ namespace obsario.Manager
         {
             List<ExpensePerDiemExpenseModel> newExpenses = new List<ExpensePerDiemExpenseModel>();
 
-            var perDiems = dailyAllowanceProvider.GetActiveUserPerDiems(userId, forCalculation: false, ruleType: DailyAllowanceTypeValue.TwentyFourHoursRule);
+            var perDiems = dailyAllowanceProvider.GetActiveUserPerDiems(userId, type: DailyAllowanceTypeValue.TwentyFourHoursRule);
 
             var report = reportManager.Get(reportId);
             var user = userManager.GetUser(userId);
@@ -1964,7 +1964,7 @@ namespace obsario.Manager
                 foreach (var expensePerDiem in expensePerDiems)
                 {
                     // Delete ancient generated expenses
-                    var deletedExpensesIDModel = dailyAllowanceProvider.DeleteExpensePerDiem(expensePerDiem.ID, notifyChanges: false);
+                    var deletedExpensesIDModel = dailyAllowanceProvider.DeleteExpensePerDiem(expensePerDiem.ID, removeExpensePerDiem: false);
                     foreach (var expenseIDModel in deletedExpensesIDModel)
                     {
                         var deletedExpenses = expenseManager.DeleteWithoutSync(expenseIDModel);
@@ -2059,8 +2059,8 @@ namespace obsario.Manager
         /// </summary>
         private List<ExpenseIDModel> deleteExpensePerDiemExpenses(int expensePerDiemExpenseID)
         {
-            var expensePerDiem = dailyAllowanceProvider.GetExpensePerDiemByExpenseID(expensePerDiemExpenseID, withChildren: true);
-            return dailyAllowanceProvider.DeleteExpensePerDiem(expensePerDiem.ID);
+            var expensePerDiem = dailyAllowanceProvider.GetExpensePerDiemByExpenseID(expensePerDiemExpenseID);
+            return dailyAllowanceProvider.DeleteExpensePerDiem(expensePerDiem.ID, removeExpensePerDiem: true);
         }
 
         public void DeleteExpensePerDiemExpensesFromReport(ReportIDModel reportIDModel)
@@ -2094,7 +2094,7 @@ namespace obsario.Manager
 
             using (var transaction = syncManager.CreateTransaction(expenseIDModel, reportIDModel))
             {
-                var expensePerDiem = dailyAllowanceProvider.GetExpensePerDiemByExpenseID(expenseIDModel.ID, withChildren: true);
+                var expensePerDiem = dailyAllowanceProvider.GetExpensePerDiemByExpenseID(expenseIDModel.ID);
 
                 var movedIds = dailyAllowanceProvider.ChangeExpenseReport(expensePerDiem.ID, reportIDModel.ID);
 

@@ -1141,7 +1141,7 @@ namespace obsario.Manager
                 }
 
                 imageService.SetExifOrientation(file);
-                var path = storeOnHotColdDrive ? receiptProvider.NativePath(document) : fileSystem.NativePath(document.Filename);
+                var path = storeOnHotColdDrive ? receiptProvider.NativePath(document, false) : fileSystem.NativePath(document.Filename);
                 if (context.IsMobile)
                 {
                     return imageService.SaveImage(file, path, ReceiptPictureSize, ReceiptPictureQuality);
@@ -1210,7 +1210,7 @@ namespace obsario.Manager
                 isImageAIGenerated(originalFile ?? file, document);
                 
                 imageService.SetExifOrientation(file);
-                var path = storeOnHotColdDrive ? receiptProvider.NativePath(document) : fileSystem.NativePath(document.Filename);
+                var path = storeOnHotColdDrive ? receiptProvider.NativePath(document, false) : fileSystem.NativePath(document.Filename);
                 if (context.IsMobile)
                 {
                     return imageService.SaveImage(file, path, ReceiptPictureSize, ReceiptPictureQuality);

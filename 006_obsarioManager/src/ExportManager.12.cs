@@ -279,9 +279,9 @@ namespace obsario.Manager
                 var companyLogo = documentProvider.Get(company.LogoID);
                 // A missing document record, an empty file name or a missing file just leaves the
                 // logo cell empty instead of failing the report.
-                if (companyLogo != null && companyLogo.Filename != string.Empty && fileSystem.FileExists(companyLogo.Filename, isTemporary: false))
+                if (companyLogo != null && companyLogo.Filename != string.Empty && fileSystem.FileExists(companyLogo.Filename))
                 {
-                    using (FileStream fileStream = new FileStream(fileSystem.NativePath(companyLogo.Filename, isTemporary: false), FileMode.Open, FileAccess.Read))
+                    using (FileStream fileStream = new FileStream(fileSystem.NativePath(companyLogo.Filename), FileMode.Open, FileAccess.Read))
                     {
                         PdfImageType imageType = PdfImageType.Auto;
                         // Only a ".png" extension forces the PNG type; every other extension is

@@ -30,9 +30,9 @@ namespace obsario.Manager
             tableTaxRowHeader.Font = font;
             tableTaxRowHeader.VerticalAlign = PdfStringVerticalAlign.Center;
             tableTaxRowHeader.Backcolor = PdfRgbColor.LightGray;
-            tableTaxRowHeader.Cells[0].Text = string.Format(translationProvider.GetAppTranslation("PDF_TAXE_RATE", culture), report.TaxName);
-            tableTaxRowHeader.Cells[1].Text = translationProvider.GetAppTranslation("AMOUNT", culture);
-            tableTaxRowHeader.Cells[2].Text = translationProvider.GetAppTranslation("PDF_TAXE_RECOVERABLE", culture);
+            tableTaxRowHeader.Cells(0).Text = string.Format(translationProvider.GetAppTranslation("PDF_TAXE_RATE", culture), report.TaxName);
+            tableTaxRowHeader.Cells(1).Text = translationProvider.GetAppTranslation("AMOUNT", culture);
+            tableTaxRowHeader.Cells(2).Text = translationProvider.GetAppTranslation("PDF_TAXE_RECOVERABLE", culture);
             tableTax.AddHeaderRow(tableTaxRowHeader);
             tableTaxRowHeader.AutoSize(4);
 
@@ -162,9 +162,9 @@ namespace obsario.Manager
             {
                 tableTaxRowHeader = tableTax.CreateRow();
                 tableTaxRowHeader.VerticalAlign = PdfStringVerticalAlign.Center;
-                tableTaxRowHeader.Cells[0].Text = t.Rate.ToString("0.##%");
-                tableTaxRowHeader.Cells[1].Text = ExtentionsService.Amount(user,dependencyResolver, Math.Round(t.Amount, 2, MidpointRounding.AwayFromZero), report_UserCurrency);
-                tableTaxRowHeader.Cells[2].Text = ExtentionsService.Amount(user,dependencyResolver, Math.Round(t.AmountTTC.Value, 2, MidpointRounding.AwayFromZero), report_UserCurrency);
+                tableTaxRowHeader.Cells(0).Text = t.Rate.ToString("0.##%");
+                tableTaxRowHeader.Cells(1).Text = ExtentionsService.Amount(user,dependencyResolver, Math.Round(t.Amount, 2, MidpointRounding.AwayFromZero), report_UserCurrency);
+                tableTaxRowHeader.Cells(2).Text = ExtentionsService.Amount(user,dependencyResolver, Math.Round(t.AmountTTC.Value, 2, MidpointRounding.AwayFromZero), report_UserCurrency);
                 tableTax.AddRow(tableTaxRowHeader);
                 tableTaxRowHeader.AutoSize();
             }
@@ -172,8 +172,8 @@ namespace obsario.Manager
             tableTaxRowHeader.Font = font;
             tableTaxRowHeader.Backcolor = PdfRgbColor.LightGray;
             // The closing row totals only the recoverable column; the amount column has no total.
-            tableTaxRowHeader.Cells[2].Text = ExtentionsService.Amount(user,dependencyResolver, Math.Round(lstTaxes.Sum(t => t.AmountTTC.Value), 2, MidpointRounding.AwayFromZero), report_UserCurrency);
-            tableTaxRowHeader.Cells[2].Font = PdfHelper.GetFont(11, true);
+            tableTaxRowHeader.Cells(2).Text = ExtentionsService.Amount(user,dependencyResolver, Math.Round(lstTaxes.Sum(t => t.AmountTTC.Value), 2, MidpointRounding.AwayFromZero), report_UserCurrency);
+            tableTaxRowHeader.Cells(2).Font = PdfHelper.GetFont(11, true);
             tableTax.AddRow(tableTaxRowHeader);
             tableTaxRowHeader.AutoSize();
             return tableTax;
@@ -195,10 +195,10 @@ namespace obsario.Manager
             tableTaxRowHeader.Font = font;
             tableTaxRowHeader.VerticalAlign = PdfStringVerticalAlign.Center;
             tableTaxRowHeader.Backcolor = PdfRgbColor.LightGray;
-            tableTaxRowHeader.Cells[0].Text = "Mwst-Satz";
-            tableTaxRowHeader.Cells[1].Text = "Basis\r\nO. Mwst";
-            tableTaxRowHeader.Cells[2].Text = "Mwst\r\nBetrag";
-            tableTaxRowHeader.Cells[3].Text = "Betrag\r\nInkl. Mwst.";
+            tableTaxRowHeader.Cells(0).Text = "Mwst-Satz";
+            tableTaxRowHeader.Cells(1).Text = "Basis\r\nO. Mwst";
+            tableTaxRowHeader.Cells(2).Text = "Mwst\r\nBetrag";
+            tableTaxRowHeader.Cells(3).Text = "Betrag\r\nInkl. Mwst.";
             tableTax.AddHeaderRow(tableTaxRowHeader);
             tableTaxRowHeader.AutoSize(4);
 
@@ -286,24 +286,24 @@ namespace obsario.Manager
                 var TTC = taxRate == 0 ? celeAmount : t.AmountTTC ?? 0;
                 tableTaxRowHeader = tableTax.CreateRow();
                 tableTaxRowHeader.VerticalAlign = PdfStringVerticalAlign.Center;
-                tableTaxRowHeader.Cells[0].Text = taxRate.ToString("0.##%");
-                tableTaxRowHeader.Cells[1].Text = ExtentionsService.Amount(user,dependencyResolver, TTC, reportCurrency);
+                tableTaxRowHeader.Cells(0).Text = taxRate.ToString("0.##%");
+                tableTaxRowHeader.Cells(1).Text = ExtentionsService.Amount(user,dependencyResolver, TTC, reportCurrency);
                 totalCele += TTC;
                 if (taxRate == 0)
                 {
                     // A 0% row shows a dash in place of the tax amount and adds nothing to the tax
                     // total.
-                    tableTaxRowHeader.Cells[2].Text = "-";
-                    tableTaxRowHeader.Cells[3].Text = ExtentionsService.Amount(user,dependencyResolver, TTC, reportCurrency);
+                    tableTaxRowHeader.Cells(2).Text = "-";
+                    tableTaxRowHeader.Cells(3).Text = ExtentionsService.Amount(user,dependencyResolver, TTC, reportCurrency);
                     totalTTc += TTC;
                 }
                 else
                 {
 
-                    tableTaxRowHeader.Cells[2].Text = ExtentionsService.Amount(user,dependencyResolver, celeAmount, reportCurrency); 
+                    tableTaxRowHeader.Cells(2).Text = ExtentionsService.Amount(user,dependencyResolver, celeAmount, reportCurrency); 
                     totalTaxes += celeAmount;
                     // The gross for each rate is the net base plus the rounded tax.
-                    tableTaxRowHeader.Cells[3].Text = ExtentionsService.Amount(user,dependencyResolver, TTC + celeAmount, reportCurrency); 
+                    tableTaxRowHeader.Cells(3).Text = ExtentionsService.Amount(user,dependencyResolver, TTC + celeAmount, reportCurrency); 
                     totalTTc += TTC + celeAmount;
                 }
                 tableTax.AddRow(tableTaxRowHeader);
@@ -314,12 +314,12 @@ namespace obsario.Manager
             tableTaxRowHeader.Backcolor = PdfRgbColor.LightGray;
             // The footer totals are the sums of the displayed row values, so they match the column
             // contents.
-            tableTaxRowHeader.Cells[1].Text = ExtentionsService.Amount(user,dependencyResolver, totalCele, reportCurrency);
-            tableTaxRowHeader.Cells[1].Font = PdfHelper.GetFont(11, true);
-            tableTaxRowHeader.Cells[2].Text = ExtentionsService.Amount(user,dependencyResolver, totalTaxes, reportCurrency);
-            tableTaxRowHeader.Cells[2].Font = PdfHelper.GetFont(11, true);
-            tableTaxRowHeader.Cells[3].Text = ExtentionsService.Amount(user,dependencyResolver, totalTTc, reportCurrency);
-            tableTaxRowHeader.Cells[3].Font = PdfHelper.GetFont(11, true);
+            tableTaxRowHeader.Cells(1).Text = ExtentionsService.Amount(user,dependencyResolver, totalCele, reportCurrency);
+            tableTaxRowHeader.Cells(1).Font = PdfHelper.GetFont(11, true);
+            tableTaxRowHeader.Cells(2).Text = ExtentionsService.Amount(user,dependencyResolver, totalTaxes, reportCurrency);
+            tableTaxRowHeader.Cells(2).Font = PdfHelper.GetFont(11, true);
+            tableTaxRowHeader.Cells(3).Text = ExtentionsService.Amount(user,dependencyResolver, totalTTc, reportCurrency);
+            tableTaxRowHeader.Cells(3).Font = PdfHelper.GetFont(11, true);
             tableTax.AddRow(tableTaxRowHeader);
             tableTaxRowHeader.AutoSize();
             return tableTax;

@@ -143,7 +143,7 @@ namespace obsario.Manager
             // export fails before any PDF is built.
             var curDateFormat = this.appManager.DateFormats.First(df => df.ID == this.connectedUser.DateFormatID);
 
-            var reports = this.expenseManager.GetPDFReports(reportIDs, culture: this.connectedUser.Culture);
+            var reports = this.expenseManager.GetPDFReports(reportIDs, isRebillableExport: false, culture: this.connectedUser.Culture);
 
             foreach (var report in reports)
             {
