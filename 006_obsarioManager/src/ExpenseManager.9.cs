@@ -65,27 +65,27 @@ namespace obsario.Manager
             switch (targetCategory.Type)
             {
                 case CategoryTypeEnum.Plane:
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeFlightEnd && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFlightEnd && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.PlaneArrival = sourceExpense.PlaneArrival;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeFlightCompany && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFlightCompany && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.PlaneCompany = sourceExpense.PlaneCompany;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeFlightStart && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFlightStart && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.PlaneDeparture = sourceExpense.PlaneDeparture;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeFlightNumber && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFlightNumber && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.PlaneFlightNumber = sourceExpense.PlaneFlightNumber;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeFlightStartTime && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFlightStartTime && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.PlaneDepartureTime = sourceExpense.PlaneDepartureTime;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeFlightEndTime && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFlightEndTime && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.PlaneArrivalTime = sourceExpense.PlaneArrivalTime;
                     }
@@ -95,11 +95,11 @@ namespace obsario.Manager
                     // The fuel volume and mileage are stored as text on the source expense. They
                     // are copied only when they parse as a decimal, so empty or malformed input is
                     // dropped silently instead of failing the split.
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeFuelVolume && a.Axe.CompanyID == volunteerUser.CompanyID) && decimal.TryParse(sourceExpense.FuelVolume, out var volume))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFuelVolume && a.Axe.CompanyID == volunteerUser.CompanyID) && decimal.TryParse(sourceExpense.FuelVolume, out var volume))
                     {
                         ret.FuelVolume = volume;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeFuelCompteur && a.Axe.CompanyID == volunteerUser.CompanyID) && decimal.TryParse(sourceExpense.FuelMileage, out var mileage))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFuelCompteur && a.Axe.CompanyID == volunteerUser.CompanyID) && decimal.TryParse(sourceExpense.FuelMileage, out var mileage))
                     {
                         ret.FuelMileage = mileage;
                     }
@@ -116,54 +116,54 @@ namespace obsario.Manager
                     break;
 
                 case CategoryTypeEnum.CarRent:
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeCarRentMarque && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentMarque && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.RentalCarBrand = sourceExpense.RentalCarBrand;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeCarRentCompany && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentCompany && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.RentalCarCompany = sourceExpense.RentalCarCompany;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeCarRentModel && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentModel && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.RentalCarModel = sourceExpense.RentalCarModel;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeCarRentStart && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentStart && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.RentalCarDeparture = sourceExpense.RentalCarDeparture;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeCarRentEnd && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentEnd && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.RentalCarArrival = sourceExpense.RentalCarArrival;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeCarRentStartTime && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentStartTime && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.RentalCarDepartureTime = sourceExpense.RentalCarDepartureTime;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeCarRentEndTime && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentEndTime && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.RentalCarArrivalTime = sourceExpense.RentalCarArrivalTime;
                     }
                     break;
 
                 case CategoryTypeEnum.Train:
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeTrainEnd && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeTrainEnd && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.TrainArrival = sourceExpense.TrainArrival;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeTrainStart && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeTrainStart && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.TrainDeparture = sourceExpense.TrainDeparture;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeTrainNumTrain && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeTrainNumTrain && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.TrainNumber = sourceExpense.TrainNumber;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeTrainStartTime && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeTrainStartTime && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.TrainDepartureTime = sourceExpense.TrainDepartureTime;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeTrainEndTime && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeTrainEndTime && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.TrainArrivalTime = sourceExpense.TrainArrivalTime;
                     }
@@ -185,7 +185,7 @@ namespace obsario.Manager
                     break;
 
                 case CategoryTypeEnum.Resto:
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeRestoMealType && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeRestoMealType && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         // A missing meal type falls back to 1. This way a visible meal-type field
                         // is never left null on the new expense.
@@ -194,17 +194,17 @@ namespace obsario.Manager
                     break;
 
                 case CategoryTypeEnum.Hotel:
-                    if(targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeHotelTaxAmount && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if(targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeHotelTaxAmount && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.HotelTaxAmount = sourceExpense.HotelTaxAmount;
                     }
                     // The number of nights is text on the source. It is copied only when it parses
                     // as an integer.
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeHotelNbNights && a.Axe.CompanyID == volunteerUser.CompanyID) && int.TryParse(sourceExpense.HotelNights, out var nights))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeHotelNbNights && a.Axe.CompanyID == volunteerUser.CompanyID) && int.TryParse(sourceExpense.HotelNights, out var nights))
                     {
                         ret.HotelNights = nights;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeHotelCheckInDate && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeHotelCheckInDate && a.Axe.CompanyID == volunteerUser.CompanyID))
                     {
                         ret.HotelCheckInDate = sourceExpense.HotelCheckInDate;
                     }
@@ -215,7 +215,7 @@ namespace obsario.Manager
             // has no case of its own, and when the types match it receives only the tip.
             if (targetCategory.Type == CategoryTypeEnum.Resto || targetCategory.Type == CategoryTypeEnum.Hotel || targetCategory.Type == CategoryTypeEnum.Taxi)
             {
-                if(targetCategory.AxeStatus.Any(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == CategTypeSpecificCode.AxeCatSpeTipAmount && a.Axe.CompanyID == volunteerUser.CompanyID))
+                if(targetCategory.AxeStatus.Any(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeTipAmount && a.Axe.CompanyID == volunteerUser.CompanyID))
                 {
                     ret.TipAmount = sourceExpense.TipAmount;
                 }
