@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using obsario.Common;
 using obsario.Model;
 using obsario.Model.Enum;
 using obsario.Model.Manager;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using obsario.Common;
 using obsario.Model;
 using obsario.Model.Exceptions;
 using obsario.Model.QueryOptions;

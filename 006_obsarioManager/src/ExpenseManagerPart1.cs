@@ -6,7 +6,6 @@ using System.Linq;
 using System.Resources;
 using System.Threading.Tasks;
 using obsario.SharedConfiguration;
-using obsario.Common;
 using Newtonsoft.Json;
 
 using obsario.Manager;

@@ -172,7 +172,7 @@ namespace obsario.Manager
         public Stream ExportVehicles(int companyId)
         {
             var stream = new MemoryStream();
-            var export = new CsvHelper.CsvFileWriter(stream, ';', Encoding.UTF8);
+            var export = new CsvFileWriter(stream, ';', Encoding.UTF8);
             var vehicles = vehicleProvider.Get(new VehicleQueryOptions() { CompanyID = connectedUser.CompanyID.GetValueOrDefault(), OnlyPrivate = false });
             var types = vehicleProvider.GetTypes();
             var baremes = vehicleProvider.GetBaremes();
