@@ -10,7 +10,10 @@ using obsario.Model;
 using obsario.Model.Enum;
 using obsario.Model.Models;
 using obsario.Provider;
+using obsario.SharedConfiguration.Abstractions.Services;
+using obsario.SharedConfiguration.Enums;
 using telveTor.Pdf;
+using telveTor.Pdf.Drawing;
 
 namespace obsario.Manager
 {

@@ -2,6 +2,7 @@ namespace obsario.Manager
 {
 using System.Transactions;
 using Model;
+using Model.Enum;
 using Model.Provider;
 using Attributes;
 

@@ -2,6 +2,7 @@ using obsario.Exceptions;
 using obsario.Model;
 using obsario.Model.Enum;
 using obsario.Provider;
+using obsario.SharedConfiguration.Implementations;
 using obsario.Validation;
 using Newtonsoft.Json.Linq;
 using System;

@@ -10,7 +10,12 @@ using obsario.Model.Models;
 using obsario.Model.Services;
 using obsario.Provider;
 using obsario.Services;
+using obsario.SharedConfiguration.TaxeService;
 using telveTor.Pdf;
+using telveTor.Pdf.Data;
+using telveTor.Pdf.PCL;
+using telveTor.Pdf.Writer;
+using telveTor.PDF2Document;
 using Newtonsoft.Json;
 
 namespace obsario.Manager

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Model;
+using common.Helpers;
 using Provider;
 
 public class ExpensePeriodManager : BaseManager, IExpensePeriodManager

@@ -1,4 +1,6 @@
 using telveTor.Pdf.Pcl;
+using telveTor.Pdf.Pcl.Enums;
+using telveTor.Pdf.Pcl.Resources.EmbededFonts;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;

@@ -12,6 +12,7 @@ using System.Transactions;
 using obsario.Model;
 using obsario.Model.Enum;
 using obsario.common;
+using obsario.SharedConfiguration.Parameters;
 using OBSARIO.RelayedAuthorization.Contracts;
 using telveTor.Pdf.Pcl;
 using Mivoza.Pdf.Graphics;

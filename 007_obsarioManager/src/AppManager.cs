@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using System.Globalization;
 
 using ZendaNoFramework;
+using ZendaNoFramework.Common;
 
 using obsario.Provider;
 using obsario.Model;

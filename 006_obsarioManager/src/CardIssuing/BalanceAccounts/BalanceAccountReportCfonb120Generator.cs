@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using Iso20022.Contracts.Camt05300102;
 using obsario.common.Helpers;
 using obsario.common.Helpers.CardIssuing;
 using obsario.Model;

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
+using Iso20022.Contracts.Camt05300102;
 using obsario.Exceptions;
 using obsario.Model;
 using obsario.Model.Manager;
