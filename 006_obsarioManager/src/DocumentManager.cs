@@ -12,6 +12,7 @@ using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
 
 using obsario.Attributes;
+using obsario.common;
 using obsario.common.Helpers;
 using obsario.common.Services;
 using obsario.common.SmartScan;

@@ -427,7 +427,7 @@ namespace obsario.Manager
 
             insert.SsoUseLoginField = idp.Any(i => i.UseLoginField.GetValueOrDefault());
 
-            insert.DaysOff = userProvider.GetDaysOff(insert.ID);
+            insert.DaysOff = userProvider.GetDaysOff(insert.ID, null, null);
 
 
 

@@ -9,6 +9,7 @@ using obsario.Provider;
 using System.Threading.Tasks;
 using obsario.Exceptions;
 using obsario.common;
+using obsario.common.Helpers;
 using System.Diagnostics;
 using obsario.Attributes;
 using obsario.Services;
@@ -1454,7 +1455,7 @@ namespace obsario.Manager
                     exportFiles.ForEach(file =>
                     {
                         file.FileName = CommonHelper.SanitizeFilename(file.FileName.Replace("[[ExportNumber]]", accountingNumber.ToString("00000")));
-                        DocumentModel accountingFile = documentManager.AddAccountingExport(file.FileContent, file.FileName, file.AccountID, file.Encoding);
+                        DocumentModel accountingFile = documentManager.AddAccountingExport(file.FileContent, file.FileName, file.FileName, file.AccountID, file.Encoding);
 
                         ExpenseReportAccountingDocumentModel reportAccountingDocument = new ExpenseReportAccountingDocumentModel
                         {
@@ -1669,7 +1670,7 @@ namespace obsario.Manager
             var mailTos = steps.Where(s => s.UserID.HasValue).Select(s => userProvider.GetUser(s.UserID.Value, false)?.Mail).Where(m => !string.IsNullOrEmpty(m)).Distinct().ToList();
             if (mailTos.Any())
             {
-                this.DC.Resolve<IMailService>().SendNonApprovedVehicle(mailTos, user.FirstName + " " + user.LastName, vehicle.Name, appManager.GetCompany(user.CompanyID.Value).Name, user.Culture, user.CompanyID.Value, vehicle.ID, Enumerable.Empty<(string Name, string OldValue, string NewValue)>());
+                this.DC.Resolve<IMailService>().SendNonApprovedVehicle(mailTos, user.FirstName + " " + user.LastName, vehicle.DisplayName(), appManager.GetCompany(user.CompanyID.Value).Name, user.Culture, user.CompanyID.Value, vehicle.ID, Enumerable.Empty<(string Name, string OldValue, string NewValue)>());
             }
         }
 
