@@ -1018,8 +1018,8 @@ namespace obsario.Manager
 
             var axes = new List<AxeModel>();
             companies.ForEach(c => axes.AddRange(axeProvider.GetAxes(c.ID)
-                .Where(a => a.SpecificCode == AxeCustomCode.PaymentMethod || a.SpecificCode == AxeCustomCode.CostCenter
-                || a.SpecificCode == AxeCustomCode.Client || a.SpecificCode == AxeCustomCode.Project || a.Type == AxeModel.Types.Dropdown).ToList()));
+                .Where(a => a.SpecificCode == AxeSpecificCode.PaymentMethod || a.SpecificCode == AxeSpecificCode.CostCenter
+                || a.SpecificCode == AxeSpecificCode.Client || a.SpecificCode == AxeSpecificCode.Project || a.Type == AxeModel.Types.Dropdown).ToList()));
 
             var axeValeurs = new List<AxeValeurModel>();
             var ccOptions = new AxeValeurQueryOptions();
@@ -1417,7 +1417,7 @@ namespace obsario.Manager
                 IEnumerable<Licence> licences = Task.Run(async () => await galratixAuthProvider.GetUserAsync(user.GalratixID.Value.ToString())).Result.Memberships
                     ?.SelectMany(l => l.Licences);
 
-                if (licences?.Any(l => !l.ServiceProviderId.ToString().Equals(GlobalSettings.Instance.GalratixAuthApi.Username.Decrypt(), StringComparison.InvariantCultureIgnoreCase)) == true)
+                if (licences?.Any(l => !l.ServiceProviderId.ToString().Equals(GlobalSettings.Instance.GalratixAuthApi.Username, StringComparison.InvariantCultureIgnoreCase)) == true)
                 {
                     return false;
                 }

@@ -11,7 +11,7 @@ namespace obsario.Model
     /// null end means no end set. Options may be null until loaded.
     /// </summary>
     [SkipTypeScriptResourceGeneration]
-    public class PlanSubscriptionModel: obsarioModel
+    public partial class PlanSubscriptionModel: obsarioModel
     {
         public int ID { get; set; }
         public int PlanID { get; set; }

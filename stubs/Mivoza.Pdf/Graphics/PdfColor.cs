@@ -76,7 +76,20 @@ namespace Mivoza.Pdf.Graphics
 
         public double Width { get; set; }
 
-        internal XPen ToXPen() => new XPen((Color ?? new PdfRgbColor()).ToXColor(), Width);
+        /// <summary>
+        /// Dash and gap lengths, in line widths; null draws a solid line.
+        /// </summary>
+        public double[] DashPattern { get; set; }
+
+        internal XPen ToXPen()
+        {
+            var pen = new XPen((Color ?? new PdfRgbColor()).ToXColor(), Width);
+            if (DashPattern != null && DashPattern.Length > 0)
+            {
+                pen.DashPattern = DashPattern;
+            }
+            return pen;
+        }
     }
 
     public class PdfPoint

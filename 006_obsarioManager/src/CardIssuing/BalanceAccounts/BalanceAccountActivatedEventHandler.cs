@@ -91,7 +91,7 @@ namespace obsario.Manager.CardIssuing.BalanceAccounts
         {
             // Pending() reports whether the status changed; the account is saved on Success and on
             // any unlisted result, but not on NoChange or on an invalid status.
-            var result = balanceAccountModel.Pending();
+            var result = balanceAccountModel.Pending(null);
             switch (result)
             {
                 case IssuedCardBalanceAccountUpdateResult.NoChange:

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using obsario.Exceptions;
+using obsario.Model;
 using obsario.Model.DomainEvents;
 using obsario.Model.DomainEvents.CardIssuing.IssuedCard;
 using obsario.Model.Services;

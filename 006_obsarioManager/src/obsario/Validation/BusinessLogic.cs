@@ -934,8 +934,8 @@ namespace obsario.Validation
                         // A role that manages all companies, can define settings and either has no
                         // settings permissions at all or has MANAGE_USERS skips the last-admin and
                         // all later checks.
-                        if (role.CanDefineSettings && (!role.RolePermissions.Any(p => p.PermissionGroup == null || p.PermissionGroup == nameof(UserModel.CanDefineSettings)) || // if it has no permission, then it can manage users
-                            role.RolePermissions.Any(p => (p.PermissionGroup == null || p.PermissionGroup == nameof(UserModel.CanDefineSettings)) && p.Permission == "MANAGE_USERS")))
+                        if (role.CanDefineSettings && (!role.RolePermissions.Any(p => p.PermissionGroup == null || p.PermissionGroup == nameof(RoleModel.CanDefineSettings)) || // if it has no permission, then it can manage users
+                            role.RolePermissions.Any(p => (p.PermissionGroup == null || p.PermissionGroup == nameof(RoleModel.CanDefineSettings)) && p.Permission == "MANAGE_USERS")))
                         {
                             return;
                         }
