@@ -12,7 +12,7 @@ using System.Linq;
 using System.Threading.Tasks;
 
 namespace obsario.Mobile.Provider {
-    public class ApplicationProvider : SqlBaseProvider, IApplicationProvider {
+    public partial class ApplicationProvider : SqlBaseProvider, IApplicationProvider {
         private readonly IDbProvider dbProvider;
         private readonly ConnectedUser connectedUser;
         private readonly In2fContext context;

@@ -19,6 +19,10 @@ public interface IApplicationProvider
     // > Get Languages with used info
     List<LanguageDisplayModel> GetLanguagesWithUsedInfo(List<LanguageModel> languages);
 
+    // > Every currency, and every country
+    List<DeviseModel> GetDevises();
+    List<CountryModel> GetCountries();
+
     // > Get Used Devises
     List<DeviseModel> GetUsedDevises();
 
