@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace obsario.Manager
+namespace obsario.Model
 {
     /// <summary>
     /// Compares two items by one key, e.g. taxes by their rate, so that Distinct keeps one item
