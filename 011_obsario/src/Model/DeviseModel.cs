@@ -7,7 +7,7 @@ namespace obsario.Model
 	/// Currencies sync to all devices with no condition.
 	/// </summary>
 	[SyncEntity]
-	public class DeviseModel : obsarioModel
+	public partial class DeviseModel : obsarioModel
 	{
 		[SyncEntityField]
 		public string Code { get; set; }

@@ -9,7 +9,7 @@ namespace obsario.Model
     /// scope the rows to the current user.
     /// </summary>
     [SyncEntity, SyncInitialCondition("exists (select * from [ExpensePerDiems] inner join [ExpensePerDiemSteps] on [ExpensePerDiems].ID = [ExpensePerDiemSteps].ExpensePerDiemID inner join [ExpensePerDiemExpenses] on [ExpensePerDiemSteps].ID = [ExpensePerDiemExpenses].ExpensePerDiemStepID where [ExpensePerDiems].AccountID = {AccountID} and [ExpensePerDiems].AffectedUserID = {UserID} and [ExpensePerDiems].Deleted is null and [ExpensePerDiemExpenses].ID = [ExpensePerDiemVariableAmounts].ExpensePerDiemExpenseID)")]
-    public class ExpensePerDiemVariableAmountModel : obsarioModel
+    public partial class ExpensePerDiemVariableAmountModel : obsarioModel
     {
         [SyncEntityField]
         public decimal? AmountCalculated { get; set; }

@@ -11,7 +11,7 @@ namespace obsario.Model
 [SyncEntity]
 [SyncInitialCondition("Deleted is null and exists (select * from [PerDiems] inner join [PerDiemCompanyAffecteds] on [PerDiems].ID = [PerDiemCompanyAffecteds].PerDiemID where [PerDiems].ID = [PerDiemVariables].PerDiemID and AccountID = {AccountID} and CompanyID = {CompanyID} and [PerDiems].Deleted is null)")]
 [RegisterDependantEntity(typeof(PerDiemAmountModel))]
-public class PerDiemVariableModel: obsarioModel
+public partial class PerDiemVariableModel: obsarioModel
 {
     [SyncEntityField, SyncEntityReference(typeof(PerDiemPlaceModel))]
     public int? AdditionalApplyOnPerDiemPlaceID { get; set; }

@@ -57,4 +57,106 @@ namespace obsario.Model
         public bool CompanyWithoutBIC { get; set; }
         public bool EmployeeWithoutBIC { get; set; }
     }
+
+    /// <summary>
+    /// Status codes the provider's SQL compares with (cast to int): ToDo is a report not yet submitted.
+    /// </summary>
+    public enum StatusCodes
+    {
+        ToDo = StatusCode.Draft,
+    }
+
+    /// <summary>
+    /// Status groups of the submission-limit SQL: Decisional is still with its owner (a draft),
+    /// AcceptedWithRemarks is the submission step.
+    /// </summary>
+    public enum StatusTypeEnum
+    {
+        Decisional = StatusCode.Draft,
+        AcceptedWithRemarks = StatusCode.Submitted,
+    }
+
+    /// <summary>
+    /// Per diem calculation rules, stored as their names in PerDiems.Type.
+    /// </summary>
+    public enum PerDiemType
+    {
+        ClassicRule,
+        CalendarDayRule,
+        TwentyFourHoursRule,
+    }
+
+    /// <summary>
+    /// Account parameter reads of the axe-values import and X3 settings.
+    /// </summary>
+    public class AxeValuesImportAccountParamQueryOptions : AccountParamQueryOptions
+    {
+    }
+
+    public class X3AccountParamQueryOptions : AccountParamQueryOptions
+    {
+        public int? CompanyID { get; set; }
+    }
+
+    public partial class DeviseModel
+    {
+        /// <summary>
+        /// The currency's sign, as shown beside amounts.
+        /// </summary>
+        public string Sign => Sigle;
+    }
+
+    public partial class PerDiemVariableModel
+    {
+        /// <summary>
+        /// Minimum number of days of a trip before an overnight applies; null or 0 when none.
+        /// </summary>
+        public int? MinDays { get; set; }
+    }
+
+    public partial class ExpensePerDiemVariableAmountModel
+    {
+        /// <summary>
+        /// The per diem variable this amount is for.
+        /// </summary>
+        public int? PerDiemVariableID => PerDiemVariable?.ID ?? PerDiemAmount?.PerDiemVariableID;
+    }
+}
+
+namespace obsario.Model.Db
+{
+    /// <summary>
+    /// The stored expense's column names the provider's SQL takes by nameof.
+    /// </summary>
+    public class Expense
+    {
+        public bool? IsReimbursable { get; set; }
+        public bool? IsRebillable { get; set; }
+    }
+}
+
+namespace obsario.common.Helpers
+{
+    /// <summary>
+    /// Equality on a key of the items (Distinct by key).
+    /// </summary>
+    public class GenericCompare<T> : System.Collections.Generic.IEqualityComparer<T>
+    {
+        readonly System.Func<T, object> key;
+
+        public GenericCompare(System.Func<T, object> key)
+        {
+            this.key = key;
+        }
+
+        public bool Equals(T x, T y)
+        {
+            return object.Equals(key(x), key(y));
+        }
+
+        public int GetHashCode(T obj)
+        {
+            return key(obj)?.GetHashCode() ?? 0;
+        }
+    }
 }

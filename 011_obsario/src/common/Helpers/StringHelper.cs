@@ -39,7 +39,7 @@ namespace obsario.common.Helpers
         /// <summary>
         /// The value, or the default when the value is null or empty.
         /// </summary>
-        public static string GetValueOrDefault(string value, string defaultValue) => string.IsNullOrEmpty(value) ? defaultValue : value;
+        public static string GetValueOrDefault(this string value, string defaultValue) => string.IsNullOrEmpty(value) ? defaultValue : value;
 
         /// <summary>
         /// Upper-cases the first letter; the rest is lower-cased unless restToLower is false.
