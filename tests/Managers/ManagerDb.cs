@@ -29,7 +29,7 @@ public sealed class ManagerDb : IDisposable
         var c = Container;
         c.Register<IDbProvider>().LifestyleSingleton().ConstructedBy(() => new SQLiteDbProvider(() => Path));
         c.Register<ConnectedUser>().LifestyleSingleton().ConstructedBy(() => new ConnectedUser { ID = UserID, AccountID = AccountID, CompanyID = CompanyID, Culture = "en", DeviseID = Euro, DbName = "test" });
-        c.Register<In2fContext>().LifestyleSingleton().ConstructedBy(() => new MobileContext(new ObsarioContextOptions()) { MobileDeviceID = DeviceID, IsMobile = true });
+        c.Register<In2fContext>().LifestyleSingleton().ConstructedBy(() => new MobileContext(new ObsarioContextOptions()) { MobileDeviceID = DeviceID });
         c.Register<IGlobalSettingsService>().ImplementedBy<GlobalSettingsService>().LifestyleSingleton();
 
         // 009 Setup
@@ -87,7 +87,6 @@ public sealed class ManagerDb : IDisposable
         c.Register<IBankProvider>().ImplementedBy<BankProvider>().LifestyleSingleton();
         c.Register<IDailyAllowanceProvider>().ImplementedBy<DailyAllowanceProvider>().LifestyleSingleton();
         c.Register<ICategoryLimitsProvider>().ImplementedBy<CategoryLimitsProvider>().LifestyleSingleton();
-        c.Register<ICategoryAccountingAccountsProvider>().ImplementedBy<CategoryAccountingAccountsProvider>().LifestyleSingleton();
         c.Register<obsario.Model.Provider.ICategoryPaymentMethodSettingsProvider>().ImplementedBy<CategoryPaymentMethodSettingsProvider>().LifestyleSingleton();
         c.Register<obsario.Model.Provider.IExpensePendingProvider>().ImplementedBy<ExpensePendingProvider>().LifestyleSingleton();
         c.Register<IIssuedCardProvider>().ImplementedBy<IssuedCardProvider>().LifestyleSingleton();

@@ -2,14 +2,6 @@
 namespace obsario.Model
 {
     /// <summary>
-    /// Account parameter query for the Sage X3 integration settings.
-    /// </summary>
-    public class X3AccountParamQueryOptions : AccountParamQueryOptions
-    {
-        public int? CompanyID { get; set; }
-    }
-
-    /// <summary>
     /// Whether card issuing can be offered to an account: already activated by a plan option,
     /// enabled, or disabled on this platform.
     /// </summary>
