@@ -17,7 +17,7 @@ namespace obsario.Tests.Managers;
 /// </summary>
 public sealed class ManagerDb : IDisposable
 {
-    public const int UserID = 1, AccountID = 1, CompanyID = 1, DeviceID = 7, ReportTypeID = 1, Euro = 1;
+    public const int UserID = 101, AccountID = 1, CompanyID = 1, DeviceID = 7, ReportTypeID = 1, Euro = 1;
     public readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "obsario_managers_" + Guid.NewGuid().ToString("N") + ".db");
     public readonly IDCContainer Container;
     readonly IDCContainer previous = ZendaNo.DefaultContainer;
@@ -25,6 +25,9 @@ public sealed class ManagerDb : IDisposable
     public ManagerDb()
     {
         SQLiteSchema.Create(Path, 178);
+        // As the app does at start (008 App) and at sign-in (CoreHelper).
+        obsario.Mobile.Provider.AutoMapper.DefaultMapper.Initialize();
+        MobileCacheProvider.ClearAllCachedData();
         Container = ZendaNo.Install<DCCoreInstanceCreator>(null);
         var c = Container;
         c.Register<IDbProvider>().LifestyleSingleton().ConstructedBy(() => new SQLiteDbProvider(() => Path));
@@ -109,11 +112,17 @@ public sealed class ManagerDb : IDisposable
     public void Seed(Action<E.ExpenseCategory> category = null)
     {
         var db = Db;
+        // Not made by SQLiteSchema.Create (the entity has no [Table]); UserProvider reads it.
+        db.CreateTable<E.EntityEntity>();
         db.Insert(new E.Devise { ID = Euro, Code = "EUR", Sigle = "€", Libelle = "Euro", CodeISO = "978" });
         db.Insert(new E.Devise { ID = 2, Code = "USD", Sigle = "$", Libelle = "Dollar", CodeISO = "840" });
+        db.Insert(new E.Account { ID = AccountID, Type = "Corporate", CreationDate = DateTime.Now });
         db.Insert(new E.Company { ID = CompanyID, AccountID = AccountID, Name = "ACME", DeviseID = Euro, CountryID = 1, DateFormatID = 1 });
-        db.Insert(new E.User { ID = UserID, Mail = "ada@example.test", FirstName = "Ada", LastName = "Lovelace", CompanyID = CompanyID, DeviseID = Euro, Culture = "en", DateFormatID = 1, CreationDate = DateTime.Now });
-        db.Insert(new E.ExpenseReportType { ID = ReportTypeID, MasterType = "Reports", AccountID = AccountID, TaxActivated = true, TaxName = "VAT", TradCode = "EXPENSE_REPORT" });
+        db.Insert(new E.Entity { ID = CompanyID, AccountID = AccountID, Name = "ACME", UniqueID = Guid.NewGuid().ToString() });
+        db.Insert(new E.Entity { ID = UserID, AccountID = AccountID, Name = "Ada Lovelace", UniqueID = Guid.NewGuid().ToString() });
+        db.Insert(new E.Role { ID = 1, AccountID = AccountID, CanApprove = true, CanValidate = true, CanComptabiliser = true });
+        db.Insert(new E.User { RoleID = 1, ID = UserID, Mail = "ada@example.test", FirstName = "Ada", LastName = "Lovelace", CompanyID = CompanyID, DeviseID = Euro, Culture = "en", DateFormatID = 1, CreationDate = DateTime.Now });
+        db.Insert(new E.ExpenseReportType { ID = ReportTypeID, MasterType = "Reports", AccountID = AccountID, TaxActivated = true, TaxName = "VAT", TradCode = "EXPENSE_REPORT", DefaultNameFormat = "Expenses {yyyy-MM}" });
         db.Insert(new E.Status { ID = 1, Code = StatusCode.Draft, AccountID = AccountID });
         db.Insert(new E.Status { ID = 2, Code = StatusCode.Submitted, AccountID = AccountID });
         var categ = new E.ExpenseCategory { ID = 1, Activated = true, TradCode = "HOTEL", Type = "Hotel", ExpenseReportTypeID = ReportTypeID, LimitOrForfeitOrNone = "None", CreationDate = DateTime.Now };
@@ -124,6 +133,7 @@ public sealed class ManagerDb : IDisposable
     public void Dispose()
     {
         Container.Resolve<IDbProvider>().ReleaseConnection();
+        MobileCacheProvider.ClearAllCachedData();
         ZendaNo.DefaultContainer = previous;
         File.Delete(Path);
     }
@@ -136,7 +146,7 @@ public sealed class ManagerDb : IDisposable
     {
         var types = new Queue<Type>(AppDomain.CurrentDomain.GetAssemblies()
             .Where(a => a.GetName().Name is "obsario.Manager" or "obsario.Mobile.Provider")
-            .SelectMany(a => a.GetTypes()).Where(t => t.IsClass && !t.IsAbstract && (t.Assembly.GetName().Name == "obsario.Manager" || t.GetInterfaces().Any(i => c.CanResolve(i)))));
+            .SelectMany(a => a.GetTypes()).Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters && (t.Assembly.GetName().Name == "obsario.Manager" || t.GetInterfaces().Any(i => c.CanResolve(i)))));
         var seen = new HashSet<Type>();
         while (types.Count > 0)
         {
@@ -146,7 +156,7 @@ public sealed class ManagerDb : IDisposable
             var needs = type.GetConstructors().SelectMany(k => k.GetParameters()).Select(p => p.ParameterType)
                 .Concat(type.GetFields(BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
                     .Where(f => f.GetCustomAttributes().Any(a => a.GetType().Name == "InjectFieldAttribute")).Select(f => f.FieldType));
-            foreach (var need in needs.Where(n => !n.IsValueType && n != typeof(string) && !c.CanResolve(n)))
+            foreach (var need in needs.Where(n => !n.IsValueType && n != typeof(string) && !n.ContainsGenericParameters && !c.CanResolve(n)))
             {
                 if (need.IsInterface)
                 {
