@@ -71,6 +71,7 @@ public sealed class ManagerDb : IDisposable
         c.Register<obsario.common.Services.DrawableInfoService>().LifestyleSingleton();
         c.Register<obsario.common.Services.CacheService>().LifestyleSingleton();
         c.Register<ISyncTransaction>().ImplementedBy<SyncLogTransaction>().LifestylePerCall();
+        c.Register<IDependencyResolverService>().ImplementedBy<obsario.Mobile.Core.Services.DependencyResolverService>().LifestylePerCall();
         c.Register<ITranslationProvider>().ImplementedBy<TranslationProvider>().LifestyleSingleton();
         c.Register<IApplicationProvider>().ImplementedBy<ApplicationProvider>().LifestyleSingleton();
         c.Register<IUserProvider>().ImplementedBy<UserProvider>().LifestyleSingleton();
