@@ -90,6 +90,9 @@ namespace obsario.Manager
                 expenses.Add(options.Expense);
             }
 
+            // A new expense has no message list yet; the rules below add theirs to it.
+            expenses.ForEach(e => e.Messages ??= new List<ExpenseValidationMessageModel>());
+
             // The amounts each expense comes in with, to tell at the end which ones the rules changed.
             var initialAmounts = expenses.Distinct().ToDictionary(e => e, e => (e.AmountReimbursableCalculated, e.PlafondIsRaised));
 
@@ -98,8 +101,8 @@ namespace obsario.Manager
             {
                 if (!expenseReportIds.Any(r => r.ID == e.ExpenseReportID) && e.ExpenseReportID != null)
                 {
-                    // A report ID that is missing from this.reports makes the indexer throw.
-                    var report = this.reports[e.ExpenseReportID.GetValueOrDefault()];
+                    // Read as stored now: whether the report can still be modified decides below.
+                    var report = this.reportProvider.Get(e.ExpenseReportID.GetValueOrDefault());
                     expenseReportIds.Add(report);
                 }
             });

@@ -60,4 +60,36 @@ public class ManagerTests
         Assert.True(expense.IsForeignExpense);
         Assert.Empty(expense.ExpenseTaxes);
     }
+
+    [Fact]
+    public async Task Blocking_limit_per_expense_caps_what_saving_the_expense_gives_back_as_reimbursable()
+    {
+        using var m = new ManagerDb();
+        m.Seed(c => c.LimitOrForfeitOrNone = "Limit");
+        m.Db.Insert(new obsario.Mobile.Provider.DbEntities.ExpenseCategoryLimit { ID = 1, ExpenseCategoryID = 1, Period = "Expense", Amount = 100m, IsAlert = false, UniqueID = "HotelMax" });
+        var report = newReport(m);
+        var expenses = m.Resolve<IExpenseManager>();
+
+        var expense = await expenses.CreateExpense(ManagerDb.UserID, report.ID, 1, new CreateExpenseTemplate { ExpenseType = "Expense", DeviseID = ManagerDb.Euro, AmountTTC = 130m, ExpenseDate = DateTime.Today });
+        var saved = expenses.Save(expense)[0];
+
+        Assert.Equal(130m, saved.AmountTTC);
+        Assert.Equal(100m, saved.AmountReimbursableCalculated);
+        var message = Assert.Single(saved.Messages);
+        Assert.Equal(("HotelMax", "Limit"), (message.RuleUniqueID, message.Type));
+    }
+
+    [Fact]
+    public async Task Forfeit_category_sets_the_amount_from_its_unit_price_and_quantity_in_company_currency()
+    {
+        using var m = new ManagerDb();
+        m.Seed(c => { c.LimitOrForfeitOrNone = "Forfeit"; c.ForfeitAmount = 12.5m; c.ForfeitWithQuantity = true; });
+        var report = newReport(m);
+
+        var expense = await m.Resolve<IExpenseManager>().CreateExpense(ManagerDb.UserID, report.ID, 1, new CreateExpenseTemplate { ExpenseType = "Expense", DeviseID = 2, AmountTTC = 1m, ForfeitQty = 3, ExpenseDate = DateTime.Today });
+
+        Assert.Equal(37.5m, expense.AmountTTC);
+        Assert.Equal((long)ManagerDb.Euro, expense.DeviseID);
+        Assert.Equal(37.5m, expense.AmountReimbursableCalculated);
+    }
 }
