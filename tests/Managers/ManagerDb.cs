@@ -31,7 +31,7 @@ public sealed class ManagerDb : IDisposable
         Container = ZendaNo.Install<DCCoreInstanceCreator>(null);
         var c = Container;
         c.Register<IDbProvider>().LifestyleSingleton().ConstructedBy(() => new SQLiteDbProvider(() => Path));
-        c.Register<ConnectedUser>().LifestyleSingleton().ConstructedBy(() => new ConnectedUser { ID = UserID, AccountID = AccountID, CompanyID = CompanyID, Culture = "en", DeviseID = Euro, DbName = "test" });
+        c.Register<ConnectedUser>().LifestyleSingleton().ConstructedBy(() => new ConnectedUser { ID = UserID, AccountID = AccountID, CompanyID = CompanyID, Culture = "en", DeviseID = Euro, DateFormatID = 1, DbName = "test" });
         c.Register<In2fContext>().LifestyleSingleton().ConstructedBy(() => new MobileContext(new ObsarioContextOptions()) { MobileDeviceID = DeviceID });
         c.Register<IGlobalSettingsService>().ImplementedBy<GlobalSettingsService>().LifestyleSingleton();
 
@@ -117,6 +117,7 @@ public sealed class ManagerDb : IDisposable
         db.CreateTable<E.EntityEntity>();
         db.Insert(new E.Devise { ID = Euro, Code = "EUR", Sigle = "€", Libelle = "Euro", CodeISO = "978" });
         db.Insert(new E.Devise { ID = 2, Code = "USD", Sigle = "$", Libelle = "Dollar", CodeISO = "840" });
+        db.Insert(new E.DateFormat { ID = 1, Format = "dd/MM/yyyy", FormatLong = "dddd dd MMMM yyyy" });
         db.Insert(new E.Account { ID = AccountID, Type = "Corporate", CreationDate = DateTime.Now });
         db.Insert(new E.Company { ID = CompanyID, AccountID = AccountID, Name = "ACME", DeviseID = Euro, CountryID = 1, DateFormatID = 1 });
         db.Insert(new E.Entity { ID = CompanyID, AccountID = AccountID, Name = "ACME", UniqueID = Guid.NewGuid().ToString() });

@@ -92,4 +92,39 @@ public class ManagerTests
         Assert.Equal((long)ManagerDb.Euro, expense.DeviseID);
         Assert.Equal(37.5m, expense.AmountReimbursableCalculated);
     }
+
+    [Fact]
+    public async Task Submitting_a_report_moves_it_to_submitted_and_logs_the_call_for_the_next_sync()
+    {
+        using var m = new ManagerDb();
+        m.Seed();
+        var report = newReport(m);
+        var expenses = m.Resolve<IExpenseManager>();
+        expenses.Save(await expenses.CreateExpense(ManagerDb.UserID, report.ID, 1, new CreateExpenseTemplate { ExpenseType = "Expense", DeviseID = ManagerDb.Euro, AmountTTC = 40m, ExpenseDate = DateTime.Today }));
+        var reports = m.Resolve<IReportManager>();
+
+        await reports.Submit(new ReportIDModel { ID = report.ID });
+
+        Assert.Equal(StatusCode.Submitted, reports.Get(report.ID).GetActualStatus());
+        var log = m.Db.Table<obsario.Mobile.Provider.DbEntities.SyncClientData>().ToList().Last();
+        Assert.Equal(("ReportManager", "Submit"), (log.ClassName, log.MethodName));
+    }
+
+    [Fact]
+    public async Task Report_exported_to_pdf_lists_its_expenses()
+    {
+        using var m = new ManagerDb();
+        m.Seed();
+        var report = newReport(m);
+        var expenses = m.Resolve<IExpenseManager>();
+        expenses.Save(await expenses.CreateExpense(ManagerDb.UserID, report.ID, 1, new CreateExpenseTemplate { ExpenseType = "Expense", DeviseID = ManagerDb.Euro, AmountTTC = 87.5m, ExpenseDate = DateTime.Today, Description = "Grand Hotel" }));
+
+        var export = Assert.Single(m.Resolve<IExportManager>().GetPDFReports(new List<int> { report.ID }));
+
+        using var pdf = UglyToad.PdfPig.PdfDocument.Open(((MemoryStream)export.Stream).ToArray());
+        var text = string.Join(" ", pdf.GetPages().Select(p => p.Text));
+        Assert.Contains(report.Name, text);
+        Assert.Contains("Grand Hotel", text);
+        Assert.Contains("87.50", text);
+    }
 }
