@@ -72,6 +72,7 @@ namespace obsario.Mobile.Provider
             // The flag is set before the transaction constructor runs, so if that constructor
             // throws, the flag stays true.
             this.inTransaction = true;
+            this.createIfNeeded();
             return new SQLiteTransaction(this.db, this);
         }
 

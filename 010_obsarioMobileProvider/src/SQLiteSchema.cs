@@ -28,14 +28,20 @@ namespace obsario.Mobile.Provider
 						.OrderBy(t => t.FullName);
 					foreach (var type in entityTypes)
 					{
+						var mapping = db.GetMapping(type);
 						// Entities with no column (the *AuditConfiguration markers) have no table.
-						if (db.GetMapping(type).Columns.Length == 0)
+						if (mapping.Columns.Length == 0)
 							continue;
-						db.CreateTable(type);
+						// Entities_User and Entities_Company hold what a user or a company adds to
+						// its Entities row (UserSave writes Entities_User without the shared columns).
+						if (mapping.TableName.StartsWith("Entities_"))
+							createSpecificTable(db, type, typeof(Entity), mapping.TableName);
+						else
+							db.CreateTable(type);
 					}
 
-					createSpecificTable<PaymentMethod>(db, "AxeValeurs_PaymentMethod");
-					createSpecificTable<Client>(db, "AxeValeurs_Client");
+					createSpecificTable(db, typeof(PaymentMethod), typeof(AxeValeur), "AxeValeurs_PaymentMethod");
+					createSpecificTable(db, typeof(Client), typeof(AxeValeur), "AxeValeurs_Client");
 
 					db.Execute("delete from MobileDeviceParameters where Key = ?", "DB_VERSION");
 					db.Insert(new MobileDeviceParameter { Key = "DB_VERSION", Value = dbVersion.ToString() });
@@ -44,15 +50,19 @@ namespace obsario.Mobile.Provider
 		}
 
 		/// <summary>
-		/// The columns the entity has beyond AxeValeur's, keyed by the AxeValeurs ID.
+		/// The columns the entity has beyond its base table's, keyed by the base row's ID; columns
+		/// already there (another entity of the same table) are kept.
 		/// </summary>
-		static void createSpecificTable<T>(SQLiteConnection db, string tableName)
+		static void createSpecificTable(SQLiteConnection db, Type type, Type baseType, string tableName)
 		{
-			var baseColumns = new HashSet<string>(db.GetMapping(typeof(AxeValeur)).Columns.Select(c => c.Name), StringComparer.OrdinalIgnoreCase);
-			var columns = db.GetMapping(typeof(T)).Columns
-				.Where(c => !baseColumns.Contains(c.Name))
-				.Select(c => Orm.SqlDecl(c, false, false));
-			db.Execute($"create table if not exists \"{tableName}\" (\"ID\" integer primary key not null" + string.Concat(columns.Select(c => ", " + c)) + ")");
+			var baseColumns = new HashSet<string>(db.GetMapping(baseType).Columns.Select(c => c.Name), StringComparer.OrdinalIgnoreCase);
+			var existing = new HashSet<string>(db.GetTableInfo(tableName).Select(c => c.Name), StringComparer.OrdinalIgnoreCase);
+			var columns = db.GetMapping(type).Columns.Where(c => !baseColumns.Contains(c.Name)).ToList();
+			if (existing.Count == 0)
+				db.Execute($"create table \"{tableName}\" (\"ID\" integer primary key not null" + string.Concat(columns.Select(c => ", " + Orm.SqlDecl(c, false, false))) + ")");
+			else
+				foreach (var column in columns.Where(c => !existing.Contains(c.Name)))
+					db.Execute($"alter table \"{tableName}\" add column " + Orm.SqlDecl(column, false, false));
 		}
 	}
 }

@@ -26,6 +26,8 @@ public sealed class ProviderDb : IDisposable
     public ProviderDb()
     {
         SQLiteSchema.Create(Path, 178);
+        // As 008 App does at start.
+        obsario.Mobile.Provider.AutoMapper.DefaultMapper.Initialize();
         Container = ZendaNo.Install<DCCoreInstanceCreator>(null);
         Container.Register<IDbProvider>().LifestyleSingleton().ConstructedBy(() => new SQLiteDbProvider(() => Path));
         Container.Register<ConnectedUser>().LifestyleSingleton().ConstructedBy(() => new ConnectedUser { ID = UserID, AccountID = AccountID, CompanyID = CompanyID, Culture = "en" });
@@ -116,7 +118,8 @@ public class ProviderTests
     {
         using var p = new ProviderDb();
         var db = p.Db;
-        db.Insert(new E.User { ID = ProviderDb.UserID, Mail = "user@example.test", FirstName = "Ada", LastName = "Lovelace", CompanyID = ProviderDb.CompanyID });
+        db.Insert(new E.Entity { ID = ProviderDb.UserID, Name = "Ada Lovelace", AccountID = ProviderDb.AccountID });
+        db.Insert(new E.UserSave { ID = ProviderDb.UserID, Mail = "user@example.test", FirstName = "Ada", LastName = "Lovelace", CompanyID = ProviderDb.CompanyID });
         db.Insert(new E.ExpenseReportType { ID = 1, MasterType = "Reports", AccountID = ProviderDb.AccountID });
         db.Insert(new E.Status { ID = 1, Code = StatusCode.Draft, AccountID = ProviderDb.AccountID });
         db.Insert(new E.Status { ID = 2, Code = StatusCode.Submitted, AccountID = ProviderDb.AccountID });
