@@ -172,7 +172,7 @@ public partial class ExpenseProvider : SqlBaseProvider, IExpenseProvider {
         }
 
         if (options.LimitRaised == true) {
-            where += " and (AmountTTC - AmountReimbursedCalculated) > 0";
+            where += " and (AmountTTC - AmountReimbursableCalculated) > 0";
         }
 
         if (options.AmountMin != null || options.AmountMax != null) {
