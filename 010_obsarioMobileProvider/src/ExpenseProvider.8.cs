@@ -231,9 +231,12 @@ namespace obsario.Mobile.Provider
 			this.dbProvider.Get().Execute("update Expenses set InternalMailConversationStatus = ? where ID = ?", status, expenseID);
 		}
 
+		/// <summary>
+		/// Card issuing is on for the connected user's account once it holds a balance account.
+		/// </summary>
 		public bool IsCardIssuingActivated()
 		{
-			return DC.Resolve<IBalanceAccountProvider>().IsCardIssuingActivated(this.connectedUser.AccountID);
+			return this.dbProvider.Get().Table<BalanceAccount>().Any(b => b.AccountId == this.connectedUser.AccountID);
 		}
 
 		public bool IsVehicleUsedInExpense(int userID, int vehicleID)
