@@ -119,11 +119,13 @@ public sealed class ManagerDb : IDisposable
         db.Insert(new E.Devise { ID = 2, Code = "USD", Sigle = "$", Libelle = "Dollar", CodeISO = "840" });
         db.Insert(new E.DateFormat { ID = 1, Format = "dd/MM/yyyy", FormatLong = "dddd dd MMMM yyyy" });
         db.Insert(new E.Account { ID = AccountID, Type = "Corporate", CreationDate = DateTime.Now });
-        db.Insert(new E.Company { ID = CompanyID, AccountID = AccountID, Name = "ACME", DeviseID = Euro, CountryID = 1, DateFormatID = 1 });
         db.Insert(new E.Entity { ID = CompanyID, AccountID = AccountID, Name = "ACME", UniqueID = Guid.NewGuid().ToString() });
+        db.Execute("insert into Entities_Company (ID, DeviseID, CountryID, DateFormatID) values (?, ?, ?, ?)", CompanyID, Euro, 1, 1);
         db.Insert(new E.Entity { ID = UserID, AccountID = AccountID, Name = "Ada Lovelace", UniqueID = Guid.NewGuid().ToString() });
         db.Insert(new E.Role { ID = 1, AccountID = AccountID, CanApprove = true, CanValidate = true, CanComptabiliser = true });
-        db.Insert(new E.User { RoleID = 1, ID = UserID, Mail = "ada@example.test", FirstName = "Ada", LastName = "Lovelace", CompanyID = CompanyID, DeviseID = Euro, Culture = "en", DateFormatID = 1, CreationDate = DateTime.Now });
+        db.Insert(new E.UserSave { RoleID = 1, ID = UserID, Mail = "ada@example.test", FirstName = "Ada", LastName = "Lovelace", CompanyID = CompanyID, DeviseID = Euro, Culture = "en", DateFormatID = 1, CreationDate = DateTime.Now });
+        // UserSave leaves the role and company to the Entities_User columns set here.
+        db.Execute("update Entities_User set RoleID = ?, CompanyID = ?, DeviseID = ?, DateFormatID = ? where ID = ?", 1, CompanyID, Euro, 1, UserID);
         db.Insert(new E.ExpenseReportType { ID = ReportTypeID, MasterType = "Reports", AccountID = AccountID, TaxActivated = true, TaxName = "VAT", TradCode = "EXPENSE_REPORT", DefaultNameFormat = "Expenses {yyyy-MM}" });
         db.Insert(new E.Status { ID = 1, Code = StatusCode.Draft, AccountID = AccountID });
         db.Insert(new E.Status { ID = 2, Code = StatusCode.Submitted, AccountID = AccountID });
