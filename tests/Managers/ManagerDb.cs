@@ -31,8 +31,8 @@ public sealed class ManagerDb : IDisposable
         Container = ZendaNo.Install<DCCoreInstanceCreator>(null);
         var c = Container;
         c.Register<IDbProvider>().LifestyleSingleton().ConstructedBy(() => new SQLiteDbProvider(() => Path));
-        c.Register<ConnectedUser>().LifestyleSingleton().ConstructedBy(() => new ConnectedUser { ID = UserID, AccountID = AccountID, CompanyID = CompanyID, Culture = "en", DeviseID = Euro, DateFormatID = 1, DbName = "test" });
-        c.Register<In2fContext>().LifestyleSingleton().ConstructedBy(() => new MobileContext(new ObsarioContextOptions()) { MobileDeviceID = DeviceID });
+        c.Register<ConnectedUser>().LifestyleSingleton().ConstructedBy(() => new ConnectedUser { ID = UserID, AccountID = AccountID, CompanyID = CompanyID, UserProfileID = 1, Culture = "en", DeviseID = Euro, DateFormatID = 1, DbName = "test" });
+        c.Register<In2fContext>().LifestyleSingleton().ConstructedBy(() => new MobileContext(new ObsarioContextOptions { Platform = obsarioPlatform.ANDROID }) { MobileDeviceID = DeviceID });
         c.Register<IGlobalSettingsService>().ImplementedBy<GlobalSettingsService>().LifestyleSingleton();
 
         // 009 Setup
@@ -125,8 +125,10 @@ public sealed class ManagerDb : IDisposable
         db.Insert(new E.Role { ID = 1, AccountID = AccountID, CanApprove = true, CanValidate = true, CanComptabiliser = true });
         db.Insert(new E.UserSave { RoleID = 1, ID = UserID, Mail = "ada@example.test", FirstName = "Ada", LastName = "Lovelace", CompanyID = CompanyID, DeviseID = Euro, Culture = "en", DateFormatID = 1, CreationDate = DateTime.Now });
         // UserSave leaves the role and company to the Entities_User columns set here.
-        db.Execute("update Entities_User set RoleID = ?, CompanyID = ?, DeviseID = ?, DateFormatID = ? where ID = ?", 1, CompanyID, Euro, 1, UserID);
+        db.Execute("update Entities_User set RoleID = ?, CompanyID = ?, UserProfileID = ?, DeviseID = ?, DateFormatID = ? where ID = ?", 1, CompanyID, 1, Euro, 1, UserID);
         db.Insert(new E.ExpenseReportType { ID = ReportTypeID, MasterType = "Reports", AccountID = AccountID, TaxActivated = true, TaxName = "VAT", TradCode = "EXPENSE_REPORT", DefaultNameFormat = "Expenses {yyyy-MM}" });
+        // The type is open to the user's company and profile.
+        db.Insert(new E.ExpenseReportTypeWfProfile { ID = 1, ExpenseReportTypeID = ReportTypeID, CompanyID = CompanyID, UserProfileID = 1 });
         db.Insert(new E.Status { ID = 1, Code = StatusCode.Draft, AccountID = AccountID });
         db.Insert(new E.Status { ID = 2, Code = StatusCode.Submitted, AccountID = AccountID });
         var categ = new E.ExpenseCategory { ID = 1, Activated = true, TradCode = "HOTEL", Type = "Hotel", ExpenseReportTypeID = ReportTypeID, LimitOrForfeitOrNone = "None", CreationDate = DateTime.Now };
