@@ -495,6 +495,8 @@ namespace obsario.Manager
 
         public async Task<ExpenseModel> CreateExpense(int userId, int reportId, int categoryId, Model.Models.CreateExpenseTemplate template = null)
         {
+            // Without a template (expenses a report type creates by itself) the category gives the rest.
+            template ??= new Model.Models.CreateExpenseTemplate();
             ExpenseReportModel report = reportProvider.Get(reportId);
             UserModel user = userProvider.GetUser(userId, false); // No ovverride with connected user
             CompanyModel company = companyProvider.Get(user.CompanyID.Value, null);
@@ -526,6 +528,10 @@ namespace obsario.Manager
             template.ExpenseTaxes = template.ExpenseTaxes?.Where(t => t.Amount != 0).Select(t => new ExpenseTaxeModel { Amount = t.Amount, AmountTTC = t.AmountTTC, Rate = t.Rate > 0 ? t.Rate / 100 : 0 }).ToList();
 
             await fillExpenseFromTemplateAsync(user, result, template, categ, report.ReportMasterType);
+            if (result.ExpenseType == null)
+            {
+                fixExpenseType(result, categ, user);
+            }
 
             await updateExpense(result, categ, user, report, company, template);
 

@@ -28,7 +28,8 @@ namespace obsario.Mobile.Provider
 		public Dictionary<string, string> GetAppTranslation(List<string> tradCodes, string culture)
 		{
 			var res = new Dictionary<string, string>();
-			foreach (var tradCode in tradCodes)
+			// A code asked for twice, or none (an unset text), is looked up once or not at all.
+			foreach (var tradCode in tradCodes.Where(t => t != null).Distinct())
 			{
 				// Duplicate codes in the list make Add throw.
 				res.Add(tradCode, GetAppTranslation(tradCode, culture));
@@ -50,7 +51,8 @@ namespace obsario.Mobile.Provider
 		{
 			ensureTableIsLoaded(culture, accountID);
 			var res = new Dictionary<string, string>();
-			foreach (var tradCode in tradCodes)
+			// A code asked for twice, or none (an unset text), is looked up once or not at all.
+			foreach (var tradCode in tradCodes.Where(t => t != null).Distinct())
 			{
 				res.Add(tradCode, GetUserTranslation(tradCode, culture, accountID));
 			}

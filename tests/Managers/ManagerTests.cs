@@ -127,4 +127,16 @@ public class ManagerTests
         Assert.Contains("Grand Hotel", text);
         Assert.Contains("87.50", text);
     }
+
+    [Fact]
+    public void New_report_of_a_type_with_auto_created_expenses_gets_them_when_saved()
+    {
+        using var m = new ManagerDb();
+        m.Seed(c => { c.Type = "Other"; c.AutoCreateExpenseCount = 2; });
+
+        var report = newReport(m);
+
+        Assert.Equal(2, report.AutoCreatedExpenses.Count);
+        Assert.Equal(new[] { "#1", "#2" }, m.Resolve<IExpenseManager>().GetExpenses(new ExpenseQueryOptions { ReportID = report.ID }).Select(e => e.Reference).OrderBy(r => r));
+    }
 }
