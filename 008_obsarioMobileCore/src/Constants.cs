@@ -156,6 +156,17 @@ namespace obsario.Mobile.Core
     }
 
     /// <summary>
+    /// Security features named in web app requests.
+    /// </summary>
+    public static class Security
+    {
+        public enum MFA
+        {
+            MyIssuedCardsMobile
+        }
+    }
+
+    /// <summary>
     /// Container access for code that is not injected.
     /// </summary>
     public static class ServiceResolver

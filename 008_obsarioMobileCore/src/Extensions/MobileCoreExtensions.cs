@@ -38,6 +38,8 @@ namespace obsario.Mobile.Core
             return name;
         }
 
+        public static System.IO.MemoryStream ToMemoryStream(this byte[] bytes) => new System.IO.MemoryStream(bytes);
+
         /// <summary>
         /// Index of the item in the list, -1 when absent.
         /// </summary>

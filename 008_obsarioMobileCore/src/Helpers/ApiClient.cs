@@ -50,7 +50,7 @@ namespace obsario.Mobile.Core.Helpers
 			if (!syncHelper.IsAuthTokenValid())
 				await syncHelper.RefreshAuthToken();
 
-			using (var handler = httpClientHandlerFactory.GetHttpClientHandler())
+			using (var handler = (HttpClientHandler)httpClientHandlerFactory.GetHttpClientHandler())
 			{
 				using (var http = new HttpClient(handler))
 				{
@@ -105,7 +105,7 @@ namespace obsario.Mobile.Core.Helpers
 		{
 			await ensureCookieValidity();
 
-			using (var handler = httpClientHandlerFactory.GetHttpClientHandler())
+			using (var handler = (HttpClientHandler)httpClientHandlerFactory.GetHttpClientHandler())
 			{
 				// Each request builds a new container holding only the session cookie, so no
 				// cookies carry over between calls.
@@ -133,7 +133,7 @@ namespace obsario.Mobile.Core.Helpers
 		{
 			await ensureCookieValidity();
 
-			using (var handler = httpClientHandlerFactory.GetHttpClientHandler())
+			using (var handler = (HttpClientHandler)httpClientHandlerFactory.GetHttpClientHandler())
 			{
 				handler.CookieContainer = new CookieContainer();
 				handler.CookieContainer.Add(new System.Uri(GlobalSettings.Instance.Urls.ObsarioApp), new Cookie(".ASPXAUTH", authCookie));
@@ -164,7 +164,7 @@ namespace obsario.Mobile.Core.Helpers
 		{
 			await ensureCookieValidity();
 
-			using (var handler = httpClientHandlerFactory.GetHttpClientHandler())
+			using (var handler = (HttpClientHandler)httpClientHandlerFactory.GetHttpClientHandler())
 			{
 				handler.CookieContainer = new CookieContainer();
 				handler.CookieContainer.Add(new System.Uri(GlobalSettings.Instance.Urls.ObsarioApp), new Cookie(".ASPXAUTH", authCookie));
@@ -200,7 +200,7 @@ namespace obsario.Mobile.Core.Helpers
 		{
 			await ensureCookieValidity();
 
-			using (var handler = httpClientHandlerFactory.GetHttpClientHandler())
+			using (var handler = (HttpClientHandler)httpClientHandlerFactory.GetHttpClientHandler())
 			{
 				handler.CookieContainer = new CookieContainer();
 				handler.CookieContainer.Add(new System.Uri(GlobalSettings.Instance.Urls.ObsarioApp), new Cookie(".ASPXAUTH", authCookie));
@@ -230,7 +230,7 @@ namespace obsario.Mobile.Core.Helpers
 		{
 			await ensureCookieValidity();
 
-			using (var handler = httpClientHandlerFactory.GetHttpClientHandler())
+			using (var handler = (HttpClientHandler)httpClientHandlerFactory.GetHttpClientHandler())
 			{
 				handler.CookieContainer = new CookieContainer();
 				handler.CookieContainer.Add(new System.Uri(GlobalSettings.Instance.Urls.ObsarioApp), new Cookie(".ASPXAUTH", authCookie));
@@ -271,7 +271,7 @@ namespace obsario.Mobile.Core.Helpers
 		{
 			await ensureCookieValidity();
 
-			using (var handler = httpClientHandlerFactory.GetHttpClientHandler())
+			using (var handler = (HttpClientHandler)httpClientHandlerFactory.GetHttpClientHandler())
 			{
 				handler.CookieContainer = new CookieContainer();
 				handler.CookieContainer.Add(new System.Uri(GlobalSettings.Instance.Urls.ObsarioApp), new Cookie(".ASPXAUTH", authCookie));
@@ -291,7 +291,7 @@ namespace obsario.Mobile.Core.Helpers
 		{
 			await ensureCookieValidity();
 
-			using (var handler = httpClientHandlerFactory.GetHttpClientHandler())
+			using (var handler = (HttpClientHandler)httpClientHandlerFactory.GetHttpClientHandler())
 			{
 				handler.CookieContainer = new CookieContainer();
 				handler.CookieContainer.Add(new System.Uri(GlobalSettings.Instance.Urls.ObsarioApp), new Cookie(".ASPXAUTH", authCookie));
@@ -323,7 +323,7 @@ namespace obsario.Mobile.Core.Helpers
 		{
 			await ensureCookieValidity();
 
-			using (var handler = httpClientHandlerFactory.GetHttpClientHandler())
+			using (var handler = (HttpClientHandler)httpClientHandlerFactory.GetHttpClientHandler())
 			{
 				handler.CookieContainer = new CookieContainer();
 				handler.CookieContainer.Add(new System.Uri(GlobalSettings.Instance.Urls.ObsarioApp), new Cookie(".ASPXAUTH", authCookie));

@@ -126,7 +126,7 @@ namespace obsario.Mobile.Core.Helpers
                 content.ToMemoryStream(),
                 type: type,
                 source: "MobileShare",
-                name: file);
+                fileName: file);
 
             return await analyzeReceiptAsync(documentFile, expenseReportTypeID);
         }
@@ -147,7 +147,7 @@ namespace obsario.Mobile.Core.Helpers
                 snapshot,
                 type: "Image",
                 source: "Camera",
-                name: string.Empty);
+                fileName: string.Empty);
 
             return await analyzeReceiptAsync(documentFile, expenseReportTypeId);
         }
@@ -200,7 +200,7 @@ namespace obsario.Mobile.Core.Helpers
                     multiPicturePdfGenerated.ToMemoryStream(),
                     type: "Pdf",
                     source: "Camera",
-                    name: string.Empty);
+                    fileName: string.Empty);
 
                 return await analyzeReceiptAsync(documentFile, expenseReportTypeId);
             }

@@ -16,6 +16,7 @@ using obsario.Manager;
 using obsario.Model;
 using obsario.Model.Docscan;
 using obsario.Model.Models;
+using obsario.Provider;
 using obsario.Mobile.Core.Services;
 using Newtonsoft.Json;
 
