@@ -156,6 +156,18 @@ namespace obsario.Mobile.Core
     }
 
     /// <summary>
+    /// Report master types as ExpenseReportTypeModel.MasterType holds them.
+    /// </summary>
+    public static class ExpenseReportType
+    {
+        public static class MasterType
+        {
+            public const string Reports = "Reports";
+            public const string MissionOrders = "MissionOrders";
+        }
+    }
+
+    /// <summary>
     /// Security features named in web app requests.
     /// </summary>
     public static class Security

@@ -9,24 +9,24 @@ namespace obsario.Mobile.Core.Extensions
 {
     public static class CardTransactionExtensions
     {
-        public static bool IsLinkedToExpense(CardTransactionItem transactionItem)
+        public static bool IsLinkedToExpense(this CardTransactionItem transactionItem)
         {
             // A negative id counts as neither linked here nor not linked in IsNotLinkedToExpense.
             return transactionItem.ExpenseId > 0;
         }
 
-        public static bool IsNotLinkedToExpense(CardTransactionItem transactionItem)
+        public static bool IsNotLinkedToExpense(this CardTransactionItem transactionItem)
         {
             return transactionItem.ExpenseId == null || transactionItem.ExpenseId == 0;
         }
 
-        public static bool IsJustified(CardTransactionItem transactionItem)
+        public static bool IsJustified(this CardTransactionItem transactionItem)
         {
             // These status texts must match the server values exactly, case included.
             return transactionItem.JustificationStatus == "Justified";
         }
 
-        public static bool NeedJustification(CardTransactionItem transactionItem)
+        public static bool NeedJustification(this CardTransactionItem transactionItem)
         {
             return transactionItem.JustificationStatus == "NoExpense"
                    || transactionItem.JustificationStatus == "NotJustified";
@@ -36,7 +36,7 @@ namespace obsario.Mobile.Core.Extensions
         /// Refused, Expired, Cancelled and Error count as aborted. Other statuses, unknown ones
         /// included, do not.
         /// </summary>
-        public static bool IsAborted(CardTransactionItem transactionItem)
+        public static bool IsAborted(this CardTransactionItem transactionItem)
         {
             switch (transactionItem.Status)
             {
@@ -50,7 +50,7 @@ namespace obsario.Mobile.Core.Extensions
             }
         }
 
-        public static string BankStatus(CardTransactionItem transactionItem)
+        public static string BankStatus(this CardTransactionItem transactionItem)
         {
             switch (transactionItem.Status)
             {
@@ -78,18 +78,18 @@ namespace obsario.Mobile.Core.Extensions
             }
         }
 
-        public static bool IsExpenseReportOpen(CardTransactionItem transactionItem)
+        public static bool IsExpenseReportOpen(this CardTransactionItem transactionItem)
         {
             // A report counts as open only at status code 10. A null code counts as not open.
             return transactionItem.ExpenseReportActualStatusCode.GetValueOrDefault() == 10;
         }
 
-        public static bool IsExpenseReportNotOpen(CardTransactionItem transactionItem)
+        public static bool IsExpenseReportNotOpen(this CardTransactionItem transactionItem)
         {
             return transactionItem.ExpenseReportActualStatusCode.GetValueOrDefault() != 10;
         }
 
-        public static string TransactionDate(CardTransactionItem transactionItem, DateFormatModel dateFormat)
+        public static string TransactionDate(this CardTransactionItem transactionItem, DateFormatModel dateFormat)
         {
             var date = "-";
 

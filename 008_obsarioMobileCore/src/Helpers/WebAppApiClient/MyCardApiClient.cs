@@ -39,8 +39,8 @@ namespace obsario.Mobile.Core.Helpers.WebAppApiClient
         public Task<List<IssuedCardListDetail>> GetMyIssuedCardsAsync()
             => getAsync<List<IssuedCardListDetail>>(Route);
 
-        public Task<IssuedCardDetail> GetMyCardAsync(int issuedCardId)
-            => getAsync<IssuedCardDetail>($"{Route}/{issuedCardId}");
+        public Task<IssuedCardListDetail> GetMyCardAsync(int issuedCardId)
+            => getAsync<IssuedCardListDetail>($"{Route}/{issuedCardId}");
 
         public Task<IssuedCardLimitsModel> GetMyCardLimitsAsync(int issuedCardId)
             => getAsync<IssuedCardLimitsModel>($"{Route}/{issuedCardId}/limits");

@@ -14,6 +14,7 @@ using obsario.Model.Models;
 using obsario.Mobile.Provider.AutoMapper;
 using obsario.Model.Enum;
 using obsario.Provider;
+using telveTor.MvvmCross.Validator;
 
 namespace obsario.Mobile.Core.ViewModels.Expense
 {
@@ -201,8 +202,11 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                 };
 
                 MissionOrderLink?.Update(
+                    reportID: null,
                     category: category,
-                    tripPeriod: getTripPeriod()
+                    currentExpenseID: null,
+                    currentExpensePeriod: getTripPeriod(),
+                    missionOrderExpense: null
                 );
             }
 

@@ -489,11 +489,11 @@ namespace obsario.Mobile.Core.ViewModels.Expense
             // Auto-comment needs the account parameter set to "1" and a category whose German
             // translation is "zeit". The fields are then found by their German names.
             if (autoCommentByFields != null && (string)autoCommentByFields == "1"
-                && appManager.Translate(categ.TradCode, language: "de")?.ToLower() == "zeit")
+                && appManager.Translate(categ.TradCode, culture: "de")?.ToLower() == "zeit")
             {
                 foreach (var axestatus in categ.AxeStatus.Where(axestatut => axestatut.Axe.SpecificCode == null && axestatut.Status != AxeStatus.Hidden.ToString()))
                 {
-                    var tradCode = appManager.Translate(axestatus.Axe.TradCode, language: "de");
+                    var tradCode = appManager.Translate(axestatus.Axe.TradCode, culture: "de");
 
                     if (tradCode != null)
                     {

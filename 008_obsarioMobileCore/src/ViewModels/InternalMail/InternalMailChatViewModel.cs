@@ -175,7 +175,7 @@ namespace obsario.Mobile.Core.ViewModels.InternalMail
             bool success;
             try
             {
-                success = (await internalMailApiClient.SaveMessage(model)).success;
+                success = (await internalMailApiClient.SaveMessage(model)).Success;
             }
             catch (Exception e)
             {

@@ -344,7 +344,7 @@ namespace obsario.Mobile.Core.ViewModels.Main
                         // checkOnly is passed when adding an account, unlike the switch path,
                         // which calls OidcConnect without it.
                         connected = await sync.OidcConnect(cultureCode,
-                            email, authMethod.Authority, authMethod.ClientId, authMethod.Scope, checkOnly: true);
+                            email, authMethod.Authority, authMethod.ClientId, authMethod.Scope, ignoreDeviceValidation: true);
                     }
                     else
                     {

@@ -93,7 +93,7 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
             {
 				if(Param.SelectionMode)
                 {
-					RunOnView(() => ReturnResult(new NavigationResult()
+					RunOnView(() => ReturnResult(new BaseAxeValeurListViewModel.NavigationResult()
 					{
 						Result = ViewModelResult.Ok,
 						AxeValeurID = result.AxeValeurID,
@@ -366,7 +366,7 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
         {
             if (Param.SelectionMode)
             {
-				ReturnResult(new NavigationResult()
+				ReturnResult(new BaseAxeValeurListViewModel.NavigationResult()
 				{
 					Result = ViewModelResult.Ok,
 					AxeValeurID = item.ID

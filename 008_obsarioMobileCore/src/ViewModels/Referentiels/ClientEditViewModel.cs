@@ -49,7 +49,7 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
         /// </summary>
         protected override void OnSave()
         {
-            axeManager.SaveClient(axeValeur);
+            axeManager.SaveClient(axeValeur, false);
         }
 
         #endregion

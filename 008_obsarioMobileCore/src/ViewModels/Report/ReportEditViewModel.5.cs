@@ -357,7 +357,7 @@ namespace obsario.Mobile.Core.ViewModels.Report
                 
                 // The total is recalculated after the property notifications above. Bound values
                 // that depend on it are only final once calculTotal runs.
-                calculTotal(recalculTotal: true);
+                calculTotal(true);
                 updateShowEmptyView();
             }
             catch (Exception ex)
@@ -392,7 +392,7 @@ namespace obsario.Mobile.Core.ViewModels.Report
                 if (CoreHelper.Context.Me.AccountType == MeAccount.AccountType.Pro)
                 {
                     var userManager = DC.Resolve<IUserManager>();
-                    var user = userManager.GetUser(CoreHelper.Context.Me.ID, track: false);
+                    var user = userManager.GetUser(CoreHelper.Context.Me.ID);
                     // The hint is shown once per user. The flag is saved before the alert opens,
                     // so a crash while the alert is shown still counts as shown.
                     if (user.GetParameter(UserParameters.IsBusinessReportStatusHintShown) != "true")
@@ -549,7 +549,7 @@ namespace obsario.Mobile.Core.ViewModels.Report
             }
             catch (ReportCheckException rex)
             {
-                await handleSubmitException(rex);
+                await tryToSubmit(rex);
             }
             catch (CardTransactionReportException cardex)
             {

@@ -542,7 +542,7 @@ namespace obsario.Mobile.Core.ViewModels.Report
                 options.Add(
                     new ActionSheetOption(
                         appManager.Translate("REPORT_SUBMIT"),
-                        () => Submit.Execute(),
+                        () => Submit.Execute(null),
                         null
                     )
                 );
@@ -556,7 +556,7 @@ namespace obsario.Mobile.Core.ViewModels.Report
                 options.Add(
                     new ActionSheetOption(
                         CoreHelper.MobileStrings("RECALL"),
-                        () => Recall.Execute(),
+                        () => Recall.Execute(null),
                         null
                     )
                 );
@@ -568,7 +568,7 @@ namespace obsario.Mobile.Core.ViewModels.Report
                     () =>
 {
     saveReport();
-    ShowBankReconsiliation.Execute();
+    ShowBankReconsiliation.Execute(null);
 },
                     null
                 )
