@@ -30,6 +30,7 @@ namespace Acr.UserDialogs
     public enum InputType
     {
         Default,
+        Email,
         EmailAddress,
         Name,
         Number,
@@ -67,6 +68,7 @@ namespace Acr.UserDialogs
 
         public bool Ok { get; }
         public string Text { get; }
+        public string Value => Text;
     }
 
     public class ActionSheetOption

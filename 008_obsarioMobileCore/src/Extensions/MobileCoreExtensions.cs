@@ -46,6 +46,33 @@ namespace obsario.Mobile.Core
         public static int GetPosition<T>(this IList<T> list, T item) => list.IndexOf(item);
 
         /// <summary>
+        /// A copy of the per diem screen's parameter, so each option can carry its own keys.
+        /// </summary>
+        public static ViewModels.Expense.DailyAllowanceExpenseEditViewModel.NavigationParameter MapToNavigationParameter(this ViewModels.Expense.DailyAllowanceExpenseEditViewModel.NavigationParameter p)
+            => new ViewModels.Expense.DailyAllowanceExpenseEditViewModel.NavigationParameter
+            {
+                messageId = p.messageId,
+                CategoryID = p.CategoryID,
+                ReportID = p.ReportID,
+                ReportUniqueID = p.ReportUniqueID,
+                ExpensePerDiemIDs = p.ExpensePerDiemIDs,
+                ExpensePerDiemsCacheKey = p.ExpensePerDiemsCacheKey,
+                PerDiemTypeCacheKey = p.PerDiemTypeCacheKey
+            };
+
+        /// <summary>
+        /// The account parameter "PythonLayerActivated" set to "1" or "true".
+        /// </summary>
+        public static bool IsPythonLayerActivated(this List<AccountParamModel> accountParams)
+            => accountParams.Any(p => p.Key == "PythonLayerActivated" && (p.Value == "1" || string.Equals(p.Value, "true", StringComparison.OrdinalIgnoreCase)));
+
+        public static void AddRange<T>(this MvvmCross.ViewModels.MvxObservableCollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items)
+                collection.Add(item);
+        }
+
+        /// <summary>
         /// A rule given as a check on the value and the message shown when it fails.
         /// </summary>
         public static IValidationEntry CustomValidation(this IValidationEntry entry, Func<object, bool> validation, string message)

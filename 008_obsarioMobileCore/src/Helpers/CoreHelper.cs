@@ -657,6 +657,7 @@ namespace obsario.Mobile.Core.Helpers
             connectedUser.MissionOrderActivated = account?.MissionOrderActivated;
             connectedUser.InternalMailActivated = account?.InternalMailActivated;
             connectedUser.PythonLayerActivated = account?.AccountParams?.IsPythonLayerActivated();
+            connectedUser.ConfidentialAccountCurrencyID = CoreHelper.Context.Me.Company?.DeviseID ?? connectedUser.DeviseID;
             // True only when the account has a "SmartScanExcludedTerm" parameter whose value is
             // exactly "1".
             connectedUser.SmartScanExcludedTermActivated = account?.AccountParams?.Any(ap => ap.Key == "SmartScanExcludedTerm" && ap.Value == "1") ?? false;

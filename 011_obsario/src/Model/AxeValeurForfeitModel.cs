@@ -12,7 +12,7 @@ namespace obsario.Model
 	[SyncEntity]
 	[DeepComparable]
 	[SyncInitialCondition("([AxeValeurForfeits].[AxeValeurID] is null or exists (select * from [Axes] inner join [AxeValeurs] on [Axes].ID = [AxeValeurs].AxeID where [AxeValeurs].ID = [AxeValeurForfeits].[AxeValeurID] and [Axes].CompanyID = {CompanyID})) and exists (select * from [ExpenseReportTypes] inner join [ExpenseCategories] on [ExpenseCategories].[ExpenseReportTypeID] = [ExpenseReportTypes].[ID]  where [ExpenseCategories].[ID] = [AxeValeurForfeits].[ExpenseCategoryID] and exists (select * from ExpenseReportTypeWfProfiles wfp where wfp.ExpenseReportTypeID = [ExpenseReportTypes].[ID] and wfp.CompanyID = {CompanyID}))")]
-	public class AxeValeurForfeitModel : obsarioModel
+	public partial class AxeValeurForfeitModel : obsarioModel
 	{
 		#region Properties
 

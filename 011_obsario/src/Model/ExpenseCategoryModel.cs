@@ -17,7 +17,7 @@ namespace obsario.Model
     [RegisterDependantEntity(typeof(ExpenseCategoryAccountingAccountModel))]
     [RegisterDependantEntity(typeof(ExpenseCategoryPaymentMethodSettingModel))]
     [SyncInitialCondition("exists (select * from [ExpenseReportTypes] where [ID] = [ExpenseCategories].[ExpenseReportTypeID] and [ExpenseReportTypes].MasterType IN ('Reports', 'MissionOrders') and exists (select * from ExpenseReportTypeWfProfiles wfp where wfp.ExpenseReportTypeID = [ExpenseReportTypes].[ID] and wfp.CompanyID = {CompanyID}))")]
-    public class ExpenseCategoryModel : obsarioModel
+    public partial class ExpenseCategoryModel : obsarioModel
     {
         [SyncEntityField]
         public string AccountingAccount { get; set; }

@@ -23,7 +23,7 @@ namespace obsario.Model
     [RegisterDependantEntity(typeof(ReceiptModel))]
     [RegisterDependantEntity(typeof(ExpensePerDiemExpenseModel))]
     [RegisterDependantEntity(typeof(ExpenseMetadataModel))]
-    public class ExpenseModel : obsarioModel
+    public partial class ExpenseModel : obsarioModel
     {
         [SyncEntityField] public string AccountingAccount { get; set; }
         [SyncEntityField] public decimal? AccountingAllocationMaxDeductibleAmount { get; set; }

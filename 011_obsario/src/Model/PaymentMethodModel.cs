@@ -12,7 +12,7 @@ namespace obsario.Model
 [SyncEntity]
 [DeepComparable(IgnoredProperties = new[] { nameof(PaymentMethodModel.ID)})]
 [SyncInitialCondition("exists (select * from [Axes] inner join [AxeValeurs] on [AxeValeurs].[AxeID] = [Axes].[ID] where [AxeValeurs].[ID] = [AxeValeurs_PaymentMethod].[ID] and CompanyID = {CompanyID})")]
-public class PaymentMethodModel: AxeValeurModel
+public partial class PaymentMethodModel: AxeValeurModel
 {
 	[SyncEntityField]
 	public string? AccountToChargedWhenUnauthorizedExpense { get; set; }

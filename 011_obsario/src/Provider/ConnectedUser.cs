@@ -8,7 +8,7 @@ namespace obsario.Provider
     /// <summary>
     /// Utilisateur de l'application. Un <see cref="ConnectedUser"/> possède les droits de l'instance utilisateur.
     /// </summary>
-    public class ConnectedUser : UserModel
+    public partial class ConnectedUser : UserModel
     {
         public int PartnerID { get; set; }
         public string PartnerCode { get; set; }

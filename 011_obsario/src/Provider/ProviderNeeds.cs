@@ -32,7 +32,7 @@ namespace obsario.Model
     /// <summary>
     /// A favourite trip as the server's trip list carries it (SourceMapper.MapToFavTripItem).
     /// </summary>
-    public class FavTripItem
+    public partial class FavTripItem
     {
         public string Arrival { get; set; }
         public System.DateTime CreationDate { get; set; }

@@ -19,6 +19,8 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 {
     public class DailyAllowanceExpenseEditResultViewModel : BaseViewModel<DailyAllowanceExpenseEditResultViewModel.NavigationParameter, DailyAllowanceExpenseEditResultViewModel.NavigationResult>
     {
+        public ViewModelResult ViewModelResult { get; private set; }
+
         public class NavigationParameter
         {
             public string messageId { get; set; }

@@ -1,5 +1,4 @@
 using System;
-using obsario.Model.Models;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -92,7 +91,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
             this.paymentMethodAxe = null;
             this.company = null;
             this.categoryAccountingAccounts = new List<ExpenseCategoryAccountingAccountModel>();
-            this.categoryPaymentMethodSettings = new List<CategoryPaymentMethodSettings.CategoryPaymentMethodSettingModel>();
+            this.categoryPaymentMethodSettings = new List<obsario.Model.Models.CategoryPaymentMethodSettings.CategoryPaymentMethodSettingModel>();
             this.companyDevise = null;
             this.expense = null;
             this.metadatas = new List<ExpenseMetadataModel>();

@@ -428,7 +428,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
             if (axeDrawer.AxeStatus.PrefillType == null || axeDrawer.AxeStatus.PrefillType == "Nothing")
             {
                 // if has a pre-fill
-                if (context.Me.AxePrefills.Any(pf => pf.AxeID == axeDrawer.AxeStatus.AxeID && pf.Type == "LastUsed"))
+                if ((context as MobileContext).Me.AxePrefills.Any(pf => pf.AxeID == axeDrawer.AxeStatus.AxeID && pf.Type == "LastUsed"))
                 {
                     // Requires the expense to belong to a report; ExpenseReportID must have a
                     // value here.
@@ -440,9 +440,9 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                     else
                         axeDrawer.Value = lastAxeValue;
                 }
-                else if (context.Me.AxePrefills.Any(pf => pf.AxeID == axeDrawer.AxeStatus.AxeID && pf.Type == "Specific"))
+                else if ((context as MobileContext).Me.AxePrefills.Any(pf => pf.AxeID == axeDrawer.AxeStatus.AxeID && pf.Type == "Specific"))
                 {
-                    AxePreFillModel preFill = context.Me.AxePrefills.First(pf => pf.AxeID == axeDrawer.AxeStatus.AxeID && pf.Type == "Specific");
+                    AxePreFillModel preFill = (context as MobileContext).Me.AxePrefills.First(pf => pf.AxeID == axeDrawer.AxeStatus.AxeID && pf.Type == "Specific");
                     if (preFill.AxeValeurID != null)
                         axeDrawer.AxeValeurID = preFill.AxeValeurID;
                 }

@@ -8,7 +8,7 @@ namespace obsario.Model.Models
     /// Display data for a pending expense.
     /// </summary>
     [SkipTypeScriptResourceGeneration]
-    public class ExpensePendingDisplayModel
+    public partial class ExpensePendingDisplayModel
     {
         public int ID { get; set; }
         public int UserID { get; set; }
