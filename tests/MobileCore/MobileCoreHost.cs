@@ -31,6 +31,9 @@ public sealed class MobileCoreHost : IDisposable
         defaultAnswer<ISecureViewService>(c);
         defaultAnswer<IAvailableAccountService>(c);
         defaultAnswer<IPlatformInfoService>(c);
+        defaultAnswer<IFileSystemService>(c);
+        defaultAnswer<IOidcAuthenticationService>(c);
+        defaultAnswer<obsario.Mobile.Core.Services.Authentication.IOidcAuthenticationStorageService>(c);
 
         var ioc = MvxIoCProvider.Initialize();
         var dispatcher = new MvxViewDispatcher();
