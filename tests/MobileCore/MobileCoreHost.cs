@@ -15,8 +15,8 @@ namespace obsario.Tests.MobileCore;
 /// <summary>
 /// The managers' test database and container, with what the screens take besides: the
 /// MvvmCross stand-in (IoC, dispatcher, loader) with the app's NavigationService, and the
-/// messenger hub DCRegistration registers. Platform services of 009 (trace, secure view) answer
-/// defaults.
+/// registrations of 008 DCRegistration. Platform services of 009 (trace, secure view, file
+/// system, platform info) answer defaults.
 /// </summary>
 public sealed class MobileCoreHost : IDisposable
 {
@@ -26,7 +26,10 @@ public sealed class MobileCoreHost : IDisposable
     {
         Db.Seed();
         var c = Db.Container;
-        c.Register<ITinyMessengerHub>().LifestyleSingleton().ConstructedBy(() => new TinyMessengerHub());
+        // The app's own registrations, over the managers' defaults.
+        obsario.Mobile.Core.DCRegistration.Register(c);
+        // The signed-in user, as sign-in fills the ConnectedUser that DCRegistration registers.
+        c.Register<obsario.Provider.ConnectedUser>().LifestyleSingleton().ConstructedBy(() => new obsario.Provider.ConnectedUser { ID = ManagerDb.UserID, AccountID = ManagerDb.AccountID, CompanyID = ManagerDb.CompanyID, UserProfileID = 1, Culture = "en", DeviseID = ManagerDb.Euro, DateFormatID = 1, DbName = "test", Mail = "ada@example.test" });
         defaultAnswer<ITraceService>(c);
         defaultAnswer<ISecureViewService>(c);
         defaultAnswer<IAvailableAccountService>(c);
@@ -34,6 +37,25 @@ public sealed class MobileCoreHost : IDisposable
         defaultAnswer<IFileSystemService>(c);
         defaultAnswer<IOidcAuthenticationService>(c);
         defaultAnswer<obsario.Mobile.Core.Services.Authentication.IOidcAuthenticationStorageService>(c);
+
+        // A fresh process: CoreHelper keeps the context and tracer it first resolves.
+        foreach (var name in new[] { "context", "tracer" })
+            typeof(obsario.Mobile.Core.Helpers.CoreHelper).GetField(name, BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, null);
+
+        // Sign-in fills the connected user from the user's record, and the context's account.
+        var users = c.Resolve<obsario.Manager.IUserManager>();
+        Newtonsoft.Json.JsonConvert.PopulateObject(
+            Newtonsoft.Json.JsonConvert.SerializeObject(users.GetUser(ManagerDb.UserID), new Newtonsoft.Json.JsonSerializerSettings { ReferenceLoopHandling = Newtonsoft.Json.ReferenceLoopHandling.Ignore }),
+            c.Resolve<obsario.Provider.ConnectedUser>());
+        c.Resolve<obsario.Provider.ConnectedUser>().ConfidentialAccountCurrencyID = ManagerDb.Euro;
+        obsario.Mobile.Core.Helpers.CoreHelper.Context.Me = new obsario.Model.MeModel
+        {
+            ID = ManagerDb.UserID,
+            CompanyID = ManagerDb.CompanyID,
+            AccountType = "Corporate",
+            Account = new obsario.Model.AccountModel { ID = ManagerDb.AccountID },
+            AxePrefills = new List<obsario.Model.AxePreFillModel>()
+        };
 
         var ioc = MvxIoCProvider.Initialize();
         var dispatcher = new MvxViewDispatcher();

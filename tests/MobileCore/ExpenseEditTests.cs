@@ -1,0 +1,59 @@
+using System.Reflection;
+using obsario.Manager;
+using obsario.Mobile.Core.Helpers;
+using obsario.Mobile.Core.ViewModels.Expense;
+using obsario.Model;
+using obsario.Tests.Managers;
+using Xunit;
+using E = obsario.Mobile.Provider.DbEntities;
+
+namespace obsario.Tests.MobileCore;
+
+[Collection("ZendaNo.DefaultContainer")]
+public class ExpenseEditTests
+{
+    /// <summary>
+    /// The general fields of the company and a category using them (payment method optional).
+    /// </summary>
+    static void seedAxes(ManagerDb db)
+    {
+        var c = db.Db;
+        short rank = 0;
+        foreach (var code in new[] { "PaymentMethod", "Tax", "AmountTTC", "Date", "Description", "Receipt", "Comment" })
+        {
+            rank++;
+            c.Insert(new E.Axe { ID = rank, SpecificCode = code, TradCode = code.ToUpperInvariant(), Type = code == "PaymentMethod" ? "Dropdown" : "String", RankOrder = rank, CompanyID = ManagerDb.CompanyID, UniqueID = Guid.NewGuid().ToString() });
+            c.Insert(new E.AxeStatusInCateg { ID = rank, AxeID = rank, ExpenseCategoryID = 1, Status = "Optional" });
+        }
+    }
+
+    static async Task<ExpenseEditViewModel> openNewExpense(MobileCoreHost host, long reportID)
+    {
+        // The app is signed in: the start-up of CoreHelper has run.
+        typeof(CoreHelper).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
+
+        var vm = new ExpenseEditViewModel();
+        vm.Prepare();
+        vm.Prepare(new ExpenseEditViewModel.NavigationParameter { CategoryID = 1, ReportID = (int)reportID });
+        await vm.Initialize();
+        return vm;
+    }
+
+    [Fact]
+    public async Task NewExpenseTakesTheTypedAmountInTheReportsCurrency()
+    {
+        using var host = new MobileCoreHost();
+        seedAxes(host.Db);
+        var reportManager = host.Db.Resolve<IReportManager>();
+        var report = reportManager.CreateReport(ManagerDb.UserID, null, ManagerDb.CompanyID, ManagerDb.ReportTypeID, false);
+        reportManager.Save(report);
+
+        var vm = await openNewExpense(host, report.ID);
+        vm.AmountTTC = "120,50";
+
+        Assert.EndsWith(" - HOTEL", vm.Title);
+        Assert.True(vm.AmountEnabled);
+        Assert.Equal(string.Empty, vm.AmountConverted);
+        Assert.Equal(ManagerDb.Euro, vm.SelectedDevise.ID);
+    }
+}
