@@ -40,7 +40,7 @@ public class ExpenseEditTests
     }
 
     [Fact]
-    public async Task NewExpenseTakesTheTypedAmountInTheReportsCurrency()
+    public async Task NewExpenseIsSavedInItsReportWithTheTypedAmount()
     {
         using var host = new MobileCoreHost();
         seedAxes(host.Db);
@@ -55,5 +55,14 @@ public class ExpenseEditTests
         Assert.True(vm.AmountEnabled);
         Assert.Equal(string.Empty, vm.AmountConverted);
         Assert.Equal(ManagerDb.Euro, vm.SelectedDevise.ID);
+
+        vm.Description = "Hotel in Lyon";
+        vm.Save.Execute(null);
+
+        var saved = host.Db.Resolve<IExpenseManager>().GetExpenses(new ExpenseQueryOptions { ReportID = (int)report.ID });
+        var expense = Assert.Single(saved);
+        Assert.Equal(120.50m, expense.AmountTTC);
+        Assert.Equal("Hotel in Lyon", expense.Description);
+        Assert.Equal(1, expense.ExpenseCategoryID);
     }
 }
