@@ -65,4 +65,31 @@ public class ExpenseEditTests
         Assert.Equal("Hotel in Lyon", expense.Description);
         Assert.Equal(1, expense.ExpenseCategoryID);
     }
+
+    /// <summary>
+    /// A blocking per-expense limit of 100: 150 typed gives the blocking message and 100 to be
+    /// reimbursed; 80 clears both.
+    /// </summary>
+    [Fact]
+    public async Task AmountOverABlockingLimitIsFlaggedWithTheReimbursedPart()
+    {
+        using var host = new MobileCoreHost();
+        seedAxes(host.Db);
+        host.Db.Db.Execute("update ExpenseCategories set LimitOrForfeitOrNone = ? where ID = 1", "Limit");
+        host.Db.Db.Insert(new E.ExpenseCategoryLimit { ID = 1, ExpenseCategoryID = 1, Period = "Expense", Amount = 100, IsAlert = false, UniqueID = Guid.NewGuid().ToString() });
+        var reportManager = host.Db.Resolve<IReportManager>();
+        var report = reportManager.CreateReport(ManagerDb.UserID, null, ManagerDb.CompanyID, ManagerDb.ReportTypeID, false);
+        reportManager.Save(report);
+
+        var vm = await openNewExpense(host, report.ID);
+        vm.AmountTTC = "150";
+
+        var message = Assert.Single(vm.CategValidationMessages);
+        Assert.False(message.Alert);
+        Assert.Contains("100", vm.ReimbursableMessage);
+
+        vm.AmountTTC = "80";
+        Assert.Empty(vm.CategValidationMessages);
+        Assert.Equal(string.Empty, vm.ReimbursableMessage);
+    }
 }
