@@ -34,6 +34,7 @@ public class ManagerTests
         expenses.Save(expense);
         var read = expenses.GetExpense(expense.ID);
 
+        Assert.Equal("Expenses " + DateTime.Today.ToString("yyyy-MM"), report.Name);
         Assert.Equal(report.ID, read.ExpenseReportID);
         Assert.Equal("#1", read.Reference);
         Assert.Equal(120m, read.AmountReimbursableCalculated);
