@@ -1,0 +1,179 @@
+// Stands in for the backend's processing of the app's sync packages: each package is the list of
+// manager calls the app logged (class, method, JSON arguments). The arguments are read with the
+// manager interface's parameter types (011) and written to the user's database through the
+// provider's own mapper (SourceMapper, 010); a submitted report enters its approval workflow.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using obsario.common;
+using obsario.Mobile.Provider.AutoMapper;
+using obsario.Mobile.Provider.DbEntities;
+using obsario.Model;
+using obsario.Sync;
+using obsario.WebServices;
+using SQLite;
+
+namespace obsario.Server
+{
+	public static class PackageApplier
+	{
+
+		public static void Apply(Store store, int userId, SyncPackage package)
+		{
+			var calls = JsonConvert.DeserializeObject<List<SyncClientDataModel>>(StringCompressorService.Decompress(package.Json));
+			var followUps = new List<Action>();
+			using (var db = store.Open(userId))
+			{
+				db.RunInTransaction(() =>
+				{
+					foreach (var call in calls.OrderBy(c => c.ID))
+						apply(store, db, userId, call, followUps);
+				});
+			}
+			foreach (var followUp in followUps)
+				followUp();
+		}
+
+		static void apply(Store store, SQLiteConnection db, int userId, SyncClientDataModel call, List<Action> followUps)
+		{
+			var args = string.IsNullOrEmpty(call.Parameters) ? new JArray() : JArray.Parse(call.Parameters);
+			var contract = typeof(obsario.Manager.ISyncManager).Assembly.GetType("obsario.Manager.I" + call.ClassName);
+			var method = contract?.GetMethods().FirstOrDefault(m => m.Name == call.MethodName && m.GetParameters().Length == args.Count)
+				?? throw new InvalidOperationException($"Unknown call {call.ClassName}.{call.MethodName}({args.Count})");
+			var values = method.GetParameters().Select((p, i) => args[i].Type == JTokenType.Null ? null : args[i].ToObject(p.ParameterType)).ToArray();
+
+			switch (call.ClassName + "." + call.MethodName)
+			{
+				case "ReportManager.Submit":
+					var reportId = ((ReportIDModel)values[0]).ID;
+					followUps.Add(() => Workflow.Submit(store, userId, reportId));
+					return;
+				case "ReportManager.SetNewStatus":
+					var report = (ReportIDModel)values[0];
+					var code = (StatusCode)values[1];
+					followUps.Add(() => store.Change(userId, Workflow.StatusLines(store, userId, report.ID, code, userId, null, null)));
+					return;
+			}
+
+			var deleting = call.MethodName.StartsWith("Delete", StringComparison.Ordinal);
+			foreach (var value in values)
+				write(db, value, deleting);
+		}
+
+		/// <summary>Upserts a model (and the models in its lists) as the entity the provider's mapper makes of it; deletes for ID models.</summary>
+		static void write(SQLiteConnection db, object value, bool deleting)
+		{
+			if (value == null || value is string || value.GetType().IsPrimitive || value is decimal || value is DateTime || value.GetType().IsEnum)
+				return;
+			if (value is IEnumerable list)
+			{
+				foreach (var item in list)
+					write(db, item, deleting);
+				return;
+			}
+
+			var type = value.GetType();
+			if (deleting && type.Name.EndsWith("IDModel", StringComparison.Ordinal))
+			{
+				delete(db, type.Name.Substring(0, type.Name.Length - "IDModel".Length), type.GetProperty("ID")?.GetValue(value));
+				return;
+			}
+
+			var mapper = mapperTo(type);
+			if (mapper == null)
+				return;
+			var entity = mapper.Invoke(DefaultMapper.Mapper, new[] { value });
+			if (deleting)
+			{
+				var mapping = db.GetMapping(entity.GetType());
+				db.Execute($"delete from \"{mapping.TableName}\" where \"{mapping.PK.Name}\" = ?", mapping.PK.GetValue(entity));
+				return;
+			}
+			db.InsertOrReplace(entity, entity.GetType());
+			foreach (var property in type.GetProperties().Where(p => p.PropertyType != typeof(string) && typeof(IEnumerable).IsAssignableFrom(p.PropertyType) && p.GetIndexParameters().Length == 0))
+				write(db, property.GetValue(value), false);
+		}
+
+		static readonly Dictionary<string, string> idModelTables = new Dictionary<string, string>
+		{
+			["Report"] = "ExpenseReports", ["Expense"] = "Expenses", ["Vehicle"] = "Vehicules", ["FavTrip"] = "FavTrips",
+			["ExpensePending"] = "ExpensePendings", ["InternalGuest"] = "InternalGuests", ["AxeValeur"] = "AxeValeurs",
+			["ExpensePerDiemExpense"] = "ExpensePerDiemExpenses"
+		};
+
+		/// <summary>A deleted row keeps its place with Deleted set, as the provider does; a table without that column loses the row.</summary>
+		static void delete(SQLiteConnection db, string name, object id)
+		{
+			if (id == null || !idModelTables.TryGetValue(name, out var table))
+				return;
+			var hasDeleted = db.GetTableInfo(table).Any(c => c.Name == "Deleted");
+			db.Execute(hasDeleted ? $"update \"{table}\" set Deleted = ? where ID = ?" : $"delete from \"{table}\" where ID = ?",
+				hasDeleted ? new object[] { DateTime.Now, id } : new[] { id });
+		}
+
+		static readonly Dictionary<Type, MethodInfo> mappers = new Dictionary<Type, MethodInfo>();
+
+		static MethodInfo mapperTo(Type modelType)
+		{
+			if (!mappers.TryGetValue(modelType, out var method))
+			{
+				method = typeof(SourceMapper).GetMethods()
+					.Where(m => m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == modelType
+						&& m.ReturnType.GetCustomAttribute<TableAttribute>() != null)
+					.OrderBy(m => m.Name == "MapTo" + m.ReturnType.Name ? 0 : 1)
+					.FirstOrDefault();
+				mappers[modelType] = method;
+			}
+			return method;
+		}
+	}
+
+	/// <summary>The approval workflow the server runs on reports: the status is the report's current validation step.</summary>
+	public static class Workflow
+	{
+		const int ServerIdBase = 1000000;
+
+		/// <summary>A submitted report waits for the owner's manager; without one it is approved at once.</summary>
+		public static void Submit(Store store, int userId, int reportId)
+		{
+			var user = store.User(userId);
+			var code = user.ManagerID != null ? StatusCode.Waiting : StatusCode.Approved;
+			store.Change(userId, StatusLines(store, userId, reportId, code, userId, user.ManagerID, null));
+		}
+
+		/// <summary>
+		/// The lines that make <paramref name="code"/> the report's current status: the current step is
+		/// closed (validated by <paramref name="byUserId"/>) and a new current step is added.
+		/// </summary>
+		public static List<SqlLine> StatusLines(Store store, int ownerId, int reportId, StatusCode code, int byUserId, int? nextValidatorId, string comment)
+		{
+			using var db = store.Open(ownerId);
+			var status = db.FindWithQuery<Status>("select * from Status where Code = ?", (int)code)
+				?? throw new InvalidOperationException("No status " + code + " in the seed");
+			var id = Math.Max(db.ExecuteScalar<int>("select coalesce(max(ID), 0) + 1 from ExpenseReportValidationSteps"), ServerIdBase);
+			var now = DateTime.Now;
+			return new List<SqlLine>
+			{
+				Store.Line("update [ExpenseReportValidationSteps] set IsActualStatus = 0, ValidationDate = coalesce(ValidationDate, ?), ValidationUserID = coalesce(ValidationUserID, ?) where ExpenseReportID = ? and IsActualStatus = 1",
+					now, byUserId, reportId),
+				Store.Line("insert into [ExpenseReportValidationSteps] (ID, UniqueID, CreationDate, CreationUserID, StatusID, IsActualStatus, IsNextStatus, ExpenseReportID, HaveToBeValidatedUserID, CommentFullyRejected, IsFullyRejected, IsNewWorkflow) values (?, ?, ?, ?, ?, 1, 0, ?, ?, ?, ?, 1)",
+					id, Guid.NewGuid().ToString(), now, byUserId, status.ID, reportId, nextValidatorId, comment, code == StatusCode.FullyRejected || code == StatusCode.Rejected),
+				Store.Line("update [ExpenseReports] set LastModificationDate = ? where ID = ?", now, reportId)
+			};
+		}
+
+		/// <summary>The current step of a report: its status code and who it waits for.</summary>
+		public static (StatusCode code, ExpenseReportValidationStep step) Current(SQLiteConnection db, int reportId)
+		{
+			var step = db.FindWithQuery<ExpenseReportValidationStep>("select * from ExpenseReportValidationSteps where ExpenseReportID = ? and IsActualStatus = 1 and Deleted is null order by ID desc", reportId);
+			if (step == null)
+				return (StatusCode.Draft, null);
+			var status = db.Find<Status>(step.StatusID);
+			return (status?.Code ?? StatusCode.Draft, step);
+		}
+	}
+}

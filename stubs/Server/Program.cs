@@ -1,0 +1,51 @@
+// Stands in for the backend the app talks to: one ASP.NET Core program on 127.0.0.1 serving the
+// Services API under /services, the web app under /app and the SSO authority under /oidc.
+// Port: first argument, "--port N", or the OBSARIO_SERVER_PORT environment variable (default 5080).
+// Data folder: "--data DIR" or OBSARIO_SERVER_DATA (default: a folder under the temp directory).
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Hosting;
+using Microsoft.Extensions.Logging;
+
+namespace obsario.Server
+{
+	public static class Program
+	{
+		public static void Main(string[] args)
+		{
+			string option(string name) => args.SkipWhile(a => a != name).Skip(1).FirstOrDefault();
+			var port = option("--port") ?? args.FirstOrDefault(a => int.TryParse(a, out _)) ?? Environment.GetEnvironmentVariable("OBSARIO_SERVER_PORT") ?? "5080";
+			var dataDir = option("--data") ?? Environment.GetEnvironmentVariable("OBSARIO_SERVER_DATA") ?? Path.Combine(Path.GetTempPath(), "obsario-server");
+			var seed = option("--seed") ?? Path.Combine(AppContext.BaseDirectory, "seed.json");
+
+			var builder = WebApplication.CreateBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
+			builder.WebHost.UseUrls($"http://127.0.0.1:{int.Parse(port)}");
+			builder.Logging.SetMinimumLevel(LogLevel.Warning);
+			var app = builder.Build();
+
+			var store = new Store(dataDir, seed);
+			obsario.Mobile.Provider.AutoMapper.DefaultMapper.Initialize();
+
+			// The app joins "{Services}\Auth" and "/ValidateUser", which gives "services//Auth/ValidateUser".
+			app.Use((context, next) =>
+			{
+				if (context.Request.Path.Value?.Contains("//") == true)
+					context.Request.Path = new PathString(Regex.Replace(context.Request.Path.Value, "/{2,}", "/"));
+				return next(context);
+			});
+			app.UseRouting();
+			app.MapGet("/", () => "obsario stand-in backend");
+			ServicesApi.Map(app, store);
+			WebAppApi.Map(app, store);
+			CardApi.Map(app, store);
+			OidcProvider.Map(app, store);
+
+			Console.WriteLine($"Listening on http://127.0.0.1:{port} (data: {dataDir})");
+			app.Run();
+		}
+	}
+}
