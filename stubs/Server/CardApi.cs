@@ -1,0 +1,251 @@
+// Stands in for the backend's card issuing and MFA web routes (under /app/api): the signed-in
+// user's cards with their limits, suspend / reactivate / activate, limit increase requests and their
+// approval by the manager, and the one-time codes that verify a device before the card screens.
+// Card changes are made on the holder's database and reach the app at the next sync.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Routing;
+using Newtonsoft.Json.Linq;
+using obsario.Mobile.Provider.DbEntities;
+using SQLite;
+
+namespace obsario.Server
+{
+	public static class CardApi
+	{
+		const string MfaHeader = "X-OBSARIO-Mfa-Token";
+		static readonly Dictionary<string, (int user, DateTime expires)> mfaTokens = new Dictionary<string, (int, DateTime)>();
+
+		public static void Map(IEndpointRouteBuilder root, Store store)
+		{
+			var api = root.MapGroup("/app/api");
+
+			// ---- MFA: a code is "sent" (recorded as a mail) and exchanged for a token the card routes require.
+			api.MapPost("/security/mfa/mobile-request", (HttpContext http) => WebAppApi.withBody(http, store, (user, body) => sendCode(store, user, (string)body["DeviceUniqueId"])));
+			api.MapPost("/security/mfa/verified-mobile-request", (HttpContext http) => WebAppApi.withBody(http, store, (user, body) => sendCode(store, user, (string)body["DeviceUniqueId"])));
+			api.MapPost("/security/mfa/verified-mobile-resend-request", (HttpContext http) => WebAppApi.withBody(http, store, (user, body) => sendCode(store, user, (string)body["DeviceUniqueId"])));
+			api.MapPost("/security/mfa/mobile-validate", (HttpContext http) => WebAppApi.withBody(http, store, (user, body) =>
+			{
+				var uid = (string)body["DeviceUniqueId"];
+				if (uid == null || !store.Devices.TryGetValue(uid, out var device) || device.UserID != user.ID || device.MfaCode == null || device.MfaCode != (string)body["Code"])
+					return Json.Result(new { IsSuccess = false, Error = "MFA_INVALID_CODE" });
+				device.MfaCode = null;
+				device.Verified = true;
+				var token = Guid.NewGuid().ToString("N");
+				var expires = DateTime.UtcNow.AddMinutes(15);
+				mfaTokens[token] = (user.ID, expires);
+				return Json.Result(new { IsSuccess = true, Token = token, ExpireOn = expires });
+			}));
+			api.MapGet("/security/mfa/is-mobile-verified/{deviceId}", (HttpContext http, string deviceId) => WebAppApi.signedIn(http, store, user =>
+			{
+				var verified = !user.Mfa || mfaValid(http, user);
+				return Json.Result(new { IsSuccess = verified, Error = verified ? null : "MFA_REQUIRED" });
+			}));
+
+			// ---- my cards
+			api.MapGet("/card-issuing/my-cards", (HttpContext http) => cards(http, store, (user, db) =>
+				Json.Result(db.Query<IssuedCard>("select * from IssuedCards where CardHolderId = ?", user.ID).Select(c => detail(db, c)).ToList())));
+
+			api.MapGet("/card-issuing/my-cards/{id:int}", (HttpContext http, int id) => cards(http, store, (user, db) =>
+				own(db, user, id) is IssuedCard c ? Json.Result(detail(db, c)) : Results.NotFound()));
+
+			api.MapGet("/card-issuing/my-cards/{id:int}/limits", (HttpContext http, int id) => cards(http, store, (user, db) =>
+				own(db, user, id) is IssuedCard c ? Json.Result(limits(db, c)) : Results.NotFound()));
+
+			api.MapGet("/card-issuing/my-cards/balance-accounts/balance", (HttpContext http) => cards(http, store, (user, db) =>
+				Json.Result(db.Query<IssuedCard>("select * from IssuedCards where CardHolderId = ?", user.ID).GroupBy(c => c.BalanceAccountId)
+					.Select(g => new { BalanceAccountId = g.Key, Balance = g.Sum(c => limits(db, c)["MonthlyLimit"].Value<decimal>() - limits(db, c)["MonthlyUsed"].Value<decimal>()) }).ToList())));
+
+			api.MapPost("/card-issuing/my-cards/{id:int}/suspend", (HttpContext http, int id) => cards(http, store, (user, db) =>
+				setStatus(store, db, user, id, "Active", "Suspended")));
+			api.MapPost("/card-issuing/my-cards/{id:int}/reactivate", (HttpContext http, int id) => cards(http, store, (user, db) =>
+				setStatus(store, db, user, id, "Suspended", "Active")));
+			api.MapPost("/card-issuing/my-cards/{id:int}/activate", (HttpContext http, int id) => cards(http, store, (user, db) =>
+				setStatus(store, db, user, id, "Inactive", "Active")));
+
+			api.MapPost("/card-issuing/my-cards/{id:int}/check-last-four-number", (HttpContext http, int id) => WebAppApi.withBody(http, store, (user, body) =>
+			{
+				using var db = store.Open(user.ID);
+				return own(db, user, id) is IssuedCard c ? Json.Result(c.LastFour == (string)body["lastFourNumber"]) : Results.NotFound();
+			}));
+
+			// ---- limit increase requests
+			api.MapPost("/card-issuing/increase-limit-request", (HttpContext http) => WebAppApi.withBody(http, store, (user, body) =>
+			{
+				using var db = store.Open(user.ID);
+				var card = own(db, user, (int)body["IssuedCardId"]);
+				if (card == null)
+					return Json.Result(new { success = false });
+				var configuration = db.FindWithQuery<IssuedCardConfiguration>("select c.* from IssuedCardConfigurations c inner join PaymentMethods p on p.IssuedCardConfigurationId = c.Id where p.ID = ?", card.PaymentMethodId ?? 0)
+					?? db.Table<IssuedCardConfiguration>().FirstOrDefault();
+				var id = Math.Max(db.ExecuteScalar<int>("select coalesce(max(Id), 0) + 1 from IssuedCardLimitIncreaseRequests"), 1000000);
+				var line = Store.Line("insert into [IssuedCardLimitIncreaseRequests] (Id, Comment, Status, RequestDate, DailyLimit, WeeklyLimit, MonthlyLimit, PerTransactionLimit, CardHolderID, IssuedCardId, DailyLimitInit, WeeklyLimitInit, MonthlyLimitInit, PerTransactionLimitInit) values (?, ?, 'Pending', ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
+					id, (string)body["Comment"], DateTime.Now, (decimal?)body["DailyLimit"], (decimal?)body["WeeklyLimit"], (decimal?)body["MonthlyLimit"], (decimal?)body["PerTransactionLimit"],
+					user.ID, card.Id, configuration?.DailyLimit, configuration?.WeeklyLimit, configuration?.MonthlyLimit, configuration?.PerTransactionLimit);
+				db.Dispose();
+				store.Change(user.ID, new List<obsario.Sync.SqlLine> { line });
+				if (user.ManagerID is int manager)
+					store.Mail("IncreaseLimitRequest", manager, store.User(manager)?.Mail, $"{user.FirstName} {user.LastName} asks for higher card limits");
+				return Json.Result(new { success = true });
+			}));
+
+			api.MapGet("/card-issuing/increase-limit-request/for-manager", (HttpContext http) => WebAppApi.signedIn(http, store, user =>
+			{
+				var statuses = http.Request.Query["statuses"].ToArray();
+				var items = new List<JObject>();
+				foreach (var holder in store.AccountUsers(user.AccountID).Where(u => u.ManagerID == user.ID))
+					using (var db = store.Open(holder.ID))
+						foreach (var r in db.Query<IssuedCardLimitIncreaseRequest>("select * from IssuedCardLimitIncreaseRequests where CardHolderID = ?", holder.ID))
+							if (statuses.Length == 0 || statuses.Contains(r.Status))
+								items.Add(new JObject
+								{
+									["Id"] = r.Id, ["IssuedCardId"] = r.IssuedCardId, ["Status"] = r.Status, ["RequestDate"] = r.RequestDate, ["Comment"] = r.Comment,
+									["CardHolderId"] = holder.ID, ["CardHolderFirstName"] = holder.FirstName, ["CardHolderLastName"] = holder.LastName,
+									["MonthlyLimit"] = r.MonthlyLimit, ["WeeklyLimit"] = r.WeeklyLimit, ["DailyLimit"] = r.DailyLimit, ["PerTransactionLimit"] = r.PerTransactionLimit
+								});
+				var sorted = items.OrderBy(i => (DateTime)i["RequestDate"]).ToList();
+				if (http.Request.Query["sortReverse"] == "True")
+					sorted.Reverse();
+				return Json.Result(sorted);
+			}));
+
+			api.MapGet("/card-issuing/increase-limit-request/{id:int}", (HttpContext http, int id) => WebAppApi.signedIn(http, store, user =>
+			{
+				var (db, holder, request) = findRequest(store, user, id);
+				if (db == null)
+					return Results.NotFound();
+				using (db)
+					return Json.Result(new JObject
+					{
+						["Id"] = request.Id, ["IssuedCardId"] = request.IssuedCardId, ["Status"] = request.Status, ["Comment"] = request.Comment,
+						["CardHolderFirstName"] = holder.FirstName, ["CardHolderLastName"] = holder.LastName,
+						["Current"] = new JObject { ["DailyLimit"] = request.DailyLimitInit, ["WeeklyLimit"] = request.WeeklyLimitInit, ["MonthlyLimit"] = request.MonthlyLimitInit, ["PerTransactionLimit"] = request.PerTransactionLimitInit },
+						["Requested"] = new JObject { ["DailyLimit"] = request.DailyLimit, ["WeeklyLimit"] = request.WeeklyLimit, ["MonthlyLimit"] = request.MonthlyLimit, ["PerTransactionLimit"] = request.PerTransactionLimit }
+					});
+			}));
+
+			api.MapPost("/card-issuing/increase-limit-request/validate-increase-limit-request", (HttpContext http) => WebAppApi.withBody(http, store, (user, body) =>
+				decide(store, user, body, approve: true)));
+			api.MapPost("/card-issuing/increase-limit-request/refuse-increase-limit-request", (HttpContext http) => WebAppApi.withBody(http, store, (user, body) =>
+				decide(store, user, body, approve: false)));
+		}
+
+		static IResult sendCode(Store store, ServerUser user, string deviceUid)
+		{
+			if (deviceUid == null || !store.Devices.TryGetValue(deviceUid, out var device) || device.UserID != user.ID)
+				return Json.Result(new { IsSuccess = false, Error = "MFA_UNKNOWN_DEVICE" });
+			device.MfaCode = RandomNumberGenerator.GetInt32(0, 1000000).ToString("D6");
+			store.Mail("MfaCode", user.ID, user.Mail, device.MfaCode);
+			return Json.Result(new { IsSuccess = true });
+		}
+
+		static bool mfaValid(HttpContext http, ServerUser user)
+		{
+			var token = (string)http.Request.Headers[MfaHeader];
+			return token != null && mfaTokens.TryGetValue(token, out var t) && t.user == user.ID && t.expires > DateTime.UtcNow;
+		}
+
+		/// <summary>The card routes: signed in, and for a user under MFA, with a valid MFA token.</summary>
+		static IResult cards(HttpContext http, Store store, Func<ServerUser, SQLiteConnection, IResult> action) => WebAppApi.signedIn(http, store, user =>
+		{
+			if (user.Mfa && !mfaValid(http, user))
+				return Json.Failure("MFA_REQUIRED");
+			using var db = store.Open(user.ID);
+			return action(user, db);
+		});
+
+		static IssuedCard own(SQLiteConnection db, ServerUser user, int id) =>
+			db.FindWithQuery<IssuedCard>("select * from IssuedCards where Id = ? and CardHolderId = ?", id, user.ID);
+
+		static IResult setStatus(Store store, SQLiteConnection db, ServerUser user, int id, string from, string to)
+		{
+			var card = own(db, user, id);
+			if (card == null)
+				return Results.NotFound();
+			if (card.Status != from)
+				return Json.Result(new { IssuedCardId = id, IsSuccess = false, Error = $"The card is {card.Status}" });
+			db.Dispose();
+			store.Change(user.ID, new List<obsario.Sync.SqlLine>
+			{
+				Store.Line("update [IssuedCards] set Status = ?, StatusModifiedById = ? where Id = ?", to, user.ID, id)
+			});
+			return Json.Result(new { IssuedCardId = id, IsSuccess = true });
+		}
+
+		static JObject detail(SQLiteConnection db, IssuedCard c)
+		{
+			var holder = db.FindWithQuery<User>("select * from Entities_User where ID = ?", c.CardHolderId);
+			return new JObject
+			{
+				["Id"] = c.Id, ["PaymentInstrumentId"] = c.CardExternalId, ["BalanceAccountId"] = c.BalanceAccountId, ["Type"] = c.CardType, ["Status"] = c.Status,
+				["NumberRaw"] = c.LastFourNumber, ["ExpireOn"] = c.ExpirationDate, ["LastTransactionOn"] = c.LastTransaction,
+				["CardHolderFirstName"] = holder?.FirstName, ["CardHolderLastName"] = holder?.LastName, ["IsLocked"] = c.IsLocked,
+				["AuthenticationConfigured"] = c.AuthenticationConfigured, ["CanSuspend"] = c.Status == "Active", ["CanReactivate"] = c.Status == "Suspended",
+				["CanFirstActivate"] = c.Status == "Inactive", ["CanRevealPan"] = c.Status == "Active", ["CanRevealPin"] = c.Status == "Active",
+				["PaymentMethodId"] = c.PaymentMethodId, ["Limits"] = limits(db, c)
+			};
+		}
+
+		/// <summary>The card's configured limits and what its transactions used this day, week and month.</summary>
+		static JObject limits(SQLiteConnection db, IssuedCard c)
+		{
+			var configuration = db.FindWithQuery<IssuedCardConfiguration>("select c.* from IssuedCardConfigurations c inner join PaymentMethods p on p.IssuedCardConfigurationId = c.Id where p.ID = ?", c.PaymentMethodId ?? 0)
+				?? db.Table<IssuedCardConfiguration>().FirstOrDefault();
+			var today = DateTime.Today;
+			decimal used(DateTime from) => db.ExecuteScalar<decimal>("select coalesce(sum(Amount), 0) from CardTransactions where PaymentMethodID = ? and TransactionDate >= ?", c.PaymentMethodId ?? 0, from);
+			return new JObject
+			{
+				["MonthlyLimit"] = configuration?.MonthlyLimit ?? 0, ["WeeklyLimit"] = configuration?.WeeklyLimit, ["DailyLimit"] = configuration?.DailyLimit,
+				["PerTransactionLimit"] = configuration?.PerTransactionLimit,
+				["MonthlyUsed"] = used(new DateTime(today.Year, today.Month, 1)), ["WeeklyUsed"] = used(today.AddDays(-(((int)today.DayOfWeek + 6) % 7))), ["DailyUsed"] = used(today)
+			};
+		}
+
+		static (SQLiteConnection, ServerUser, IssuedCardLimitIncreaseRequest) findRequest(Store store, ServerUser manager, int id)
+		{
+			foreach (var holder in store.AccountUsers(manager.AccountID).Where(u => u.ManagerID == manager.ID || u.ID == manager.ID))
+			{
+				var db = store.Open(holder.ID);
+				var request = db.Find<IssuedCardLimitIncreaseRequest>(id);
+				if (request != null && request.CardHolderID == holder.ID)
+					return (db, holder, request);
+				db.Dispose();
+			}
+			return (null, null, null);
+		}
+
+		/// <summary>The manager's answer: an approval raises the card's limits to the approved values.</summary>
+		static IResult decide(Store store, ServerUser manager, JObject body, bool approve)
+		{
+			var (db, holder, request) = findRequest(store, manager, (int)body["Id"]);
+			if (db == null || holder.ID == manager.ID || request.Status != "Pending")
+			{
+				db?.Dispose();
+				return Json.Result(new { success = false });
+			}
+			var now = DateTime.Now;
+			var lines = new List<obsario.Sync.SqlLine>();
+			if (approve)
+			{
+				decimal? value(string name, decimal? requested) => (decimal?)body[name] ?? requested;
+				var card = db.Find<IssuedCard>(request.IssuedCardId);
+				var configuration = db.FindWithQuery<IssuedCardConfiguration>("select c.* from IssuedCardConfigurations c inner join PaymentMethods p on p.IssuedCardConfigurationId = c.Id where p.ID = ?", card?.PaymentMethodId ?? 0);
+				lines.Add(Store.Line("update [IssuedCardLimitIncreaseRequests] set Status = 'Validated', ApprovingUserID = ?, RequestValidatedDate = ?, DailyLimitValidated = ?, WeeklyLimitValidated = ?, MonthlyLimitValidated = ?, PerTransactionLimitValidated = ? where Id = ?",
+					manager.ID, now, value("DailyLimit", request.DailyLimit), value("WeeklyLimit", request.WeeklyLimit), value("MonthlyLimit", request.MonthlyLimit), value("PerTransactionLimit", request.PerTransactionLimit), request.Id));
+				if (configuration != null)
+					lines.Add(Store.Line("update [IssuedCardConfigurations] set DailyLimit = coalesce(?, DailyLimit), WeeklyLimit = coalesce(?, WeeklyLimit), MonthlyLimit = coalesce(?, MonthlyLimit), PerTransactionLimit = coalesce(?, PerTransactionLimit) where Id = ?",
+						value("DailyLimit", request.DailyLimit), value("WeeklyLimit", request.WeeklyLimit), value("MonthlyLimit", request.MonthlyLimit), value("PerTransactionLimit", request.PerTransactionLimit), configuration.Id));
+			}
+			else
+				lines.Add(Store.Line("update [IssuedCardLimitIncreaseRequests] set Status = 'Refused', ApprovingUserID = ?, RequestRefusedDate = ?, RefusedComment = ? where Id = ?", manager.ID, now, (string)body["RefusedComment"], request.Id));
+			db.Dispose();
+			store.Change(holder.ID, lines);
+			store.Mail(approve ? "IncreaseLimitApproved" : "IncreaseLimitRefused", holder.ID, holder.Mail, (string)body["RefusedComment"] ?? "");
+			return Json.Result(new { success = true });
+		}
+	}
+}
