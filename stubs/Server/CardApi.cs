@@ -80,8 +80,7 @@ namespace obsario.Server
 				var card = own(db, user, (int)body["IssuedCardId"]);
 				if (card == null)
 					return Json.Result(new { success = false });
-				var configuration = db.FindWithQuery<IssuedCardConfiguration>("select c.* from IssuedCardConfigurations c inner join PaymentMethods p on p.IssuedCardConfigurationId = c.Id where p.ID = ?", card.PaymentMethodId ?? 0)
-					?? db.Table<IssuedCardConfiguration>().FirstOrDefault();
+				var configuration = configurationOf(db, card);
 				var id = Math.Max(db.ExecuteScalar<int>("select coalesce(max(Id), 0) + 1 from IssuedCardLimitIncreaseRequests"), 1000000);
 				var line = Store.Line("insert into [IssuedCardLimitIncreaseRequests] (Id, Comment, Status, RequestDate, DailyLimit, WeeklyLimit, MonthlyLimit, PerTransactionLimit, CardHolderID, IssuedCardId, DailyLimitInit, WeeklyLimitInit, MonthlyLimitInit, PerTransactionLimitInit) values (?, ?, 'Pending', ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
 					id, (string)body["Comment"], DateTime.Now, (decimal?)body["DailyLimit"], (decimal?)body["WeeklyLimit"], (decimal?)body["MonthlyLimit"], (decimal?)body["PerTransactionLimit"],
@@ -193,10 +192,9 @@ namespace obsario.Server
 		/// <summary>The card's configured limits and what its transactions used this day, week and month.</summary>
 		static JObject limits(SQLiteConnection db, IssuedCard c)
 		{
-			var configuration = db.FindWithQuery<IssuedCardConfiguration>("select c.* from IssuedCardConfigurations c inner join PaymentMethods p on p.IssuedCardConfigurationId = c.Id where p.ID = ?", c.PaymentMethodId ?? 0)
-				?? db.Table<IssuedCardConfiguration>().FirstOrDefault();
+			var configuration = configurationOf(db, c);
 			var today = DateTime.Today;
-			decimal used(DateTime from) => db.ExecuteScalar<decimal>("select coalesce(sum(Amount), 0) from CardTransactions where PaymentMethodID = ? and TransactionDate >= ?", c.PaymentMethodId ?? 0, from);
+			decimal used(DateTime from) => db.ExecuteScalar<decimal>("select coalesce(sum(Amount), 0) from CardTransactions where IssuedCardId = ? and coalesce(AuthorizationDate, CreationDate) >= ?", c.Id, from);
 			return new JObject
 			{
 				["MonthlyLimit"] = configuration?.MonthlyLimit ?? 0, ["WeeklyLimit"] = configuration?.WeeklyLimit, ["DailyLimit"] = configuration?.DailyLimit,
@@ -204,6 +202,10 @@ namespace obsario.Server
 				["MonthlyUsed"] = used(new DateTime(today.Year, today.Month, 1)), ["WeeklyUsed"] = used(today.AddDays(-(((int)today.DayOfWeek + 6) % 7))), ["DailyUsed"] = used(today)
 			};
 		}
+
+		/// <summary>The card's configuration: the one sharing its UniqueID (the seed pairs them so).</summary>
+		static IssuedCardConfiguration configurationOf(SQLiteConnection db, IssuedCard card) =>
+			db.FindWithQuery<IssuedCardConfiguration>("select * from IssuedCardConfigurations where UniqueID = ?", card.UniqueID);
 
 		static (SQLiteConnection, ServerUser, IssuedCardLimitIncreaseRequest) findRequest(Store store, ServerUser manager, int id)
 		{
@@ -233,7 +235,7 @@ namespace obsario.Server
 			{
 				decimal? value(string name, decimal? requested) => (decimal?)body[name] ?? requested;
 				var card = db.Find<IssuedCard>(request.IssuedCardId);
-				var configuration = db.FindWithQuery<IssuedCardConfiguration>("select c.* from IssuedCardConfigurations c inner join PaymentMethods p on p.IssuedCardConfigurationId = c.Id where p.ID = ?", card?.PaymentMethodId ?? 0);
+				var configuration = card == null ? null : configurationOf(db, card);
 				lines.Add(Store.Line("update [IssuedCardLimitIncreaseRequests] set Status = 'Validated', ApprovingUserID = ?, RequestValidatedDate = ?, DailyLimitValidated = ?, WeeklyLimitValidated = ?, MonthlyLimitValidated = ?, PerTransactionLimitValidated = ? where Id = ?",
 					manager.ID, now, value("DailyLimit", request.DailyLimit), value("WeeklyLimit", request.WeeklyLimit), value("MonthlyLimit", request.MonthlyLimit), value("PerTransactionLimit", request.PerTransactionLimit), request.Id));
 				if (configuration != null)

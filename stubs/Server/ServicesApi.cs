@@ -96,7 +96,7 @@ namespace obsario.Server
 				var uid = r.DeviceInfo?.UniqueID;
 				if (source == null || destination == null || uid == null || !string.Equals(destination.Mail, r.DestinationMail, StringComparison.OrdinalIgnoreCase)
 					|| !store.Devices.TryGetValue(uid, out var device) || device.UserID != source.ID || !device.Verified
-					|| (destination.ID != source.ID && !string.Equals(destination.Mail, source.Mail, StringComparison.OrdinalIgnoreCase)))
+					|| (destination.ID != source.ID && (destination.GalratixID == null || destination.GalratixID != source.GalratixID)))
 					return new SwitchAccountResult(obsarioErrorCode.WsErrAuthAccessDenied, "This account cannot be switched to");
 				var moved = store.DeviceFor(destination.ID, r.DeviceInfo);
 				moved.Verified = true;

@@ -157,7 +157,16 @@ namespace obsario.Server
 						foreach (var table in Seed.Tables)
 						{
 							if (!EntityTypes.TryGetValue(table.Key, out var type))
-								throw new InvalidOperationException("seed.json: no entity has the table " + table.Key);
+							{
+								// A table the schema makes without an entity (AxeValeurs_PaymentMethod...): its columns as the seed names them.
+								foreach (var row in table.Value.OfType<JObject>())
+								{
+									var columns = row.Properties().ToList();
+									db.Execute($"insert into \"{table.Key}\" ({string.Join(", ", columns.Select(c => "\"" + c.Name + "\""))}) values ({string.Join(", ", columns.Select(c => "?"))})",
+										columns.Select(c => ((JValue)c.Value).Value).ToArray());
+								}
+								continue;
+							}
 							var accountColumn = type.GetProperty("AccountID");
 							foreach (var row in table.Value.OfType<JObject>())
 							{
