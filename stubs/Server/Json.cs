@@ -24,11 +24,14 @@ namespace obsario.Server
 		/// <summary>422 with the message the app's clients show ({ "message": ... }).</summary>
 		public static IResult Failure(string message) => Result(new { message }, StatusCodes.Status422UnprocessableEntity);
 
-		public static async Task<IResult> Handle<T>(HttpContext http, Store store, Func<T, object> handler)
+		/// <summary>Reads the body, runs the handler under the store's lock and writes its answer (a request delegate: it writes the response itself).</summary>
+		public static async Task Handle<T>(HttpContext http, Store store, Func<T, object> handler)
 		{
 			var request = await Read<T>(http);
+			IResult result;
 			lock (store.Lock)
-				return Result(handler(request));
+				result = Result(handler(request));
+			await result.ExecuteAsync(http);
 		}
 	}
 }

@@ -207,7 +207,7 @@ namespace obsario.Server
 				UniqueID = Guid.NewGuid().ToString(),
 				Json = StringCompressorService.Compress(JsonConvert.SerializeObject(lines))
 			};
-			foreach (var device in Devices.Values.Where(d => d.UserID == userId && d.InitialDone != null))
+			foreach (var device in Devices.Values.Where(d => d.UserID == userId))
 				device.Pending.Add(package);
 		}
 

@@ -359,10 +359,11 @@ namespace obsario.Server
 			}
 		}
 
-		public static async Task<IResult> withBody(HttpContext http, Store store, Func<ServerUser, JObject, IResult> action)
+		/// <summary>A request delegate: reads the JSON body, runs the action for the signed-in user and writes its answer.</summary>
+		public static async Task withBody(HttpContext http, Store store, Func<ServerUser, JObject, IResult> action)
 		{
 			var body = await Json.Read<JObject>(http) ?? new JObject();
-			return signedIn(http, store, user => action(user, body));
+			await signedIn(http, store, user => action(user, body)).ExecuteAsync(http);
 		}
 
 		/// <summary>A decision of the manager the report waits for, made on the owner's report.</summary>
