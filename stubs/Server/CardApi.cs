@@ -67,6 +67,41 @@ namespace obsario.Server
 			api.MapPost("/card-issuing/my-cards/{id:int}/activate", (HttpContext http, int id) => cards(http, store, (user, db) =>
 				setStatus(store, db, user, id, "Inactive", "Active")));
 
+			// ---- PAN / PIN reveal: the app sends an AES key encrypted with the public key handed out here;
+			// the PAN comes back AES-CBC encrypted (zero IV), the PIN as an ISO 9564 format 4 block.
+			api.MapGet("/card-issuing/my-cards/public-key/{kind}", (HttpContext http, string kind) => cards(http, store, (user, db) =>
+				kind == "pan" || kind == "pin" ? Json.Result(new { PublicKey = Convert.ToBase64String(revealKey.ExportSubjectPublicKeyInfo()) }) : Results.NotFound()));
+
+			api.MapPost("/card-issuing/my-cards/{id:int}/reveal-pan", (HttpContext http, int id) => WebAppApi.withBody(http, store, (user, body) =>
+				reveal(http, store, user, id, body, (secret, card, key) =>
+				{
+					var json = Newtonsoft.Json.JsonConvert.SerializeObject(new
+					{
+						pan = secret.Pan, cvc = secret.Cvc,
+						expiration = new { month = card.ExpirationDate?.ToString("MM"), year = card.ExpirationDate?.ToString("yyyy") }
+					});
+					var bytes = System.Text.Encoding.UTF8.GetBytes(json).ToList();
+					while (bytes.Count % 16 != 0)
+						bytes.Add(0x10);
+					using var aes = Aes.Create();
+					aes.Key = key;
+					return new { IsSuccess = true, EncryptedData = Convert.ToHexString(aes.EncryptCbc(bytes.ToArray(), new byte[16], PaddingMode.None)) };
+				})));
+
+			api.MapPost("/card-issuing/my-cards/{id:int}/reveal-pin", (HttpContext http, int id) => WebAppApi.withBody(http, store, (user, body) =>
+				reveal(http, store, user, id, body, (secret, card, key) =>
+				{
+					using var aes = Aes.Create();
+					aes.Key = key;
+					var token = secret.Pan;
+					var random = Convert.ToHexString(RandomNumberGenerator.GetBytes(8));
+					var plain = Convert.FromHexString(("4" + secret.Pin.Length.ToString("X") + secret.Pin).PadRight(16, 'A') + random);
+					var intermediate = aes.EncryptEcb(plain, PaddingMode.None);
+					var panBlock = Convert.FromHexString(("4" + token).PadRight(32, '0'));
+					var mixed = intermediate.Select((b, i) => (byte)(b ^ panBlock[i])).ToArray();
+					return new { IsSuccess = true, EncryptedPinBlock = Convert.ToHexString(aes.EncryptEcb(mixed, PaddingMode.None)), Token = token };
+				})));
+
 			api.MapPost("/card-issuing/my-cards/{id:int}/check-last-four-number", (HttpContext http, int id) => WebAppApi.withBody(http, store, (user, body) =>
 			{
 				using var db = store.Open(user.ID);
@@ -131,6 +166,31 @@ namespace obsario.Server
 				decide(store, user, body, approve: true)));
 			api.MapPost("/card-issuing/increase-limit-request/refuse-increase-limit-request", (HttpContext http) => WebAppApi.withBody(http, store, (user, body) =>
 				decide(store, user, body, approve: false)));
+		}
+
+		static readonly RSA revealKey = RSA.Create(2048);
+
+		static IResult reveal(HttpContext http, Store store, ServerUser user, int id, JObject body, Func<CardSecret, IssuedCard, byte[], object> answer)
+		{
+			if (user.Mfa && !mfaValid(http, user))
+				return Json.Failure("MFA_REQUIRED");
+			using var db = store.Open(user.ID);
+			var card = own(db, user, id);
+			var secret = store.Seed.Cards.FirstOrDefault(c => c.IssuedCardId == id);
+			if (card == null || secret == null || card.CardExternalId != (string)body["PaymentInstrumentId"])
+				return Json.Result(new { IsSuccess = false, ErrorCode = "CARD_NOT_FOUND" });
+			if (card.Status != "Active")
+				return Json.Result(new { IsSuccess = false, ErrorCode = "CARD_NOT_ACTIVE" });
+			byte[] key;
+			try
+			{
+				key = revealKey.Decrypt(Convert.FromHexString((string)body["EncryptedKey"] ?? ""), RSAEncryptionPadding.Pkcs1);
+			}
+			catch (Exception ex) when (ex is CryptographicException || ex is FormatException)
+			{
+				return Json.Result(new { IsSuccess = false, ErrorCode = "INVALID_KEY" });
+			}
+			return Json.Result(answer(secret, card, key));
 		}
 
 		static IResult sendCode(Store store, ServerUser user, string deviceUid)

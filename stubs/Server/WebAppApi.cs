@@ -382,7 +382,8 @@ namespace obsario.Server
 					var change = lines(db, owner);
 					db.Dispose();
 					store.Change(owner.ID, change);
-					store.Mail("ReportDecision", owner.ID, owner.Mail, $"Report {reportId}: {Workflow.Current(store.Open(owner.ID), reportId).code}");
+					using (var after = store.Open(owner.ID))
+						store.Mail("ReportDecision", owner.ID, owner.Mail, $"Report {reportId}: {Workflow.Current(after, reportId).code}");
 					return Results.Ok();
 				}
 				finally
