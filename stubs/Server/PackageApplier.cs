@@ -41,8 +41,10 @@ namespace obsario.Server
 		static void apply(Store store, SQLiteConnection db, int userId, SyncClientDataModel call, List<Action> followUps)
 		{
 			var args = string.IsNullOrEmpty(call.Parameters) ? new JArray() : JArray.Parse(call.Parameters);
-			var contract = typeof(obsario.Manager.ISyncManager).Assembly.GetType("obsario.Manager.I" + call.ClassName);
-			var method = contract?.GetMethods().FirstOrDefault(m => m.Name == call.MethodName && m.GetParameters().Length == args.Count)
+			// The call's parameter types: from the manager's interface, else from the manager interface that has such a method.
+			var contracts = typeof(obsario.Manager.ISyncManager).Assembly.GetTypes().Where(t => t.IsInterface && t.Namespace == "obsario.Manager")
+				.OrderBy(t => t.Name == "I" + call.ClassName ? 0 : 1);
+			var method = contracts.SelectMany(t => t.GetMethods()).FirstOrDefault(m => m.Name == call.MethodName && m.GetParameters().Length == args.Count)
 				?? throw new InvalidOperationException($"Unknown call {call.ClassName}.{call.MethodName}({args.Count})");
 			var values = method.GetParameters().Select((p, i) => args[i].Type == JTokenType.Null ? null : args[i].ToObject(p.ParameterType)).ToArray();
 
@@ -52,16 +54,26 @@ namespace obsario.Server
 					var reportId = ((ReportIDModel)values[0]).ID;
 					followUps.Add(() => Workflow.Submit(store, userId, reportId));
 					return;
+				// Status changes the app made itself are mirrored here; the app already has them.
 				case "ReportManager.SetNewStatus":
-					var report = (ReportIDModel)values[0];
-					var code = (StatusCode)values[1];
-					followUps.Add(() => store.Change(userId, Workflow.StatusLines(store, userId, report.ID, code, userId, null, null)));
+					run(db, Workflow.StatusLines(db, ((ReportIDModel)values[0]).ID, (StatusCode)values[1], userId, null, null, (string)values[2]));
+					return;
+				case "ReportManager.Recall":
+					var recall = Workflow.StatusLines(db, ((ReportIDModel)values[0]).ID, StatusCode.Draft, userId, null, null, (string)values[3]);
+					recall.Add(Store.Line("update [ExpenseReportValidationSteps] set IsRecallFromUser = 1, CommentRecallFromUser = ? where ExpenseReportID = ? and IsActualStatus = 1", (string)values[1], ((ReportIDModel)values[0]).ID));
+					run(db, recall);
 					return;
 			}
 
 			var deleting = call.MethodName.StartsWith("Delete", StringComparison.Ordinal);
 			foreach (var value in values)
 				write(db, value, deleting);
+		}
+
+		static void run(SQLiteConnection db, List<SqlLine> lines)
+		{
+			foreach (var line in lines)
+				db.Execute(line.Sql, (line.Parameters ?? new List<string>()).Cast<object>().ToArray());
 		}
 
 		/// <summary>Upserts a model (and the models in its lists) as the entity the provider's mapper makes of it; deletes for ID models.</summary>
@@ -152,6 +164,11 @@ namespace obsario.Server
 		public static List<SqlLine> StatusLines(Store store, int ownerId, int reportId, StatusCode code, int byUserId, int? nextValidatorId, string comment)
 		{
 			using var db = store.Open(ownerId);
+			return StatusLines(db, reportId, code, byUserId, nextValidatorId, comment, null);
+		}
+
+		public static List<SqlLine> StatusLines(SQLiteConnection db, int reportId, StatusCode code, int byUserId, int? nextValidatorId, string comment, string stepUniqueId)
+		{
 			var status = db.FindWithQuery<Status>("select * from Status where Code = ?", (int)code)
 				?? throw new InvalidOperationException("No status " + code + " in the seed");
 			var id = Math.Max(db.ExecuteScalar<int>("select coalesce(max(ID), 0) + 1 from ExpenseReportValidationSteps"), ServerIdBase);
@@ -161,7 +178,7 @@ namespace obsario.Server
 				Store.Line("update [ExpenseReportValidationSteps] set IsActualStatus = 0, ValidationDate = coalesce(ValidationDate, ?), ValidationUserID = coalesce(ValidationUserID, ?) where ExpenseReportID = ? and IsActualStatus = 1",
 					now, byUserId, reportId),
 				Store.Line("insert into [ExpenseReportValidationSteps] (ID, UniqueID, CreationDate, CreationUserID, StatusID, IsActualStatus, IsNextStatus, ExpenseReportID, HaveToBeValidatedUserID, CommentFullyRejected, IsFullyRejected, IsNewWorkflow) values (?, ?, ?, ?, ?, 1, 0, ?, ?, ?, ?, 1)",
-					id, Guid.NewGuid().ToString(), now, byUserId, status.ID, reportId, nextValidatorId, comment, code == StatusCode.FullyRejected || code == StatusCode.Rejected),
+					id, string.IsNullOrEmpty(stepUniqueId) ? Guid.NewGuid().ToString() : stepUniqueId, now, byUserId, status.ID, reportId, nextValidatorId, comment, code == StatusCode.FullyRejected || code == StatusCode.Rejected),
 				Store.Line("update [ExpenseReports] set LastModificationDate = ? where ID = ?", now, reportId)
 			};
 		}
