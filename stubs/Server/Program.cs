@@ -18,6 +18,15 @@ namespace obsario.Server
 	{
 		public static void Main(string[] args)
 		{
+			var app = Build(args);
+			app.Start();
+			Console.WriteLine($"Listening on {string.Join(", ", app.Urls)}");
+			app.WaitForShutdown();
+		}
+
+		/// <summary>The server, ready to start; port 0 picks a free one (read it from Urls once started).</summary>
+		public static WebApplication Build(string[] args)
+		{
 			string option(string name) => args.SkipWhile(a => a != name).Skip(1).FirstOrDefault();
 			var port = option("--port") ?? args.FirstOrDefault(a => int.TryParse(a, out _)) ?? Environment.GetEnvironmentVariable("OBSARIO_SERVER_PORT") ?? "5080";
 			var dataDir = option("--data") ?? Environment.GetEnvironmentVariable("OBSARIO_SERVER_DATA") ?? Path.Combine(Path.GetTempPath(), "obsario-server");
@@ -29,7 +38,9 @@ namespace obsario.Server
 			var app = builder.Build();
 
 			var store = new Store(dataDir, seed);
-			obsario.Mobile.Provider.AutoMapper.DefaultMapper.Initialize();
+			Console.WriteLine($"Data: {dataDir}");
+			if (obsario.Mobile.Provider.AutoMapper.DefaultMapper.Mapper == null)
+				obsario.Mobile.Provider.AutoMapper.DefaultMapper.Initialize();
 
 			// The app joins "{Services}\Auth" and "/ValidateUser", which gives "services//Auth/ValidateUser".
 			app.Use((context, next) =>
@@ -45,8 +56,7 @@ namespace obsario.Server
 			CardApi.Map(app, store);
 			OidcProvider.Map(app, store);
 
-			Console.WriteLine($"Listening on http://127.0.0.1:{port} (data: {dataDir})");
-			app.Run();
+			return app;
 		}
 	}
 }
