@@ -55,6 +55,7 @@ namespace obsario.Server
 			WebAppApi.Map(app, store);
 			CardApi.Map(app, store);
 			OidcProvider.Map(app, store);
+			AccountService.Map(app, store);
 
 			return app;
 		}
