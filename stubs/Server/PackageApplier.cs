@@ -105,7 +105,7 @@ namespace obsario.Server
 				db.Execute($"delete from \"{mapping.TableName}\" where \"{mapping.PK.Name}\" = ?", mapping.PK.GetValue(entity));
 				return;
 			}
-			db.InsertOrReplace(entity, entity.GetType());
+			Store.Write(db, entity, true);
 			foreach (var property in type.GetProperties().Where(p => p.PropertyType != typeof(string) && typeof(IEnumerable).IsAssignableFrom(p.PropertyType) && p.GetIndexParameters().Length == 0))
 				write(db, property.GetValue(value), false);
 		}

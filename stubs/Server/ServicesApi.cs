@@ -14,6 +14,7 @@ using Newtonsoft.Json;
 using obsario.Exceptions;
 using obsario.Mobile.Provider.DbEntities;
 using obsario.Model;
+using StatusCodes = Microsoft.AspNetCore.Http.StatusCodes;
 using obsario.Model.Models;
 using obsario.WebServices;
 using SQLite;

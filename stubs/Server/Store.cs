@@ -173,7 +173,7 @@ namespace obsario.Server
 								var entity = row.ToObject(type);
 								if (accountColumn != null && row["AccountID"] != null && Convert.ToInt32(accountColumn.GetValue(entity)) != user.AccountID)
 									continue;
-								db.Insert(entity, type);
+								Write(db, entity, false);
 							}
 						}
 					});
@@ -181,6 +181,19 @@ namespace obsario.Server
 				File.Move(temp, path);
 			}
 			return new SQLiteConnection(path, false);
+		}
+
+		/// <summary>
+		/// Writes an entity into its table, with the columns the table has: Entities_User and
+		/// Entities_Company keep only what a user or company adds to its Entities row.
+		/// </summary>
+		public static void Write(SQLiteConnection db, object entity, bool replace)
+		{
+			var mapping = db.GetMapping(entity.GetType());
+			var existing = new HashSet<string>(db.GetTableInfo(mapping.TableName).Select(c => c.Name), StringComparer.OrdinalIgnoreCase);
+			var columns = mapping.Columns.Where(c => existing.Contains(c.Name)).ToList();
+			db.Execute($"insert {(replace ? "or replace " : "")}into \"{mapping.TableName}\" ({string.Join(", ", columns.Select(c => "\"" + c.Name + "\""))}) values ({string.Join(", ", columns.Select(c => "?"))})",
+				columns.Select(c => c.GetValue(entity)).ToArray());
 		}
 
 		/// <summary>The users whose databases hold the account's data (the account's users).</summary>
