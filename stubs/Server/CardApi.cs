@@ -116,7 +116,7 @@ namespace obsario.Server
 				if (card == null)
 					return Json.Result(new { success = false });
 				var configuration = configurationOf(db, card);
-				var id = Math.Max(db.ExecuteScalar<int>("select coalesce(max(Id), 0) + 1 from IssuedCardLimitIncreaseRequests"), 1000000);
+				var id = Store.ServerId(db, "IssuedCardLimitIncreaseRequests", "Id");
 				var line = Store.Line("insert into [IssuedCardLimitIncreaseRequests] (Id, Comment, Status, RequestDate, DailyLimit, WeeklyLimit, MonthlyLimit, PerTransactionLimit, CardHolderID, IssuedCardId, DailyLimitInit, WeeklyLimitInit, MonthlyLimitInit, PerTransactionLimitInit) values (?, ?, 'Pending', ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
 					id, (string)body["Comment"], DateTime.Now, (decimal?)body["DailyLimit"], (decimal?)body["WeeklyLimit"], (decimal?)body["MonthlyLimit"], (decimal?)body["PerTransactionLimit"],
 					user.ID, card.Id, configuration?.DailyLimit, configuration?.WeeklyLimit, configuration?.MonthlyLimit, configuration?.PerTransactionLimit);

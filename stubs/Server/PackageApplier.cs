@@ -52,14 +52,15 @@ namespace obsario.Server
 			{
 				case "ReportManager.Submit":
 					var reportId = ((ReportIDModel)values[0]).ID;
+					run(db, Workflow.SubmittedLines(db, reportId));
 					followUps.Add(() => Workflow.Submit(store, userId, reportId));
 					return;
 				// Status changes the app made itself are mirrored here; the app already has them.
 				case "ReportManager.SetNewStatus":
-					run(db, Workflow.StatusLines(db, ((ReportIDModel)values[0]).ID, (StatusCode)values[1], userId, null, null, (string)values[2]));
+					run(db, Workflow.StatusLines(db, ((ReportIDModel)values[0]).ID, (StatusCode)values[1], userId, null, null, (string)values[2] ?? string.Empty));
 					return;
 				case "ReportManager.Recall":
-					var recall = Workflow.StatusLines(db, ((ReportIDModel)values[0]).ID, StatusCode.Draft, userId, null, null, (string)values[3]);
+					var recall = Workflow.StatusLines(db, ((ReportIDModel)values[0]).ID, StatusCode.Draft, userId, null, null, (string)values[3] ?? string.Empty);
 					recall.Add(Store.Line("update [ExpenseReportValidationSteps] set IsRecallFromUser = 1, CommentRecallFromUser = ? where ExpenseReportID = ? and IsActualStatus = 1", (string)values[1], ((ReportIDModel)values[0]).ID));
 					run(db, recall);
 					return;
@@ -67,7 +68,7 @@ namespace obsario.Server
 
 			var deleting = call.MethodName.StartsWith("Delete", StringComparison.Ordinal);
 			foreach (var value in values)
-				write(db, value, deleting);
+				write(db, value, deleting, null, 0);
 		}
 
 		static void run(SQLiteConnection db, List<SqlLine> lines)
@@ -76,15 +77,20 @@ namespace obsario.Server
 				db.Execute(line.Sql, (line.Parameters ?? new List<string>()).Cast<object>().ToArray());
 		}
 
-		/// <summary>Upserts a model (and the models in its lists) as the entity the provider's mapper makes of it; deletes for ID models.</summary>
-		static void write(SQLiteConnection db, object value, bool deleting)
+		/// <summary>
+		/// Upserts a model (and the models in its lists) as the entity the provider's mapper makes of
+		/// it; deletes for ID models. The app logs a call before its provider gives a new row its ID,
+		/// so a row without one gets the ID the app gave it: the next of its table (or the one its
+		/// UniqueID already has here), and the rows in its lists point to it.
+		/// </summary>
+		static void write(SQLiteConnection db, object value, bool deleting, string parentName, long parentId)
 		{
 			if (value == null || value is string || value.GetType().IsPrimitive || value is decimal || value is DateTime || value.GetType().IsEnum)
 				return;
 			if (value is IEnumerable list)
 			{
 				foreach (var item in list)
-					write(db, item, deleting);
+					write(db, item, deleting, parentName, parentId);
 				return;
 			}
 
@@ -95,19 +101,38 @@ namespace obsario.Server
 				return;
 			}
 
+			var parentKey = parentName == null ? null : type.GetProperty(parentName + "ID");
+			if (parentKey != null && Convert.ToInt64(parentKey.GetValue(value) ?? 0L) == 0)
+				parentKey.SetValue(value, Convert.ChangeType(parentId, Nullable.GetUnderlyingType(parentKey.PropertyType) ?? parentKey.PropertyType));
+
 			var mapper = mapperTo(type);
 			if (mapper == null)
 				return;
 			var entity = mapper.Invoke(DefaultMapper.Mapper, new[] { value });
+			var mapping = db.GetMapping(entity.GetType());
+			// Rows without a key (parameter lists) are the app's own business: they would only pile up here.
+			if (mapping.PK == null)
+				return;
 			if (deleting)
 			{
-				var mapping = db.GetMapping(entity.GetType());
 				db.Execute($"delete from \"{mapping.TableName}\" where \"{mapping.PK.Name}\" = ?", mapping.PK.GetValue(entity));
 				return;
 			}
+
+			var key = mapping.PK.GetValue(entity);
+			if ((key is int || key is long) && Convert.ToInt64(key) == 0)
+			{
+				var unique = mapping.FindColumnWithPropertyName("UniqueID")?.GetValue(entity) as string;
+				var id = unique == null ? 0 : db.ExecuteScalar<long>($"select coalesce(max(\"{mapping.PK.Name}\"), 0) from \"{mapping.TableName}\" where UniqueID = ?", unique);
+				if (id == 0)
+					id = db.ExecuteScalar<long>($"select coalesce(max(\"{mapping.PK.Name}\"), 0) + 1 from \"{mapping.TableName}\"");
+				mapping.PK.SetValue(entity, Convert.ChangeType(id, key.GetType()));
+				type.GetProperty(mapping.PK.PropertyName)?.SetValue(value, Convert.ChangeType(id, key.GetType()));
+				key = id;
+			}
 			Store.Write(db, entity, true);
 			foreach (var property in type.GetProperties().Where(p => p.PropertyType != typeof(string) && typeof(IEnumerable).IsAssignableFrom(p.PropertyType) && p.GetIndexParameters().Length == 0))
-				write(db, property.GetValue(value), false);
+				write(db, property.GetValue(value), false, entity.GetType().Name, Convert.ToInt64(key));
 		}
 
 		static readonly Dictionary<string, string> idModelTables = new Dictionary<string, string>
@@ -147,14 +172,20 @@ namespace obsario.Server
 	/// <summary>The approval workflow the server runs on reports: the status is the report's current validation step.</summary>
 	public static class Workflow
 	{
-		const int ServerIdBase = 1000000;
-
 		/// <summary>A submitted report waits for the owner's manager; without one it is approved at once.</summary>
 		public static void Submit(Store store, int userId, int reportId)
 		{
 			var user = store.User(userId);
 			var code = user.ManagerID != null ? StatusCode.Waiting : StatusCode.Approved;
 			store.Change(userId, StatusLines(store, userId, reportId, code, userId, user.ManagerID, null));
+		}
+
+		/// <summary>What the app's Submit did on its side: the current step now has the Submitted status.</summary>
+		public static List<SqlLine> SubmittedLines(SQLiteConnection db, int reportId)
+		{
+			var status = db.FindWithQuery<Status>("select * from Status where Code = ?", (int)StatusCode.Submitted)
+				?? throw new InvalidOperationException("No status Submitted in the seed");
+			return new List<SqlLine> { Store.Line("update [ExpenseReportValidationSteps] set StatusID = ? where ExpenseReportID = ? and IsActualStatus = 1", status.ID, reportId) };
 		}
 
 		/// <summary>
@@ -167,11 +198,13 @@ namespace obsario.Server
 			return StatusLines(db, reportId, code, byUserId, nextValidatorId, comment, null);
 		}
 
+		/// <param name="stepUniqueId">Given when the app made the step: it then has the ID the app gave it (the highest + 1).</param>
 		public static List<SqlLine> StatusLines(SQLiteConnection db, int reportId, StatusCode code, int byUserId, int? nextValidatorId, string comment, string stepUniqueId)
 		{
 			var status = db.FindWithQuery<Status>("select * from Status where Code = ?", (int)code)
 				?? throw new InvalidOperationException("No status " + code + " in the seed");
-			var id = Math.Max(db.ExecuteScalar<int>("select coalesce(max(ID), 0) + 1 from ExpenseReportValidationSteps"), ServerIdBase);
+			var id = stepUniqueId == null ? Store.ServerId(db, "ExpenseReportValidationSteps")
+				: db.ExecuteScalar<int>("select coalesce(max(ID), 0) + 1 from ExpenseReportValidationSteps");
 			var now = DateTime.Now;
 			return new List<SqlLine>
 			{

@@ -224,6 +224,13 @@ namespace obsario.Server
 				device.Pending.Add(package);
 		}
 
+		/// <summary>
+		/// An ID for a row the server adds: counting down from -1, so it never meets the IDs the app
+		/// allocates (the highest one + 1) in the same table.
+		/// </summary>
+		public static int ServerId(SQLiteConnection db, string table, string key = "ID") =>
+			db.ExecuteScalar<int>($"select min(coalesce(min(\"{key}\"), 0), 0) - 1 from \"{table}\"");
+
 		public static SqlLine Line(string sql, params object[] parameters) => new SqlLine
 		{
 			Sql = sql,

@@ -241,7 +241,7 @@ namespace obsario.Server
 						amount, (long?)request["DeviseID"] ?? 0, (string)request["RequestComment"], (DateTime?)request["Deleted"], id));
 				else
 					lines.Add(Store.Line("insert into [AdvancePaymentRequests] (ID, UniqueID, RequestDate, RequestUserID, AmountRequested, DeviseID, RequestComment, ExpenseReportID) values (?, ?, ?, ?, ?, ?, ?, ?)",
-						Math.Max(db.ExecuteScalar<int>("select coalesce(max(ID), 0) + 1 from AdvancePaymentRequests"), 1000000), (string)request["UniqueID"] ?? Guid.NewGuid().ToString(),
+						Store.ServerId(db, "AdvancePaymentRequests"), (string)request["UniqueID"] ?? Guid.NewGuid().ToString(),
 						DateTime.Now, user.ID, amount, (long?)request["DeviseID"] ?? 0, (string)request["RequestComment"], reportId));
 				db.Dispose();
 				store.Change(user.ID, lines);
@@ -306,11 +306,11 @@ namespace obsario.Server
 					if (db.Find<Expense>(expenseId.Value) == null) { db.Dispose(); continue; }
 					var conversation = db.FindWithQuery<InternalMailConversation>("select * from InternalMailConversations where ExpenseID = ? and Deleted is null", expenseId.Value);
 					var lines = new List<obsario.Sync.SqlLine>();
-					var conversationId = conversation?.ID ?? Math.Max(db.ExecuteScalar<int>("select coalesce(max(ID), 0) + 1 from InternalMailConversations"), 1000000);
+					var conversationId = conversation?.ID ?? Store.ServerId(db, "InternalMailConversations");
 					if (conversation == null)
 						lines.Add(Store.Line("insert into [InternalMailConversations] (ID, UniqueID, ExpenseID, CreationUserID, CreationDate, CreationReportValidationStepID, Status) values (?, ?, ?, ?, ?, ?, 'Open')",
 							conversationId, Guid.NewGuid().ToString(), expenseId, user.ID, DateTime.Now, (int?)message["CurrentReportStepID"] ?? 0));
-					var messageId = Math.Max(db.ExecuteScalar<int>("select coalesce(max(ID), 0) + 1 from InternalMailMessages"), 1000000);
+					var messageId = Store.ServerId(db, "InternalMailMessages");
 					var now = DateTime.Now;
 					lines.Add(Store.Line("insert into [InternalMailMessages] (ID, InternalMailConversationID, CreationDate, Message, UniqueID, CreationUserID, RealUserID) values (?, ?, ?, ?, ?, ?, ?)",
 						messageId, conversationId, now, text, (string)message["UniqueID"] ?? Guid.NewGuid().ToString(), user.ID, (int?)message["RealUserID"]));
