@@ -57,8 +57,9 @@ namespace obsario.Server
 				own(db, user, id) is IssuedCard c ? Json.Result(limits(db, c)) : Results.NotFound()));
 
 			api.MapGet("/card-issuing/my-cards/balance-accounts/balance", (HttpContext http) => cards(http, store, (user, db) =>
+				// What is left of the month's limits on the balance account's cards.
 				Json.Result(db.Query<IssuedCard>("select * from IssuedCards where CardHolderId = ?", user.ID).GroupBy(c => c.BalanceAccountId)
-					.Select(g => new { BalanceAccountId = g.Key, Balance = g.Sum(c => limits(db, c)["MonthlyLimit"].Value<decimal>() - limits(db, c)["MonthlyUsed"].Value<decimal>()) }).ToList())));
+					.Select(g => new { Id = g.Key, Balance = g.Select(c => limits(db, c)).Sum(l => l["MonthlyLimit"].Value<decimal>() - l["MonthlyUsed"].Value<decimal>()) }).ToList())));
 
 			api.MapPost("/card-issuing/my-cards/{id:int}/suspend", (HttpContext http, int id) => cards(http, store, (user, db) =>
 				setStatus(store, db, user, id, "Active", "Suspended")));
@@ -130,6 +131,7 @@ namespace obsario.Server
 			api.MapGet("/card-issuing/increase-limit-request/for-manager", (HttpContext http) => WebAppApi.signedIn(http, store, user =>
 			{
 				var statuses = http.Request.Query["statuses"].ToArray();
+				// The newest first unless sortReverse says otherwise.
 				var items = new List<JObject>();
 				foreach (var holder in store.AccountUsers(user.AccountID).Where(u => u.ManagerID == user.ID))
 					using (var db = store.Open(holder.ID))
@@ -137,11 +139,10 @@ namespace obsario.Server
 							if (statuses.Length == 0 || statuses.Contains(r.Status))
 								items.Add(new JObject
 								{
-									["Id"] = r.Id, ["IssuedCardId"] = r.IssuedCardId, ["Status"] = r.Status, ["RequestDate"] = r.RequestDate, ["Comment"] = r.Comment,
-									["CardHolderId"] = holder.ID, ["CardHolderFirstName"] = holder.FirstName, ["CardHolderLastName"] = holder.LastName,
-									["MonthlyLimit"] = r.MonthlyLimit, ["WeeklyLimit"] = r.WeeklyLimit, ["DailyLimit"] = r.DailyLimit, ["PerTransactionLimit"] = r.PerTransactionLimit
+									["Id"] = r.Id, ["Status"] = r.Status, ["RequestDate"] = r.RequestDate, ["CardHolderFirstName"] = holder.FirstName,
+									["CardHolderLastName"] = holder.LastName, ["CardHolderEmail"] = holder.Mail, ["LastFour"] = db.Find<IssuedCard>(r.IssuedCardId)?.LastFour ?? ""
 								});
-				var sorted = items.OrderBy(i => (DateTime)i["RequestDate"]).ToList();
+				var sorted = items.OrderByDescending(i => (DateTime)i["RequestDate"]).ToList();
 				if (http.Request.Query["sortReverse"] == "True")
 					sorted.Reverse();
 				return Json.Result(sorted);
@@ -155,10 +156,12 @@ namespace obsario.Server
 				using (db)
 					return Json.Result(new JObject
 					{
-						["Id"] = request.Id, ["IssuedCardId"] = request.IssuedCardId, ["Status"] = request.Status, ["Comment"] = request.Comment,
-						["CardHolderFirstName"] = holder.FirstName, ["CardHolderLastName"] = holder.LastName,
-						["Current"] = new JObject { ["DailyLimit"] = request.DailyLimitInit, ["WeeklyLimit"] = request.WeeklyLimitInit, ["MonthlyLimit"] = request.MonthlyLimitInit, ["PerTransactionLimit"] = request.PerTransactionLimitInit },
-						["Requested"] = new JObject { ["DailyLimit"] = request.DailyLimit, ["WeeklyLimit"] = request.WeeklyLimit, ["MonthlyLimit"] = request.MonthlyLimit, ["PerTransactionLimit"] = request.PerTransactionLimit }
+						["Id"] = request.Id, ["IssuedCardId"] = request.IssuedCardId, ["Status"] = request.Status, ["Comment"] = request.Comment, ["RefusedComment"] = request.RefusedComment,
+						["DailyLimitInit"] = request.DailyLimitInit, ["DailyLimitRequested"] = request.DailyLimit, ["DailyLimitValidated"] = request.DailyLimitValidated,
+						["WeeklyLimitInit"] = request.WeeklyLimitInit, ["WeeklyLimitRequested"] = request.WeeklyLimit, ["WeeklyLimitValidated"] = request.WeeklyLimitValidated,
+						["MonthlyLimitInit"] = request.MonthlyLimitInit, ["MonthlyLimitRequested"] = request.MonthlyLimit, ["MonthlyLimitValidated"] = request.MonthlyLimitValidated,
+						["PerTransactionLimitInit"] = request.PerTransactionLimitInit, ["PerTransactionLimitRequested"] = request.PerTransactionLimit, ["PerTransactionLimitValidated"] = request.PerTransactionLimitValidated,
+						["Sigle"] = db.Find<Devise>(db.FindWithQuery<User>("select * from Entities_User where ID = ?", holder.ID)?.DeviseID ?? 0)?.Sigle
 					});
 			}));
 
@@ -235,17 +238,28 @@ namespace obsario.Server
 			return Json.Result(new { IssuedCardId = id, IsSuccess = true });
 		}
 
+		/// <summary>The card as the list (IssuedCardListDetail) and the card screen (IssuedCardDetail) read it.</summary>
 		static JObject detail(SQLiteConnection db, IssuedCard c)
 		{
 			var holder = db.FindWithQuery<User>("select * from Entities_User where ID = ?", c.CardHolderId);
+			var modifiedBy = c.StatusModifiedById == null ? null : db.FindWithQuery<User>("select * from Entities_User where ID = ?", c.StatusModifiedById);
+			var configuration = configurationOf(db, c);
+			var paymentMethod = c.PaymentMethodId == null ? null : db.Find<AxeValeur>(c.PaymentMethodId.Value);
 			return new JObject
 			{
-				["Id"] = c.Id, ["PaymentInstrumentId"] = c.CardExternalId, ["BalanceAccountId"] = c.BalanceAccountId, ["Type"] = c.CardType, ["Status"] = c.Status,
-				["NumberRaw"] = c.LastFourNumber, ["ExpireOn"] = c.ExpirationDate, ["LastTransactionOn"] = c.LastTransaction,
-				["CardHolderFirstName"] = holder?.FirstName, ["CardHolderLastName"] = holder?.LastName, ["IsLocked"] = c.IsLocked,
-				["AuthenticationConfigured"] = c.AuthenticationConfigured, ["CanSuspend"] = c.Status == "Active", ["CanReactivate"] = c.Status == "Suspended",
-				["CanFirstActivate"] = c.Status == "Inactive", ["CanRevealPan"] = c.Status == "Active", ["CanRevealPin"] = c.Status == "Active",
-				["PaymentMethodId"] = c.PaymentMethodId, ["Limits"] = limits(db, c)
+				["Id"] = c.Id, ["PaymentInstrumentId"] = c.CardExternalId, ["ExternalId"] = c.CardExternalId, ["BalanceAccountId"] = c.BalanceAccountId,
+				["Type"] = c.CardType, ["Status"] = c.Status, ["StatusReason"] = c.StatusReason, ["NumberRaw"] = c.LastFourNumber, ["LastFour"] = c.LastFour ?? "",
+				["CreatedOn"] = c.CreatedOn, ["ExpireOn"] = c.ExpirationDate, ["LastTransactionOn"] = c.LastTransaction,
+				["CardHolderFirstName"] = holder?.FirstName, ["CardHolderLastName"] = holder?.LastName, ["CardHolderEmail"] = holder?.Mail, ["CardHolderAvatarId"] = holder?.AvatarID,
+				["StatusModifiedByFirstName"] = modifiedBy?.FirstName, ["StatusModifiedByLastName"] = modifiedBy?.LastName,
+				["IsLocked"] = c.IsLocked, ["AuthenticationConfigured"] = c.AuthenticationConfigured, ["IsConfigured"] = c.AuthenticationConfigured == true,
+				["CanSuspend"] = c.Status == "Active", ["CanReactivate"] = c.Status == "Suspended", ["CanFirstActivate"] = c.Status == "Inactive",
+				["CanRevealPan"] = c.Status == "Active", ["CanRevealPin"] = c.Status == "Active", ["CanBeConfiguredWithActivation"] = c.Status == "Inactive",
+				["AllowInternet"] = configuration?.AllowInternet ?? false, ["AllowForeignCurrency"] = configuration?.AllowForeignCurrency ?? false,
+				["AllowWithdrawal"] = configuration?.AllowWithdrawal ?? false, ["AllowChangeLimit"] = configuration?.AllowChangeLimit ?? false,
+				["CurrencySymbol"] = db.Find<Devise>(holder?.DeviseID ?? 0)?.Sigle, ["PaymentMethodId"] = c.PaymentMethodId, ["PaymentMethodID"] = c.PaymentMethodId,
+				["PaymentMethodName"] = paymentMethod?.TradCode, ["TrackingNumber"] = c.TrackingNumber, ["ShippingMethod"] = c.ShippingMethod, ["ShippingDate"] = c.ShippingDate,
+				["Limits"] = limits(db, c)
 			};
 		}
 

@@ -248,39 +248,67 @@ namespace obsario.Server
 				return Results.Ok();
 			}));
 
-			// ---- axe values: the children of the given parent values.
+			// ---- axe values: under the first parent value (by code), its children ("exercises") and their children ("missions").
 			app.MapPost("/api/axevaleur/getAxeValuesFilter", (HttpContext http) => withBody(http, store, (user, body) =>
 			{
 				var parents = body["query"]?.ToObject<List<string>>() ?? new List<string>();
 				using var db = store.Open(user.ID);
 				var values = db.Query<AxeValeur>("select * from AxeValeurs where Deleted is null").ToList();
-				var parentIds = values.Where(v => parents.Contains(v.UniqueID) || parents.Contains(v.ID.ToString())).Select(v => v.ID).ToHashSet();
-				var children = values.Where(v => v.ParentAxeValeurID != null && parentIds.Contains(v.ParentAxeValeurID.Value)).ToList();
+				var root = values.FirstOrDefault(v => v.Code == parents.FirstOrDefault());
+				List<AxeValeur> childrenOf(AxeValeur parent) => values.Where(v => v.ParentAxeValeurID == parent.ID).OrderBy(v => v.Code).ToList();
+				var exercises = root == null ? new List<AxeValeur>() : childrenOf(root);
 				return Json.Result(new JObject
 				{
-					["AxeValues"] = JArray.FromObject(children.Select(v => toModel(v))),
-					["AxeValeurIDs"] = JArray.FromObject(children.Select(v => v.ID))
+					["Exercises"] = new JArray(exercises.Select(e => new JObject
+					{
+						["Code"] = e.Code,
+						["Missions"] = new JArray(childrenOf(e).Select(m => m.Code)),
+						["SpecificLabels"] = new JArray(childrenOf(e).Select(m => new JObject { ["Code"] = m.Code, ["Label"] = m.TradCode }))
+					}))
 				});
 			}));
 
 			// ---- internal mail
+			// Each expense with a conversation the user takes part in (as owner or manager), latest message first.
 			app.MapGet("/api/internalmail/conversations/recent", (HttpContext http) => signedIn(http, store, user =>
 			{
-				var result = new List<JObject>();
+				var result = new List<(DateTime date, JObject item)>();
 				foreach (var owner in store.AccountUsers(user.AccountID).Where(o => o.ID == user.ID || o.ManagerID == user.ID))
 					using (var db = store.Open(owner.ID))
-						foreach (var c in db.Query<InternalMailConversation>("select * from InternalMailConversations where Deleted is null order by CreationDate desc"))
+						foreach (var group in db.Query<InternalMailConversation>("select * from InternalMailConversations where Deleted is null").GroupBy(c => c.ExpenseID))
 						{
-							var last = db.FindWithQuery<InternalMailMessage>("select * from InternalMailMessages where InternalMailConversationID = ? and Deleted is null order by CreationDate desc", c.ID);
-							var expense = db.Find<Expense>(c.ExpenseID);
-							result.Add(new JObject
+							var expense = db.Find<Expense>(group.Key);
+							if (expense == null)
+								continue;
+							var category = expense.ExpenseCategoryID == null ? null : db.Find<ExpenseCategory>(expense.ExpenseCategoryID.Value);
+							var report = expense.ExpenseReportID == null ? null : db.Find<ExpenseReport>(expense.ExpenseReportID.Value);
+							var conversations = group.Select(c =>
 							{
-								["ConversationID"] = c.ID, ["ID"] = c.ID, ["ExpenseID"] = c.ExpenseID, ["Status"] = c.Status,
-								["ExpenseDescription"] = expense?.Description, ["ExpenseAmount"] = expense?.AmountTTC,
-								["LastMessage"] = last?.Message, ["LastMessageDate"] = last?.CreationDate, ["CreationDate"] = c.CreationDate
-							});
+								var messages = db.Query<InternalMailMessage>("select * from InternalMailMessages where InternalMailConversationID = ? and Deleted is null order by CreationDate", c.ID);
+								var participants = messages.Select(m => m.CreationUserID).Append(c.CreationUserID).Distinct().Select(id => mailUser(store, id)).ToList();
+								var last = messages.LastOrDefault();
+								return (date: last?.CreationDate ?? c.CreationDate, item: new JObject
+								{
+									["ID"] = c.ID, ["Status"] = c.Status, ["ClosureDate"] = c.ClosureDate, ["Author"] = mailUser(store, c.CreationUserID),
+									["AllParticipants"] = new JArray(participants), ["ParticipantsDescription"] = string.Join(", ", participants.Select(p => $"{p["FirstName"]} {p["LastName"]}")),
+									["LastParticipant"] = last == null ? null : mailUser(store, last.CreationUserID),
+									["LastMessage"] = last == null ? null : messageModel(store, last, (int)expense.ID),
+									["ClosureUser"] = c.ClosureUserID == null ? null : mailUser(store, c.ClosureUserID.Value)
+								});
+							}).OrderByDescending(c => c.date).ToList();
+							result.Add((conversations.First().date, new JObject
+							{
+								["Expense"] = new JObject
+								{
+									["ID"] = expense.ID, ["Reference"] = expense.Reference, ["Description"] = expense.Description, ["FullDescription"] = expense.Description,
+									["CategoryTradCode"] = category?.TradCode, ["IconGlyph"] = category?.IconGlyph, ["IconBgColor"] = category?.IconBgColor, ["IconTextColor"] = category?.IconTextColor,
+									["ReportNumber"] = report?.ReportNumber, ["ReportName"] = report?.Name,
+									["ReportTypeTradCode"] = report == null ? null : db.Find<ExpenseReportType>(report.ExpenseReportTypeID)?.TradCode
+								},
+								["Conversations"] = new JArray(conversations.Select(c => c.item))
+							}));
 						}
-				return Json.Result(result.OrderByDescending(c => (DateTime?)c["LastMessageDate"] ?? (DateTime)c["CreationDate"]).ToList());
+				return Json.Result(result.OrderByDescending(r => r.date).Select(r => r.item).ToList());
 			}));
 
 			app.MapGet("/api/internalmail/conversations/{id:int}/messages", (HttpContext http, int id) => signedIn(http, store, user =>
@@ -470,11 +498,17 @@ namespace obsario.Server
 
 		static JObject messageModel(Store store, InternalMailMessage m, int expenseId)
 		{
-			var sender = store.User(m.CreationUserID);
 			var model = JObject.FromObject(m);
 			model["ExpenseID"] = expenseId;
-			model["Sender"] = sender == null ? null : new JObject { ["ID"] = sender.ID, ["FirstName"] = sender.FirstName, ["LastName"] = sender.LastName, ["Mail"] = sender.Mail };
+			model["Sender"] = mailUser(store, m.CreationUserID);
+			model["RealSender"] = m.RealUserID == null ? null : mailUser(store, m.RealUserID.Value);
 			return model;
+		}
+
+		static JObject mailUser(Store store, int userId)
+		{
+			var user = store.User(userId);
+			return user == null ? null : new JObject { ["ID"] = user.ID, ["FirstName"] = user.FirstName, ["LastName"] = user.LastName, ["Mail"] = user.Mail, ["IsMentionable"] = true };
 		}
 
 		/// <summary>The entity as the provider's mapper turns it into its model (MapTo{Entity}Model).</summary>
