@@ -79,7 +79,15 @@ namespace obsario.Server
 			}));
 
 			services.MapPost("/Auth/Register", (HttpContext http) => Json.Handle<RegisterRequest>(http, store, r =>
-				new ValidateUserResult().SetError(obsarioErrorCode.WsErrAuthAccessDenied, "Accounts are not created on this server")));
+			{
+				if (string.IsNullOrWhiteSpace(r?.Mail) || !r.Mail.Contains('@') || string.IsNullOrEmpty(r.Password))
+					return new ValidateUserResult().SetError(obsarioErrorCode.WsErrAuthAccessDenied, "A mail and a password are needed");
+				if (store.UserByMail(r.Mail) != null)
+					return new ValidateUserResult().SetError(obsarioErrorCode.WsErrAuthAccessDenied, "This mail already has an account");
+				var user = store.Register(r.Mail.Trim(), r.Password, r.Culture, string.IsNullOrWhiteSpace(r.CompanyName) ? r.Mail.Trim() : r.CompanyName, r.CountryID, r.DeviseID, r.AccountType);
+				store.DeviceFor(user.ID, r.DeviceInfo).Verified = true;
+				return new ValidateUserResult { UserID = user.ID, GalratixID = user.GalratixID };
+			}));
 
 			services.MapPost("/Auth/RefreshFcmToken", (HttpContext http) => Json.Handle<AuthRequest>(http, store, r =>
 			{

@@ -33,6 +33,8 @@ namespace obsario.Server
 		public bool Mfa { get; set; }
 		public bool Sso { get; set; }
 		public string PairingToken { get; set; }
+		/// <summary>The account a registration copies.</summary>
+		public bool Template { get; set; }
 	}
 
 	/// <summary>The seed's server-side secrets of a card: what the reveal calls hand out, encrypted.</summary>
@@ -112,21 +114,91 @@ namespace obsario.Server
 				.ToDictionary(g => g.Key, g => g.OrderBy(t => g.Count(o => o != t && t.IsSubclassOf(o))).First(), StringComparer.OrdinalIgnoreCase);
 
 			var entities = rows("Entities").ToDictionary(r => (int)r["ID"]);
-			Users = rows("Entities_User").Select(u =>
-			{
-				var id = (int)u["ID"];
-				var signIn = Seed.SignIn.FirstOrDefault(s => s.ID == id) ?? new ServerUser();
-				signIn.ID = id;
-				signIn.Mail = (string)u["Mail"];
-				signIn.AccountID = entities.TryGetValue(id, out var e) ? (int)e["AccountID"] : (int?)u["AccountID"] ?? 0;
-				signIn.CompanyID = (int?)u["CompanyID"];
-				signIn.ManagerID = (int?)u["ManagerID"];
-				signIn.Culture = (string)u["Culture"] ?? "en-US";
-				signIn.FirstName = (string)u["FirstName"];
-				signIn.LastName = (string)u["LastName"];
-				signIn.GalratixID = (Guid?)u["GalratixID"];
-				return signIn;
-			}).ToList();
+			Users = rows("Entities_User").Select(u => userOf(u, entities)).ToList();
+		}
+
+		ServerUser userOf(JObject u, Dictionary<int, JObject> entities)
+		{
+			var id = (int)u["ID"];
+			var signIn = Seed.SignIn.FirstOrDefault(s => s.ID == id) ?? new ServerUser();
+			signIn.ID = id;
+			signIn.Mail = (string)u["Mail"];
+			signIn.AccountID = entities.TryGetValue(id, out var e) ? (int)e["AccountID"] : (int?)u["AccountID"] ?? 0;
+			signIn.CompanyID = (int?)u["CompanyID"];
+			signIn.ManagerID = (int?)u["ManagerID"];
+			signIn.Culture = (string)u["Culture"] ?? "en-US";
+			signIn.FirstName = (string)u["FirstName"];
+			signIn.LastName = (string)u["LastName"];
+			signIn.GalratixID = (Guid?)u["GalratixID"];
+			return signIn;
+		}
+
+		/// <summary>The account a seed row belongs to: its AccountID (an account's own ID), or for Entities_User/_Company the one of its Entities row; null for rows every account shares.</summary>
+		int? accountOf(string table, JObject row)
+		{
+			if (row["AccountID"] != null)
+				return (int)row["AccountID"];
+			if (string.Equals(table, "Accounts", StringComparison.OrdinalIgnoreCase))
+				return (int)row["ID"];
+			if (table.StartsWith("Entities_", StringComparison.OrdinalIgnoreCase))
+				return (int?)rows("Entities").FirstOrDefault(e => (int)e["ID"] == (int)row["ID"])?["AccountID"];
+			return null;
+		}
+
+		/// <summary>
+		/// A new account (Auth/Register): the rows of the seed's template account (the one the
+		/// "Template" sign-in names) copied under a new account ID, a company and its first user.
+		/// Later databases of that user are made from them like any seed row.
+		/// </summary>
+		public ServerUser Register(string mail, string password, string culture, string companyName, int countryId, long deviseId, string accountType)
+		{
+			var template = User(Seed.SignIn.First(s => s.Template).ID);
+			var entities = rows("Entities").ToList();
+			var accountId = rows("Accounts").Max(a => (int)a["ID"]) + 1;
+			var companyId = entities.Max(e => (int)e["ID"]) + 1;
+			var userId = companyId + 1;
+			JArray table(string name) => Seed.Tables.TryGetValue(name, out var t) ? t : Seed.Tables[name] = new JArray();
+			foreach (var name in Seed.Tables.Keys.Where(k => !k.StartsWith("Entities", StringComparison.OrdinalIgnoreCase) && k != "Accounts").ToList())
+				foreach (var row in Seed.Tables[name].OfType<JObject>().Where(r => (int?)r["AccountID"] == template.AccountID).ToList())
+				{
+					var copy = (JObject)row.DeepClone();
+					copy["AccountID"] = accountId;
+					Seed.Tables[name].Add(copy);
+				}
+			var account = (JObject)rows("Accounts").First(a => (int)a["ID"] == template.AccountID).DeepClone();
+			account["ID"] = accountId;
+			account["UniqueID"] = Guid.NewGuid().ToString();
+			account["Type"] = accountType ?? (string)account["Type"];
+			account["GroupName"] = companyName;
+			account["CreationDate"] = DateTime.Now;
+			table("Accounts").Add(account);
+			var templateCompany = (JObject)rows("Entities_Company").First(c => (int)c["ID"] == template.CompanyID).DeepClone();
+			templateCompany["ID"] = companyId;
+			templateCompany["AccountID"] = accountId;
+			templateCompany["Name"] = companyName;
+			templateCompany["CountryID"] = countryId;
+			templateCompany["DeviseID"] = deviseId;
+			table("Entities_Company").Add(templateCompany);
+			table("Entities").Add(new JObject { ["ID"] = companyId, ["UniqueID"] = Guid.NewGuid().ToString(), ["Name"] = companyName, ["AccountID"] = accountId });
+			table("Entities").Add(new JObject { ["ID"] = userId, ["UniqueID"] = Guid.NewGuid().ToString(), ["Name"] = mail, ["AccountID"] = accountId });
+			var templateUser = (JObject)rows("Entities_User").First(u => (int)u["ID"] == template.ID).DeepClone();
+			templateUser["ID"] = userId;
+			templateUser["AccountID"] = accountId;
+			templateUser["Mail"] = mail;
+			templateUser["FirstName"] = "";
+			templateUser["LastName"] = "";
+			templateUser["Culture"] = culture ?? (string)templateUser["Culture"];
+			templateUser["CompanyID"] = companyId;
+			templateUser["DeviseID"] = deviseId;
+			templateUser["GalratixID"] = null;
+			templateUser["CreationDate"] = DateTime.Now;
+			table("Entities_User").Add(templateUser);
+			var user = userOf(templateUser, rows("Entities").ToDictionary(r => (int)r["ID"]));
+			user.Password = password;
+			user.Mfa = user.Sso = user.Template = false;
+			user.PairingToken = null;
+			Users.Add(user);
+			return user;
 		}
 
 		IEnumerable<JObject> rows(string table) =>
@@ -167,12 +239,11 @@ namespace obsario.Server
 								}
 								continue;
 							}
-							var accountColumn = type.GetProperty("AccountID");
 							foreach (var row in table.Value.OfType<JObject>())
 							{
-								var entity = row.ToObject(type);
-								if (accountColumn != null && row["AccountID"] != null && Convert.ToInt32(accountColumn.GetValue(entity)) != user.AccountID)
+								if (accountOf(table.Key, row) is int account && account != user.AccountID)
 									continue;
+								var entity = row.ToObject(type);
 								Write(db, entity, false);
 							}
 						}
