@@ -56,6 +56,7 @@ namespace obsario.Server
 			CardApi.Map(app, store);
 			OidcProvider.Map(app, store);
 			AccountService.Map(app, store);
+			VisionService.Map(app, store);
 
 			return app;
 		}
