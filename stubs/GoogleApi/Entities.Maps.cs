@@ -132,8 +132,8 @@ namespace GoogleApi.Entities.Maps.StaticMaps.Request
 
     public class StaticMapsRequest
     {
-        /// <summary>Where the static-map images are served from.</summary>
-        public static string BaseUrl { get; set; } = "https://maps.googleapis.com/maps/api/staticmap";
+        /// <summary>Where the static-map images are served from: this machine unless a host sets another address.</summary>
+        public static string BaseUrl { get; set; } = "http://127.0.0.1/maps/api/staticmap";
 
         public string Key { get; set; }
         public IList<MapMarker> Markers { get; set; } = new List<MapMarker>();
