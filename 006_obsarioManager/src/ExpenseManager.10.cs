@@ -1,10 +1,7 @@
 using MediatR;
 using Newtonsoft.Json;
 using obsario.Attributes;
-using obsario.common.Exceptions;
 using obsario.common.Helpers;
-using obsario.common.Resx;
-using obsario.Log.Contracts;
 using obsario.Model;
 using obsario.Model.Exceptions;
 using obsario.Model.Services;
@@ -480,9 +477,9 @@ namespace obsario.Manager
 
             // A clone is always dated today, whatever date the template carries.
             template.ExpenseDate = DateTime.Today;
-            await feedFromTemplateAsync(result, categ, user, template, report.ReportMasterType);
+            await fillExpenseFromTemplateAsync(user, result, template, categ, report.ReportMasterType);
 
-            // The amount is negated only after feedFromTemplateAsync has filled it in from the
+            // The amount is negated only after fillExpenseFromTemplateAsync has filled it in from the
             // template. updateExpense then sets AmountReimbursableCalculated from AmountTTC again.
             if (categ.Type == "Avance"
                 && (result.AmountTTC ?? 0) > 0)
@@ -498,6 +495,8 @@ namespace obsario.Manager
 
         public async Task<ExpenseModel> CreateExpense(int userId, int reportId, int categoryId, Model.Models.CreateExpenseTemplate template = null)
         {
+            // Without a template (expenses a report type creates by itself) the category gives the rest.
+            template ??= new Model.Models.CreateExpenseTemplate();
             ExpenseReportModel report = reportProvider.Get(reportId);
             UserModel user = userProvider.GetUser(userId, false); // No ovverride with connected user
             CompanyModel company = companyProvider.Get(user.CompanyID.Value, null);
@@ -528,7 +527,11 @@ namespace obsario.Manager
             template.ForceComputeForeignExpense = (categ.TaxAutoCalculationID ?? 0) > 0;
             template.ExpenseTaxes = template.ExpenseTaxes?.Where(t => t.Amount != 0).Select(t => new ExpenseTaxeModel { Amount = t.Amount, AmountTTC = t.AmountTTC, Rate = t.Rate > 0 ? t.Rate / 100 : 0 }).ToList();
 
-            await feedFromTemplateAsync(result, categ, user, template, report.ReportMasterType);
+            await fillExpenseFromTemplateAsync(user, result, template, categ, report.ReportMasterType);
+            if (result.ExpenseType == null)
+            {
+                fixExpenseType(result, categ, user);
+            }
 
             await updateExpense(result, categ, user, report, company, template);
 
@@ -553,7 +556,7 @@ namespace obsario.Manager
 
             if (categ.LimitOrForfeitOrNone != null)
             {
-                await updateLimitOrForfeitAsync(result, categ, report);
+                await calculateFixedForfeit(user, result, categ, report);
             }
 
             updateFlatRateDeduction(result, categ);

@@ -32,14 +32,14 @@ namespace obsario.Manager
 
             if (categ.MaxOccurenceActivated && options.ControlDate != null)
             {
-                var maxOccurencesRules = this.getMaxOccurenceRule(options.ControlDate, categ);
+                var maxOccurencesRules = getMaxOccurenceRule(options.ControlDate, categ);
                 rules.Add(maxOccurencesRules);
             }
 
             if (categ.LimitOrForfeitOrNone == "Limit" || categ.LimitOrForfeitOrNone == "Proportional")
             {
                 var applicableLimits = this.getApplicableLimits(categ, options.Expense, options.CompanyID);
-                var limitsRules = applicableLimits.SelectMany(l => this.getLimitRules(l, options.Expense, options.CompanyID, categ)).ToList();
+                var limitsRules = applicableLimits.SelectMany(l => limitToRules(categ, options.Expense, options.ControlDate, l)).ToList();
                 rules.AddRange(limitsRules);
             }
 
@@ -90,13 +90,19 @@ namespace obsario.Manager
                 expenses.Add(options.Expense);
             }
 
+            // A new expense has no message list yet; the rules below add theirs to it.
+            expenses.ForEach(e => e.Messages ??= new List<ExpenseValidationMessageModel>());
+
+            // The amounts each expense comes in with, to tell at the end which ones the rules changed.
+            var initialAmounts = expenses.Distinct().ToDictionary(e => e, e => (e.AmountReimbursableCalculated, e.PlafondIsRaised));
+
             var expenseReportIds = new List<ExpenseReportModel>();
             expenses.ForEach(e =>
             {
                 if (!expenseReportIds.Any(r => r.ID == e.ExpenseReportID) && e.ExpenseReportID != null)
                 {
-                    // A report ID that is missing from this.reports makes the indexer throw.
-                    var report = this.reports[e.ExpenseReportID.GetValueOrDefault()];
+                    // Read as stored now: whether the report can still be modified decides below.
+                    var report = this.reportProvider.Get(e.ExpenseReportID.GetValueOrDefault());
                     expenseReportIds.Add(report);
                 }
             });
@@ -218,7 +224,7 @@ namespace obsario.Manager
                                 return e.ID == resetLimitRule.ExpenseID;
                             }
                         })
-                        .OrderByDescending(e => e.Status)
+                        .OrderByDescending(e => expenseReportIds.FirstOrDefault(r => r.ID == e.ExpenseReportID)?.GetActualStatus() ?? StatusCode.None)
                         .ThenBy(e => e.ExpenseDate)
                        .ThenBy(e => e.ReferenceToInt())
                        .ToList();
@@ -235,7 +241,7 @@ namespace obsario.Manager
                         && e.ExpenseDate >= rule.DateMin
                         && e.ExpenseDate <= rule.DateMax
                         && e.ExpenseCategoryID == rule.CategoryID || e.ID == rule.ExpenseID)
-                    .OrderByDescending(e => e.Status)
+                    .OrderByDescending(e => expenseReportIds.FirstOrDefault(r => r.ID == e.ExpenseReportID)?.GetActualStatus() ?? StatusCode.None)
                     .ThenBy(e => e.ExpenseDate)
                     .ThenBy(e => e.ReferenceToInt()).ToList();
                 }
@@ -499,7 +505,7 @@ namespace obsario.Manager
             expenses.ForEach(e =>
             {
                 // Only expenses whose reimbursable amount or raised flag changed are returned.
-                if (e.MultipleEventArgsHasChanged(nameof(ExpenseModel.AmountReimbursableCalculated), nameof(ExpenseModel.PlafondIsRaised)))
+                if (initialAmounts[e] != (e.AmountReimbursableCalculated, e.PlafondIsRaised))
                 {
                     updatedExpenses.Add(e);
                 }

@@ -1,36 +1,19 @@
-using obsario.Common.FoundationModel.Core;
-using obsario.Common.FoundationModel.Enums;
-using obsario.Common.FoundationModel.Helpers;
-using obsario.Common.FoundationModel.Infrastructure;
-using obsario.Common.FoundationModel.Mappers;
-using obsario.Common.FoundationModel.Models;
 using obsario.Provider;
-using OBSARIO_REST_API.Source.DataContract;
-using OBSARIO_REST_API.Source.Handler;
-using OBSARIO_REST_API.Source.Handler.Exceptions;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Resources;
 using System.Threading.Tasks;
-using obsario.Configuration;
 using obsario.SharedConfiguration;
-using obsario.Common;
 using Newtonsoft.Json;
 
 using obsario.Manager;
 
 using obsario.Model.Models;
 using obsario.Model.Enum;
-using static obsario.Model.Enum.ApiHandlerExceptionCode;
 using obsario.Model;
-using obsario.Interface;
 using obsario.Services;    
-using obsario.Interface.V2;
-using obsario.Provider.V2;
-using obsario.Common.Tools;
-using obsario.Common.FoundationModel.Tools;
 
 namespace obsario.Manager
 {
@@ -254,10 +237,10 @@ namespace obsario.Manager
         {
             List<Tuple<AxeStatusInCategModel, AxeValeurModel>> bestMatch = new List<Tuple<AxeStatusInCategModel, AxeValeurModel>>();
 
-            // Vehicle, terminal and hidden axe types are excluded here. Vehicles are handled in
-            // fillAxeSpecifics. Axes are processed by rank so that the rebillable matching sees
+            // Category-specific axes (vehicles and the like) are excluded here: they are handled
+            // in fillAxeSpecifics. Axes are processed by rank so that the rebillable matching sees
             // them in display order.
-            foreach (var item in categ.AxeStatus.Where(s => s.Axe.Type != AxeModel.axeTypeRoadVehicle && s.Axe.Type != AxeModel.axeTypeTerminal && s.Axe.Type != AxeModel.axeTypeHidden && s.Axe.Type != AxeModel.axeTypeHiddenUser && s.Axe.Type != AxeModel.axeTypeHiddenAdmin && s.Axe.Type != AxeModel.axeTypeHiddenSystem).OrderBy(s => s.Axe.RankOrder))
+            foreach (var item in categ.AxeStatus.Where(s => s.Axe.Type != AxeTypes.Specific).OrderBy(s => s.Axe.RankOrder))
             {
                 var expensesAxesValeur = new ExpensesAxesValeurModel
                 {

@@ -1,41 +1,10 @@
-extern alias JSonNet11;
-using JSonNet11::Newtonsoft.Json.Linq;
 using obsario.common;
 using obsario.common.Helpers;
-using obsario.Constante;
-using obsario.Engine;
 using obsario.Model;
-using obsario.Model.Amorcage;
-using obsario.Model.Exception;
-using obsario.Model.Paginations;
-using obsario.Model.Parameters;
-using obsario.Model.Parameters.Amorcage;
-using obsario.Model.Parameters.Amorcage.Request;
-using obsario.Model.Parameters.Amorcage.Response;
-using obsario.Model.Parameters.Cra;
-using obsario.Model.Parameters.Cra.Response;
-using obsario.Model.Parameters.Expense;
-using obsario.Model.Parameters.Expense.Request;
-using obsario.Model.Parameters.Expense.Response;
-using obsario.Model.Parameters.Export;
-using obsario.Model.Parameters.Export.Response;
-using obsario.Model.Parameters.Leave;
-using obsario.Model.Parameters.Leave.Request;
-using obsario.Model.Parameters.Leave.Response;
-using obsario.Model.Parameters.Request;
-using obsario.Model.Parameters.Response;
-using obsario.Model.Parameters.Translations;
-using obsario.Model.Systeme;
-using obsario.Model.Systeme.Parameters;
-using obsario.Model.Systeme.Request;
-using obsario.Model.Systeme.Response;
 using obsario.Provider;
-using obsario.Provider.Interface;
 using obsario.Services;
-using obsario.webservice.Parameters.Response;
 using telveTor.Pdf.Pcl;
 using Newtonsoft.Json.Linq;
-using Polly;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -46,20 +15,8 @@ using Mivoza.Pdf.Graphics;
 
 namespace obsario.Manager
 {
-    public class ExportManager : BaseManager, IExportManager, In2fManager
+    public partial class ExportManager : BaseManager, IExportManager, In2fManager
     {
-        #region attributes
-        private readonly ITranslationProvider translationProvider;
-
-        private readonly IDependencyResolverService dependencyResolver;
-        private readonly IReportTypeProvider reportTypeProvider;
-        private readonly IUserProvider userProvider;
-        private readonly IReportProvider reportProvider;
-
-        private readonly ConnectedUser connectedUser;
-        private readonly IAppManager appManager;
-
-        #endregion attributes
         /// <summary>
         /// Génère la table Rebillable du Pdf
         /// </summary>

@@ -1,32 +1,22 @@
 using obsario.common.Helpers;
-using obsario.dao;
-using OBSARIO.Common.Constantes;
 using obsario.Model;
 using obsario.Model.Enum;
-using obsario.Model.Helpers;
 using obsario.Model.Provider;
-using obsario.Resources.Resources;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using obsario.Model.DB;
-using obsario.Model.Common.Excel;
-using obsario.Model.Constantes;
 using telveTor.Pdf.Pcl;
 using obsario.Services;
 using obsario.Provider;
 using Mivoza.Pdf.Annotations;
 using Mivoza.Pdf.Graphics;
-using obsario.Model.Subscription;
-using ExpenseTagRelationModel = obsario.Model.DB.ExpenseTagRelationModel;
 using obsario.common;
-using obsario.interfaces;
 
 namespace obsario.Manager
 {
-    public partial class ExportManager : BaseManager, obsario.interfaces.IExportManager, In2fManager
+    public partial class ExportManager : BaseManager, IExportManager, In2fManager
     {
         private telveTor.Pdf.Pcl.PdfTable getPDFRebillableSyntheseCategorie(telveTor.Pdf.Pcl.PdfFlowDocument doc, string culture, string companyCurrency,
             List<ExpensePdfModel> expenseList, int accountID, UserModel user, bool taxActivated, List<ExpenseCategoryModel> categs)

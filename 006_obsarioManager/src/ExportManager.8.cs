@@ -1,4 +1,3 @@
-using Galratix.Services.Caching;
 using obsario;
 using obsario.common.Helpers;
 using obsario.Manager;
@@ -6,7 +5,6 @@ using obsario.Model;
 using obsario.Model.Enum;
 using obsario.Model.Services.Storage;
 using obsario.Provider;
-using obsario.Security;
 using obsario.Services;
 using telveTor.Pdf.Pcl;
 using System;

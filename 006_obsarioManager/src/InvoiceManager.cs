@@ -14,7 +14,6 @@ using System.Transactions;
 using obsario.Model.Enum;
 using Newtonsoft.Json;
 using System.IO;
-using Polly;
 using obsario.Model.QueryOptions;
 using obsario.Model.Provider;
 
