@@ -9,7 +9,7 @@ namespace obsario.Mobile.Provider
 {
 	/// <summary>
 	/// Creates on an empty file the schema of the database the app downloads at sign-in: one table per
-	/// [Table] entity, the AxeValeurs_PaymentMethod / AxeValeurs_Client tables the raw SQL joins to
+	/// [Table] entity, EntityEntity, the AxeValeurs_PaymentMethod / AxeValeurs_Client tables the raw SQL joins to
 	/// AxeValeurs, and DB_VERSION set so MobileManager.EnsureDatabaseVersion runs no script twice.
 	/// Seed data is not written here.
 	/// </summary>
@@ -42,6 +42,8 @@ namespace obsario.Mobile.Provider
 
 					createSpecificTable(db, typeof(PaymentMethod), typeof(AxeValeur), "AxeValeurs_PaymentMethod");
 					createSpecificTable(db, typeof(Client), typeof(AxeValeur), "AxeValeurs_Client");
+					// The parent/child links UserProvider reads; the entity carries no [Table].
+					db.CreateTable<EntityEntity>();
 
 					db.Execute("delete from MobileDeviceParameters where Key = ?", "DB_VERSION");
 					db.Insert(new MobileDeviceParameter { Key = "DB_VERSION", Value = dbVersion.ToString() });

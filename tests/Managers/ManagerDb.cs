@@ -113,8 +113,6 @@ public sealed class ManagerDb : IDisposable
     public void Seed(Action<E.ExpenseCategory> category = null)
     {
         var db = Db;
-        // Not made by SQLiteSchema.Create (the entity has no [Table]); UserProvider reads it.
-        db.CreateTable<E.EntityEntity>();
         db.Insert(new E.Devise { ID = Euro, Code = "EUR", Sigle = "€", Libelle = "Euro", CodeISO = "978" });
         db.Insert(new E.Devise { ID = 2, Code = "USD", Sigle = "$", Libelle = "Dollar", CodeISO = "840" });
         db.Insert(new E.DateFormat { ID = 1, Format = "dd/MM/yyyy", FormatLong = "dddd dd MMMM yyyy" });
