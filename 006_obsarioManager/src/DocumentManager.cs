@@ -12,6 +12,7 @@ using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
 
 using obsario.Attributes;
+using obsario.common;
 using obsario.common.Helpers;
 using obsario.common.Services;
 using obsario.common.SmartScan;
@@ -1141,7 +1142,7 @@ namespace obsario.Manager
                 }
 
                 imageService.SetExifOrientation(file);
-                var path = storeOnHotColdDrive ? receiptProvider.NativePath(document) : fileSystem.NativePath(document.Filename);
+                var path = storeOnHotColdDrive ? receiptProvider.NativePath(document, false) : fileSystem.NativePath(document.Filename);
                 if (context.IsMobile)
                 {
                     return imageService.SaveImage(file, path, ReceiptPictureSize, ReceiptPictureQuality);
@@ -1210,7 +1211,7 @@ namespace obsario.Manager
                 isImageAIGenerated(originalFile ?? file, document);
                 
                 imageService.SetExifOrientation(file);
-                var path = storeOnHotColdDrive ? receiptProvider.NativePath(document) : fileSystem.NativePath(document.Filename);
+                var path = storeOnHotColdDrive ? receiptProvider.NativePath(document, false) : fileSystem.NativePath(document.Filename);
                 if (context.IsMobile)
                 {
                     return imageService.SaveImage(file, path, ReceiptPictureSize, ReceiptPictureQuality);

@@ -10,7 +10,6 @@ using obsario.Attributes;
 using obsario.Model;
 using obsario.Provider;
 using obsario.Services;
-using obsario.Services.Dto.Commands;
 using Newtonsoft.Json;
 
 namespace obsario.Manager
@@ -173,7 +172,7 @@ namespace obsario.Manager
         public Stream ExportVehicles(int companyId)
         {
             var stream = new MemoryStream();
-            var export = new CsvHelper.CsvFileWriter(stream, ';', Encoding.UTF8);
+            var export = new CsvFileWriter(stream, ';', Encoding.UTF8);
             var vehicles = vehicleProvider.Get(new VehicleQueryOptions() { CompanyID = connectedUser.CompanyID.GetValueOrDefault(), OnlyPrivate = false });
             var types = vehicleProvider.GetTypes();
             var baremes = vehicleProvider.GetBaremes();

@@ -1,7 +1,6 @@
 using obsario.Model;
 using obsario.Model.DomainEvents;
 using obsario.Model.DomainEvents.CardIssuing;
-using obsario.Model.Logic;
 using obsario.Model.Manager;
 using obsario.Model.Services;
 using obsario.Provider;
@@ -92,7 +91,7 @@ namespace obsario.Manager.CardIssuing.BalanceAccounts
         {
             // Pending() reports whether the status changed; the account is saved on Success and on
             // any unlisted result, but not on NoChange or on an invalid status.
-            var result = balanceAccountModel.Pending();
+            var result = balanceAccountModel.Pending(null);
             switch (result)
             {
                 case IssuedCardBalanceAccountUpdateResult.NoChange:

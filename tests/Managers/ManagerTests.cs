@@ -1,0 +1,143 @@
+using obsario.Manager;
+using obsario.Model;
+using obsario.Model.Models;
+using Xunit;
+
+namespace obsario.Tests.Managers;
+
+[Collection("ZendaNo.DefaultContainer")]
+public class ManagerTests
+{
+    static ExpenseReportModel newReport(ManagerDb m)
+    {
+        var reports = m.Resolve<IReportManager>();
+        var report = reports.CreateReport(ManagerDb.UserID, null, ManagerDb.CompanyID, ManagerDb.ReportTypeID);
+        reports.Save(report);
+        return report;
+    }
+
+    [Fact]
+    public async Task Expense_created_in_a_report_is_saved_with_its_taxes_worked_out()
+    {
+        using var m = new ManagerDb();
+        // The category works its tax out at the report type's 20 % rate.
+        m.Seed(c => c.TaxAutoCalculationID = 1);
+        m.Db.Insert(new obsario.Mobile.Provider.DbEntities.TaxType { ID = 1, ExpenseReportTypeID = ManagerDb.ReportTypeID, Activated = true, TradCode = "VAT" });
+        m.Db.Insert(new obsario.Mobile.Provider.DbEntities.TaxRate { ID = 1, TaxTypeID = 1, Rate = 0.2m, AppliesFrom = new DateTime(2000, 1, 1) });
+        var report = newReport(m);
+        var expenses = m.Resolve<IExpenseManager>();
+
+        var expense = await expenses.CreateExpense(ManagerDb.UserID, report.ID, 1, new CreateExpenseTemplate
+        {
+            ExpenseType = "Expense", DeviseID = ManagerDb.Euro, AmountTTC = 120m, ExpenseDate = DateTime.Today, Description = "Hotel",
+        });
+        expenses.Save(expense);
+        var read = expenses.GetExpense(expense.ID);
+
+        Assert.Equal("Expenses " + DateTime.Today.ToString("yyyy-MM"), report.Name);
+        Assert.Equal(report.ID, read.ExpenseReportID);
+        Assert.Equal("#1", read.Reference);
+        Assert.Equal(120m, read.AmountReimbursableCalculated);
+        var tax = Assert.Single(read.ExpenseTaxes);
+        Assert.Equal((0.2m, 20m), (tax.Rate, tax.Amount));
+    }
+
+    [Fact]
+    public async Task Expense_in_another_currency_is_converted_at_the_company_amount_and_loses_its_taxes()
+    {
+        using var m = new ManagerDb();
+        m.Seed();
+        var report = newReport(m);
+        var expenses = m.Resolve<IExpenseManager>();
+
+        var expense = await expenses.CreateExpense(ManagerDb.UserID, report.ID, 1, new CreateExpenseTemplate
+        {
+            ExpenseType = "Expense", DeviseID = 2, AmountTTC = 100m, CompanyAmountTtc = 92m, ExpenseDate = DateTime.Today,
+            ExpenseTaxes = new List<ExpenseTaxeModel> { new ExpenseTaxeModel { Rate = 10m, Amount = 9.09m } },
+        });
+
+        Assert.Equal(0.92m, expense.ImputCompanyDeviseConvRate);
+        Assert.Equal(0.92m, expense.UserDeviseConvRate);
+        Assert.True(expense.IsForeignExpense);
+        Assert.Empty(expense.ExpenseTaxes);
+    }
+
+    [Fact]
+    public async Task Blocking_limit_per_expense_caps_what_saving_the_expense_gives_back_as_reimbursable()
+    {
+        using var m = new ManagerDb();
+        m.Seed(c => c.LimitOrForfeitOrNone = "Limit");
+        m.Db.Insert(new obsario.Mobile.Provider.DbEntities.ExpenseCategoryLimit { ID = 1, ExpenseCategoryID = 1, Period = "Expense", Amount = 100m, IsAlert = false, UniqueID = "HotelMax" });
+        var report = newReport(m);
+        var expenses = m.Resolve<IExpenseManager>();
+
+        var expense = await expenses.CreateExpense(ManagerDb.UserID, report.ID, 1, new CreateExpenseTemplate { ExpenseType = "Expense", DeviseID = ManagerDb.Euro, AmountTTC = 130m, ExpenseDate = DateTime.Today });
+        var saved = expenses.Save(expense)[0];
+
+        Assert.Equal(130m, saved.AmountTTC);
+        Assert.Equal(100m, saved.AmountReimbursableCalculated);
+        var message = Assert.Single(saved.Messages);
+        Assert.Equal(("HotelMax", "Limit"), (message.RuleUniqueID, message.Type));
+    }
+
+    [Fact]
+    public async Task Forfeit_category_sets_the_amount_from_its_unit_price_and_quantity_in_company_currency()
+    {
+        using var m = new ManagerDb();
+        m.Seed(c => { c.LimitOrForfeitOrNone = "Forfeit"; c.ForfeitAmount = 12.5m; c.ForfeitWithQuantity = true; });
+        var report = newReport(m);
+
+        var expense = await m.Resolve<IExpenseManager>().CreateExpense(ManagerDb.UserID, report.ID, 1, new CreateExpenseTemplate { ExpenseType = "Expense", DeviseID = 2, AmountTTC = 1m, ForfeitQty = 3, ExpenseDate = DateTime.Today });
+
+        Assert.Equal(37.5m, expense.AmountTTC);
+        Assert.Equal((long)ManagerDb.Euro, expense.DeviseID);
+        Assert.Equal(37.5m, expense.AmountReimbursableCalculated);
+    }
+
+    [Fact]
+    public async Task Submitting_a_report_moves_it_to_submitted_and_logs_the_call_for_the_next_sync()
+    {
+        using var m = new ManagerDb();
+        m.Seed();
+        var report = newReport(m);
+        var expenses = m.Resolve<IExpenseManager>();
+        expenses.Save(await expenses.CreateExpense(ManagerDb.UserID, report.ID, 1, new CreateExpenseTemplate { ExpenseType = "Expense", DeviseID = ManagerDb.Euro, AmountTTC = 40m, ExpenseDate = DateTime.Today }));
+        var reports = m.Resolve<IReportManager>();
+
+        await reports.Submit(new ReportIDModel { ID = report.ID });
+
+        Assert.Equal(StatusCode.Submitted, reports.Get(report.ID).GetActualStatus());
+        var log = m.Db.Table<obsario.Mobile.Provider.DbEntities.SyncClientData>().ToList().Last();
+        Assert.Equal(("ReportManager", "Submit"), (log.ClassName, log.MethodName));
+    }
+
+    [Fact]
+    public async Task Report_exported_to_pdf_lists_its_expenses()
+    {
+        using var m = new ManagerDb();
+        m.Seed();
+        var report = newReport(m);
+        var expenses = m.Resolve<IExpenseManager>();
+        expenses.Save(await expenses.CreateExpense(ManagerDb.UserID, report.ID, 1, new CreateExpenseTemplate { ExpenseType = "Expense", DeviseID = ManagerDb.Euro, AmountTTC = 87.5m, ExpenseDate = DateTime.Today, Description = "Grand Hotel" }));
+
+        var export = Assert.Single(m.Resolve<IExportManager>().GetPDFReports(new List<int> { report.ID }));
+
+        using var pdf = UglyToad.PdfPig.PdfDocument.Open(((MemoryStream)export.Stream).ToArray());
+        var text = string.Join(" ", pdf.GetPages().Select(p => p.Text));
+        Assert.Contains(report.Name, text);
+        Assert.Contains("Grand Hotel", text);
+        Assert.Contains("87.50", text);
+    }
+
+    [Fact]
+    public void New_report_of_a_type_with_auto_created_expenses_gets_them_when_saved()
+    {
+        using var m = new ManagerDb();
+        m.Seed(c => { c.Type = "Other"; c.AutoCreateExpenseCount = 2; });
+
+        var report = newReport(m);
+
+        Assert.Equal(2, report.AutoCreatedExpenses.Count);
+        Assert.Equal(new[] { "#1", "#2" }, m.Resolve<IExpenseManager>().GetExpenses(new ExpenseQueryOptions { ReportID = report.ID }).Select(e => e.Reference).OrderBy(r => r));
+    }
+}
