@@ -64,6 +64,8 @@ public sealed class ServerSyncTests : IAsyncLifetime
         app.Register<IApplicationProvider>().ImplementedBy<ApplicationProvider>().LifestyleSingleton();
         app.Register<IReportProvider>().ImplementedBy<ReportProvider>().LifestyleSingleton();
         app.Register<MobileManager>().ImplementedBy<MobileManager>().LifestyleSingleton();
+        app.Register<In2fRateService>().LifestyleSingleton().ConstructedBy(() => DispatchProxy.Create<In2fRateService, Defaults>());
+        app.Register<IUserProvider>().ImplementedBy<UserProvider>().LifestyleSingleton();
         ((MobileContext)app.Resolve<In2fContext>()).MobileDeviceID = app.Resolve<SyncMobileProvider>().GetDeviceID(Device);
     }
 
@@ -85,7 +87,10 @@ public sealed class ServerSyncTests : IAsyncLifetime
         sync.CheckIfDatabaseIsAccessible();
         Assert.False(sync.IsInitialRequired());
         Assert.Equal(obsario.Mobile.Core.DbUpdate.Scripts.Count + 1, app.Resolve<MobileManager>().GetDbVersion());
-        Assert.Equal(Mail, db.ExecuteScalar<string>("select Mail from Entities_User where ID = 101"));
+        // What the app's start reads (loadConnectedUser): the user with their role.
+        var user = app.Resolve<IUserProvider>().GetUser(101);
+        Assert.Equal((Mail, 104, 1), (user.Mail, user.ManagerID, user.AccountID));
+        Assert.NotNull(user.UserRole);
     }
 
     [Fact]
