@@ -50,6 +50,14 @@ namespace obsario.Server
 				return next(context);
 			});
 			app.UseRouting();
+			// What a change made is kept for the next start.
+			app.Use(async (context, next) =>
+			{
+				await next(context);
+				if (!HttpMethods.IsGet(context.Request.Method))
+					lock (store.Lock)
+						store.SaveState();
+			});
 			app.MapGet("/", () => "obsario stand-in backend");
 			ServicesApi.Map(app, store);
 			WebAppApi.Map(app, store);

@@ -64,6 +64,7 @@ namespace obsario.Server
 					return new PairingResult().SetError(obsarioErrorCode.WsErrAuthAccessDenied, "Unknown pairing code");
 				store.DeviceFor(user.ID, r.DeviceInfo).Verified = true;
 				user.PairingToken = null;
+				store.SaveSeed();
 				return new PairingResult { UserID = user.ID, GalratixID = user.GalratixID };
 			}));
 

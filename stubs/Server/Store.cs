@@ -62,7 +62,7 @@ namespace obsario.Server
 		public bool Verified { get; set; }
 		public DateTime? InitialDone { get; set; }
 		/// <summary>Server packages this device has not yet said it applied, oldest first.</summary>
-		public List<SyncPackage> Pending { get; } = new List<SyncPackage>();
+		public List<SyncPackage> Pending { get; set; } = new List<SyncPackage>();
 		public string MfaCode { get; set; }
 	}
 
@@ -90,11 +90,11 @@ namespace obsario.Server
 		public List<ServerUser> Users { get; }
 		public int DbVersion => obsario.Mobile.Core.DbUpdate.Scripts.Count + 1;
 
-		public Dictionary<string, Device> Devices { get; } = new Dictionary<string, Device>();
-		public Dictionary<string, Session> Tokens { get; } = new Dictionary<string, Session>();
+		public Dictionary<string, Device> Devices { get; private set; } = new Dictionary<string, Device>();
+		public Dictionary<string, Session> Tokens { get; private set; } = new Dictionary<string, Session>();
 		public Dictionary<string, Session> Cookies { get; } = new Dictionary<string, Session>();
 		public Dictionary<string, string> DbKeys { get; } = new Dictionary<string, string>();
-		public HashSet<string> ReceivedPackages { get; } = new HashSet<string>();
+		public HashSet<string> ReceivedPackages { get; private set; } = new HashSet<string>();
 		public List<SentMail> Mails { get; } = new List<SentMail>();
 		public List<string> Logs { get; } = new List<string>();
 
@@ -106,7 +106,19 @@ namespace obsario.Server
 			DataDir = dataDir;
 			Directory.CreateDirectory(Path.Combine(DataDir, "users"));
 			Directory.CreateDirectory(Path.Combine(DataDir, "documents"));
-			Seed = JsonConvert.DeserializeObject<Seed>(File.ReadAllText(seedPath));
+			// Databases prepared for a download that never came are not kept.
+			foreach (var stale in Directory.GetFiles(DataDir, "initial_*.db"))
+				File.Delete(stale);
+			// A data folder used before keeps its accounts (registrations) and what it knew of devices.
+			var keptSeed = Path.Combine(DataDir, "seed.json");
+			Seed = JsonConvert.DeserializeObject<Seed>(File.ReadAllText(File.Exists(keptSeed) ? keptSeed : seedPath));
+			if (File.Exists(statePath))
+			{
+				var state = JsonConvert.DeserializeObject<State>(File.ReadAllText(statePath));
+				Devices = state.Devices;
+				Tokens = state.Tokens;
+				ReceivedPackages = state.ReceivedPackages;
+			}
 
 			EntityTypes = typeof(SQLiteSchema).Assembly.GetTypes()
 				.Where(t => t.IsClass && !t.IsAbstract && t.GetCustomAttribute<TableAttribute>() != null)
@@ -198,8 +210,29 @@ namespace obsario.Server
 			user.Mfa = user.Sso = user.Template = false;
 			user.PairingToken = null;
 			Users.Add(user);
+			Seed.SignIn.Add(user);
+			SaveSeed();
 			return user;
 		}
+
+		/// <summary>The seed as it now stands (new accounts, used pairing codes), kept in the data folder for the next start.</summary>
+		public void SaveSeed()
+		{
+			File.WriteAllText(Path.Combine(DataDir, "seed.json"), JsonConvert.SerializeObject(Seed, Formatting.Indented));
+		}
+
+		class State
+		{
+			public Dictionary<string, Device> Devices { get; set; }
+			public Dictionary<string, Session> Tokens { get; set; }
+			public HashSet<string> ReceivedPackages { get; set; }
+		}
+
+		string statePath => Path.Combine(DataDir, "state.json");
+
+		/// <summary>Keeps the devices (with the packages waiting for them), the tokens and the packages received, for the next start.</summary>
+		public void SaveState() =>
+			File.WriteAllText(statePath, JsonConvert.SerializeObject(new State { Devices = Devices, Tokens = Tokens, ReceivedPackages = ReceivedPackages }));
 
 		IEnumerable<JObject> rows(string table) =>
 			Seed.Tables.TryGetValue(table, out var a) ? a.OfType<JObject>() : Enumerable.Empty<JObject>();
