@@ -189,7 +189,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                                 {
                                     Title = obsarioApp.WARNING,
                                     OkText = obsarioApp.OK,
-                                    Message = MobileStrings("CANNOT_EDIT_EXPENSE_TYPE")
+                                    Message = CoreHelper.MobileStrings("CANNOT_EDIT_EXPENSE_TYPE")
                                 });
                             });
                         }
@@ -354,7 +354,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                             categ = pendingExpenseCateg;
                             RunOnView(() =>
                             {
-                                UserDialogs.Instance.Toast(new ToastConfig(MobileStrings("EXPENSE_CATEGORY_CHANGED"))
+                                UserDialogs.Instance.Toast(new ToastConfig(CoreHelper.MobileStrings("EXPENSE_CATEGORY_CHANGED"))
                                 {
                                     Duration = TimeSpan.FromSeconds(4),
                                     Position = ToastPosition.Bottom
@@ -489,11 +489,11 @@ namespace obsario.Mobile.Core.ViewModels.Expense
             // Auto-comment needs the account parameter set to "1" and a category whose German
             // translation is "zeit". The fields are then found by their German names.
             if (autoCommentByFields != null && (string)autoCommentByFields == "1"
-                && appManager.Translate(categ.TradCode, language: "de")?.ToLower() == "zeit")
+                && appManager.Translate(categ.TradCode, culture: "de")?.ToLower() == "zeit")
             {
                 foreach (var axestatus in categ.AxeStatus.Where(axestatut => axestatut.Axe.SpecificCode == null && axestatut.Status != AxeStatus.Hidden.ToString()))
                 {
-                    var tradCode = appManager.Translate(axestatus.Axe.TradCode, language: "de");
+                    var tradCode = appManager.Translate(axestatus.Axe.TradCode, culture: "de");
 
                     if (tradCode != null)
                     {

@@ -25,7 +25,6 @@ using obsario.Model.Exceptions.CardIssuing;
 using obsario.Model.Helpers;
 using obsario.Mobile.Core.Helpers;
 using obsario.Mobile.Core.ViewModels.Expense;
-using obsario.Mobile.Mvx;
 using obsario.Mobile.Sync;
 using obsario.Provider;
 using obsario.Resources;
@@ -543,7 +542,7 @@ namespace obsario.Mobile.Core.ViewModels.Report
                 options.Add(
                     new ActionSheetOption(
                         appManager.Translate("REPORT_SUBMIT"),
-                        () => Submit.Execute(),
+                        () => Submit.Execute(null),
                         null
                     )
                 );
@@ -557,7 +556,7 @@ namespace obsario.Mobile.Core.ViewModels.Report
                 options.Add(
                     new ActionSheetOption(
                         CoreHelper.MobileStrings("RECALL"),
-                        () => Recall.Execute(),
+                        () => Recall.Execute(null),
                         null
                     )
                 );
@@ -569,7 +568,7 @@ namespace obsario.Mobile.Core.ViewModels.Report
                     () =>
 {
     saveReport();
-    ShowBankReconsiliation.Execute();
+    ShowBankReconsiliation.Execute(null);
 },
                     null
                 )
