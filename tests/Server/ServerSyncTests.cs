@@ -1,3 +1,4 @@
+extern alias server;
 using System.IO.Compression;
 using System.Net.Http.Headers;
 using System.Reflection;
@@ -30,15 +31,15 @@ public sealed class ServerSyncTests : IAsyncLifetime
     readonly string dataDir = Path.Combine(Path.GetTempPath(), "obsario_server_" + Guid.NewGuid().ToString("N"));
     readonly HttpClient http = new HttpClient();
     readonly IDCContainer previous = ZendaNo.DefaultContainer;
-    WebApplication server;
+    WebApplication backend;
     string baseUrl, token, dbPath;
     IDCContainer app;
 
     public async Task InitializeAsync()
     {
-        server = obsario.Server.Program.Build(new[] { "--port", "0", "--data", dataDir });
-        await server.StartAsync();
-        baseUrl = server.Urls.First().TrimEnd('/');
+        backend = server::obsario.Server.Program.Build(new[] { "--port", "0", "--data", dataDir });
+        await backend.StartAsync();
+        baseUrl = backend.Urls.First().TrimEnd('/');
 
         // Sign-in and the initial database, as SyncMobileHelper.Connect and GetInitialDatabase ask for them.
         var device = new DeviceInfo { UniqueID = Device, Platform = obsarioPlatform.Android };
@@ -73,8 +74,8 @@ public sealed class ServerSyncTests : IAsyncLifetime
     {
         app?.Resolve<IDbProvider>().ReleaseConnection();
         ZendaNo.DefaultContainer = previous;
-        await server.StopAsync();
-        await server.DisposeAsync();
+        await backend.StopAsync();
+        await backend.DisposeAsync();
         http.Dispose();
         Directory.Delete(dataDir, true);
     }
