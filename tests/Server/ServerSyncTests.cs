@@ -8,6 +8,11 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using obsario.common;
 using obsario.Manager;
+using obsario.Mobile.Core;
+using obsario.Mobile.Core.Helpers;
+using obsario.Mobile.Core.Services;
+using obsario.Mobile.Core.Services.Authentication;
+using obsario.Mobile.Core.WebServices;
 using obsario.Mobile.Provider;
 using obsario.Model;
 using obsario.Provider;
@@ -20,9 +25,10 @@ using E = obsario.Mobile.Provider.DbEntities;
 namespace obsario.Tests.Server;
 
 /// <summary>
-/// The backend stand-in (stubs/Server) running on 127.0.0.1, and the app's data layer (010) on the
-/// database it hands out: the provider opens it, logs the app's calls into sync packages and runs
-/// the packages the server sends back.
+/// The backend stand-in (stubs/Server) running on 127.0.0.1 and the app talking to it: its web
+/// service clients (008) sign in, download the initial database and sync; its data layer (010)
+/// opens the database, logs the app's calls into sync packages and runs the packages the server
+/// sends back. The manager's side is the web app API, called as the manager's phone would.
 /// </summary>
 [Collection("ZendaNo.DefaultContainer")]
 public sealed class ServerSyncTests : IAsyncLifetime
@@ -40,26 +46,23 @@ public sealed class ServerSyncTests : IAsyncLifetime
         backend = server::obsario.Server.Program.Build(new[] { "--port", "0", "--data", dataDir });
         await backend.StartAsync();
         baseUrl = backend.Urls.First().TrimEnd('/');
-
-        // Sign-in and the initial database, as SyncMobileHelper.Connect and GetInitialDatabase ask for them.
-        var device = new DeviceInfo { UniqueID = Device, Platform = obsarioPlatform.Android };
-        Assert.True((await post<ValidateUserResult>("Auth/ValidateUser", new AuthRequest { Mail = Mail, Password = "anna-pass", DeviceInfo = device })).Success);
-        token = (await post<AuthTokenResult>("Auth/GetAuthentificationToken", new AuthRequest { Mail = Mail, DeviceInfo = device })).AuthentificationToken;
-        var initial = await post<InitialResult>("Sync/PrepareInitialDatabase", auth());
-        var zip = await http.PostAsync(baseUrl + "/services//Sync/DownloadInitialDatabase", json(new DownloadInitialRequest { Auth = auth(), DbKey = initial.DbKey }));
         dbPath = Path.Combine(dataDir, "OBSARIO_app.db");
-        using (var archive = new ZipArchive(await zip.Content.ReadAsStreamAsync()))
-            archive.Entries[0].ExtractToFile(dbPath);
 
-        // The app's registrations of its data layer (008 DCRegistration, 009 Setup).
+        // The app's registrations of its data layer and web service clients (008 DCRegistration, 009 Setup).
         if (obsario.Mobile.Provider.AutoMapper.DefaultMapper.Mapper == null)
             obsario.Mobile.Provider.AutoMapper.DefaultMapper.Initialize();
         app = ZendaNo.Install<DCCoreInstanceCreator>(null);
         app.Register<IDbProvider>().LifestyleSingleton().ConstructedBy(() => new SQLiteDbProvider(() => dbPath));
-        app.Register<ConnectedUser>().LifestyleSingleton().ConstructedBy(() => new ConnectedUser { ID = 101, AccountID = 1, CompanyID = 10, Culture = "en-US" });
+        app.Register<ConnectedUser>().LifestyleSingleton().ConstructedBy(() => new ConnectedUser { ID = 101, AccountID = 1, CompanyID = 10, Culture = "en-US", Mail = Mail });
         app.Register<In2fContext>().LifestyleSingleton().ConstructedBy(() => new MobileContext(new ObsarioContextOptions()));
         app.Register<ITraceService>().LifestyleSingleton().ConstructedBy(() => DispatchProxy.Create<ITraceService, Defaults>());
         app.Register<IAppManager>().LifestyleSingleton().ConstructedBy(() => DispatchProxy.Create<IAppManager, Defaults>());
+        app.Register<IHttpClientHandlerFactory>().LifestyleSingleton().ConstructedBy(() => new HandlerFactory());
+        app.Register<IFileSystemService>().LifestyleSingleton().ConstructedBy(() => DispatchProxy.Create<IFileSystemService, Defaults>());
+        app.Register<IPlatformInfoService>().LifestyleSingleton().ConstructedBy(() => DispatchProxy.Create<IPlatformInfoService, Defaults>());
+        app.Register<IOidcAuthenticationService>().LifestyleSingleton().ConstructedBy(() => DispatchProxy.Create<IOidcAuthenticationService, Defaults>());
+        app.Register<IOidcAuthenticationStorageService>().LifestyleSingleton().ConstructedBy(() => DispatchProxy.Create<IOidcAuthenticationStorageService, Defaults>());
+        app.Register<SyncMobileHelper>().LifestyleSingleton();
         app.Register<ISyncTransaction>().ImplementedBy<SyncLogTransaction>().LifestylePerCall();
         app.Register<SyncMobileProvider>().ImplementedBy<SyncMobileProvider>().LifestyleSingleton();
         app.Register<IApplicationProvider>().ImplementedBy<ApplicationProvider>().LifestyleSingleton();
@@ -67,6 +70,21 @@ public sealed class ServerSyncTests : IAsyncLifetime
         app.Register<MobileManager>().ImplementedBy<MobileManager>().LifestyleSingleton();
         app.Register<In2fRateService>().LifestyleSingleton().ConstructedBy(() => DispatchProxy.Create<In2fRateService, Defaults>());
         app.Register<IUserProvider>().ImplementedBy<UserProvider>().LifestyleSingleton();
+        WebServiceClient.WebServiceUrl = baseUrl + "/services/";
+
+        // Sign-in and the initial database, through the app's web service clients as SyncMobileHelper.Connect and GetInitialDatabase call them.
+        var device = new DeviceInfo { UniqueID = Device, Platform = obsarioPlatform.Android };
+        using (var auth = new AuthWebServiceClient())
+        {
+            Assert.True((await auth.ValidateUserAsync(new AuthRequest { Mail = Mail, Password = "anna-pass", DeviceInfo = device })).Success);
+            AppSettings.AuthToken = token = (await auth.GetAuthentificationTokenAsync(new AuthRequest { Mail = Mail, DeviceInfo = device })).AuthentificationToken;
+        }
+        using (var sync = new SyncWebServiceClient())
+        {
+            var initial = await sync.PrepareInitialDatabaseAsync(this.auth());
+            using var zip = new ZipArchive(await sync.DownloadInitialDatabaseAsync(new DownloadInitialRequest { Auth = this.auth(), DbKey = initial.DbKey }));
+            zip.Entries[0].ExtractToFile(dbPath);
+        }
         ((MobileContext)app.Resolve<In2fContext>()).MobileDeviceID = app.Resolve<SyncMobileProvider>().GetDeviceID(Device);
     }
 
@@ -147,7 +165,8 @@ public sealed class ServerSyncTests : IAsyncLifetime
             sync.Save(new SyncClientPackageModel { UniqueID = Guid.NewGuid().ToString(), Json = StringCompressorService.Compress(JsonConvert.SerializeObject(changes)), DateCreation = DateTime.Now });
             sync.Delete(changes);
         }
-        var result = await post<SyncResult>("Sync/Sync", new SyncRequest
+        using var client = new SyncWebServiceClient();
+        var result = await client.SyncAsync(new SyncRequest
         {
             Auth = auth(),
             Packages = sync.GetPendingClientPackages().Select(p => new SyncPackage { UniqueID = p.UniqueID, Json = p.Json }).ToList()
@@ -161,7 +180,7 @@ public sealed class ServerSyncTests : IAsyncLifetime
             sync.RunScript(JsonConvert.DeserializeObject<List<obsario.Sync.SqlLine>>(StringCompressorService.Decompress(package.Json)));
             sync.SetServerPackageProcessed(package.ID);
         }
-        await post<WebServiceResult>("Sync/NotifyPackagesProcessed", new PackagesProcessedRequest { Auth = auth(), Packages = result.Packages.Select(p => p.UniqueID).ToList() });
+        await client.NotifyPackagesProcessedAsync(new PackagesProcessedRequest { Auth = auth(), Packages = result.Packages.Select(p => p.UniqueID).ToList() });
     }
 
     async Task<string> signInToWebAppAsync(string mail, string password)
@@ -197,6 +216,11 @@ public sealed class ServerSyncTests : IAsyncLifetime
         var response = await http.PostAsync(baseUrl + "/services//" + action, json(body));
         response.EnsureSuccessStatusCode();
         return JsonConvert.DeserializeObject<T>(await response.Content.ReadAsStringAsync());
+    }
+
+    sealed class HandlerFactory : IHttpClientHandlerFactory
+    {
+        public HttpMessageHandler GetHttpClientHandler() => new HttpClientHandler();
     }
 
     public class Defaults : DispatchProxy
