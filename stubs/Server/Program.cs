@@ -1,5 +1,6 @@
 // Stands in for the backend the app talks to: one ASP.NET Core program on 127.0.0.1 serving the
-// Services API under /services, the web app under /app and the SSO authority under /oidc.
+// Services API under /services (with the receipt reading service under /services/vision), the web
+// app under /app, the SSO authority under /oidc and the sign-in service under /auth.
 // Port: first argument, "--port N", or the OBSARIO_SERVER_PORT environment variable (default 5080).
 // Data folder: "--data DIR" or OBSARIO_SERVER_DATA (default: a folder under the temp directory).
 using System;
