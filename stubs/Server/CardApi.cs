@@ -109,6 +109,32 @@ namespace obsario.Server
 				return own(db, user, id) is IssuedCard c ? Json.Result(c.LastFour == (string)body["lastFourNumber"]) : Results.NotFound();
 			}));
 
+			// ---- the card's online payment authentication (3-D Secure): a password and the phone the codes go to.
+			foreach (var (route, reconfigure) in new[] { ("authentication", false), ("authentication/reconfigure", true) })
+				api.MapPost("/card-issuing/my-cards/{id:int}/" + route, (HttpContext http, int id) => WebAppApi.withBody(http, store, (user, body) =>
+				{
+					if (user.Mfa && !mfaValid(http, user))
+						return Json.Failure("MFA_REQUIRED");
+					using var db = store.Open(user.ID);
+					var card = own(db, user, id);
+					if (card == null)
+						return Results.NotFound();
+					var password = (string)body["Password"] ?? "";
+					var phone = ((string)body["Phone"] ?? "").Replace(" ", "");
+					string error = (card.AuthenticationConfigured == true) != reconfigure ? (reconfigure ? "AUTHENTICATION_NOT_CONFIGURED" : "AUTHENTICATION_ALREADY_CONFIGURED")
+						: password.Length < 8 || !password.Any(char.IsLetter) || !password.Any(char.IsDigit) ? "INVALID_PASSWORD"
+						: phone.Length < 8 || phone[0] != '+' || !phone.Skip(1).All(char.IsDigit) ? "INVALID_PHONE"
+						: null;
+					if (error != null)
+						return Json.Result(new { IsSuccess = false, ErrorCode = error });
+					db.Dispose();
+					store.Change(user.ID, new List<obsario.Sync.SqlLine>
+					{
+						Store.Line("update [IssuedCards] set AuthenticationConfigured = 1, AuthenticationMethod = ? where Id = ?", "PasswordAndPhone", id)
+					});
+					return Json.Result(new { IsSuccess = true });
+				}));
+
 			// ---- limit increase requests
 			api.MapPost("/card-issuing/increase-limit-request", (HttpContext http) => WebAppApi.withBody(http, store, (user, body) =>
 			{
@@ -269,8 +295,13 @@ namespace obsario.Server
 			var configuration = configurationOf(db, c);
 			var today = DateTime.Today;
 			decimal used(DateTime from) => db.ExecuteScalar<decimal>("select coalesce(sum(Amount), 0) from CardTransactions where IssuedCardId = ? and coalesce(AuthorizationDate, CreationDate) >= ?", c.Id, from);
+			var last = db.FindWithQuery<CardTransaction>("select * from CardTransactions where IssuedCardId = ? order by coalesce(AuthorizationDate, CreationDate) desc", c.Id);
+			var holderDevise = db.ExecuteScalar<long>("select DeviseID from Entities_User where ID = ?", c.CardHolderId);
 			return new JObject
 			{
+				["LastTransactionLabel"] = last?.MerchantName ?? last?.Description, ["LastTransactionAmount"] = last?.Amount,
+				["LastTransactionDate"] = last?.AuthorizationDate ?? last?.CreationDate, ["LastTransactionDeviseSigle"] = last == null ? null : db.Find<Devise>(last.DeviseID)?.Sigle,
+				["Sigle"] = db.Find<Devise>(holderDevise)?.Sigle,
 				["MonthlyLimit"] = configuration?.MonthlyLimit ?? 0, ["WeeklyLimit"] = configuration?.WeeklyLimit, ["DailyLimit"] = configuration?.DailyLimit,
 				["PerTransactionLimit"] = configuration?.PerTransactionLimit,
 				["MonthlyUsed"] = used(new DateTime(today.Year, today.Month, 1)), ["WeeklyUsed"] = used(today.AddDays(-(((int)today.DayOfWeek + 6) % 7))), ["DailyUsed"] = used(today)
