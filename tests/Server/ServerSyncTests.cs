@@ -10,6 +10,9 @@ using obsario.common;
 using obsario.Manager;
 using obsario.Mobile.Core;
 using obsario.Mobile.Core.Helpers;
+using obsario.Mobile.Core.Helpers.AuthMfa;
+using obsario.Mobile.Core.Helpers.WebAppApiClient;
+using obsario.Mobile.Core.Helpers.WebAppApiClient.DelegatingHandler;
 using obsario.Mobile.Core.Services;
 using obsario.Mobile.Core.Services.Authentication;
 using obsario.Mobile.Core.WebServices;
@@ -17,6 +20,7 @@ using obsario.Mobile.Provider;
 using obsario.Model;
 using obsario.Provider;
 using obsario.Services;
+using obsario.SharedConfiguration;
 using obsario.WebServices;
 using Xunit;
 using ZendaNoFramework;
@@ -136,6 +140,34 @@ public sealed class ServerSyncTests : IAsyncLifetime
 
         await syncAsync();
         Assert.Equal(((int)StatusCode.Validated, (int?)null), currentStep(report.ID));
+    }
+
+    [Fact]
+    public async Task Card_pan_and_pin_the_server_reveals_are_read_back_by_the_app()
+    {
+        // The web app's HTTP stack and card clients, as DCRegistration registers them.
+        app.Register<IDependencyResolverService>().ImplementedBy<DependencyResolverService>().LifestylePerCall();
+        app.Register<IWebAppAuthenticationService>().ImplementedBy<WebAppAuthenticationService>().LifestyleSingleton();
+        app.Register<AuthCookieDelegatingHandler>().LifestyleSingleton();
+        app.Register<RealUserCookieDelegatingHandler>().LifestyleSingleton();
+        app.Register<SecurityHeaderDelegatingHandler>().LifestyleSingleton();
+        app.Register<MfaHeaderDelegatingHandler>().LifestyleSingleton();
+        app.Register<HttpLoggingDelegatingHandler>().LifestyleSingleton();
+        app.Register<MfaStorageHandler>().LifestyleSingleton();
+        app.Register<ISecureStorage>().ImplementedBy<DeviceSecureStorage>().LifestyleSingleton();
+        app.Register<IWebAppHttpClient>().ImplementedBy<WebAppHttpClient>().LifestyleSingleton();
+        app.Register<MyCardApiClient>().LifestyleSingleton();
+        app.Register<AdyenSecureHandler>().LifestyleSingleton();
+        GlobalSettings.Instance.Urls.ObsarioApp = baseUrl + "/app/";
+        AppSettings.AuthTokenExpirationDatev2 = DateTime.Now.ToUniversalTime().AddMinutes(30);
+
+        var card = Assert.Single(await app.Resolve<MyCardApiClient>().GetMyIssuedCardsAsync());
+        var adyen = app.Resolve<AdyenSecureHandler>();
+        var revealed = await adyen.RevealPanAsync(card.Id, card.PaymentInstrumentId);
+        var pin = await adyen.RevealPinAsync(card.Id, card.PaymentInstrumentId);
+
+        Assert.Equal(("5555 4444 3333 1111", "12", "28", "737"), (revealed.Pan, revealed.Expiration.Month, revealed.Expiration.Year, revealed.Cvc));
+        Assert.Equal("1234", pin);
     }
 
     SQLite.SQLiteConnection db => (SQLite.SQLiteConnection)app.Resolve<IDbProvider>().GetConnection();
