@@ -21,7 +21,6 @@ namespace obsario.Server
 {
 	public static class PackageApplier
 	{
-
 		public static void Apply(Store store, int userId, SyncPackage package)
 		{
 			var calls = JsonConvert.DeserializeObject<List<SyncClientDataModel>>(StringCompressorService.Decompress(package.Json));
