@@ -1,0 +1,228 @@
+// Stands in for the backend's processing of the app's sync packages: each package is the list of
+// manager calls the app logged (class, method, JSON arguments). The arguments are read with the
+// manager interface's parameter types (011) and written to the user's database through the
+// provider's own mapper (SourceMapper, 010); a submitted report enters its approval workflow.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using obsario.common;
+using obsario.Mobile.Provider.AutoMapper;
+using obsario.Mobile.Provider.DbEntities;
+using obsario.Model;
+using obsario.Sync;
+using obsario.WebServices;
+using SQLite;
+
+namespace obsario.Server
+{
+	public static class PackageApplier
+	{
+		public static void Apply(Store store, int userId, SyncPackage package)
+		{
+			var calls = JsonConvert.DeserializeObject<List<SyncClientDataModel>>(StringCompressorService.Decompress(package.Json));
+			var followUps = new List<Action>();
+			using (var db = store.Open(userId))
+			{
+				db.RunInTransaction(() =>
+				{
+					foreach (var call in calls.OrderBy(c => c.ID))
+						apply(store, db, userId, call, followUps);
+				});
+			}
+			foreach (var followUp in followUps)
+				followUp();
+		}
+
+		static void apply(Store store, SQLiteConnection db, int userId, SyncClientDataModel call, List<Action> followUps)
+		{
+			var args = string.IsNullOrEmpty(call.Parameters) ? new JArray() : JArray.Parse(call.Parameters);
+			// The call's parameter types: from the manager's interface, else from the manager interface that has such a method.
+			var contracts = typeof(obsario.Manager.ISyncManager).Assembly.GetTypes().Where(t => t.IsInterface && t.Namespace == "obsario.Manager")
+				.OrderBy(t => t.Name == "I" + call.ClassName ? 0 : 1);
+			var method = contracts.SelectMany(t => t.GetMethods()).FirstOrDefault(m => m.Name == call.MethodName && m.GetParameters().Length == args.Count)
+				?? throw new InvalidOperationException($"Unknown call {call.ClassName}.{call.MethodName}({args.Count})");
+			var values = method.GetParameters().Select((p, i) => args[i].Type == JTokenType.Null ? null : args[i].ToObject(p.ParameterType)).ToArray();
+
+			switch (call.ClassName + "." + call.MethodName)
+			{
+				case "ReportManager.Submit":
+					var reportId = ((ReportIDModel)values[0]).ID;
+					run(db, Workflow.SubmittedLines(db, reportId));
+					followUps.Add(() => Workflow.Submit(store, userId, reportId));
+					return;
+				// Status changes the app made itself are mirrored here; the app already has them.
+				case "ReportManager.SetNewStatus":
+					run(db, Workflow.StatusLines(db, ((ReportIDModel)values[0]).ID, (StatusCode)values[1], userId, null, null, (string)values[2] ?? string.Empty));
+					return;
+				case "ReportManager.Recall":
+					var recall = Workflow.StatusLines(db, ((ReportIDModel)values[0]).ID, StatusCode.Draft, userId, null, null, (string)values[3] ?? string.Empty);
+					recall.Add(Store.Line("update [ExpenseReportValidationSteps] set IsRecallFromUser = 1, CommentRecallFromUser = ? where ExpenseReportID = ? and IsActualStatus = 1", (string)values[1], ((ReportIDModel)values[0]).ID));
+					run(db, recall);
+					return;
+			}
+
+			var deleting = call.MethodName.StartsWith("Delete", StringComparison.Ordinal);
+			foreach (var value in values)
+				write(db, value, deleting, null, 0);
+		}
+
+		static void run(SQLiteConnection db, List<SqlLine> lines)
+		{
+			foreach (var line in lines)
+				db.Execute(line.Sql, (line.Parameters ?? new List<string>()).Cast<object>().ToArray());
+		}
+
+		/// <summary>
+		/// Upserts a model (and the models in its lists) as the entity the provider's mapper makes of
+		/// it; deletes for ID models. The app logs a call before its provider gives a new row its ID,
+		/// so a row without one gets the ID the app gave it: the next of its table (or the one its
+		/// UniqueID already has here), and the rows in its lists point to it.
+		/// </summary>
+		static void write(SQLiteConnection db, object value, bool deleting, string parentName, long parentId)
+		{
+			if (value == null || value is string || value.GetType().IsPrimitive || value is decimal || value is DateTime || value.GetType().IsEnum)
+				return;
+			if (value is IEnumerable list)
+			{
+				foreach (var item in list)
+					write(db, item, deleting, parentName, parentId);
+				return;
+			}
+
+			var type = value.GetType();
+			if (deleting && type.Name.EndsWith("IDModel", StringComparison.Ordinal))
+			{
+				delete(db, type.Name.Substring(0, type.Name.Length - "IDModel".Length), type.GetProperty("ID")?.GetValue(value));
+				return;
+			}
+
+			var parentKey = parentName == null ? null : type.GetProperty(parentName + "ID");
+			if (parentKey != null && Convert.ToInt64(parentKey.GetValue(value) ?? 0L) == 0)
+				parentKey.SetValue(value, Convert.ChangeType(parentId, Nullable.GetUnderlyingType(parentKey.PropertyType) ?? parentKey.PropertyType));
+
+			var mapper = mapperTo(type);
+			if (mapper == null)
+				return;
+			var entity = mapper.Invoke(DefaultMapper.Mapper, new[] { value });
+			var mapping = db.GetMapping(entity.GetType());
+			// Rows without a key (parameter lists) are the app's own business: they would only pile up here.
+			if (mapping.PK == null)
+				return;
+			if (deleting)
+			{
+				db.Execute($"delete from \"{mapping.TableName}\" where \"{mapping.PK.Name}\" = ?", mapping.PK.GetValue(entity));
+				return;
+			}
+
+			var key = mapping.PK.GetValue(entity);
+			if ((key is int || key is long) && Convert.ToInt64(key) == 0)
+			{
+				var unique = mapping.FindColumnWithPropertyName("UniqueID")?.GetValue(entity) as string;
+				var id = unique == null ? 0 : db.ExecuteScalar<long>($"select coalesce(max(\"{mapping.PK.Name}\"), 0) from \"{mapping.TableName}\" where UniqueID = ?", unique);
+				if (id == 0)
+					id = db.ExecuteScalar<long>($"select coalesce(max(\"{mapping.PK.Name}\"), 0) + 1 from \"{mapping.TableName}\"");
+				mapping.PK.SetValue(entity, Convert.ChangeType(id, key.GetType()));
+				type.GetProperty(mapping.PK.PropertyName)?.SetValue(value, Convert.ChangeType(id, key.GetType()));
+				key = id;
+			}
+			Store.Write(db, entity, true);
+			foreach (var property in type.GetProperties().Where(p => p.PropertyType != typeof(string) && typeof(IEnumerable).IsAssignableFrom(p.PropertyType) && p.GetIndexParameters().Length == 0))
+				write(db, property.GetValue(value), false, entity.GetType().Name, Convert.ToInt64(key));
+		}
+
+		static readonly Dictionary<string, string> idModelTables = new Dictionary<string, string>
+		{
+			["Report"] = "ExpenseReports", ["Expense"] = "Expenses", ["Vehicle"] = "Vehicules", ["FavTrip"] = "FavTrips",
+			["ExpensePending"] = "ExpensePendings", ["InternalGuest"] = "InternalGuests", ["AxeValeur"] = "AxeValeurs",
+			["ExpensePerDiemExpense"] = "ExpensePerDiemExpenses"
+		};
+
+		/// <summary>A deleted row keeps its place with Deleted set, as the provider does; a table without that column loses the row.</summary>
+		static void delete(SQLiteConnection db, string name, object id)
+		{
+			if (id == null || !idModelTables.TryGetValue(name, out var table))
+				return;
+			var hasDeleted = db.GetTableInfo(table).Any(c => c.Name == "Deleted");
+			db.Execute(hasDeleted ? $"update \"{table}\" set Deleted = ? where ID = ?" : $"delete from \"{table}\" where ID = ?",
+				hasDeleted ? new object[] { DateTime.Now, id } : new[] { id });
+		}
+
+		static readonly Dictionary<Type, MethodInfo> mappers = new Dictionary<Type, MethodInfo>();
+
+		static MethodInfo mapperTo(Type modelType)
+		{
+			if (!mappers.TryGetValue(modelType, out var method))
+			{
+				method = typeof(SourceMapper).GetMethods()
+					.Where(m => m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == modelType
+						&& m.ReturnType.GetCustomAttribute<TableAttribute>() != null)
+					.OrderBy(m => m.Name == "MapTo" + m.ReturnType.Name ? 0 : 1)
+					.FirstOrDefault();
+				mappers[modelType] = method;
+			}
+			return method;
+		}
+	}
+
+	/// <summary>The approval workflow the server runs on reports: the status is the report's current validation step.</summary>
+	public static class Workflow
+	{
+		/// <summary>A submitted report waits for the owner's manager; without one it is approved at once.</summary>
+		public static void Submit(Store store, int userId, int reportId)
+		{
+			var user = store.User(userId);
+			var code = user.ManagerID != null ? StatusCode.Waiting : StatusCode.Approved;
+			store.Change(userId, StatusLines(store, userId, reportId, code, userId, user.ManagerID, null));
+		}
+
+		/// <summary>What the app's Submit did on its side: the current step now has the Submitted status.</summary>
+		public static List<SqlLine> SubmittedLines(SQLiteConnection db, int reportId)
+		{
+			var status = db.FindWithQuery<Status>("select * from Status where Code = ?", (int)StatusCode.Submitted)
+				?? throw new InvalidOperationException("No status Submitted in the seed");
+			return new List<SqlLine> { Store.Line("update [ExpenseReportValidationSteps] set StatusID = ? where ExpenseReportID = ? and IsActualStatus = 1", status.ID, reportId) };
+		}
+
+		/// <summary>
+		/// The lines that make <paramref name="code"/> the report's current status: the current step is
+		/// closed (validated by <paramref name="byUserId"/>) and a new current step is added.
+		/// </summary>
+		public static List<SqlLine> StatusLines(Store store, int ownerId, int reportId, StatusCode code, int byUserId, int? nextValidatorId, string comment)
+		{
+			using var db = store.Open(ownerId);
+			return StatusLines(db, reportId, code, byUserId, nextValidatorId, comment, null);
+		}
+
+		/// <param name="stepUniqueId">Given when the app made the step: it then has the ID the app gave it (the highest + 1).</param>
+		public static List<SqlLine> StatusLines(SQLiteConnection db, int reportId, StatusCode code, int byUserId, int? nextValidatorId, string comment, string stepUniqueId)
+		{
+			var status = db.FindWithQuery<Status>("select * from Status where Code = ?", (int)code)
+				?? throw new InvalidOperationException("No status " + code + " in the seed");
+			var id = stepUniqueId == null ? Store.ServerId(db, "ExpenseReportValidationSteps")
+				: db.ExecuteScalar<int>("select coalesce(max(ID), 0) + 1 from ExpenseReportValidationSteps");
+			var now = DateTime.Now;
+			return new List<SqlLine>
+			{
+				Store.Line("update [ExpenseReportValidationSteps] set IsActualStatus = 0, ValidationDate = coalesce(ValidationDate, ?), ValidationUserID = coalesce(ValidationUserID, ?) where ExpenseReportID = ? and IsActualStatus = 1",
+					now, byUserId, reportId),
+				Store.Line("insert into [ExpenseReportValidationSteps] (ID, UniqueID, CreationDate, CreationUserID, StatusID, IsActualStatus, IsNextStatus, ExpenseReportID, HaveToBeValidatedUserID, CommentFullyRejected, IsFullyRejected, IsNewWorkflow) values (?, ?, ?, ?, ?, 1, 0, ?, ?, ?, ?, 1)",
+					id, string.IsNullOrEmpty(stepUniqueId) ? Guid.NewGuid().ToString() : stepUniqueId, now, byUserId, status.ID, reportId, nextValidatorId, comment, code == StatusCode.FullyRejected || code == StatusCode.Rejected),
+				Store.Line("update [ExpenseReports] set LastModificationDate = ? where ID = ?", now, reportId)
+			};
+		}
+
+		/// <summary>The current step of a report: its status code and who it waits for.</summary>
+		public static (StatusCode code, ExpenseReportValidationStep step) Current(SQLiteConnection db, int reportId)
+		{
+			var step = db.FindWithQuery<ExpenseReportValidationStep>("select * from ExpenseReportValidationSteps where ExpenseReportID = ? and IsActualStatus = 1 and Deleted is null order by ID desc", reportId);
+			if (step == null)
+				return (StatusCode.Draft, null);
+			var status = db.Find<Status>(step.StatusID);
+			return (status?.Code ?? StatusCode.Draft, step);
+		}
+	}
+}
