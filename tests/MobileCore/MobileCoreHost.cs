@@ -4,6 +4,7 @@ using MvvmCross.Base;
 using MvvmCross.IoC;
 using MvvmCross.ViewModels;
 using MvvmCross.Views;
+using obsario.Mobile.Core;
 using obsario.Mobile.Core.Services;
 using obsario.Services;
 using obsario.Tests.Managers;
@@ -63,6 +64,25 @@ public sealed class MobileCoreHost : IDisposable
         ioc.RegisterSingleton<IMvxMainThreadAsyncDispatcher>(dispatcher);
         ioc.LazyConstructAndRegisterSingleton<IMvxViewModelLoader, MvxViewModelLoader>();
         ioc.RegisterSingleton<INavigationService>(() => new NavigationService(ioc.Resolve<IMvxViewModelLoader>(), dispatcher, ioc));
+    }
+
+    /// <summary>
+    /// The web app stack as DCRegistration builds it, over the given handler in place of the
+    /// network (IHttpClientHandlerFactory is the Android setup's); the user holds a valid token.
+    /// </summary>
+    public void UseWebApp(HttpMessageHandler server)
+    {
+        var c = Db.Container;
+        c.Register<IHttpClientHandlerFactory>().LifestyleSingleton().ConstructedBy(() => new HandlerFactory(server));
+        AppSettings.AuthToken = "token-1";
+        AppSettings.AuthTokenExpirationDatev2 = DateTime.Now.ToUniversalTime().AddHours(1);
+    }
+
+    sealed class HandlerFactory : IHttpClientHandlerFactory
+    {
+        readonly HttpMessageHandler server;
+        public HandlerFactory(HttpMessageHandler server) => this.server = server;
+        public HttpMessageHandler GetHttpClientHandler() => server;
     }
 
     static void defaultAnswer<T>(IDCContainer c) where T : class

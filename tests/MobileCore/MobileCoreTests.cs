@@ -43,23 +43,9 @@ public class MobileCoreTests
     {
         using var host = new MobileCoreHost();
         var server = new WebAppServer();
-        var c = host.Db.Container;
-        c.Register<IHttpClientHandlerFactory>().LifestyleSingleton().ConstructedBy(() => new HandlerFactory(server));
-        c.Register<obsario.Mobile.Core.Helpers.SyncMobileHelper>().LifestyleSingleton();
-        c.Register<IWebAppAuthenticationService>().ImplementedBy<WebAppAuthenticationService>().LifestyleSingleton();
-        c.Register<obsario.Mobile.Core.Helpers.WebAppApiClient.DelegatingHandler.AuthCookieDelegatingHandler>().LifestyleSingleton();
-        c.Register<obsario.Mobile.Core.Helpers.WebAppApiClient.DelegatingHandler.RealUserCookieDelegatingHandler>().LifestyleSingleton();
-        c.Register<obsario.Mobile.Core.Helpers.WebAppApiClient.DelegatingHandler.SecurityHeaderDelegatingHandler>().LifestyleSingleton();
-        c.Register<obsario.Mobile.Core.Helpers.WebAppApiClient.DelegatingHandler.MfaHeaderDelegatingHandler>().LifestyleSingleton();
-        c.Register<obsario.Mobile.Core.Helpers.WebAppApiClient.DelegatingHandler.HttpLoggingDelegatingHandler>().LifestyleSingleton();
-        c.Register<obsario.Mobile.Core.Helpers.AuthMfa.MfaStorageHandler>().LifestyleSingleton();
-        c.Register<obsario.Mobile.Core.Helpers.ISecureStorage>().ImplementedBy<obsario.Mobile.Core.Helpers.DeviceSecureStorage>().LifestyleSingleton();
-        c.Register<IWebAppHttpClient>().ImplementedBy<WebAppHttpClient>().LifestyleSingleton();
-        c.Register<MyCardApiClient>().LifestyleSingleton();
-        AppSettings.AuthToken = "token-1";
-        AppSettings.AuthTokenExpirationDatev2 = DateTime.Now.ToUniversalTime().AddHours(1);
+        host.UseWebApp(server);
 
-        var api = c.Resolve<MyCardApiClient>();
+        var api = host.Db.Resolve<MyCardApiClient>();
         var cards = await api.GetMyIssuedCardsAsync();
         var card = await api.GetMyCardAsync(cards[0].Id);
 
@@ -68,16 +54,28 @@ public class MobileCoreTests
         Assert.Equal(1, server.Logins);
     }
 
-    sealed class HandlerFactory : IHttpClientHandlerFactory
-    {
-        readonly WebAppServer server;
-        public HandlerFactory(WebAppServer server) => this.server = server;
-        public HttpMessageHandler GetHttpClientHandler() => server;
-    }
-
     /// <summary>
     /// Plays the web app: Home/Login gives the session cookie, the card routes want it.
     /// </summary>
+    [Fact]
+    public async Task InternalMailListsConversationsByDay()
+    {
+        using var host = new MobileCoreHost();
+        host.UseWebApp(new WebAppServer());
+
+        var mail = new obsario.Mobile.Core.ViewModels.InternalMail.InternalMailListViewModel();
+        await mail.Initialize();
+
+        Assert.Collection(mail.Conversations,
+            day => Assert.IsType<obsario.Mobile.Core.ViewModels.InternalMail.InternalMailListViewModel.ConversationDate>(day),
+            bubble =>
+            {
+                var b = Assert.IsType<obsario.Mobile.Core.ViewModels.InternalMail.InternalMailListViewModel.ConversationBubble>(bubble);
+                Assert.Equal("09:05", b.LastMessageTime);
+                Assert.StartsWith("12 - ", b.ExpenseTitle);
+            });
+    }
+
     sealed class WebAppServer : HttpMessageHandler
     {
         public int Logins;
@@ -98,6 +96,9 @@ public class MobileCoreTests
             if (!signedIn)
                 return new HttpResponseMessage(HttpStatusCode.Unauthorized);
 
+            if (path.EndsWith("/api/internalmail/conversations/recent"))
+                return json("[{\"Expense\":{\"ID\":5,\"Reference\":\"12\",\"CategoryTradCode\":\"HOTEL\",\"ReportNumber\":3,\"ReportName\":\"May\"},"
+                    + "\"Conversations\":[{\"ID\":9,\"Status\":\"Open\",\"LastMessage\":{\"ID\":1,\"Message\":\"Receipt?\",\"CreationDate\":\"2026-05-04T09:05:00\"}}]}]");
             if (path.EndsWith("/api/card-issuing/my-cards"))
                 return json("[{\"Id\":7,\"Type\":\"Physical\",\"Status\":\"Activated\"}]");
             if (path.EndsWith("/api/card-issuing/my-cards/7"))
