@@ -17,7 +17,6 @@ namespace obsario.Mobile.Core.Helpers.WebAppApiClient
         private readonly IDependencyResolverService dependencyResolverService;
         private readonly object locker = new object();
         private HttpClient client;
-        private string clientBaseUrl;
 
         public WebAppHttpClient(IDependencyResolverService dependencyResolverService)
         {
@@ -30,22 +29,15 @@ namespace obsario.Mobile.Core.Helpers.WebAppApiClient
             {
                 lock (locker)
                 {
-                    // The environment can be switched at sign-in, so the client follows the
-                    // current web app address.
-                    string baseUrl = GlobalSettings.Instance.Urls.ObsarioApp.TrimEnd('/') + "/";
-                    if (client == null || clientBaseUrl != baseUrl)
-                    {
-                        client = new HttpClientBuilder(dependencyResolverService, new Uri(baseUrl))
-                            .AddDelegatingHandler<HttpLoggingDelegatingHandler>()
-                            .AddDelegatingHandler<SecurityHeaderDelegatingHandler>()
-                            .AddDelegatingHandler<RealUserCookieDelegatingHandler>()
-                            .AddDelegatingHandler<AuthCookieDelegatingHandler>()
-                            .AddDelegatingHandler<MfaHeaderDelegatingHandler>()
-                            .Build();
-                        clientBaseUrl = baseUrl;
-                    }
-
-                    return client;
+                    // Built on first use, once App has applied the environment's addresses; the
+                    // API clients keep this one instance, and its handlers join one chain only.
+                    return client ??= new HttpClientBuilder(dependencyResolverService, new Uri(GlobalSettings.Instance.Urls.ObsarioApp.TrimEnd('/') + "/"))
+                        .AddDelegatingHandler<HttpLoggingDelegatingHandler>()
+                        .AddDelegatingHandler<SecurityHeaderDelegatingHandler>()
+                        .AddDelegatingHandler<RealUserCookieDelegatingHandler>()
+                        .AddDelegatingHandler<AuthCookieDelegatingHandler>()
+                        .AddDelegatingHandler<MfaHeaderDelegatingHandler>()
+                        .Build();
                 }
             }
         }
