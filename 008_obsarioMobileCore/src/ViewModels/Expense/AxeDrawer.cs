@@ -36,6 +36,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
         private string addon;
         private bool enabled = true;
         private string textColor;
+        private AutoCompleteText<string> autoCompleteValue;
 
         public AxeDrawer(IDCContainer dc, string blackColor)
         {
@@ -289,6 +290,45 @@ namespace obsario.Mobile.Core.ViewModels.Expense
         }
 
         public ICommand Click => new MvxCommand(() => axeCombo?.Click.Execute(null));
+
+        /// <summary>
+        /// Values typed before in the same field of other expenses, offered while typing.
+        /// </summary>
+        public AutoCompleteText<string> AutoCompleteValue => autoCompleteValue ??= new AutoCompleteText<string>(query =>
+        {
+            string property = axeStatus?.Axe == null ? null : CoreHelper.GetTypeaheadPropertyName(axeStatus.Axe);
+            return string.IsNullOrEmpty(property) || string.IsNullOrEmpty(query)
+                ? new List<string>()
+                : dc.Resolve<IExpenseManager>().GetTypeahead(property, query);
+        });
+
+        /// <summary>
+        /// The field's title with the number of internal guests chosen.
+        /// </summary>
+        public string InternalGuestCount
+        {
+            get
+            {
+                int count = string.IsNullOrEmpty(Value) ? 0 : Value.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length;
+                return count == 0 ? Title : $"{Title} ({count})";
+            }
+        }
+
+        /// <summary>
+        /// Opens the internal guest list with the guests already chosen; the names picked there
+        /// become the field's value.
+        /// </summary>
+        public ICommand ManageInternalGuest => new MvxCommand(() =>
+            MvvmCross.Mvx.IoCProvider.Resolve<obsario.Mobile.Core.Services.INavigationService>()
+                .NavigateAsync<Referentiels.InternalGuestSelectListViewModel, Referentiels.InternalGuestSelectListViewModel.NavigationParameter, Referentiels.InternalGuestSelectListViewModel.NavigationResult>(
+                    new Referentiels.InternalGuestSelectListViewModel.NavigationParameter { SelectionMode = true, FromExpense = true, InternalGuests = Value },
+                    r =>
+                    {
+                        if (r?.Result != ViewModelResult.Ok)
+                            return;
+                        Value = r.InternalGuests;
+                        RaisePropertyChanged(() => InternalGuestCount);
+                    }));
 
         /// <summary>
         /// Whether the axis is rebillable by default for the category, when the screen gave the
