@@ -1,0 +1,253 @@
+// Stands in for Google Play services (Android.Gms: Common, Tasks, Vision text recognizer, Auth credentials), Firebase
+// (Iid, Messaging, Analytics) and Play Core (in-app update). Plain stand-ins: Play services report themselves present,
+// no push token is given, no update is offered, analytics events are kept in memory. The text recognizer hands the
+// picture on to this machine's tesseract (tesseract-ocr) and gives its lines back as text blocks.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using Android.Content;
+using Android.Graphics;
+using Android.OS;
+using Android.Util;
+
+namespace Android.Gms.Common
+{
+    public static class ConnectionResult { public const int Success = 0, ServiceMissing = 1; }
+
+    public class GoogleApiAvailability : Java.Lang.Object
+    {
+        public static GoogleApiAvailability Instance { get; } = new GoogleApiAvailability();
+        public int IsGooglePlayServicesAvailable(Context context) => ConnectionResult.Success;
+        public bool IsUserResolvableError(int errorCode) => false;
+        public Android.App.Dialog GetErrorDialog(Android.App.Activity activity, int errorCode, int requestCode) => new Android.App.Dialog();
+    }
+}
+
+namespace Android.Gms.Tasks
+{
+    public interface IOnCompleteListener { void OnComplete(Task task); }
+
+    public class Task : Java.Lang.Object
+    {
+        public Task(bool successful, Java.Lang.Object result) { IsSuccessful = successful; Result = result; }
+        public bool IsSuccessful { get; }
+        public bool IsComplete => true;
+        public Java.Lang.Object Result { get; }
+        public Java.Lang.Exception Exception => IsSuccessful ? null : new Java.Lang.Exception("unavailable");
+        public Task AddOnCompleteListener(IOnCompleteListener listener) { listener.OnComplete(this); return this; }
+    }
+}
+
+namespace Android.Gms.Vision
+{
+    public class Frame : Java.Lang.Object
+    {
+        internal Bitmap Bitmap;
+        public class Builder : Java.Lang.Object
+        {
+            readonly Frame frame = new Frame();
+            public Builder SetBitmap(Bitmap bitmap) { frame.Bitmap = bitmap; return this; }
+            public Frame Build() => frame;
+        }
+    }
+}
+
+namespace Android.Gms.Vision.Texts
+{
+    public interface IText
+    {
+        string Value { get; }
+        Rect BoundingBox { get; }
+    }
+
+    public class Line : Java.Lang.Object, IText
+    {
+        public string Value { get; internal set; }
+        public Rect BoundingBox { get; internal set; }
+        public string Language { get; internal set; }
+    }
+
+    public class TextBlock : Java.Lang.Object, IText
+    {
+        public string Value => string.Join("\n", Components.Select(c => c.Value));
+        public Rect BoundingBox { get; internal set; }
+        public string Language { get; internal set; }
+        public IList<IText> Components { get; } = new List<IText>();
+    }
+
+    public class TextRecognizer : Java.Lang.Object
+    {
+        /// <summary>The tesseract program and its language list (TESSERACT, TESSERACT_LANG on this machine).</summary>
+        public static string Program { get; set; } = System.Environment.GetEnvironmentVariable("TESSERACT") ?? "tesseract";
+        public static string Languages { get; set; } = System.Environment.GetEnvironmentVariable("TESSERACT_LANG");
+
+        public bool IsOperational
+        {
+            get
+            {
+                try
+                {
+                    using (var p = Process.Start(new ProcessStartInfo(Program, "--version") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false }))
+                    { p.StandardOutput.ReadToEnd(); p.StandardError.ReadToEnd(); p.WaitForExit(); return p.ExitCode == 0; }
+                }
+                catch (System.ComponentModel.Win32Exception) { return false; }
+            }
+        }
+
+        public SparseArray Detect(Frame frame)
+        {
+            var result = new SparseArray();
+            var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ocr-" + Guid.NewGuid().ToString("N") + ".png");
+            try
+            {
+                using (var fs = File.Create(file)) frame.Bitmap.Compress(Bitmap.CompressFormat.Png, 100, fs);
+                var args = "\"" + file + "\" stdout" + (string.IsNullOrEmpty(Languages) ? "" : " -l " + Languages) + " tsv";
+                string tsv;
+                using (var p = Process.Start(new ProcessStartInfo(Program, args) { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false }))
+                {
+                    var err = p.StandardError.ReadToEndAsync();
+                    tsv = p.StandardOutput.ReadToEnd();
+                    p.WaitForExit();
+                    err.Wait();
+                }
+                int index = 0;
+                foreach (var block in Parse(tsv)) result.Put(index++, block);
+            }
+            finally { if (File.Exists(file)) File.Delete(file); }
+            return result;
+        }
+
+        // tesseract TSV: level page block par line word left top width height conf text; words are joined into lines,
+        // lines into blocks
+        static IEnumerable<TextBlock> Parse(string tsv)
+        {
+            var words = new List<(int Block, int Par, int Line, Rect Box, string Text)>();
+            foreach (var row in tsv.Split('\n').Skip(1))
+            {
+                var c = row.TrimEnd('\r').Split('\t');
+                if (c.Length < 12 || c[0] != "5" || string.IsNullOrWhiteSpace(c[11])) continue;
+                int l = int.Parse(c[6], CultureInfo.InvariantCulture), t = int.Parse(c[7], CultureInfo.InvariantCulture);
+                int w = int.Parse(c[8], CultureInfo.InvariantCulture), h = int.Parse(c[9], CultureInfo.InvariantCulture);
+                words.Add((int.Parse(c[2]), int.Parse(c[3]), int.Parse(c[4]), new Rect(l, t, l + w, t + h), c[11]));
+            }
+            foreach (var block in words.GroupBy(x => x.Block))
+            {
+                var tb = new TextBlock { Language = "und", BoundingBox = Union(block.Select(x => x.Box)) };
+                foreach (var line in block.GroupBy(x => (x.Par, x.Line)))
+                    tb.Components.Add(new Line { Value = string.Join(" ", line.Select(x => x.Text)), BoundingBox = Union(line.Select(x => x.Box)), Language = "und" });
+                yield return tb;
+            }
+        }
+
+        static Rect Union(IEnumerable<Rect> boxes)
+            => new Rect(boxes.Min(b => b.Left), boxes.Min(b => b.Top), boxes.Max(b => b.Right), boxes.Max(b => b.Bottom));
+
+        public void Release() { }
+
+        public class Builder : Java.Lang.Object
+        {
+            public Builder(Context context) { }
+            public TextRecognizer Build() => new TextRecognizer();
+        }
+    }
+}
+
+namespace Android.Gms.Auth.Api.Credentials
+{
+    public class Credential : Java.Lang.Object, Android.OS.IParcelable
+    {
+        public const string ExtraKey = "com.google.android.gms.credentials.Credential";
+        public Credential(string id) { Id = id; }
+        public string Id { get; }
+    }
+}
+
+namespace Firebase.Iid
+{
+    public class FirebaseInstanceIdService : Android.App.Service
+    {
+        public virtual void OnTokenRefresh() { }
+    }
+
+    public class FirebaseInstanceId : Java.Lang.Object
+    {
+        public static FirebaseInstanceId Instance { get; } = new FirebaseInstanceId();
+        // no Firebase project on this machine: no token is issued
+        public string Token => null;
+    }
+}
+
+namespace Firebase.Messaging
+{
+    public class RemoteMessage : Java.Lang.Object
+    {
+        public RemoteMessage(IDictionary<string, string> data) { Data = data; }
+        public IDictionary<string, string> Data { get; }
+    }
+
+    public class FirebaseMessagingService : Android.App.Service
+    {
+        public virtual void OnNewToken(string token) { }
+        public virtual void OnMessageReceived(RemoteMessage message) { }
+    }
+
+    public class FirebaseMessaging : Java.Lang.Object
+    {
+        public static FirebaseMessaging Instance { get; } = new FirebaseMessaging();
+        // no Firebase project on this machine: the token task fails
+        public Android.Gms.Tasks.Task GetToken() => new Android.Gms.Tasks.Task(false, null);
+    }
+}
+
+namespace Firebase.Analytics
+{
+    public class FirebaseAnalytics : Java.Lang.Object
+    {
+        static readonly FirebaseAnalytics instance = new FirebaseAnalytics();
+        public static FirebaseAnalytics GetInstance(Context context) => instance;
+        /// <summary>The events logged, kept in memory (nothing is sent).</summary>
+        public List<(string Name, Bundle Parameters)> Logged { get; } = new List<(string, Bundle)>();
+        public void LogEvent(string name, Bundle parameters) { lock (Logged) Logged.Add((name, parameters)); }
+    }
+}
+
+namespace Xamarin.Google.Android.Play.Core.Tasks
+{
+    public interface IOnSuccessListener { void OnSuccess(Java.Lang.Object result); }
+    public interface IOnFailureListener { void OnFailure(Java.Lang.Exception e); }
+
+    public class Task : Java.Lang.Object
+    {
+        readonly Java.Lang.Object result;
+        readonly Java.Lang.Exception error;
+        public Task(Java.Lang.Object result, Java.Lang.Exception error) { this.result = result; this.error = error; }
+        public Task AddOnSuccessListener(IOnSuccessListener listener) { if (error == null) listener.OnSuccess(result); return this; }
+        public Task AddOnFailureListener(IOnFailureListener listener) { if (error != null) listener.OnFailure(error); return this; }
+    }
+}
+
+namespace Xamarin.Google.Android.Play.Core.AppUpdate
+{
+    public static class UpdateAvailability { public const int Unknown = 0, UpdateNotAvailable = 1, UpdateAvailable = 2, DeveloperTriggeredUpdateInProgress = 3; }
+
+    public interface IAppUpdateManager { Xamarin.Google.Android.Play.Core.Tasks.Task AppUpdateInfo { get; } }
+
+    public class AppUpdateInfo : Java.Lang.Object
+    {
+        // the app is not installed from the Play Store here: no update is offered
+        public int UpdateAvailability() => Xamarin.Google.Android.Play.Core.AppUpdate.UpdateAvailability.UpdateNotAvailable;
+        public int AvailableVersionCode() => 0;
+    }
+
+    public static class AppUpdateManagerFactory
+    {
+        public static IAppUpdateManager Create(Context context) => new Manager();
+        class Manager : Java.Lang.Object, IAppUpdateManager
+        {
+            public Xamarin.Google.Android.Play.Core.Tasks.Task AppUpdateInfo => new Xamarin.Google.Android.Play.Core.Tasks.Task(new AppUpdateInfo(), null);
+        }
+    }
+}
