@@ -157,7 +157,7 @@ namespace Android.App
                 previous.PerformStop();
                 if (NoHistory(previous)) Destroy(previous);
             }
-            ActivityChanged?.Invoke(activity);
+            ActivityChanged?.Invoke(Current);
             return activity;
         }
 

@@ -29,7 +29,7 @@ namespace Android
         }
         public static class Id
         {
-            public const int Home = 16908332;
+            public const int Home = 16908332, Content = 16908290;
         }
     }
 }
