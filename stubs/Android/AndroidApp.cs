@@ -342,6 +342,7 @@ namespace Android.Content
                 case Context.SensorService: return sensors;
                 case Context.NotificationService: return Android.App.NotificationManager.Shared;
                 case Context.WindowService: return (Java.Lang.Object)window;
+                case Context.CameraService: return new Android.Hardware.Camera2.CameraManager();
                 default: return null;
             }
         }

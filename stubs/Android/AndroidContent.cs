@@ -19,6 +19,7 @@ namespace Android.Content
         public const string NotificationService = "notification";
         public const string WindowService = "window";
         public const string ConnectivityService = "connectivity";
+        public const string CameraService = "camera";
 
         public virtual Resources Resources => Resources.Shared;
         public virtual AssetManager Assets => AssetManager.Shared;

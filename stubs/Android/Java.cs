@@ -54,6 +54,7 @@ namespace Java.Lang
     {
         public Integer(int value) { Value = value; }
         public static string ToHexString(int value) => value.ToString("x");
+        public static int HighestOneBit(int value) => value <= 0 ? (value == 0 ? 0 : int.MinValue) : 1 << (31 - System.Numerics.BitOperations.LeadingZeroCount((uint)value));
     }
 
     public class Long : Object

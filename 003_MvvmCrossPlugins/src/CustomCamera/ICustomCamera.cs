@@ -31,7 +31,8 @@ namespace MvvmCross.Plugins.CustomCamera
     {
         None,
         Front,
-        Back
+        Back,
+        Rear = Back
     }
 
     public enum CameraOrientation
@@ -47,6 +48,13 @@ namespace MvvmCross.Plugins.CustomCamera
         Rotation0 = 0,
         Rotation90 = 90,
         Rotation180 = 180,
-        Rotation270 = 270
+        Rotation270 = 270,
+        Undefined = -2,
+        Landscape = 1,
+        Portrait = 2,
+        LandscapeReverse = 3,
+        PortraitReverse = 4,
+        LandscapeHorizontal = 5,
+        LandscapeHorizontalFlip = 6
     }
 }

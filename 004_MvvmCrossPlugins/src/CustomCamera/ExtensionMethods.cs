@@ -10,7 +10,7 @@ namespace MvvmCross.Plugins.CustomCamera
     {
         // Conversions from I-thing to icky Android
 
-        public static CameraFacing ToCameraFacing(CameraSelection cameraSelection)
+        public static CameraFacing ToCameraFacing(this CameraSelection cameraSelection)
         {
             // Only Front maps to the front camera; every other selection value gets the back
             // camera.
@@ -36,7 +36,7 @@ namespace MvvmCross.Plugins.CustomCamera
             }
         }
 
-        public static Bitmap ToBitmap(byte[] bytes)
+        public static Bitmap ToBitmap(this byte[] bytes)
         {
             // A null array throws on bytes.Length before decoding; bytes that cannot be decoded
             // give a null bitmap.
