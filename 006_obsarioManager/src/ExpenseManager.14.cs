@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using obsario.Model;
-using obsario.Model.Enum;
 using obsario.Model.Models;
 
 namespace obsario.Manager
@@ -93,115 +92,6 @@ namespace obsario.Manager
 
         #region Create Or Update new Expense or template
 
-        public async Task<ExpenseModel> CreateExpense(
-            int reportId,
-            int userId,
-            int categoryId,
-            CreateExpenseTemplate template)
-        {
-            var report = reportProvider.Get(reportId);
-            var user = userProvider.GetUser(userId, false);
-            // user.CompanyID is cast to int and throws if it is null.
-            var company = companyProvider.Get((int)user.CompanyID);
-
-            var category = categoryProvider.GetCategory(categoryId);
-
-            var expense = new ExpenseModel();
-            expense.AutoCreated = true;
-            expense.ExpenseReportID = reportId;
-            expense.ExpenseReportTypeID = report.ExpenseReportTypeID;
-            expense.ExpenseCategoryID = categoryId;
-            expense.AffectedUserID = userId;
-            expense.CreationUserID = userId;
-            expense.UserDeviseID = user.DeviseID;
-            expense.ImputCompanyDeviseID = company.DeviseID;
-            expense.IsRebillable = false;
-            expense.IsReimbursable = true;
-
-            expense.CreationDate = DateTime.Now.ToUniversalTime();
-            expense.Reference = reportManager.GetNextReference(reportId);
-
-            expense.UniqueID = context.NewGuid();
-
-            expense.Receipts = new List<ReceiptModel>();
-            expense.ExpenseTaxes = new List<ExpenseTaxeModel>();
-            expense.ExpensesAxesValeurs = new List<ExpensesAxesValeurModel>();
-
-            if (category.Type == "Km")
-            {
-                expense.ExpenseType = "Road";
-
-                if (category.FixIK)
-                {
-                    // A fixed mileage rate from the category takes the place of any vehicle.
-                    expense.MileageVehiculeID = null;
-                    expense.MileageRateImputed = category.FixIKAmount;
-                }
-                else
-                {
-                    var defaultVehicleIdentifier = user.GetParameter(UserParameters.DefaultVehicleID);
-                    if (!string.IsNullOrEmpty(defaultVehicleIdentifier))
-                    {
-                        var vehicle = vehicleProvider.GetVehicle(defaultVehicleIdentifier);
-                        if (vehicle != null)
-                        {
-                            expense.MileageVehiculeID = vehicle.ID;
-                            // With the user's default vehicle, reimbursement follows whether the
-                            // vehicle is personal.
-                            expense.IsReimbursable = vehicle.IsVehiculePerso;
-                        }
-                    }
-                }
-            }
-            else if (category.Type == "Inter")
-            {
-                expense.ExpenseType = "Time";
-                expense.TimePeriod = "HOURS";
-            }
-
-            else if (category.Type == "PerDiem")
-            {
-                expense.ExpenseType = "PerDiem";
-            }
-            else
-            {
-                expense.ExpenseType = "Expense";
-            }
-
-            fillAxeComplementaire(expense,category,user);
-            fillAxeSpecifics(expense,category,user);
-            fillPaymentmethod(expense,category,user);
-
-
-            // Rebillable defaults from the category's "Rebillable" axe for the user's company; a
-            // missing axe or missing default leaves it false.
-            if (category?.AxeStatus.FirstOrDefault(a => a.Axe.SpecificCode == "Rebillable" && a.Axe.CompanyID == user.CompanyID)?.DefaultRebillableValue.GetValueOrDefault() ?? false)
-            {
-                expense.IsRebillable = true;
-            }
-
-            if (category?.AxeStatus.FirstOrDefault(a => a.Axe.SpecificCode == "AbroadExpense" && a.Axe.CompanyID == user.CompanyID)?.DefaultValue == "true")
-            {
-                expense.IsAbroadExpense = true;
-            }
-
-            // A forced reimbursable value on the "Reimbursable" axe makes the expense
-            // non-reimbursable, overriding the vehicle-based value set above.
-            var axeReimbursable = category.AxeStatus.FirstOrDefault(a => a.Axe.SpecificCode == "Reimbursable" && a.Axe.CompanyID == user.CompanyID);
-            if (axeReimbursable != null && axeReimbursable.ForcedReimbursableValue.GetValueOrDefault())
-            {
-                expense.IsReimbursable = false;
-            }
-
-            // Template values are applied after the category defaults, so they can override them;
-            // updateExpense then runs on the result.
-            await feedFromTemplateAsync(expense, category, user, template, report.ReportMasterType);
-
-            await updateExpense(expense, category, user, report, company, template);
-
-            return expense;
-        }
-        
         public async System.Threading.Tasks.Task GetUserDeviseConvRate(obsario.Model.ExpenseModel expense, obsario.Model.UserModel user)
         {
             var devises = appManager.Devises;

@@ -6,17 +6,10 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using obsario.common.Helpers;
-using obsario.Helper;
-using obsario.Helpers;
-using obsario.Manager.Config;
 using obsario.Model;
-using obsario.Model.Enum;
 using obsario.Model.Models;
 using obsario.Provider;
-using obsario.SharedConfiguration.Abstractions.Services;
-using obsario.SharedConfiguration.Enums;
 using telveTor.Pdf;
-using telveTor.Pdf.Drawing;
 
 namespace obsario.Manager
 {
@@ -60,7 +53,7 @@ namespace obsario.Manager
 
             // Runs after all defaults are applied, so the update sees the final flag and axe
             // values.
-            await updateExpense(expense, category, user, report, company);
+            await updateExpense(expense, category, user, report, company, null);
         }
 
         /// <summary>
@@ -286,7 +279,7 @@ namespace obsario.Manager
                         continue;
 
                     var stream = new MemoryStream(compressedBytes);
-                    var backupReceipt = await documentManager.AddReceiptAsync(stream, doc.Type, "", null, "", doc.Source, "",null, isAIGenerated: doc.IsAIGenerated == true);
+                    var backupReceipt = await documentManager.AddReceiptAsync(stream, doc.Type, "", null, "", doc.Source, "",null, isAiGeneratedOverride: doc.IsAIGenerated == true);
 
                     result.Receipts.Add(new ReceiptModel
                     {

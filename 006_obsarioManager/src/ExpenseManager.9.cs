@@ -1,19 +1,12 @@
-using MenuItems;
 using obsario.common.Helpers;
 using obsario.Model;
-using obsario.Model.Auth;
-using obsario.Model.Enum;
 using obsario.Model.Models;
-using obsario.Model.OCR;
 using obsario.Provider;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Claims;
-using static obsario.Model.AccountDashboardModel;
-using static obsario.Model.ExpenseTypeModel;
-using static obsario.Model.Models.CalculateAmountModel;
 
 namespace obsario.Manager
 {
