@@ -1,7 +1,7 @@
 // Stands in for Google Play services (Android.Gms: Common, Tasks, Vision text recognizer, Auth credentials), Firebase
 // (Iid, Messaging, Analytics) and Play Core (in-app update). Plain stand-ins: Play services report themselves present,
 // no push token is given, no update is offered, analytics events are kept in memory. The text recognizer hands the
-// picture on to this machine's tesseract (tesseract-ocr) and gives its lines back as text blocks.
+// picture on to this machine's tesseract (TesseractEngine) and gives its lines back as text blocks.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -80,70 +80,35 @@ namespace Android.Gms.Vision.Texts
 
     public class TextRecognizer : Java.Lang.Object
     {
-        /// <summary>The tesseract program and its language list (TESSERACT, TESSERACT_LANG on this machine).</summary>
-        public static string Program { get; set; } = System.Environment.GetEnvironmentVariable("TESSERACT") ?? "tesseract";
-        public static string Languages { get; set; } = System.Environment.GetEnvironmentVariable("TESSERACT_LANG");
+        /// <summary>The tesseract languages (TESSERACT_LANG on this machine, English by default).</summary>
+        public static string Languages { get; set; } = System.Environment.GetEnvironmentVariable("TESSERACT_LANG") ?? "eng";
 
-        public bool IsOperational
-        {
-            get
-            {
-                try
-                {
-                    using (var p = Process.Start(new ProcessStartInfo(Program, "--version") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false }))
-                    { p.StandardOutput.ReadToEnd(); p.StandardError.ReadToEnd(); p.WaitForExit(); return p.ExitCode == 0; }
-                }
-                catch (System.ComponentModel.Win32Exception) { return false; }
-            }
-        }
+        public bool IsOperational => TesseractEngine.IsOperational;
 
+        /// <summary>The picture's lines, gathered into one text block per tesseract block.</summary>
         public SparseArray Detect(Frame frame)
         {
             var result = new SparseArray();
-            var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ocr-" + Guid.NewGuid().ToString("N") + ".png");
-            try
+            byte[] png;
+            using (var ms = new MemoryStream())
             {
-                using (var fs = File.Create(file)) frame.Bitmap.Compress(Bitmap.CompressFormat.Png, 100, fs);
-                var args = "\"" + file + "\" stdout" + (string.IsNullOrEmpty(Languages) ? "" : " -l " + Languages) + " tsv";
-                string tsv;
-                using (var p = Process.Start(new ProcessStartInfo(Program, args) { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false }))
-                {
-                    var err = p.StandardError.ReadToEndAsync();
-                    tsv = p.StandardOutput.ReadToEnd();
-                    p.WaitForExit();
-                    err.Wait();
-                }
-                int index = 0;
-                foreach (var block in Parse(tsv)) result.Put(index++, block);
+                frame.Bitmap.Compress(Bitmap.CompressFormat.Png, 100, ms);
+                png = ms.ToArray();
             }
-            finally { if (File.Exists(file)) File.Delete(file); }
+            int index = 0;
+            foreach (var block in TesseractEngine.Recognize(png, Languages).GroupBy(l => l.Block))
+            {
+                var textBlock = new TextBlock
+                {
+                    Language = "und",
+                    BoundingBox = new Rect(block.Min(l => l.Left), block.Min(l => l.Top), block.Max(l => l.Right), block.Max(l => l.Bottom))
+                };
+                foreach (var line in block)
+                    textBlock.Components.Add(new Line { Value = line.Text, BoundingBox = new Rect(line.Left, line.Top, line.Right, line.Bottom), Language = "und" });
+                result.Put(index++, textBlock);
+            }
             return result;
         }
-
-        // tesseract TSV: level page block par line word left top width height conf text; words are joined into lines,
-        // lines into blocks
-        static IEnumerable<TextBlock> Parse(string tsv)
-        {
-            var words = new List<(int Block, int Par, int Line, Rect Box, string Text)>();
-            foreach (var row in tsv.Split('\n').Skip(1))
-            {
-                var c = row.TrimEnd('\r').Split('\t');
-                if (c.Length < 12 || c[0] != "5" || string.IsNullOrWhiteSpace(c[11])) continue;
-                int l = int.Parse(c[6], CultureInfo.InvariantCulture), t = int.Parse(c[7], CultureInfo.InvariantCulture);
-                int w = int.Parse(c[8], CultureInfo.InvariantCulture), h = int.Parse(c[9], CultureInfo.InvariantCulture);
-                words.Add((int.Parse(c[2]), int.Parse(c[3]), int.Parse(c[4]), new Rect(l, t, l + w, t + h), c[11]));
-            }
-            foreach (var block in words.GroupBy(x => x.Block))
-            {
-                var tb = new TextBlock { Language = "und", BoundingBox = Union(block.Select(x => x.Box)) };
-                foreach (var line in block.GroupBy(x => (x.Par, x.Line)))
-                    tb.Components.Add(new Line { Value = string.Join(" ", line.Select(x => x.Text)), BoundingBox = Union(line.Select(x => x.Box)), Language = "und" });
-                yield return tb;
-            }
-        }
-
-        static Rect Union(IEnumerable<Rect> boxes)
-            => new Rect(boxes.Min(b => b.Left), boxes.Min(b => b.Top), boxes.Max(b => b.Right), boxes.Max(b => b.Bottom));
 
         public void Release() { }
 
