@@ -1,5 +1,6 @@
 using obsario.common.Helpers;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Model.Models;
 using obsario.Provider;
 using Newtonsoft.Json;
@@ -30,7 +31,7 @@ namespace obsario.Manager
             ret.ExpenseDate = slice.ExpenseDate;
             ret.Comment = sourceExpense.Comment;
 
-            var rebillableSG = targetCategory.AxeStatus.FirstOrDefault(st => st.Axe.SpecificCode == SpecificCode.Rebillable && st.Axe.CompanyID == volunteerUser.CompanyID);
+            var rebillableSG = targetCategory.AxeStatus.FirstOrDefault(st => st.Axe.SpecificCode == AxeSpecificCode.Rebillable && st.Axe.CompanyID == volunteerUser.CompanyID);
             // If the target category forces the rebillable axis to true by default, the flag is
             // left unset so the category's default applies. In every other case, including a
             // category with no rebillable axis, the source value is carried over.
@@ -41,11 +42,11 @@ namespace obsario.Manager
             // This compares the axis default value as a string. Only the exact text "true" lets
             // the category default win, and any other value or a missing axis keeps the source
             // flag.
-            if (targetCategory.AxeStatus.FirstOrDefault(st => st.Axe.SpecificCode == SpecificCode.AbroadExpense && st.Axe.CompanyID == volunteerUser.CompanyID)?.DefaultValue != "true")
+            if (targetCategory.AxeStatus.FirstOrDefault(st => st.Axe.SpecificCode == AxeSpecificCode.AbroadExpense && st.Axe.CompanyID == volunteerUser.CompanyID)?.DefaultValue != "true")
             {
                 ret.IsAbroadExpense = sourceExpense.IsAbroadExpense;
             }
-            var reimbursableSG = targetCategory.AxeStatus.FirstOrDefault(st => st.Axe.SpecificCode == SpecificCode.Reimbursable && st.Axe.CompanyID == volunteerUser.CompanyID);
+            var reimbursableSG = targetCategory.AxeStatus.FirstOrDefault(st => st.Axe.SpecificCode == AxeSpecificCode.Reimbursable && st.Axe.CompanyID == volunteerUser.CompanyID);
             // This mirrors the rebillable rule, but it checks the forced value instead of the
             // default. A category that forces reimbursable to true keeps its own value.
             if (reimbursableSG == null || reimbursableSG.ForcedReimbursableValue != true)

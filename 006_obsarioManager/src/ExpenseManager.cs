@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using obsario.Common;
 using obsario.Model;
 using obsario.Model.Exceptions;
 using obsario.Model.QueryOptions;
@@ -13,6 +12,7 @@ using obsario.Services;
 using obsario.common.Services;
 using obsario.Model.Provider;
 using obsario.Model.Manager;
+using obsario.Model.Enum;
 using obsario.Validation;
 
 namespace obsario.Manager

@@ -1,4 +1,6 @@
 using telveTor.Pdf.Pcl;
+using telveTor.Pdf.Pcl.Enums;
+using telveTor.Pdf.Pcl.Resources.EmbededFonts;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;
@@ -9,6 +11,7 @@ using System.Web;
 using obsario.common.CsvHelper;
 using obsario.common.Helpers;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Provider;
 using obsario.Services;
 using Mivoza.Pdf;

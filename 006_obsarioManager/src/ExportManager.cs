@@ -1,6 +1,7 @@
 using obsario.common.Helpers;
 using obsario.common.Services;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Model.Services;
 using obsario.Model.Services.Storage;
 using obsario.Provider;
@@ -142,7 +143,7 @@ namespace obsario.Manager
             // export fails before any PDF is built.
             var curDateFormat = this.appManager.DateFormats.First(df => df.ID == this.connectedUser.DateFormatID);
 
-            var reports = this.expenseManager.GetPDFReports(reportIDs, culture: this.connectedUser.Culture);
+            var reports = this.expenseManager.GetPDFReports(reportIDs, isRebillableExport: false, culture: this.connectedUser.Culture);
 
             foreach (var report in reports)
             {

@@ -5,9 +5,11 @@ using System.Threading.Tasks;
 using System.Globalization;
 
 using ZendaNoFramework;
+using ZendaNoFramework.Common;
 
 using obsario.Provider;
 using obsario.Model;
+using obsario.Model.Enum;
 using obsario.Validation;
 using obsario.Exceptions;
 using obsario.Attributes;
