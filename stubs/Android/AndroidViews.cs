@@ -286,19 +286,19 @@ namespace Android.Views
     }
 
     /// <summary>A menu held in memory; a menu resource adds no items (no menu files here).</summary>
-    public class Menu : Java.Lang.Object, ISubMenu
+    public class StandInMenu : Java.Lang.Object, ISubMenu
     {
-        readonly List<MenuItem> items = new List<MenuItem>();
+        readonly List<StandInMenuItem> items = new List<StandInMenuItem>();
         public int MenuResId { get; internal set; }
         public int Size() => items.Count;
         public IMenuItem GetItem(int index) => items[index];
         public IMenuItem FindItem(int id) => items.FirstOrDefault(i => i.ItemId == id);
-        public IMenuItem Add(int groupId, int itemId, int order, string title) { var i = new MenuItem(itemId, title); items.Add(i); return i; }
+        public IMenuItem Add(int groupId, int itemId, int order, string title) { var i = new StandInMenuItem(itemId, title); items.Add(i); return i; }
     }
 
-    public class MenuItem : Java.Lang.Object, IMenuItem
+    public class StandInMenuItem : Java.Lang.Object, IMenuItem
     {
-        public MenuItem(int id, string title) { ItemId = id; TitleFormatted = title; }
+        public StandInMenuItem(int id, string title) { ItemId = id; TitleFormatted = title; }
         public int ItemId { get; }
         public bool HasSubMenu => SubMenu != null;
         public ISubMenu SubMenu { get; set; }
@@ -313,7 +313,7 @@ namespace Android.Views
 
     public class MenuInflater : Java.Lang.Object
     {
-        public void Inflate(int menuRes, IMenu menu) { if (menu is Menu m) m.MenuResId = menuRes; }
+        public void Inflate(int menuRes, IMenu menu) { if (menu is StandInMenu m) m.MenuResId = menuRes; }
     }
 
     public class MotionEvent : Java.Lang.Object

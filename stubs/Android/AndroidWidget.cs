@@ -333,7 +333,7 @@ namespace Android.Widget
     {
         public PopupMenu(Context context, View anchor) { Anchor = anchor; }
         public View Anchor { get; }
-        public IMenu Menu { get; } = new Menu();
+        public IMenu Menu { get; } = new StandInMenu();
         public MenuInflater MenuInflater { get; } = new MenuInflater();
         public bool IsShowing { get; private set; }
         public void Show() { IsShowing = true; }

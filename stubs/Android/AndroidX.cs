@@ -270,7 +270,7 @@ namespace AndroidX.AppCompat.Widget
         public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public string Title { get; set; }
         public Drawable NavigationIcon { get; set; }
-        public IMenu Menu { get; } = new Android.Views.Menu();
+        public IMenu Menu { get; } = new Android.Views.StandInMenu();
     }
 
     public class SearchView : LinearLayout
