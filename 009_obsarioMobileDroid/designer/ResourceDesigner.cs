@@ -245,6 +245,8 @@ namespace _Microsoft.Android.Resource.Designer
             public const int userAvatar = 0x7f0a00cf;
             public const int view_spacer = 0x7f0a00d0;
             public const int viewpager = 0x7f0a00d1;
+            public const int toolbar = 0x7f0a00d2;
+            public const int place_search = 0x7f0a00d3;
         }
 
         public partial class Layout
@@ -313,6 +315,13 @@ namespace _Microsoft.Android.Resource.Designer
             public const int welcome_view = 0x7f0d003e;
             public const int welcome_view_features_picture = 0x7f0d003f;
             public const int welcome_view_start = 0x7f0d0040;
+            public const int view_expense_edit = 0x7f0d0041;
+            public const int fragment_validation = 0x7f0d0042;
+            public const int fragment_vehicle_list = 0x7f0d0043;
+            public const int view_fragment_as_activity = 0x7f0d0044;
+            public const int fragment_place_search = 0x7f0d0045;
+            public const int welcome_view_features_synchro = 0x7f0d0046;
+            public const int welcome_view_customize = 0x7f0d0047;
         }
 
         public partial class Menu

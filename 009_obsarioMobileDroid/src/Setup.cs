@@ -434,7 +434,7 @@ namespace obsario.Mobile.Droid
 			// NotificationChannel exists only from API 26, so older versions skip this.
 			if ((int)Android.OS.Build.VERSION.SdkInt >= (int)BuildVersionCodes.O)
 			{
-				var notificationChannel = new NotificationChannel("OBSARIO", "OBSARIO", NotificationImportance.Default);
+				var notificationChannel = new Android.App.NotificationChannel("OBSARIO", "OBSARIO", NotificationImportance.Default);
 				var notificationManager = (NotificationManager)GetSystemService(NotificationService);
 				notificationManager.CreateNotificationChannel(notificationChannel);
 			}

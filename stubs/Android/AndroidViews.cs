@@ -193,7 +193,11 @@ namespace Android.Views
     // the view an inflated layout gives when no layout file exists
     class LinearLayout_ : ViewGroup { public LinearLayout_(Context c) : base(c) { } public int LayoutId; }
 
-    public interface IViewParent { IViewParent Parent { get; } }
+    public interface IViewParent
+    {
+        IViewParent Parent { get; }
+        void RequestDisallowInterceptTouchEvent(bool disallowIntercept);
+    }
 
     public class ViewGroup : View, IViewParent
     {
@@ -204,6 +208,9 @@ namespace Android.Views
         public ViewGroup(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes) { }
         public ViewGroup(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
         IViewParent IViewParent.Parent => Parent;
+        /// <summary>Whether a child asked to keep its touches (it scrolls its own content).</summary>
+        public bool DisallowInterceptTouchEvent { get; private set; }
+        public virtual void RequestDisallowInterceptTouchEvent(bool disallowIntercept) { DisallowInterceptTouchEvent = disallowIntercept; }
         public int ChildCount => children.Count;
         public View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
         public virtual void AddView(View child) => AddView(child, -1, child.LayoutParameters);

@@ -371,6 +371,15 @@ namespace Android.Widget
         public void ShowPrevious() { if (ChildCount > 0) DisplayedChild = (DisplayedChild - 1 + ChildCount) % ChildCount; else DisplayedChild--; }
     }
 
+    public class Toolbar : ViewGroup
+    {
+        // the navigation (up) button, kept in the field of that name as Android's toolbar does
+        private View mNavButtonView;
+        public Toolbar(Context context) : base(context) { mNavButtonView = new ImageButton(context); AddView(mNavButtonView); }
+        public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs) { mNavButtonView = new ImageButton(context); AddView(mNavButtonView); }
+        public string Title { get; set; }
+    }
+
     public class ViewSwitcher : ViewAnimator
     {
         public ViewSwitcher(Context context) : base(context) { }

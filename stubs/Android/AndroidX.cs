@@ -196,17 +196,27 @@ namespace AndroidX.Fragment.App
         public void CommitNow() => Commit();
     }
 
+    /// <summary>Pages that are fragments: a page the pager asks for is added to the pager's container.</summary>
     public abstract class FragmentPagerAdapter : AndroidX.ViewPager.Widget.PagerAdapter
     {
-        protected FragmentPagerAdapter(FragmentManager fm) { }
-        protected FragmentPagerAdapter(FragmentManager fm, int behavior) { }
+        readonly FragmentManager manager;
+        protected FragmentPagerAdapter(FragmentManager fm) { manager = fm; }
+        protected FragmentPagerAdapter(FragmentManager fm, int behavior) { manager = fm; }
         public abstract Fragment GetItem(int position);
+        public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
+        {
+            var tag = "android:switcher:" + container.Id + ":" + position;
+            var fragment = manager.FindFragmentByTag(tag);
+            if (fragment != null) return fragment;
+            fragment = GetItem(position);
+            manager.BeginTransaction().Add(container.Id, fragment, tag).Commit();
+            return fragment;
+        }
     }
 
-    public abstract class FragmentStatePagerAdapter : AndroidX.ViewPager.Widget.PagerAdapter
+    public abstract class FragmentStatePagerAdapter : FragmentPagerAdapter
     {
-        protected FragmentStatePagerAdapter(FragmentManager fm) { }
-        public abstract Fragment GetItem(int position);
+        protected FragmentStatePagerAdapter(FragmentManager fm) : base(fm) { }
     }
 }
 
@@ -507,6 +517,7 @@ namespace AndroidX.ViewPager.Widget
     {
         public abstract int Count { get; }
         public virtual Java.Lang.ICharSequence GetPageTitleFormatted(int position) => null;
+        public virtual Java.Lang.Object InstantiateItem(ViewGroup container, int position) => null;
         public void NotifyDataSetChanged() { }
     }
 
@@ -515,7 +526,13 @@ namespace AndroidX.ViewPager.Widget
         int current;
         public ViewPager(Context context) : base(context) { }
         public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public PagerAdapter Adapter { get; set; }
+        PagerAdapter adapter;
+        // every page is on hand here (there is no scrolling): setting the adapter instantiates them all
+        public PagerAdapter Adapter
+        {
+            get => adapter;
+            set { adapter = value; for (int i = 0; i < (value?.Count ?? 0); i++) value.InstantiateItem(this, i); }
+        }
         public int OffscreenPageLimit { get; set; }
         public int CurrentItem { get => current; set => SetCurrentItem(value, true); }
         public void SetCurrentItem(int item, bool smoothScroll)

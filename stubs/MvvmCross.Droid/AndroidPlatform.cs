@@ -423,10 +423,8 @@ namespace MvvmCross.Platforms.Android.Views.Base
     }
 }
 
-namespace MvvmCross.Platforms.Android.Presenters.Attributes
+namespace MvvmCross.Presenters.Attributes
 {
-    public enum MvxPopBackStack { Inclusive = 1, Exclusive = 0 }
-
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public abstract class MvxBasePresentationAttribute : Attribute
     {
@@ -434,6 +432,13 @@ namespace MvvmCross.Platforms.Android.Presenters.Attributes
         public Type ViewModelType { get; set; }
         public Type ViewType { get; set; }
     }
+}
+
+namespace MvvmCross.Platforms.Android.Presenters.Attributes
+{
+    using MvvmCross.Presenters.Attributes;
+
+    public enum MvxPopBackStack { Inclusive = 1, Exclusive = 0 }
 
     public class MvxActivityPresentationAttribute : MvxBasePresentationAttribute
     {

@@ -18,6 +18,11 @@ namespace obsario.Mobile.Droid.Bindings
 		/// </summary>
 		public IAppManager AppManager => appManager ??= ZendaNo.DefaultContainer.Resolve<IAppManager>();
 
+		public IssuedCardStatusBinding(TextView target) : base(target)
+		{
+			hr = target;
+		}
+
 		public override void SetValue(object value)
 		{
 			if (value == null)

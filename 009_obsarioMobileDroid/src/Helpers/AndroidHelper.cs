@@ -646,7 +646,7 @@ namespace obsario.Mobile.Droid.Helpers
 						return string.Empty; // Not needed anymore
 
 					return Manifest.Permission.ReadExternalStorage;
-				case PictureMode.PdfGallery:
+				case PictureMode.PDF:
 					if ((int)Build.VERSION.SdkInt >= 33)
 						return string.Empty; // Not needed anymore
 
@@ -664,7 +664,7 @@ namespace obsario.Mobile.Droid.Helpers
 					return "CAMERA_PERMISSION_NEEDED";
 				case PictureMode.Gallery:
 					return "GALLERY_PERMISSION_NEEDED";
-				case PictureMode.PdfGallery:
+				case PictureMode.PDF:
 					return "GALLERY_PERMISSION_NEEDED";
 			}
 
@@ -689,7 +689,7 @@ namespace obsario.Mobile.Droid.Helpers
 
 		#region Push notification
 
-		public static void HandleIntent(Intent intent)
+		public static void HandleIntent(this Intent intent)
 		{
 			if (intent.HasExtra("NotificationType"))
 			{

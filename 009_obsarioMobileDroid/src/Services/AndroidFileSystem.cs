@@ -18,7 +18,7 @@ namespace obsario.Mobile.Droid.Services
     [Android.Runtime.Preserve(AllMembers = true)]
     public partial class AndroidFileSystem : IFileSystemService
     {
-        private readonly string rootPath;
+        private string rootPath;
 
         public AndroidFileSystem()
         {

@@ -89,7 +89,7 @@ namespace obsario.Mobile.Droid.Services
                 // A file name without a culture part yields an empty key and becomes the "*"
                 // default; other names keep whatever is left after "settings" and dots are
                 // removed.
-                var culture = Path.GetFileNameWithoutExtension(file).Replace("settings", "").Replace(".", "");
+                var culture = System.IO.Path.GetFileNameWithoutExtension(file).Replace("settings", "").Replace(".", "");
 
                 if (string.IsNullOrEmpty(culture))
                 {

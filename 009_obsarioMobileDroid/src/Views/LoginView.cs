@@ -92,7 +92,7 @@ namespace obsario.Mobile.Droid.Views
 
             // Animations are set before switching so the first step slides in from the left when
             // going back.
-            if (ViewModel.CurrentStep == LoginFormStep.First)
+            if (ViewModel.CurrentStep == LoginFormStep.Login)
             {
                 slideShow.InAnimation = slideInLeft;
                 slideShow.OutAnimation = slideOutRight;
@@ -101,7 +101,7 @@ namespace obsario.Mobile.Droid.Views
                 textNoPayement.Visibility = ViewStates.Invisible;
                 btnLogin.Visibility = ViewStates.Visible;
             }
-            else if (ViewModel.CurrentStep == LoginFormStep.Second)
+            else if (ViewModel.CurrentStep == LoginFormStep.Password)
             {
                 slideShow.InAnimation = slideInRight;
                 slideShow.OutAnimation = slideOutLeft;

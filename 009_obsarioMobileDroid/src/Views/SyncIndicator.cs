@@ -8,7 +8,6 @@ using Android.Views.Animations;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using obsario.Mobile.Core.Helpers;
-using obsario.Mobile.Droid.Views.Mvx;
 using telveTor.Droid.Util;
 using telveTor.Iconify.Droid.Widget;
 

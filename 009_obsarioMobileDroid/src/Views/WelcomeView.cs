@@ -5,7 +5,6 @@ using Android.Widget;
 using AndroidX.AppCompat.App;
 using AndroidX.ViewPager.Widget;
 using obsario.Mobile.Core.ViewModels;
-using obsario.Mobile.Droid.Views.Mvx;
 using telveTor.Droid.Widget;
 using AndroidX.Fragment.App;
 using AndroidX.Core.App;

@@ -133,6 +133,7 @@ namespace telveTor.Iconify.Fonts
         fal_thumbs_up = 0xe32a,
         fal_trash = 0xe32b,
         fal_users = 0xe32c,
+        fal_arrow_left = 0xe32d,
     }
 
     /// <summary>
