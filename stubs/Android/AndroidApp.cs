@@ -115,6 +115,8 @@ namespace Android.App
         public static IReadOnlyList<Activity> Stack { get { lock (stack) return stack.ToList(); } }
         public static Activity Current { get { lock (stack) return stack.LastOrDefault(); } }
         public static List<Intent> ExternalIntents { get; } = new List<Intent>();
+        /// <summary>The intents for another app that wait for its answer: who asked, with which request code.</summary>
+        public static List<(Activity From, Intent Intent, int RequestCode)> PendingResults { get; } = new List<(Activity, Intent, int)>();
         public static event Action<Activity> ActivityChanged;
         // the answer the device gives to permission requests (granted on this machine)
         public static Permission PermissionAnswer { get; set; } = Permission.Granted;
@@ -124,6 +126,7 @@ namespace Android.App
             if (intent.ComponentType == null || !typeof(Activity).IsAssignableFrom(intent.ComponentType))
             {
                 lock (ExternalIntents) ExternalIntents.Add(intent);
+                if (requestCode >= 0 && from is Activity asker) lock (PendingResults) PendingResults.Add((asker, intent, requestCode));
                 return null;
             }
             var previous = Current;
@@ -198,11 +201,43 @@ namespace Android.App
             ActivityChanged?.Invoke(below);
         }
 
+        /// <summary>
+        /// Starts the app the way the launcher does: the activity marked MainLauncher in the assembly, with the
+        /// MAIN action and LAUNCHER category, in a new task.
+        /// </summary>
+        public static Activity LaunchMain(System.Reflection.Assembly app)
+        {
+            var main = app.GetTypes().First(t => typeof(Activity).IsAssignableFrom(t)
+                && t.GetCustomAttributes(typeof(ActivityAttribute), false).OfType<ActivityAttribute>().Any(a => a.MainLauncher));
+            var intent = new Intent(Application.Context, main).SetAction(Intent.ActionMain).AddCategory(Intent.CategoryLauncher).AddFlags(ActivityFlags.NewTask);
+            return StartActivity(Application.Context, intent, -1);
+        }
+
+        /// <summary>Another app's answer to an intent that waited for it (a picked file, a taken picture).</summary>
+        public static void Answer(Intent request, Result resultCode, Intent data)
+        {
+            (Activity From, Intent Intent, int RequestCode) pending;
+            lock (PendingResults)
+            {
+                pending = PendingResults.FirstOrDefault(p => p.Intent == request);
+                if (pending.From == null) return;
+                PendingResults.Remove(pending);
+            }
+            if (!pending.From.IsDestroyed) pending.From.PerformActivityResult(pending.RequestCode, resultCode, data);
+        }
+
+        /// <summary>The top activity closes with a result for the one that started it, as its user ends it.</summary>
+        public static void FinishWithResult(Activity activity, Result resultCode, Intent data)
+        {
+            activity.SetResult(resultCode, data);
+            activity.Finish();
+        }
+
         public static void RequestPermissions(Activity activity, string[] permissions, int requestCode)
             => activity.OnRequestPermissionsResult(requestCode, permissions, permissions.Select(_ => PermissionAnswer).ToArray());
 
         /// <summary>Forgets every activity (a new launch of the app).</summary>
-        public static void Reset() { lock (stack) stack.Clear(); ExternalIntents.Clear(); }
+        public static void Reset() { lock (stack) stack.Clear(); ExternalIntents.Clear(); PendingResults.Clear(); }
     }
 
     public class Dialog : Java.Lang.Object

@@ -266,10 +266,29 @@ namespace Android.Content.Res
         public void UpdateConfiguration(Configuration config, Android.Util.DisplayMetrics metrics) { Configuration = config; }
     }
 
+    /// <summary>
+    /// The name of a resource id, from the app's resource designer class (ResourceConstant.String and its kin);
+    /// the app's res/values texts are not shipped, so a string resource reads as its name.
+    /// </summary>
     public static class ResourceNames
     {
-        public static Func<int, string> Lookup;
-        public static string NameOf(int id) => Lookup?.Invoke(id);
+        static Dictionary<int, string> names;
+        public static string NameOf(int id)
+        {
+            if (names == null)
+            {
+                var found = new Dictionary<int, string>();
+                foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic))
+                {
+                    var designer = assembly.GetType("_Microsoft.Android.Resource.Designer.ResourceConstant+String", false);
+                    if (designer == null) continue;
+                    foreach (var field in designer.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static).Where(f => f.IsLiteral && f.FieldType == typeof(int)))
+                        found[(int)field.GetRawConstantValue()] = field.Name;
+                }
+                names = found;
+            }
+            return names.TryGetValue(id, out var name) ? name : null;
+        }
     }
 
     [Flags]

@@ -302,13 +302,15 @@ namespace MvvmCross.Platforms.Android.Views
             SetContentView(resourceId);
         }
 
+        /// <summary>The app start run on the first resume (the host may wait for it); null before.</summary>
+        public Task AppStartTask { get; private set; }
+
         protected override void OnResume()
         {
             base.OnResume();
             if (started || IsFinishing) return;
             started = true;
-            var task = RunAppStartAsync(bundle);
-            task.GetAwaiter().GetResult();
+            AppStartTask = RunAppStartAsync(bundle);
         }
 
         protected virtual Task RunAppStartAsync(Bundle bundle)
