@@ -34,7 +34,6 @@ namespace obsario.Mobile.Core.Messages { }
 namespace obsario.Mobile.Core.Models { }
 namespace obsario.Mobile.Core.Mvvm { }
 namespace obsario.Mobile.Core.Navigation { }
-namespace obsario.Mobile.Core.Resources { }
 namespace obsario.Mobile.Core.Services.CameraServices { }
 namespace obsario.Mobile.Core.Shell { }
 namespace obsario.Mobile.Core.Sync { }
@@ -55,7 +54,6 @@ namespace obsario.Mobile.Core.ViewModels.Picker { }
 namespace obsario.Mobile.Core.ViewModels.Receipts { }
 namespace obsario.Mobile.Core.ViewModels.Users { }
 namespace obsario.Mobile.Core.WebServices.Models { }
-namespace obsario.Mobile.Mvx { }
 namespace obsario.Mobile.Provider.Helpers { }
 namespace obsario.Mobile.Provider.JOB { }
 namespace obsario.Mobile.Provider.ViewModels { }
