@@ -1,6 +1,8 @@
-// Stands in for Emgu.CV (and its Android Bitmap extension). Emgu is not on this machine: as Emgu does when its native
-// library (cvextern) cannot be loaded, CvInvoke.CheckLibraryLoaded() answers false and every image operation fails with
-// DllNotFoundException; the callers check AndroidContext.EmguAvailable / MvxPictureChooserTask.DisableEmgu first.
+// Stands in for Emgu.CV (and its Android Bitmap extension). Emgu's OpenCV library (cvextern) is not on this machine:
+// CvInvoke.CheckLibraryLoaded() answers false and the OpenCV functions (CvInvoke, contour vectors) fail with
+// DllNotFoundException, as Emgu does without its native library; the callers check AndroidContext.EmguAvailable /
+// MvxPictureChooserTask.DisableEmgu first. Image<,> itself is a pixel buffer over SkiaSharp (Bitmap.ToImage, Resize,
+// Rotate, AddWeighted, Not, ToJpegData work), since the cloud OCR path uses it without that check.
 using System;
 using System.Drawing;
 
@@ -21,20 +23,105 @@ namespace Emgu.CV
         public void Dispose() { }
     }
 
+    /// <summary>
+    /// An image buffer over SkiaSharp (Gray images hold one 8-bit channel, the others RGBA): the
+    /// pixel operations the app does on it work; the OpenCV functions (CvInvoke) do not.
+    /// </summary>
     public class Image<TColor, TDepth> : IInputOutputArray, IDisposable where TColor : struct, IColor where TDepth : new()
     {
-        public Image(Size size) => throw Native.Unavailable();
-        public Image(int width, int height) => throw Native.Unavailable();
-        public int Width => throw Native.Unavailable();
-        public int Height => throw Native.Unavailable();
-        public Size Size => throw Native.Unavailable();
-        public Rectangle ROI { get => throw Native.Unavailable(); set => throw Native.Unavailable(); }
-        public Image<TColor, TDepth> Resize(int width, int height, CvEnum.Inter interpolationType) => throw Native.Unavailable();
-        public Image<TColor, TDepth> Rotate(double angle, TColor background, bool crop) => throw Native.Unavailable();
-        public Image<TColor, TDepth> AddWeighted(Image<TColor, TDepth> img2, double alpha, double beta, double gamma) => throw Native.Unavailable();
-        public Image<TColor, TDepth> Not() => throw Native.Unavailable();
-        public byte[] ToJpegData(int quality = 95) => throw Native.Unavailable();
-        public void Dispose() { }
+        internal SkiaSharp.SKBitmap Sk;
+
+        static SkiaSharp.SKColorType ColorType => typeof(TColor) == typeof(Structure.Gray) ? SkiaSharp.SKColorType.Gray8 : SkiaSharp.SKColorType.Rgba8888;
+
+        internal Image(SkiaSharp.SKBitmap bitmap)
+        {
+            if (bitmap.ColorType == ColorType)
+            {
+                Sk = bitmap;
+                return;
+            }
+            Sk = new SkiaSharp.SKBitmap(bitmap.Width, bitmap.Height, ColorType, SkiaSharp.SKAlphaType.Opaque);
+            using (var canvas = new SkiaSharp.SKCanvas(Sk))
+                canvas.DrawBitmap(bitmap, 0, 0);
+        }
+
+        public Image(Size size) : this(size.Width, size.Height) { }
+
+        public Image(int width, int height)
+        {
+            Sk = new SkiaSharp.SKBitmap(width, height, ColorType, SkiaSharp.SKAlphaType.Opaque);
+            Sk.Erase(SkiaSharp.SKColors.Black);
+        }
+
+        public int Width => Sk.Width;
+        public int Height => Sk.Height;
+        public Size Size => new Size(Sk.Width, Sk.Height);
+        /// <summary>The region of interest; the whole image until one is set.</summary>
+        public Rectangle ROI { get => roi ?? new Rectangle(0, 0, Width, Height); set => roi = value; }
+        Rectangle? roi;
+
+        public Image<TColor, TDepth> Resize(int width, int height, CvEnum.Inter interpolationType)
+        {
+            var sampling = interpolationType == CvEnum.Inter.Nearest ? new SkiaSharp.SKSamplingOptions(SkiaSharp.SKFilterMode.Nearest)
+                : interpolationType == CvEnum.Inter.Linear ? new SkiaSharp.SKSamplingOptions(SkiaSharp.SKFilterMode.Linear)
+                : new SkiaSharp.SKSamplingOptions(SkiaSharp.SKCubicResampler.Mitchell);
+            return new Image<TColor, TDepth>(Sk.Resize(new SkiaSharp.SKImageInfo(width, height, ColorType, SkiaSharp.SKAlphaType.Opaque), sampling));
+        }
+
+        /// <summary>Turns the image by angle degrees (counter-clockwise, as Emgu does); without crop the result grows to hold it all.</summary>
+        public Image<TColor, TDepth> Rotate(double angle, TColor background, bool crop)
+        {
+            double radians = angle * Math.PI / 180;
+            int width = crop ? Width : (int)Math.Round(Math.Abs(Width * Math.Cos(radians)) + Math.Abs(Height * Math.Sin(radians)));
+            int height = crop ? Height : (int)Math.Round(Math.Abs(Width * Math.Sin(radians)) + Math.Abs(Height * Math.Cos(radians)));
+            var result = new SkiaSharp.SKBitmap(width, height, ColorType, SkiaSharp.SKAlphaType.Opaque);
+            using (var canvas = new SkiaSharp.SKCanvas(result))
+            {
+                canvas.Clear(background is Structure.IHasColor c ? c.ToSKColor() : SkiaSharp.SKColors.White);
+                canvas.Translate(width / 2f, height / 2f);
+                canvas.RotateDegrees((float)-angle);
+                canvas.DrawBitmap(Sk, -Width / 2f, -Height / 2f);
+            }
+            return new Image<TColor, TDepth>(result);
+        }
+
+        /// <summary>Each channel becomes this × alpha + img2 × beta + gamma, kept within 0..255.</summary>
+        public Image<TColor, TDepth> AddWeighted(Image<TColor, TDepth> img2, double alpha, double beta, double gamma)
+        {
+            var a = Sk.Bytes;
+            var b = img2.Sk.Bytes;
+            var result = new byte[a.Length];
+            int bpp = Sk.BytesPerPixel;
+            for (int i = 0; i < a.Length; i++)
+                result[i] = bpp == 4 && i % 4 == 3 ? a[i] : (byte)Math.Max(0, Math.Min(255, Math.Round(a[i] * alpha + b[i] * beta + gamma)));
+            return FromBytes(result);
+        }
+
+        /// <summary>The image with every colour channel inverted.</summary>
+        public Image<TColor, TDepth> Not()
+        {
+            var a = Sk.Bytes;
+            int bpp = Sk.BytesPerPixel;
+            var result = new byte[a.Length];
+            for (int i = 0; i < a.Length; i++)
+                result[i] = bpp == 4 && i % 4 == 3 ? a[i] : (byte)(255 - a[i]);
+            return FromBytes(result);
+        }
+
+        Image<TColor, TDepth> FromBytes(byte[] pixels)
+        {
+            var bitmap = new SkiaSharp.SKBitmap(Width, Height, ColorType, SkiaSharp.SKAlphaType.Opaque);
+            System.Runtime.InteropServices.Marshal.Copy(pixels, 0, bitmap.GetPixels(), pixels.Length);
+            return new Image<TColor, TDepth>(bitmap);
+        }
+
+        public byte[] ToJpegData(int quality = 95)
+        {
+            using (var data = Sk.Encode(SkiaSharp.SKEncodedImageFormat.Jpeg, quality))
+                return data.ToArray();
+        }
+
+        public void Dispose() { Sk?.Dispose(); Sk = null; }
     }
 
     public interface IColor { }
@@ -59,7 +146,7 @@ namespace Emgu.CV
     public static class BitmapExtension
     {
         public static Image<TColor, TDepth> ToImage<TColor, TDepth>(this Android.Graphics.Bitmap bitmap) where TColor : struct, IColor where TDepth : new()
-            => throw Native.Unavailable();
+            => new Image<TColor, TDepth>(bitmap.ToSKBitmap());
     }
 }
 
@@ -87,9 +174,25 @@ namespace Emgu.CV.Util
 
 namespace Emgu.CV.Structure
 {
-    public struct Bgr : IColor { public Bgr(double blue, double green, double red) { } }
-    public struct Gray : IColor { public Gray(double intensity) { } }
-    public struct Rgba : IColor { public Rgba(double red, double green, double blue, double alpha) { } }
+    internal interface IHasColor { SkiaSharp.SKColor ToSKColor(); }
+    public struct Bgr : IColor, IHasColor
+    {
+        readonly double b, g, r;
+        public Bgr(double blue, double green, double red) { b = blue; g = green; r = red; }
+        SkiaSharp.SKColor IHasColor.ToSKColor() => new SkiaSharp.SKColor((byte)r, (byte)g, (byte)b);
+    }
+    public struct Gray : IColor, IHasColor
+    {
+        readonly double v;
+        public Gray(double intensity) { v = intensity; }
+        SkiaSharp.SKColor IHasColor.ToSKColor() => new SkiaSharp.SKColor((byte)v, (byte)v, (byte)v);
+    }
+    public struct Rgba : IColor, IHasColor
+    {
+        readonly double r, g, b, a;
+        public Rgba(double red, double green, double blue, double alpha) { r = red; g = green; b = blue; a = alpha; }
+        SkiaSharp.SKColor IHasColor.ToSKColor() => new SkiaSharp.SKColor((byte)r, (byte)g, (byte)b, (byte)a);
+    }
     public struct MCvScalar { public MCvScalar(double v0, double v1, double v2) { V0 = v0; V1 = v1; V2 = v2; } public double V0, V1, V2; }
 }
 
