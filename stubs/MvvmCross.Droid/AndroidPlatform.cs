@@ -254,7 +254,7 @@ namespace MvvmCross.Platforms.Android.Views
             ViewModel?.ViewCreated();
         }
 
-        protected override void OnStart() { base.OnStart(); ViewModel?.ViewAppearing(); }
+        protected override void OnStart() { base.OnStart(); ViewModel?.ViewAppearing(); MvxAndroidViewPresenter.ActivityStarted(this); }
         protected override void OnResume() { base.OnResume(); ViewModel?.ViewAppeared(); }
         protected override void OnPause() { ViewModel?.ViewDisappearing(); base.OnPause(); }
         protected override void OnStop() { ViewModel?.ViewDisappeared(); base.OnStop(); }
@@ -569,6 +569,12 @@ namespace MvvmCross.Platforms.Android.Presenters
             var attribute = viewType.GetCustomAttributes<MvxFragmentPresentationAttribute>(true).FirstOrDefault();
             var hostType = attribute?.ActivityHostViewModelType;
             var host = Host(hostType);
+            if (host == null && hostType != null && hostComing(hostType))
+            {
+                // the host activity is on its way (its view model is being shown): the page waits for it
+                lock (sync) waiting.Add((hostType, () => ShowFragment(viewType, viewModel)));
+                return true;
+            }
             if (host == null && hostType != null)
             {
                 var hostViewModel = Mvx.IoCProvider.Resolve<IMvxViewModelLoader>().LoadViewModel(new MvxViewModelRequest(hostType), null, null);
@@ -586,6 +592,29 @@ namespace MvvmCross.Platforms.Android.Presenters
             if (attribute?.AddToBackStack == true) transaction.AddToBackStack(attribute?.Tag ?? viewType.Name);
             transaction.Commit();
             return true;
+        }
+
+        readonly List<(Type HostType, Action Show)> waiting = new List<(Type, Action)>();
+
+        bool hostComing(Type hostViewModelType)
+        {
+            lock (sync) return stack.Any(e => e.View == null && e.ViewModel.GetType() == hostViewModelType);
+        }
+
+        /// <summary>An activity started: the pages waiting for it as their host are shown in it.</summary>
+        public static void ActivityStarted(Activity activity)
+        {
+            var presenter = current;
+            var vmType = (activity as IMvxView)?.ViewModel?.GetType();
+            if (presenter == null || vmType == null) return;
+            List<Action> ready;
+            lock (presenter.sync)
+            {
+                ready = presenter.waiting.Where(w => w.HostType == vmType).Select(w => w.Show).ToList();
+                presenter.waiting.RemoveAll(w => w.HostType == vmType);
+            }
+            foreach (var show in ready) show();
+            if (ready.Count > 0) presenter.StackChanged?.Invoke(presenter, EventArgs.Empty);
         }
 
         static AndroidX.Fragment.App.FragmentActivity Host(Type hostViewModelType)
