@@ -273,10 +273,13 @@ namespace Android.Content.Res
     public static class ResourceNames
     {
         static Dictionary<int, string> names;
+        static int scannedAssemblies;
         public static string NameOf(int id)
         {
-            if (names == null)
+            var loaded = AppDomain.CurrentDomain.GetAssemblies().Length;
+            if (names == null || (!names.ContainsKey(id) && loaded != scannedAssemblies))
             {
+                scannedAssemblies = loaded;
                 var found = new Dictionary<int, string>();
                 foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic))
                 {
