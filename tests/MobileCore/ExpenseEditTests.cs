@@ -1,0 +1,95 @@
+using System.Reflection;
+using obsario.Manager;
+using obsario.Mobile.Core.Helpers;
+using obsario.Mobile.Core.ViewModels.Expense;
+using obsario.Model;
+using obsario.Tests.Managers;
+using Xunit;
+using E = obsario.Mobile.Provider.DbEntities;
+
+namespace obsario.Tests.MobileCore;
+
+[Collection("ZendaNo.DefaultContainer")]
+public class ExpenseEditTests
+{
+    /// <summary>
+    /// The general fields of the company and a category using them (payment method optional).
+    /// </summary>
+    static void seedAxes(ManagerDb db)
+    {
+        var c = db.Db;
+        short rank = 0;
+        foreach (var code in new[] { "PaymentMethod", "Tax", "AmountTTC", "Date", "Description", "Receipt", "Comment" })
+        {
+            rank++;
+            c.Insert(new E.Axe { ID = rank, SpecificCode = code, TradCode = code.ToUpperInvariant(), Type = code == "PaymentMethod" ? "Dropdown" : "String", RankOrder = rank, CompanyID = ManagerDb.CompanyID, UniqueID = Guid.NewGuid().ToString() });
+            c.Insert(new E.AxeStatusInCateg { ID = rank, AxeID = rank, ExpenseCategoryID = 1, Status = "Optional" });
+        }
+    }
+
+    static async Task<ExpenseEditViewModel> openNewExpense(MobileCoreHost host, long reportID)
+    {
+        // The app is signed in: the start-up of CoreHelper has run.
+        typeof(CoreHelper).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
+
+        var vm = new ExpenseEditViewModel();
+        vm.Prepare();
+        vm.Prepare(new ExpenseEditViewModel.NavigationParameter { CategoryID = 1, ReportID = (int)reportID });
+        await vm.Initialize();
+        return vm;
+    }
+
+    [Fact]
+    public async Task NewExpenseIsSavedInItsReportWithTheTypedAmount()
+    {
+        using var host = new MobileCoreHost();
+        seedAxes(host.Db);
+        var reportManager = host.Db.Resolve<IReportManager>();
+        var report = reportManager.CreateReport(ManagerDb.UserID, null, ManagerDb.CompanyID, ManagerDb.ReportTypeID, false);
+        reportManager.Save(report);
+
+        var vm = await openNewExpense(host, report.ID);
+        vm.AmountTTC = "120,50";
+
+        Assert.EndsWith(" - HOTEL", vm.Title);
+        Assert.True(vm.AmountEnabled);
+        Assert.Equal(string.Empty, vm.AmountConverted);
+        Assert.Equal(ManagerDb.Euro, vm.SelectedDevise.ID);
+
+        vm.Description = "Hotel in Lyon";
+        vm.Save.Execute(null);
+
+        var saved = host.Db.Resolve<IExpenseManager>().GetExpenses(new ExpenseQueryOptions { ReportID = (int)report.ID });
+        var expense = Assert.Single(saved);
+        Assert.Equal(120.50m, expense.AmountTTC);
+        Assert.Equal("Hotel in Lyon", expense.Description);
+        Assert.Equal(1, expense.ExpenseCategoryID);
+    }
+
+    /// <summary>
+    /// A blocking per-expense limit of 100: 150 typed gives the blocking message and 100 to be
+    /// reimbursed; 80 clears both.
+    /// </summary>
+    [Fact]
+    public async Task AmountOverABlockingLimitIsFlaggedWithTheReimbursedPart()
+    {
+        using var host = new MobileCoreHost();
+        seedAxes(host.Db);
+        host.Db.Db.Execute("update ExpenseCategories set LimitOrForfeitOrNone = ? where ID = 1", "Limit");
+        host.Db.Db.Insert(new E.ExpenseCategoryLimit { ID = 1, ExpenseCategoryID = 1, Period = "Expense", Amount = 100, IsAlert = false, UniqueID = Guid.NewGuid().ToString() });
+        var reportManager = host.Db.Resolve<IReportManager>();
+        var report = reportManager.CreateReport(ManagerDb.UserID, null, ManagerDb.CompanyID, ManagerDb.ReportTypeID, false);
+        reportManager.Save(report);
+
+        var vm = await openNewExpense(host, report.ID);
+        vm.AmountTTC = "150";
+
+        var message = Assert.Single(vm.CategValidationMessages);
+        Assert.False(message.Alert);
+        Assert.Contains("100", vm.ReimbursableMessage);
+
+        vm.AmountTTC = "80";
+        Assert.Empty(vm.CategValidationMessages);
+        Assert.Equal(string.Empty, vm.ReimbursableMessage);
+    }
+}
