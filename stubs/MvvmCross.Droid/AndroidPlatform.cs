@@ -662,6 +662,27 @@ namespace MvvmCross.Platforms.Android.Presenters
             });
         }
 
+        /// <summary>
+        /// The back key: the top screen's activity handles it when the top view model has one (or is a page
+        /// in one); a view model shown without an Android view is closed.
+        /// </summary>
+        public Task<bool> Back()
+        {
+            (IMvxViewModel ViewModel, object View) top;
+            lock (sync)
+            {
+                if (stack.Count == 0) return Task.FromResult(false);
+                top = stack[stack.Count - 1];
+            }
+            var activity = top.View as Activity ?? (top.View as AndroidX.Fragment.App.Fragment)?.Activity;
+            if (activity != null)
+            {
+                activity.PerformBackPressed();
+                return Task.FromResult(true);
+            }
+            return ChangePresentation(new MvxClosePresentationHint(top.ViewModel));
+        }
+
         /// <summary>The view model an activity started by the presenter is for.</summary>
         public static IMvxViewModel ViewModelFor(Activity activity)
         {
