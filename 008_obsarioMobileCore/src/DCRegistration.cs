@@ -43,6 +43,9 @@ public static class DCRegistration
         // instance instead of letting the container construct one.
         container.Register<IUserDialogs>().ConstructedBy(() => UserDialogs.Instance).LifestyleSingleton();
         
+        // The screens' NavigationService is the one App.Initialize registers in MvvmCross's IoC;
+        // some screens ask this container for it.
+        container.Register<NavigationService>().ConstructedBy(() => MvvmCross.Mvx.IoCProvider.Resolve<INavigationService>()).LifestylePerCall();
         container.Register<IGlobalSettingsService>().ImplementedBy<GlobalSettingsService>().LifestyleSingleton();
         container.Register<ITraceService>().ImplementedBy<MobileTraceService>().LifestyleSingleton();
         container.Register<ITraceServiceFactory>().ImplementedBy<MobileTraceServiceFactory>().LifestyleSingleton();
