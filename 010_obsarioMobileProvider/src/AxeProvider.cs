@@ -462,7 +462,24 @@ namespace obsario.Mobile.Provider
 
         public InternalGuestModel GetInternalGuest(int ID)
         {
-            throw new NotImplementedException();
+            var ig = dbProvider.Get().Find<DbEntities.InternalGuest>(ID);
+            if (ig == null)
+                return null;
+
+            return new InternalGuestModel()
+            {
+                AccountID = ig.AccountID,
+                CompanyID = ig.CompanyID,
+                Deleted = ig.Deleted,
+                Firstname = ig.Firstname,
+                Lastname = ig.Lastname,
+                Mail = ig.Mail,
+                Information = ig.Information,
+                ID = ig.ID,
+                Auto = ig.User_ID.HasValue,
+                User_ID = ig.User_ID,
+                UniqueID = ig.UniqueID
+            };
         }
 
         public void SaveInternalGuest(InternalGuestModel value)

@@ -57,7 +57,27 @@ namespace obsario.Mobile.Provider
 
     public UserLightModel GetUserLight(int id)
     {
-      throw new NotImplementedException();
+      var dbUser = dbProvider.Get().FindWithQuery<DbEntities.User>(
+        "select Entities_User.*, Entities.Deleted from Entities_User inner join Entities on Entities.ID = Entities_User.ID where Entities_User.ID = ?", id);
+      if (dbUser == null)
+        return null;
+
+      return new UserLightModel
+      {
+        ID = dbUser.ID,
+        State = dbUser.State,
+        CompanyID = dbUser.CompanyID,
+        Mail = dbUser.Mail,
+        FirstName = dbUser.FirstName,
+        LastName = dbUser.LastName,
+        Login = dbUser.Login,
+        RoleID = dbUser.RoleID,
+        UserProfileID = dbUser.UserProfileID,
+        ManagerID = dbUser.ManagerID,
+        AvatarID = dbUser.AvatarID,
+        Deleted = dbUser.Deleted,
+        DeviseID = dbUser.DeviseID
+      };
     }
 
     public List<UserModel> GetUsers(List<int> usersIds)
