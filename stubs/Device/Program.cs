@@ -86,7 +86,7 @@ namespace Device
             {
                 var waiting = !work.IsCompleted && Volatile.Read(ref interactions) == interactionsBefore;
                 var busy = !loop.IsIdle(Quiet) || UserDialogs.Host.ShowingProgress.Count > 0 || !ready();
-                if (!waiting && !busy)
+                if ((!waiting && !busy) || work.IsFaulted)
                     break;
                 Thread.Sleep(50);
             }
