@@ -430,7 +430,7 @@ namespace obsario.Manager
 			// Children receive references numbered after the parent's index, in the order returned
 			// by the provider.
 			int index = _GetIndexForExpense(expense.Reference);
-			UserModel user = userProvider.GetUser(expense.AffectedUserID, showErrors: false);
+			UserModel user = userProvider.GetUser(expense.AffectedUserID, false);
 			foreach (long splitExpenseId in splitExpenses)
 			{
 				index++;

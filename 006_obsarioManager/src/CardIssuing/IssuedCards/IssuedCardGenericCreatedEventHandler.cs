@@ -5,7 +5,6 @@ using obsario.Model.DomainEvents;
 using obsario.Model.DomainEvents.CardIssuing.IssuedCard;
 using obsario.Model.Enum;
 using obsario.Provider;
-using obsario.Provider.MyAccount;
 using obsario.Services;
 using System;
 using System.Collections.Generic;

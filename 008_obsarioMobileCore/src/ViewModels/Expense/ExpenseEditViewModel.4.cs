@@ -13,7 +13,6 @@ using obsario.Common.Format.ExpenseMetadata;
 using obsario.Common.Service;
 using obsario.Common.Tools;
 using obsario.Mobile.Core.Helpers;
-using obsario.Mobile.Core.Provider;
 using obsario.Mobile.Core.Services;
 using obsario.Mobile.Core.Validator.RuleDrawers;
 using obsario.Mobile.Provider.Helpers;
@@ -92,7 +91,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
             this.paymentMethodAxe = null;
             this.company = null;
             this.categoryAccountingAccounts = new List<ExpenseCategoryAccountingAccountModel>();
-            this.categoryPaymentMethodSettings = new List<CategoryPaymentMethodSettings.CategoryPaymentMethodSettingModel>();
+            this.categoryPaymentMethodSettings = new List<obsario.Model.Models.CategoryPaymentMethodSettings.CategoryPaymentMethodSettingModel>();
             this.companyDevise = null;
             this.expense = null;
             this.metadatas = new List<ExpenseMetadataModel>();

@@ -22,10 +22,11 @@ using Plugin.Media.Abstractions;
 using Humanizer;
 using obsario.common.Helpers;
 using ZXing;
+using Color = System.Drawing.Color;
 
 namespace obsario.Mobile.Core.ViewModels.Expense
 {
-    public sealed partial class ExpenseEditViewModel : BaseViewModel.BaseViewModel<ExpenseEditViewModel.NavigationParameter, ExpenseEditViewModel.NavigationResult>, IAnalyticsViewModel
+    public sealed partial class ExpenseEditViewModel : BaseViewModel<ExpenseEditViewModel.NavigationParameter, ExpenseEditViewModel.NavigationResult>, IAnalyticsViewModel
     {
         #region Expense Loading
 
