@@ -1,21 +1,107 @@
-// Stands in for the phone's launcher: points the app at the backend and starts its launcher activity.
+// Stands in for the phone's launcher and the phone's side of Android: it points the app at the backend (a
+// "local" environment beside the app's own ones), starts the launcher activity (SplashScreen) as a tap on the
+// app's icon does, so Setup, App and AppStart run; the back button goes to the activity on top, and a file
+// answers an intent waiting for another app (the gallery, a document chooser).
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using Android.App;
+using Android.Content;
+using obsario.Mobile.Core;
+using obsario.Mobile.Core.Helpers;
+using obsario.Mobile.Droid;
 
 namespace Device
 {
     public static class Phone
     {
+        public const string LocalEnvironment = "local";
+
         /// <summary>Called when the app asks the user for something outside the stand-ins the host watches (an intent to another app).</summary>
         public static Action Interaction { get; set; }
 
+        /// <summary>
+        /// Adds the environment "local" at the backend: a sign-in as login.obsariolocal picks it, and the app's server
+        /// setting is set to it when it names none of the app's environments.
+        /// </summary>
         public static void PointAt(string baseUrl)
         {
+            CoreHelper.EnvironmentsUrls[LocalEnvironment] = new EnvironmentSettings
+            {
+                FrontUrl = baseUrl,
+                AppUrl = baseUrl + "app/",
+                ServicesUrl = baseUrl + "services/",
+                C2paCheckUrl = baseUrl + "c2pa/",
+                GalratixAuthUrl = baseUrl + "auth/",
+                VisionUrl = baseUrl + "vision/",
+            };
+            if (!CoreHelper.EnvironmentsUrls.ContainsKey(AppSettings.ServerUrl ?? ""))
+                AppSettings.ServerUrl = LocalEnvironment;
+
+            var waiting = 0;
+            ActivityThread.ActivityChanged += _ =>
+            {
+                int now;
+                lock (ActivityThread.PendingResults)
+                    now = ActivityThread.PendingResults.Count;
+                if (now > waiting)
+                    Interaction?.Invoke();
+                waiting = now;
+            };
+            Touch.PlatformBack = Back;
+            Touch.PlatformFile = File;
+            Screen.Extra = Waiting;
         }
 
-        public static Task Launch()
+        /// <summary>The launcher's start: the app's MainLauncher activity with MAIN/LAUNCHER; the task ends with the app start.</summary>
+        public static async Task Launch()
         {
-            throw new NotSupportedException("the app (009) has not joined the device yet");
+            var splash = ActivityThread.LaunchMain(typeof(SplashScreen).Assembly) as SplashScreen;
+            if (splash?.AppStartTask != null)
+                await splash.AppStartTask;
+        }
+
+        static (Activity From, Intent Intent, int RequestCode)? Pending()
+        {
+            lock (ActivityThread.PendingResults)
+                return ActivityThread.PendingResults.Count == 0 ? null : ActivityThread.PendingResults.Last();
+        }
+
+        static string Describe(Intent intent)
+        {
+            var target = intent.GetParcelableExtra(Intent.ExtraIntent) as Intent ?? intent;
+            return $"{target.Action} {target.Type}".Trim();
+        }
+
+        static IEnumerable<string> Waiting()
+        {
+            if (Pending() is var (_, intent, _))
+                yield return $"another app is asked for: {Describe(intent)}   (file <path> | back)";
+        }
+
+        /// <summary>The chosen file goes back to the activity that asked, as the other app's result.</summary>
+        static bool File(string path)
+        {
+            if (!(Pending() is var (_, intent, _)))
+                return false;
+            ActivityThread.Answer(intent, Result.Ok, new Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(path))));
+            return true;
+        }
+
+        /// <summary>Back leaves another app without an answer, else it is the top activity's back press.</summary>
+        static Task<bool> Back()
+        {
+            if (Pending() is var (_, intent, _))
+            {
+                ActivityThread.Answer(intent, Result.Canceled, null);
+                return Task.FromResult(true);
+            }
+            var top = ActivityThread.Current;
+            if (top == null)
+                return Task.FromResult(false);
+            top.PerformBackPressed();
+            return Task.FromResult(true);
         }
     }
 }

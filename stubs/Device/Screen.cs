@@ -27,16 +27,19 @@ namespace Device
         /// <summary>Extra lines a platform part adds (the activity on top, an intent waiting for another app).</summary>
         public static Func<IEnumerable<string>> Extra { get; set; }
 
-        public static MvxViewDispatcher Dispatcher
+        /// <summary>The view models shown, the top one last, as the setup's view dispatcher (core or Android) keeps them.</summary>
+        public static IReadOnlyList<IMvxViewModel> Stack
         {
             get
             {
                 IMvxViewDispatcher dispatcher = null;
-                return Mvx.IoCProvider?.TryResolve(out dispatcher) == true ? dispatcher as MvxViewDispatcher : null;
+                if (Mvx.IoCProvider?.TryResolve(out dispatcher) != true)
+                    return new IMvxViewModel[0];
+                return dispatcher.GetType().GetProperty("Stack")?.GetValue(dispatcher) as IReadOnlyList<IMvxViewModel> ?? new IMvxViewModel[0];
             }
         }
 
-        public static IMvxViewModel Current => Dispatcher?.Current;
+        public static IMvxViewModel Current => Stack.LastOrDefault();
 
         /// <summary>The screen's public properties; MvvmCross' own plumbing is left out.</summary>
         public static IEnumerable<PropertyInfo> Properties(object target)
@@ -66,16 +69,15 @@ namespace Device
         public static string Render()
         {
             var text = new StringBuilder();
-            var dispatcher = Dispatcher;
-            var viewModel = dispatcher?.Current;
+            var stack = Stack;
+            var viewModel = stack.LastOrDefault();
             if (viewModel == null)
             {
                 text.AppendLine("== no screen yet");
             }
             else
             {
-                var stack = dispatcher.Stack.Select(vm => vm.GetType().Name);
-                text.AppendLine($"== {viewModel.GetType().Name}   (stack: {string.Join(" > ", stack)})");
+                text.AppendLine($"== {viewModel.GetType().Name}   (stack: {string.Join(" > ", stack.Select(vm => vm.GetType().Name))})");
                 var commands = new List<string>();
                 foreach (var property in Properties(viewModel))
                 {
