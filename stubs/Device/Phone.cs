@@ -51,6 +51,7 @@ namespace Device
             };
             Touch.PlatformBack = Back;
             Touch.PlatformFile = File;
+            Touch.PlatformAnswer = Answer;
             Screen.Extra = Waiting;
         }
 
@@ -74,10 +75,32 @@ namespace Device
             return $"{target.Action} {target.Type}".Trim();
         }
 
+        static int toastsSeen;
+
+        /// <summary>Android's own toasts since the last look, its shown dialogs, and an intent waiting for another app.</summary>
         static IEnumerable<string> Waiting()
         {
+            List<string> toasts;
+            lock (Android.Widget.Toast.Shown)
+                toasts = Android.Widget.Toast.Shown.ToList();
+            for (var i = toastsSeen; i < toasts.Count; i++)
+                yield return "toast: " + toasts[i];
+            toastsSeen = toasts.Count;
+            foreach (var dialog in DialogHost.Shown.OfType<AlertDialog>().ToList())
+                yield return $"android dialog: {dialog.Title}   (answer ok | cancel)";
             if (Pending() is var (_, intent, _))
                 yield return $"another app is asked for: {Describe(intent)}   (file <path> | back)";
+        }
+
+        /// <summary>An Android dialog's positive button (-1), or its negative one (-2) for cancel, no or -2.</summary>
+        static bool Answer(string text)
+        {
+            var dialog = DialogHost.Shown.OfType<AlertDialog>().LastOrDefault();
+            if (dialog == null)
+                return false;
+            var negative = new[] { "-2", "cancel", "no", "negative" }.Contains(text.ToLowerInvariant());
+            dialog.Click(negative ? -2 : -1);
+            return true;
         }
 
         /// <summary>The chosen file goes back to the activity that asked, as the other app's result.</summary>

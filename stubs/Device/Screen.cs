@@ -96,8 +96,12 @@ namespace Device
                     }
                     else
                     {
+                        var shown = Format(value, 1);
+                        // a service or plumbing object (the container, a task source) has nothing to show
+                        if (shown.EndsWith(" {}"))
+                            continue;
                         var settable = property.SetMethod?.IsPublic == true ? "  (set)" : "";
-                        text.AppendLine($"  {property.Name} = {Format(value, 1)}{settable}");
+                        text.AppendLine($"  {property.Name} = {shown}{settable}");
                     }
                 }
                 if (commands.Count > 0)

@@ -35,6 +35,9 @@ namespace Device
         /// <summary>What file does when no picker or scanner of the stand-ins is open (a camera intent); true when it answered one.</summary>
         public static Func<string, bool> PlatformFile { get; set; }
 
+        /// <summary>What answer does when no dialog of the dialogs stand-in is open (a platform dialog); true when it answered one.</summary>
+        public static Func<string, bool> PlatformAnswer { get; set; }
+
         public const string Help =
             "set <Property> <value> | tap <Command> [argument] | pick [<List>] <index> [<Command>] | answer <button or text> | file <path> | back | show [<Property>] | quit\n" +
             "a value or argument may name a row: <List>[<index>]; a property may be a path: Expense.Amount";
@@ -284,7 +287,11 @@ namespace Device
         /// <summary>A button by its label or number; a prompt takes the text typed (with its first word naming a button, or OK).</summary>
         static void Answer(string text)
         {
-            var dialog = UserDialogs.Host?.Current ?? throw new TouchException("no dialog is open");
+            var dialog = UserDialogs.Host?.Current;
+            if (dialog == null && PlatformAnswer?.Invoke(text) == true)
+                return;
+            if (dialog == null)
+                throw new TouchException("no dialog is open");
             int label(string s) => dialog.Buttons.ToList().FindIndex(b => string.Equals(b, s, StringComparison.OrdinalIgnoreCase));
             if (label(text) >= 0)
             {
