@@ -63,6 +63,9 @@ namespace Device
                 await splash.AppStartTask;
         }
 
+        /// <summary>True while another app or an Android dialog waits for the user.</summary>
+        public static bool IsAsking => Pending() != null || DialogHost.Shown.OfType<AlertDialog>().Any();
+
         static (Activity From, Intent Intent, int RequestCode)? Pending()
         {
             lock (ActivityThread.PendingResults)

@@ -85,7 +85,9 @@ namespace Device
             while (DateTime.UtcNow < deadline)
             {
                 var waiting = !work.IsCompleted && Volatile.Read(ref interactions) == interactionsBefore;
-                var busy = !loop.IsIdle(Quiet) || UserDialogs.Host.ShowingProgress.Count > 0 || !ready();
+                // a question to the user (a dialog, a picker) ends the wait even with a spinner behind it
+                var asking = UserDialogs.Host.Current != null || FilePicker.Pending != null || MobileBarcodeScanner.Pending != null || Phone.IsAsking;
+                var busy = !loop.IsIdle(Quiet) || (!asking && (UserDialogs.Host.ShowingProgress.Count > 0 || Screen.IsSpinning() || !ready()));
                 if ((!waiting && !busy) || work.IsFaulted)
                     break;
                 Thread.Sleep(50);

@@ -50,6 +50,15 @@ namespace Device
                 .GroupBy(p => p.Name).Select(g => g.First());
         }
 
+        static readonly string[] SpinnerNames = { "Loading", "IsLoading", "IsBusy", "IsRefreshing" };
+
+        /// <summary>True while the screen shows its spinner (a Loading/IsBusy/IsRefreshing property is true).</summary>
+        public static bool IsSpinning()
+        {
+            var viewModel = Current;
+            return viewModel != null && Properties(viewModel).Any(p => p.PropertyType == typeof(bool) && SpinnerNames.Contains(p.Name) && Read(p, viewModel, out _) is true);
+        }
+
         public static bool IsList(object value) => value is IEnumerable && !(value is string) && !(value is byte[]);
 
         public static object Read(PropertyInfo property, object target, out string error)
@@ -234,7 +243,9 @@ namespace Device
             if (depth <= 0)
                 return "{" + value.GetType().Name + "}";
             var members = new List<string>();
-            foreach (var property in Properties(value))
+            // the members a row shows first: its id, name or label, amount, date, status
+            string[] first = { "ID", "Name", "Label", "Title", "Amount", "Date", "Status" };
+            foreach (var property in Properties(value).OrderBy(p => first.Any(f => p.Name == f || p.Name.EndsWith(f)) ? 0 : 1))
             {
                 if (!IsSimple(property.PropertyType) || members.Count >= 8)
                     continue;
