@@ -53,6 +53,7 @@ namespace Device
             Touch.PlatformFile = File;
             Touch.PlatformAnswer = Answer;
             Screen.Extra = Waiting;
+            Screen.HostOfCurrent = () => (ActivityThread.Current as MvvmCross.Views.IMvxView)?.ViewModel;
         }
 
         /// <summary>The launcher's start: the app's MainLauncher activity with MAIN/LAUNCHER; the task ends with the app start.</summary>

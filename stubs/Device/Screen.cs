@@ -41,6 +41,18 @@ namespace Device
 
         public static IMvxViewModel Current => Stack.LastOrDefault();
 
+        /// <summary>The view model of the activity hosting the top screen (as a fragment), whose menu stays on screen; else null.</summary>
+        public static Func<IMvxViewModel> HostOfCurrent { get; set; }
+
+        public static IMvxViewModel Host
+        {
+            get
+            {
+                var host = HostOfCurrent?.Invoke();
+                return host == null || host == Current ? null : host;
+            }
+        }
+
         /// <summary>The screen's public properties; MvvmCross' own plumbing is left out.</summary>
         public static IEnumerable<PropertyInfo> Properties(object target)
         {
@@ -115,6 +127,21 @@ namespace Device
                 }
                 if (commands.Count > 0)
                     text.AppendLine("  commands: " + string.Join(", ", commands));
+                var host = Host;
+                if (host != null)
+                {
+                    text.AppendLine($"  -- around it, {host.GetType().Name}:");
+                    var hostCommands = new List<string>();
+                    foreach (var property in Properties(host))
+                    {
+                        var value = Read(property, host, out var error);
+                        if (value is ICommand command)
+                            hostCommands.Add(property.Name + (CanRun(command) ? "" : " (can't run)"));
+                        else if (error == null && IsList(value))
+                            RenderList(text, property.Name, (IEnumerable)value, ListShown);
+                    }
+                    text.AppendLine("  commands: " + string.Join(", ", hostCommands));
+                }
             }
             RenderOverlays(text);
             return text.ToString().TrimEnd();
@@ -235,13 +262,14 @@ namespace Device
             }
             if (IsSimple(value.GetType()))
                 return value.ToString();
-            if (IsList(value))
-                return $"[{((IEnumerable)value).Cast<object>().Count()} item(s)]";
+            var count = IsList(value) ? $" [{((IEnumerable)value).Cast<object>().Count()} item(s)]" : "";
+            if (IsList(value) && (depth <= 0 || value.GetType().Namespace?.StartsWith("System") == true))
+                return count.Trim();
             var toString = value.GetType().GetMethod("ToString", Type.EmptyTypes);
             if (toString?.DeclaringType != typeof(object) && toString?.DeclaringType.Assembly != typeof(MvxViewModel).Assembly)
                 return Quote(value.ToString());
             if (depth <= 0)
-                return "{" + value.GetType().Name + "}";
+                return "{" + value.GetType().Name + "}" + count;
             var members = new List<string>();
             // the members a row shows first: its id, name or label, amount, date, status
             string[] first = { "ID", "Name", "Label", "Title", "Amount", "Date", "Status" };
@@ -253,7 +281,7 @@ namespace Device
                 if (error == null && member != null && !(member is string empty && empty.Length == 0))
                     members.Add(property.Name + "=" + Format(member, depth - 1));
             }
-            return value.GetType().Name + " {" + string.Join(", ", members) + "}";
+            return value.GetType().Name + " {" + string.Join(", ", members) + "}" + count;
         }
     }
 }

@@ -51,7 +51,7 @@ namespace Device
                 case "set":
                     {
                         var (path, value) = Split(rest);
-                        var (owner, property) = Resolve(Screen.Current, path);
+                        var (owner, property) = Resolve(null, path);
                         if (property.SetMethod?.IsPublic != true)
                             throw new TouchException($"{path} can't be typed into");
                         property.SetValue(owner, Value(value, property.PropertyType));
@@ -60,7 +60,7 @@ namespace Device
                 case "tap":
                     {
                         var (path, argument) = Split(rest);
-                        var (owner, property) = ResolveCommand(Screen.Current, path);
+                        var (owner, property) = ResolveCommand(null, path);
                         var command = property.GetValue(owner) as ICommand ?? throw new TouchException($"{path} has no command");
                         var parameterType = ParameterType(command);
                         await Execute(property.Name, command, argument.Length == 0 ? null : Value(argument, parameterType ?? typeof(string)));
@@ -82,7 +82,7 @@ namespace Device
                     if (rest.Length == 0)
                         return Screen.Render();
                     {
-                        var value = Find(Screen.Current, rest);
+                        var value = Find(null, rest);
                         return Screen.RenderProperty(value, rest);
                     }
                 case "help":
@@ -101,11 +101,20 @@ namespace Device
 
         static object CurrentScreen => Screen.Current ?? throw new TouchException("no screen yet");
 
+        /// <summary>The screen on top, or the one hosting it (its menu stays on screen) when only that one has the name.</summary>
+        static object ScreenWith(string name)
+        {
+            var screen = CurrentScreen;
+            bool has(object target) => Screen.Properties(target).Any(p => p.Name.Equals(name, StringComparison.OrdinalIgnoreCase) || p.Name.Equals(name + "Command", StringComparison.OrdinalIgnoreCase));
+            var host = Screen.Host;
+            return !has(screen) && host != null && has(host) ? host : screen;
+        }
+
         /// <summary>The property a path names and the object it belongs to: Name, Name.Member, List[2].Member.</summary>
         static (object, PropertyInfo) Resolve(object root, string path)
         {
-            object owner = root ?? CurrentScreen;
             var parts = path.Split('.');
+            object owner = root ?? ScreenWith(Regex.Replace(parts[0], @"\[\d+\]$", ""));
             for (var i = 0; ; i++)
             {
                 var match = Regex.Match(parts[i], @"^(\w+)(?:\[(\d+)\])?$");
@@ -147,7 +156,7 @@ namespace Device
         static (object, PropertyInfo) ResolveCommand(object root, string path)
         {
             var dot = path.LastIndexOf('.');
-            var owner = dot < 0 ? root ?? CurrentScreen : Find(root, path.Substring(0, dot));
+            var owner = dot < 0 ? root ?? ScreenWith(path) : Find(root, path.Substring(0, dot));
             var name = path.Substring(dot + 1);
             var property = Commands(owner).FirstOrDefault(p => p.Name.Equals(name, StringComparison.OrdinalIgnoreCase))
                 ?? Commands(owner).FirstOrDefault(p => p.Name.Equals(name + "Command", StringComparison.OrdinalIgnoreCase))
@@ -228,6 +237,10 @@ namespace Device
         {
             var screen = CurrentScreen;
             var words = text.Split(' ', StringSplitOptions.RemoveEmptyEntries).ToList();
+            if (words.Count > 1 && !int.TryParse(words[0], out _) && !words[0].Contains('['))
+                screen = ScreenWith(words[0]);
+            else if (words.Count > 0 && words[0].Contains('['))
+                screen = ScreenWith(words[0].Substring(0, words[0].IndexOf('[')));
             var indexed = words.Count > 0 ? Regex.Match(words[0], @"^(\w+)\[(\d+)\]$") : Match.Empty;
             if (indexed.Success)
             {
