@@ -43,7 +43,9 @@ namespace Device
             new Thread(loop.Run) { Name = "main", IsBackground = true }.Start();
             TaskScheduler.UnobservedTaskException += (s, e) =>
             {
-                Console.Error.WriteLine($"(background task failed: {e.Exception.InnerException?.GetType().Name}: {e.Exception.InnerException?.Message})");
+                var error = e.Exception.InnerException;
+                var at = error?.StackTrace?.Split('\n').FirstOrDefault()?.Trim();
+                Console.Error.WriteLine($"(background task failed: {error?.GetType().Name}: {error?.Message} {at})");
                 e.SetObserved();
             };
             UserDialogs.Host.DialogOpened += _ => Interlocked.Increment(ref interactions);
