@@ -144,6 +144,8 @@ namespace Device
 
         static object Item(object list, string name, int index)
         {
+            if (list == null)
+                throw new TouchException($"{name} has no rows (null)");
             if (!Screen.IsList(list))
                 throw new TouchException($"{name} is not a list");
             var items = ((IEnumerable)list).Cast<object>().ToList();
