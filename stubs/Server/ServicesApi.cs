@@ -70,8 +70,8 @@ namespace obsario.Server
 
 			services.MapPost("/Auth/GetAuthentificationToken", (HttpContext http) => Json.Handle<AuthRequest>(http, store, r =>
 			{
-				var user = store.UserByMail(r.Mail);
 				var uid = r.DeviceInfo?.UniqueID;
+				var user = uid != null && store.Devices.TryGetValue(uid, out var signedIn) && signedIn.Verified ? store.User(signedIn.UserID) : store.UserByMail(r.Mail);
 				if (user == null || uid == null || !store.Devices.TryGetValue(uid, out var device) || device.UserID != user.ID || !device.Verified)
 					return new AuthTokenResult().SetError(obsarioErrorCode.WsErrAuthAccessDenied, "This device is not signed in");
 				device.Info = r.DeviceInfo;
