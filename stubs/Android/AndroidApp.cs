@@ -20,7 +20,8 @@ namespace Android.App
         public static string DataDirectory { get; set; } =
             System.Environment.GetEnvironmentVariable("ANDROID_DATA_DIR") ?? System.IO.Path.Combine(System.IO.Path.GetTempPath(), "android-app-data");
         public static string PackageNameValue { get; set; } = "com.app.mobile";
-        public static string VersionName { get; set; } = "1.0.0";
+        // the installed package's version: the host program's assembly version (four parts, as the store's answer has)
+        public static string VersionName { get; set; } = System.Reflection.Assembly.GetEntryAssembly()?.GetName().Version?.ToString();
         public static string DeviceId { get; set; } = "0123456789abcdef";
         public Application() { }
         public Application(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) { }
