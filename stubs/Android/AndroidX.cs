@@ -20,6 +20,12 @@ namespace AndroidX.Fragment.App
         FragmentManager fragments;
         public FragmentManager SupportFragmentManager => fragments ??= new FragmentManager(this, null);
         protected override void OnStart() { base.OnStart(); }
+        // the activity's fragments are destroyed with it
+        protected override void OnDestroy()
+        {
+            foreach (var fragment in SupportFragmentManager.Fragments) SupportFragmentManager.RemoveFragment(fragment);
+            base.OnDestroy();
+        }
         public override void OnBackPressed()
         {
             if (SupportFragmentManager.PopBackStackImmediate()) return;
@@ -126,6 +132,7 @@ namespace AndroidX.Fragment.App
         internal void RemoveFragment(Fragment fragment)
         {
             if (!added.Remove(fragment)) return;
+            foreach (var child in fragment.ChildFragmentManager.Fragments) fragment.ChildFragmentManager.RemoveFragment(child);
             fragment.OnPause();
             fragment.OnStop();
             if (fragment.View != null) (fragment.View.Parent as ViewGroup)?.RemoveView(fragment.View);

@@ -452,7 +452,7 @@ namespace obsario.Server
 		}
 
 		static List<long> aiExpenseIds(SQLiteConnection db, int reportId) =>
-			db.QueryScalars<long>("select distinct e.ID from Expenses e inner join Receipts r on r.ExpenseID = e.ID inner join Documents d on d.ID = r.DocumentID where e.ExpenseReportID = ? and e.Deleted is null and d.IsAIGenerated = 1", reportId);
+			db.QueryScalars<long>("select distinct e.ID from Expenses e inner join Receipts r on r.ExpenseID = e.ID inner join Documents d on d.ID = r.Document_ID where e.ExpenseReportID = ? and e.Deleted is null and d.IsAIGenerated = 1", reportId);
 
 		static IEnumerable<JObject> reportList(SQLiteConnection db, int ownerId)
 		{

@@ -368,7 +368,7 @@ namespace obsario.Mobile.Droid.Views.Main
 			// view alive or call into it.
 			ViewModel.OnNewItemAdded -= ViewModel_OnNewItemAdded;
 			ViewModel.PropertyChanged -= ViewModel_PropertyChanged;
-			armView.LayoutChange -= ArmView_LayoutChange;
+			armView?.LayoutChange -= ArmView_LayoutChange;
 		}
 	}
 
