@@ -467,7 +467,7 @@ namespace obsario.Server
 				{
 					["ID"] = report.ID, ["Name"] = report.Name, ["Active"] = true, ["ExpenseReportTypeID"] = report.ExpenseReportTypeID,
 					["CompanyID"] = report.CompanyID, ["StatusCode"] = (int)code, ["NextStepID"] = step?.ID,
-					["NextValidatorID"] = step?.HaveToBeValidatedUserID, ["ExpensesCount"] = expenses.Count,
+					["NextValidatorID"] = step?.HaveToBeValidatedUserID, ["ValidationDate"] = step?.CreationDate, ["ReportNumber"] = report.ReportNumber, ["ExpensesCount"] = expenses.Count,
 					["IncompleteCount"] = expenses.Count(e => e.IsIncomplete == true),
 					["AmountTTC"] = expenses.Sum(e => (e.AmountTTC ?? 0) * (e.UserDeviseConvRate ?? 1)),
 					["AmountReimbursed"] = expenses.Sum(e => e.AmountReimbursableEffective ?? 0),
@@ -482,7 +482,8 @@ namespace obsario.Server
 
 		static JObject expenseDisplay(SQLiteConnection db, Expense e)
 		{
-			var model = JObject.FromObject(DefaultMapper.Mapper.MapToExpenseModel(e));
+			// fields the expense has no value for are left out: the display model keeps its defaults
+			var model = JObject.FromObject(DefaultMapper.Mapper.MapToExpenseModel(e), Newtonsoft.Json.JsonSerializer.Create(new Newtonsoft.Json.JsonSerializerSettings { NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore }));
 			var category = e.ExpenseCategoryID == null ? null : db.Find<ExpenseCategory>(e.ExpenseCategoryID.Value);
 			model["CategoryTradCode"] = category?.TradCode;
 			model["CategoryIconGlyph"] = category?.IconGlyph;
