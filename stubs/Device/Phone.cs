@@ -34,7 +34,7 @@ namespace Device
                 ServicesUrl = baseUrl + "services/",
                 C2paCheckUrl = baseUrl + "c2pa/",
                 GalratixAuthUrl = baseUrl + "auth/",
-                VisionUrl = baseUrl + "vision/",
+                VisionUrl = baseUrl + "services/vision",
             };
             if (!CoreHelper.EnvironmentsUrls.ContainsKey(AppSettings.ServerUrl ?? ""))
                 AppSettings.ServerUrl = LocalEnvironment;
