@@ -1,3 +1,10 @@
+using System.Reflection;
+using obsario.Manager;
+using obsario.Mobile.Core;
+using obsario.Mobile.Core.ViewModels;
+using obsario.Mobile.Core.ViewModels.Referentiels;
+using obsario.Provider;
+using obsario.Tests.MobileCore;
 using ZendaNoFramework;
 using Xunit;
 
@@ -7,60 +14,44 @@ namespace obsario.Tests.Container;
 [Collection("ZendaNo.DefaultContainer")]
 public class ContainerTests
 {
-    public interface IClock { }
-    public class Clock : IClock { }
-    public interface IRepo { IClock Clock { get; } }
-    public class Repo : IRepo
+    static object field(object o, string name)
     {
-        public IClock Clock { get; }
-        public Repo() { }
-        public Repo(IClock clock) { Clock = clock; }
+        for (var t = o.GetType(); t != null; t = t.BaseType)
+            if (t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) is { } f)
+                return f.GetValue(o);
+        throw new MissingFieldException(o.GetType().Name, name);
     }
-    public abstract class ManagerBase : DCObject
-    {
-        [InjectField] private IRepo repo;
-        public IRepo Repo => repo;
-    }
-    public class Manager : ManagerBase
-    {
-        [InjectField] private Handler handler;
-        [InjectField] private static IClock clock;
-        public Handler Handler => handler;
-        public static IClock StaticClock => clock;
-    }
-    public class Handler
-    {
-        [InjectField] private Manager manager;
-        public Manager Manager => manager;
-    }
-    public class Transaction { }
 
+    /// <summary>
+    /// The managers registered as 009 Setup registers them (the host's ManagerDb), then 008's own
+    /// DCRegistration.Register, as Setup calls it. No two of the app's classes point at each other
+    /// through [InjectField] fields, so there is no field cycle to resolve here.
+    /// </summary>
     [Fact]
-    public void Container_builds_registrations_through_constructor_and_field_injection()
+    public void Container_builds_the_apps_registered_classes()
     {
-        var previous = ZendaNo.DefaultContainer;
-        try
-        {
-            // As 009 Setup and 008 DCRegistration use it.
-            IDCContainer container = ZendaNo.Install<DCCoreInstanceCreator>(null);
-            container.Register<IClock>().ImplementedBy<Clock>().LifestyleSingleton();
-            container.Register<IRepo>().ImplementedBy<Repo>().LifestyleSingleton();
-            container.Register<Manager>().LifestyleSingleton();
-            container.Register<Handler>();
-            container.Register<Transaction>().LifestylePerCall();
+        using var host = new MobileCoreHost();
+        var c = host.Db.Container;
+        DCRegistration.Register(c);
 
-            var manager = ZendaNo.Resolve<Manager>();
+        // 006: constructor injection with the providers DCRegistration registers
+        var periods = c.Resolve<IExpensePeriodManager>();
+        Assert.Same(c.Resolve<IExpenseProvider>(), field(periods, "expenseProvider"));
+        Assert.Same(c.Resolve<ICategoryProvider>(), field(periods, "categoryProvider"));
+        Assert.Same(c, ((IDCObject)periods).DC);
 
-            Assert.Same(container, manager.DC);
-            Assert.Same(container.Resolve<IClock>(), manager.Repo.Clock);
-            Assert.Same(manager, manager.Handler.Manager);
-            Assert.Same(manager.Handler, container.Resolve<Handler>());
-            Assert.Same(container.Resolve<IClock>(), Manager.StaticClock);
-            Assert.NotSame(container.Resolve<Transaction>(), container.Resolve<Transaction>());
-        }
-        finally
-        {
-            ZendaNo.DefaultContainer = previous;
-        }
+        // 010: [InjectField] fields of a provider
+        var categories = c.Resolve<ICategoryProvider>();
+        Assert.Same(c.Resolve<IDbProvider>(), field(categories, "dbProvider"));
+        Assert.Same(c.Resolve<ConnectedUser>(), field(categories, "connectedUser"));
+
+        // 008: view models registered by name as singletons, their [InjectField] managers shared
+        var edit = c.Resolve<FavTripEditViewModel>();
+        var list = c.Resolve<FavTripListViewModel>();
+        Assert.Same(edit, c.Resolve<FavTripEditViewModel>());
+        Assert.Same(c.Resolve<IAppManager>(), field(edit, "appManager"));
+        Assert.Same(field(edit, "appManager"), field(list, "appManager"));
+        Assert.Same(c.Resolve<IUserManager>(), field(list, "userManager"));
+        Assert.Same(c, edit.DC);
     }
 }
