@@ -1,6 +1,7 @@
 // Stands in for Android.Views, Android.Views.Animations, Android.Animation and Android.Text of Mono.Android.
 // Views are plain objects: properties hold what is set, events are C# events, FindViewById makes a view of the
-// requested type per id on first use and keeps it, animations end at once.
+// requested type per id on first use and keeps it, animations end at once; Post lays out a view that has no size
+// yet to the screen's size (DisplayMetrics) before it runs the work.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -114,7 +115,12 @@ namespace Android.Views
         public void SetOnLongClickListener(IOnLongClickListener l) { LongClickListener = l; }
         public IOnLongClickListener LongClickListener { get; private set; }
         public void SetOnTouchListener(IOnTouchListener l) { TouchListener = l; }
-        public bool Post(Action action) { action(); return true; }
+        public bool Post(Action action)
+        {
+            // posted work runs after the first layout pass: a view not laid out yet gets the screen's size first
+            if (Width == 0 && Height == 0) { var m = Android.App.Application.Context.Resources.DisplayMetrics; Layout(0, 0, m.WidthPixels, m.HeightPixels); }
+            action(); return true;
+        }
         public bool PostDelayed(Action action, long delayMillis) { System.Threading.Tasks.Task.Delay((int)delayMillis).ContinueWith(_ => action()); return true; }
         public bool RequestFocus() { HasFocus = true; return true; }
         public void ClearFocus() { HasFocus = false; }

@@ -1,7 +1,8 @@
 // Stands in for the backend's processing of the app's sync packages: each package is the list of
 // manager calls the app logged (class, method, JSON arguments). The arguments are read with the
 // manager interface's parameter types (011) and written to the user's database through the
-// provider's own mapper (SourceMapper, 010); a submitted report enters its approval workflow.
+// provider's own mapper (SourceMapper, 010); a new report gets the account's next number and a submitted
+// report enters its approval workflow.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -35,6 +36,27 @@ namespace obsario.Server
 			}
 			foreach (var followUp in followUps)
 				followUp();
+			number(store, userId);
+		}
+
+		/// <summary>
+		/// A report the server receives for the first time gets the account's next number; the change
+		/// goes back to the app's devices like the server's other changes.
+		/// </summary>
+		static void number(Store store, int userId)
+		{
+			List<int> reportIds;
+			using (var db = store.Open(userId))
+				reportIds = db.QueryScalars<int>("select ID from ExpenseReports where ReportNumber is null and Deleted is null order by ID");
+			foreach (var reportId in reportIds)
+			{
+				var next = 1 + store.AccountUsers(store.User(userId).AccountID).Where(u => System.IO.File.Exists(store.UserDbPath(u.ID))).Max(u =>
+				{
+					using var db = store.Open(u.ID);
+					return db.ExecuteScalar<int>("select coalesce(max(ReportNumber), 0) from ExpenseReports");
+				});
+				store.Change(userId, new List<SqlLine> { Store.Line("update [ExpenseReports] set ReportNumber = ? where ID = ?", next, reportId) });
+			}
 		}
 
 		static void apply(Store store, SQLiteConnection db, int userId, SyncClientDataModel call, List<Action> followUps)
@@ -129,6 +151,9 @@ namespace obsario.Server
 				type.GetProperty(mapping.PK.PropertyName)?.SetValue(value, Convert.ChangeType(id, key.GetType()));
 				key = id;
 			}
+			// A report sent again before the app has its number keeps the one the server gave it.
+			if (entity is ExpenseReport report && report.ReportNumber == null)
+				report.ReportNumber = db.ExecuteScalar<int?>("select ReportNumber from ExpenseReports where ID = ?", report.ID);
 			Store.Write(db, entity, true);
 			foreach (var property in type.GetProperties().Where(p => p.PropertyType != typeof(string) && typeof(IEnumerable).IsAssignableFrom(p.PropertyType) && p.GetIndexParameters().Length == 0))
 				write(db, property.GetValue(value), false, entity.GetType().Name, Convert.ToInt64(key));
