@@ -328,8 +328,8 @@ namespace Android.Content.Res
     public class AssetManager : Java.Lang.Object
     {
         internal static readonly AssetManager Shared = new AssetManager();
-        // the app's assets folder on this machine
-        public static string Root => Path.Combine(Application.DataDirectory, "assets");
+        // the assets the app ships (009's Assets/, copied beside the program)
+        public static string Root => Path.Combine(AppContext.BaseDirectory, "Assets");
         public Stream Open(string fileName) => File.OpenRead(Path.Combine(Root, fileName));
         public string[] List(string path)
         {

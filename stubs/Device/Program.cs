@@ -33,6 +33,7 @@ namespace Device
             var data = Path.GetFullPath(option("--data") ?? Environment.GetEnvironmentVariable("DEVICE_DATA") ?? "device-data");
             var serverUrl = option("--server") ?? Environment.GetEnvironmentVariable("DEVICE_SERVER");
             FileSystem.AppDataDirectory = Path.Combine(data, "app");
+            Android.App.Application.DataDirectory = Path.Combine(data, "android");
 
             using var server = serverUrl == null ? LocalServer.Start(Path.Combine(data, "server")) : null;
             serverUrl = server?.BaseUrl ?? serverUrl;

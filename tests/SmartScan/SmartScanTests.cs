@@ -72,8 +72,6 @@ public class SmartScanTests : IDisposable
     /// </summary>
     async Task<ISmartScanService> signedInApp()
     {
-        foreach (var file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Assets", "ocr")))
-            File.Copy(file, Path.Combine(Directory.CreateDirectory(Path.Combine(data, "assets", "ocr")).FullName, Path.GetFileName(file)));
         var splash = (SplashScreen)ActivityThread.LaunchMain(typeof(Setup).Assembly);
         await splash.AppStartTask;
         var app = ZendaNo.DefaultContainer;
