@@ -91,49 +91,6 @@ namespace obsario.Mobile.Core
         }
     }
 
-    public static class CoreConstants
-    {
-        public static class AccountTypes
-        {
-            public const string Free = MeAccount.AccountType.Free;
-            public const string Pro = MeAccount.AccountType.Pro;
-        }
-
-        public static class ExpenseCategoryTypes
-        {
-            public const string PerDiem = "PerDiem";
-        }
-    }
-
-    public static class CommonCoreConstants
-    {
-        public static class PerDiemTypes
-        {
-            public const string TwentyFourHoursRule = "TwentyFourHoursRule";
-        }
-    }
-
-    public static class ModelConstants
-    {
-        /// <summary>
-        /// General vehicle kinds, by vehicle type ID.
-        /// </summary>
-        public enum GeneralVehicleType
-        {
-            Car = 1,
-            Motorbike = 2,
-            Bike = 3,
-            Truck_Medium = 4,
-            Truck_Heavy = 5,
-            Plane = 6,
-            Ship = 7,
-            Other = 8
-        }
-    }
-
-    /// <summary>
-    /// The themes AppSettings.Theme names.
-    /// </summary>
     public static class AppTheme
     {
         public const string Orange = "Orange";
