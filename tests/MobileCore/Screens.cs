@@ -1,0 +1,28 @@
+using System.Reflection;
+using MvvmCross.Views;
+using obsario.Mobile.Core.Helpers;
+using obsario.Mobile.Core.Services;
+using obsario.Tests.Managers;
+using telveTor.MvvmCross.MvxPlugins.Connectivity;
+
+namespace obsario.Tests.MobileCore;
+
+/// <summary>
+/// Screens opened as the app opens them: through its NavigationService over the MvvmCross
+/// stand-in, on a signed-in app (CoreHelper's start-up has run) whose phone is offline.
+/// </summary>
+static class Screens
+{
+    public static MobileCoreHost Open()
+    {
+        var host = new MobileCoreHost();
+        var offline = DispatchProxy.Create<IConnectivity, ManagerDb.DefaultAnswers>();
+        host.Db.Container.Register<IConnectivity>().LifestyleSingleton().ConstructedBy(() => offline);
+        typeof(CoreHelper).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
+        return host;
+    }
+
+    public static NavigationService Navigation => (NavigationService)global::MvvmCross.Mvx.IoCProvider.Resolve<INavigationService>();
+
+    public static T Current<T>() => (T)((MvxViewDispatcher)global::MvvmCross.Mvx.IoCProvider.Resolve<IMvxViewDispatcher>()).Current;
+}
