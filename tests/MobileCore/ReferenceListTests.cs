@@ -2,6 +2,7 @@ using System.Reflection;
 using MvvmCross.Views;
 using obsario.Mobile.Core.Helpers;
 using obsario.Mobile.Core.Services;
+using obsario.Mobile.Core.ViewModels.Expense;
 using obsario.Mobile.Core.ViewModels.Referentiels;
 using obsario.Tests.Managers;
 using Xunit;
@@ -13,28 +14,46 @@ namespace obsario.Tests.MobileCore;
 public class ReferenceListTests
 {
     /// <summary>
-    /// The picker of an axis opened from an expense lists the axis' live values by name, and
-    /// tapping one hands its ID back to the caller.
+    /// Two list axes of the category, the second a child of the first: its picker lists the
+    /// children of the value picked in the parent field.
     /// </summary>
     [Fact]
-    public async Task AxisValuePickerListsTheValuesAndReturnsThePick()
+    public async Task ChildAxisPickerListsTheChildrenOfTheParentPicked()
     {
         using var host = Screens.Open();
         var db = host.Db.Db;
-        db.Insert(new E.Axe { ID = 10, SpecificCode = "Project", TradCode = "PROJECT", Type = "Dropdown", CompanyID = ManagerDb.CompanyID, UniqueID = Guid.NewGuid().ToString() });
+        // Every company has its payment method and tax axes.
+        db.Insert(new E.Axe { ID = 20, SpecificCode = "PaymentMethod", TradCode = "PAYMENT_METHOD", Type = "Dropdown", CompanyID = ManagerDb.CompanyID, UniqueID = Guid.NewGuid().ToString() });
+        db.Insert(new E.Axe { ID = 21, SpecificCode = "Tax", TradCode = "TAX", Type = "String", CompanyID = ManagerDb.CompanyID, UniqueID = Guid.NewGuid().ToString() });
+        db.Insert(new E.Axe { ID = 10, SpecificCode = "Project", TradCode = "PROJECT", Type = "Dropdown", RankOrder = 1, CompanyID = ManagerDb.CompanyID, UniqueID = Guid.NewGuid().ToString() });
+        db.Insert(new E.Axe { ID = 11, SpecificCode = "Phase", TradCode = "PHASE", Type = "Dropdown", RankOrder = 2, ParentAxeID = 10, CompanyID = ManagerDb.CompanyID, UniqueID = Guid.NewGuid().ToString() });
+        short id = 0;
+        foreach (var axe in new[] { 20, 10, 11 })
+            db.Insert(new E.AxeStatusInCateg { ID = ++id, AxeID = axe, ExpenseCategoryID = 1, Status = "Optional" });
         db.Insert(new E.AxeValeur { ID = 1, AxeID = 10, Code = "P1", TradCode = "Apollo", UniqueID = Guid.NewGuid().ToString() });
         db.Insert(new E.AxeValeur { ID = 2, AxeID = 10, Code = "P2", TradCode = "Gemini", UniqueID = Guid.NewGuid().ToString() });
         db.Insert(new E.AxeValeur { ID = 3, AxeID = 10, Code = "P3", TradCode = "Mercury", Deleted = DateTime.Now, UniqueID = Guid.NewGuid().ToString() });
+        db.Insert(new E.AxeValeur { ID = 4, AxeID = 11, Code = "A11", TradCode = "Apollo 11", ParentAxeValeurID = 1, UniqueID = Guid.NewGuid().ToString() });
+        db.Insert(new E.AxeValeur { ID = 5, AxeID = 11, Code = "G4", TradCode = "Gemini 4", ParentAxeValeurID = 2, UniqueID = Guid.NewGuid().ToString() });
+        var reports = host.Db.Resolve<obsario.Manager.IReportManager>();
+        var report = reports.CreateReport(ManagerDb.UserID, null, ManagerDb.CompanyID, ManagerDb.ReportTypeID, false);
+        reports.Save(report);
 
-        BaseAxeValeurListViewModel.NavigationResult picked = null;
-        await Screens.Navigation.NavigateAsync<AxeValeurSelectListViewModel, BaseAxeValeurListViewModel.NavigationParameter, BaseAxeValeurListViewModel.NavigationResult>(
-            new BaseAxeValeurListViewModel.NavigationParameter { AxeID = 10, FromExpense = true }, r => picked = r);
-        var vm = Screens.Current<AxeValeurSelectListViewModel>();
+        await Screens.Navigation.NavigateAsync<ExpenseEditViewModel, ExpenseEditViewModel.NavigationParameter, ExpenseEditViewModel.NavigationResult>(
+            new ExpenseEditViewModel.NavigationParameter { CategoryID = 1, ReportID = (int)report.ID });
+        var expense = Screens.Current<ExpenseEditViewModel>();
+        var project = Assert.Single(expense.AxeComplementaires, f => f.AxeStatus.AxeID == 10);
+        var phase = Assert.Single(expense.AxeComplementaires, f => f.AxeStatus.AxeID == 11);
 
-        Assert.Equal(new[] { "Apollo", "Gemini" }, vm.AxeValeurs.Select(v => v.Name));
-        Assert.False(vm.ShowNoValue);
+        project.Click.Execute(null);
+        var picker = await Screens.Started<AxeValeurSelectListViewModel>();
+        Assert.Equal(new[] { "Apollo", "Gemini" }, picker.AxeValeurs.Select(v => v.Name));
+        picker.ItemSelected.Execute(picker.AxeValeurs[0]);
+        Assert.Equal(1, project.AxeValeurID);
+        Assert.Equal("Apollo", project.AxeValeur);
 
-        vm.ItemSelected.Execute(vm.AxeValeurs[1]);
-        Assert.Equal(2, picked.AxeValeurID);
+        phase.Click.Execute(null);
+        picker = await Screens.Started<AxeValeurSelectListViewModel>();
+        Assert.Equal(new[] { "Apollo 11" }, picker.AxeValeurs.Select(v => v.Name));
     }
 }

@@ -25,4 +25,18 @@ static class Screens
     public static NavigationService Navigation => (NavigationService)global::MvvmCross.Mvx.IoCProvider.Resolve<INavigationService>();
 
     public static T Current<T>() => (T)((MvxViewDispatcher)global::MvvmCross.Mvx.IoCProvider.Resolve<IMvxViewDispatcher>()).Current;
+
+    /// <summary>
+    /// The screen a tap opened (the tap does not wait for it), once its start has run.
+    /// </summary>
+    public static async Task<T> Started<T>() where T : obsario.Mobile.Core.ViewModels.BaseViewModel
+    {
+        for (int i = 0; i < 200; i++)
+        {
+            if (((MvxViewDispatcher)global::MvvmCross.Mvx.IoCProvider.Resolve<IMvxViewDispatcher>()).Current is T screen && screen.IsViewModelStarted)
+                return screen;
+            await Task.Delay(25);
+        }
+        throw new TimeoutException(typeof(T).Name + " did not start");
+    }
 }

@@ -172,6 +172,8 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                 if (axeParent == null)
                     continue;
                 
+                // The child's list shows the children of the value chosen in the parent field.
+                item.onRequestParentAxeValeurID = () => axeParent.AxeValeurID;
                 axeParent.AxeCombo.Childrens.Add(() =>
                 {
                     updateAxeCompValueCancelable(axeParent);
