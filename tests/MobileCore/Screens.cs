@@ -16,10 +16,21 @@ static class Screens
     public static MobileCoreHost Open()
     {
         var host = new MobileCoreHost();
-        var offline = DispatchProxy.Create<IConnectivity, ManagerDb.DefaultAnswers>();
-        host.Db.Container.Register<IConnectivity>().LifestyleSingleton().ConstructedBy(() => offline);
+        // The phone's part (009 Setup): offline, no camera, scan or analytics at hand.
+        phone<IConnectivity>(host);
+        phone<telveTor.MvvmCross.MvxPlugins.Analytics.IAnalyticsService>(host);
+        phone<obsario.common.SmartScan.ISmartScanService>(host);
+        phone<MvvmCross.Plugins.PictureChooser.IMvxPictureChooserTask>(host);
+        phone<obsario.Services.IImageService>(host);
+        phone<ICameraService>(host);
         typeof(CoreHelper).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
         return host;
+    }
+
+    static void phone<T>(MobileCoreHost host) where T : class
+    {
+        var answer = DispatchProxy.Create<T, ManagerDb.DefaultAnswers>();
+        host.Db.Container.Register<T>().LifestyleSingleton().ConstructedBy(() => answer);
     }
 
     public static NavigationService Navigation => (NavigationService)global::MvvmCross.Mvx.IoCProvider.Resolve<INavigationService>();

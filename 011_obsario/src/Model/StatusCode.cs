@@ -33,6 +33,8 @@ namespace obsario.Model
         NotComplete = Draft,
         ToBeCompleted = Draft,
         AwaitingSubmission = Draft,
+        // A recalled or rejected report goes back to it.
+        TravelCreated = Draft,
 
         // Submitted.
         Submitted = 15,
@@ -54,7 +56,6 @@ namespace obsario.Model
         // Approved by the manager.
         Approved = 25,
         NDFv6_Validée_chef = Approved,
-        TravelCreated = 26,
 
         // Waiting for verification.
         ForChecking = 30,

@@ -1,0 +1,58 @@
+using Acr.UserDialogs;
+using obsario.Manager;
+using obsario.Mobile.Core.ViewModels.Main;
+using obsario.Mobile.Core.ViewModels.Report;
+using obsario.Model;
+using obsario.Model.Models;
+using obsario.Tests.Managers;
+using Xunit;
+using E = obsario.Mobile.Provider.DbEntities;
+
+namespace obsario.Tests.MobileCore;
+
+[Collection("ZendaNo.DefaultContainer")]
+public class ReportJobTests
+{
+    /// <summary>
+    /// New report from the list opens its screen; Submit, once confirmed, moves it to Submitted,
+    /// and Recall, once confirmed, back to Draft.
+    /// </summary>
+    [Fact]
+    public async Task ReportIsCreatedSubmittedAndRecalled()
+    {
+        using var host = Screens.Open();
+        host.Db.Db.Execute("update ExpenseReportTypes set CanCreateReport = 1");
+
+        await Screens.Navigation.Navigate<ReportListViewModel>();
+        var list = Screens.Current<ReportListViewModel>();
+        list.NewReport.Execute(null);
+        var screen = await Screens.Started<ReportEditViewModel>();
+
+        var reportManager = host.Db.Resolve<IReportManager>();
+        var report = reportManager.Get((int)Assert.Single(list.Reports).ID);
+        Assert.Equal(StatusCode.Draft, status(host, report.ID));
+        // An expense in it, as the expense screen saves one.
+        var expenses = host.Db.Resolve<IExpenseManager>();
+        expenses.Save(await expenses.CreateExpense(ManagerDb.UserID, report.ID, 1, new CreateExpenseTemplate { ExpenseType = "Expense", DeviseID = ManagerDb.Euro, AmountTTC = 40m, ExpenseDate = DateTime.Today }));
+
+        screen.Submit.Execute(null);
+        confirm();
+        await until(() => status(host, report.ID) == StatusCode.Submitted);
+
+        screen.Recall.Execute(null);
+        confirm();
+        Assert.Equal(StatusCode.Draft, status(host, report.ID));
+    }
+
+    static void confirm() => UserDialogs.Host.OpenDialogs.Last(d => d.Kind == DialogKind.Confirm).Press(0);
+
+    static StatusCode status(MobileCoreHost host, long reportID) =>
+        host.Db.Resolve<IReportManager>().GetModel((int)reportID).StatusCode;
+
+    static async Task until(Func<bool> condition)
+    {
+        for (int i = 0; i < 200 && !condition(); i++)
+            await Task.Delay(25);
+        Assert.True(condition());
+    }
+}
