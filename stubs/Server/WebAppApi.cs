@@ -452,7 +452,7 @@ namespace obsario.Server
 		}
 
 		static List<long> aiExpenseIds(SQLiteConnection db, int reportId) =>
-			db.QueryScalars<long>("select distinct e.ID from Expenses e inner join Receipts r on r.ExpenseID = e.ID inner join Documents d on d.ID = r.DocumentID where e.ExpenseReportID = ? and e.Deleted is null and d.IsAIGenerated = 1", reportId);
+			db.QueryScalars<long>("select distinct e.ID from Expenses e inner join Receipts r on r.ExpenseID = e.ID inner join Documents d on d.ID = r.Document_ID where e.ExpenseReportID = ? and e.Deleted is null and d.IsAIGenerated = 1", reportId);
 
 		static IEnumerable<JObject> reportList(SQLiteConnection db, int ownerId)
 		{
@@ -467,7 +467,7 @@ namespace obsario.Server
 				{
 					["ID"] = report.ID, ["Name"] = report.Name, ["Active"] = true, ["ExpenseReportTypeID"] = report.ExpenseReportTypeID,
 					["CompanyID"] = report.CompanyID, ["StatusCode"] = (int)code, ["NextStepID"] = step?.ID,
-					["NextValidatorID"] = step?.HaveToBeValidatedUserID, ["ExpensesCount"] = expenses.Count,
+					["NextValidatorID"] = step?.HaveToBeValidatedUserID, ["ValidationDate"] = step?.CreationDate, ["ExpensesCount"] = expenses.Count,
 					["IncompleteCount"] = expenses.Count(e => e.IsIncomplete == true),
 					["AmountTTC"] = expenses.Sum(e => (e.AmountTTC ?? 0) * (e.UserDeviseConvRate ?? 1)),
 					["AmountReimbursed"] = expenses.Sum(e => e.AmountReimbursableEffective ?? 0),
@@ -487,6 +487,8 @@ namespace obsario.Server
 			model["CategoryTradCode"] = category?.TradCode;
 			model["CategoryIconGlyph"] = category?.IconGlyph;
 			model["Currency"] = db.Find<Devise>(e.DeviseID)?.Sigle;
+			// Unset fields are left out: the app's display model holds plain flags and counts.
+			model.Properties().Where(p => p.Value.Type == JTokenType.Null).ToList().ForEach(p => p.Remove());
 			return model;
 		}
 
