@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Input;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
@@ -37,6 +38,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
         private bool enabled = true;
         private string textColor;
         private AutoCompleteText<string> autoCompleteValue;
+        private string practitionerGuestInfos;
 
         public AxeDrawer(IDCContainer dc, string blackColor)
         {
@@ -274,6 +276,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                 if (axeCombo != null)
                     axeCombo.Enabled = value;
                 RaisePropertyChanged(() => Enabled);
+                RaisePropertyChanged(() => ShowClientSearch);
             }
         }
 
@@ -331,6 +334,38 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                     }));
 
         /// <summary>
+        /// A client field offers the client list, to search a client or add one.
+        /// </summary>
+        public bool ShowClientSearch => ShowClient && axeCombo != null && Enabled;
+
+        /// <summary>
+        /// Opens the client list; the client picked there becomes the field's value.
+        /// </summary>
+        public ICommand AddClient => new MvxCommand(() => axeCombo?.Click.Execute(null));
+
+        /// <summary>
+        /// Each key typed in a client field counts again the earlier invitations of the
+        /// practitioners it names.
+        /// </summary>
+        public ICommand KeyPressed => new MvxCommand(async () => await refreshPractitionerGuestCount());
+
+        /// <summary>
+        /// How many expenses of the year already invited each practitioner of the field.
+        /// </summary>
+        public string PractitionerGuestInfos
+        {
+            get => practitionerGuestInfos;
+            private set
+            {
+                practitionerGuestInfos = value;
+                RaisePropertyChanged(() => PractitionerGuestInfos);
+                RaisePropertyChanged(() => ShowPractitionerGuestCount);
+            }
+        }
+
+        public bool ShowPractitionerGuestCount => ShowClient && !string.IsNullOrEmpty(practitionerGuestInfos);
+
+        /// <summary>
         /// Whether the axis is rebillable by default for the category, when the screen gave the
         /// rule.
         /// </summary>
@@ -339,6 +374,45 @@ namespace obsario.Mobile.Core.ViewModels.Expense
         public bool IsDrillable => isDrillable;
 
         #endregion
+
+        /// <summary>
+        /// The practitioners are the field's words (comma, semicolon or space apart); the server
+        /// counts their invitations in the expense's year, this expense left out.
+        /// </summary>
+        private async Task refreshPractitionerGuestCount()
+        {
+            var practitioners = (Value ?? string.Empty).Split(new[] { ',', ';', ' ' }, StringSplitOptions.RemoveEmptyEntries).Distinct().ToList();
+            if (!ShowClient || practitioners.Count == 0)
+            {
+                PractitionerGuestInfos = null;
+                return;
+            }
+
+            var appManager = dc.Resolve<IAppManager>();
+            try
+            {
+                using (var client = new obsario.Mobile.Core.WebServices.SyncWebServiceClient())
+                {
+                    var result = await client.GetPractitionerGuestCountAsync(new obsario.WebServices.PractitionerGuestRequest
+                    {
+                        Auth = dc.Resolve<SyncMobileHelper>().CreateOBSARIOAuth(),
+                        Practitioner = practitioners,
+                        ExpenseDate = onRequestExpenseDate?.Invoke() ?? DateTime.Today,
+                        ExcludedExpenseUniqueID = onRequestExpenseUniqueID?.Invoke()
+                    });
+                    PractitionerGuestInfos = appManager.Translate("PRACTITIONER_GUEST_COUNT_INFO") + " "
+                        + string.Join(", ", practitioners.Select(p => $"{p}: {result.PractitionerExpenseCountResult?.GetValueOrDefault(p) ?? 0}"));
+                }
+            }
+            catch (Exception ex) when (ex is System.Net.Http.HttpRequestException || ex.InnerException is System.Net.Http.HttpRequestException)
+            {
+                PractitionerGuestInfos = appManager.Translate("PRACTITIONER_GUEST_COUNT_NETWORK_ERROR");
+            }
+            catch (Exception)
+            {
+                PractitionerGuestInfos = appManager.Translate("PRACTITIONER_GUEST_COUNT_ERROR");
+            }
+        }
 
         private void ensureValeur()
         {
