@@ -467,7 +467,7 @@ namespace obsario.Server
 				{
 					["ID"] = report.ID, ["Name"] = report.Name, ["Active"] = true, ["ExpenseReportTypeID"] = report.ExpenseReportTypeID,
 					["CompanyID"] = report.CompanyID, ["StatusCode"] = (int)code, ["NextStepID"] = step?.ID,
-					["NextValidatorID"] = step?.HaveToBeValidatedUserID, ["ValidationDate"] = step?.CreationDate, ["ExpensesCount"] = expenses.Count,
+					["NextValidatorID"] = step?.HaveToBeValidatedUserID, ["ValidationDate"] = step?.CreationDate, ["ReportNumber"] = report.ReportNumber, ["ExpensesCount"] = expenses.Count,
 					["IncompleteCount"] = expenses.Count(e => e.IsIncomplete == true),
 					["AmountTTC"] = expenses.Sum(e => (e.AmountTTC ?? 0) * (e.UserDeviseConvRate ?? 1)),
 					["AmountReimbursed"] = expenses.Sum(e => e.AmountReimbursableEffective ?? 0),
@@ -482,13 +482,12 @@ namespace obsario.Server
 
 		static JObject expenseDisplay(SQLiteConnection db, Expense e)
 		{
-			var model = JObject.FromObject(DefaultMapper.Mapper.MapToExpenseModel(e));
+			// fields the expense has no value for are left out: the display model keeps its defaults
+			var model = JObject.FromObject(DefaultMapper.Mapper.MapToExpenseModel(e), Newtonsoft.Json.JsonSerializer.Create(new Newtonsoft.Json.JsonSerializerSettings { NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore }));
 			var category = e.ExpenseCategoryID == null ? null : db.Find<ExpenseCategory>(e.ExpenseCategoryID.Value);
 			model["CategoryTradCode"] = category?.TradCode;
 			model["CategoryIconGlyph"] = category?.IconGlyph;
 			model["Currency"] = db.Find<Devise>(e.DeviseID)?.Sigle;
-			// Unset fields are left out: the app's display model holds plain flags and counts.
-			model.Properties().Where(p => p.Value.Type == JTokenType.Null).ToList().ForEach(p => p.Remove());
 			return model;
 		}
 
