@@ -15,7 +15,8 @@ public class ReferenceListTests
 {
     /// <summary>
     /// Two list axes of the category, the second a child of the first: its picker lists the
-    /// children of the value picked in the parent field.
+    /// children of the value picked in the parent field; values expired on the expense date are
+    /// not offered.
     /// </summary>
     [Fact]
     public async Task ChildAxisPickerListsTheChildrenOfTheParentPicked()
@@ -32,7 +33,7 @@ public class ReferenceListTests
             db.Insert(new E.AxeStatusInCateg { ID = ++id, AxeID = axe, ExpenseCategoryID = 1, Status = "Optional" });
         db.Insert(new E.AxeValeur { ID = 1, AxeID = 10, Code = "P1", TradCode = "Apollo", UniqueID = Guid.NewGuid().ToString() });
         db.Insert(new E.AxeValeur { ID = 2, AxeID = 10, Code = "P2", TradCode = "Gemini", UniqueID = Guid.NewGuid().ToString() });
-        db.Insert(new E.AxeValeur { ID = 3, AxeID = 10, Code = "P3", TradCode = "Mercury", Deleted = DateTime.Now, UniqueID = Guid.NewGuid().ToString() });
+        db.Insert(new E.AxeValeur { ID = 3, AxeID = 10, Code = "P3", TradCode = "Mercury", ValidityDateTo = DateTime.Today.AddYears(-1), UniqueID = Guid.NewGuid().ToString() });
         db.Insert(new E.AxeValeur { ID = 4, AxeID = 11, Code = "A11", TradCode = "Apollo 11", ParentAxeValeurID = 1, UniqueID = Guid.NewGuid().ToString() });
         db.Insert(new E.AxeValeur { ID = 5, AxeID = 11, Code = "G4", TradCode = "Gemini 4", ParentAxeValeurID = 2, UniqueID = Guid.NewGuid().ToString() });
         var reports = host.Db.Resolve<obsario.Manager.IReportManager>();

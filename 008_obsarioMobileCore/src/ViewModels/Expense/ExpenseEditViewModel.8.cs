@@ -167,6 +167,10 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                     continue;
                 if (item.AxeStatus?.Axe == null)
                     continue;
+                // The list offers the values valid on the expense's date, and counts guests of
+                // other expenses than this one.
+                item.onRequestExpenseDate = () => ExpenseDate;
+                item.onRequestExpenseUniqueID = () => expense?.UniqueID;
                 
                 AxeDrawer axeParent = _AxeComplementaires.FirstOrDefault(axe => axe.AxeStatus.Axe.ID == item.AxeStatus.Axe.ParentAxeID);
                 if (axeParent == null)
