@@ -37,7 +37,7 @@ public class ReportJobTests
 
         screen.Submit.Execute(null);
         confirm();
-        await until(() => status(host, report.ID) == StatusCode.Submitted);
+        await Screens.Until(() => status(host, report.ID) == StatusCode.Submitted);
 
         screen.Recall.Execute(null);
         confirm();
@@ -48,11 +48,4 @@ public class ReportJobTests
 
     static StatusCode status(MobileCoreHost host, long reportID) =>
         host.Db.Resolve<IReportManager>().GetModel((int)reportID).StatusCode;
-
-    static async Task until(Func<bool> condition)
-    {
-        for (int i = 0; i < 200 && !condition(); i++)
-            await Task.Delay(25);
-        Assert.True(condition());
-    }
 }

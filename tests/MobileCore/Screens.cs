@@ -50,4 +50,11 @@ static class Screens
         }
         throw new TimeoutException(typeof(T).Name + " did not start");
     }
+
+    public static async Task Until(Func<bool> condition)
+    {
+        for (int i = 0; i < 200 && !condition(); i++)
+            await Task.Delay(25);
+        Xunit.Assert.True(condition());
+    }
 }
