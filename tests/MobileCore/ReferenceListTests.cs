@@ -1,7 +1,3 @@
-using System.Reflection;
-using MvvmCross.Views;
-using obsario.Mobile.Core.Helpers;
-using obsario.Mobile.Core.Services;
 using obsario.Mobile.Core.ViewModels.Expense;
 using obsario.Mobile.Core.ViewModels.Referentiels;
 using obsario.Tests.Managers;
@@ -23,26 +19,14 @@ public class ReferenceListTests
     {
         using var host = Screens.Open();
         var db = host.Db.Db;
-        // Every company has its payment method and tax axes.
-        db.Insert(new E.Axe { ID = 20, SpecificCode = "PaymentMethod", TradCode = "PAYMENT_METHOD", Type = "Dropdown", CompanyID = ManagerDb.CompanyID, UniqueID = Guid.NewGuid().ToString() });
-        db.Insert(new E.Axe { ID = 21, SpecificCode = "Tax", TradCode = "TAX", Type = "String", CompanyID = ManagerDb.CompanyID, UniqueID = Guid.NewGuid().ToString() });
-        db.Insert(new E.Axe { ID = 10, SpecificCode = "Project", TradCode = "PROJECT", Type = "Dropdown", RankOrder = 1, CompanyID = ManagerDb.CompanyID, UniqueID = Guid.NewGuid().ToString() });
-        db.Insert(new E.Axe { ID = 11, SpecificCode = "Phase", TradCode = "PHASE", Type = "Dropdown", RankOrder = 2, ParentAxeID = 10, CompanyID = ManagerDb.CompanyID, UniqueID = Guid.NewGuid().ToString() });
-        short id = 0;
-        foreach (var axe in new[] { 20, 10, 11 })
-            db.Insert(new E.AxeStatusInCateg { ID = ++id, AxeID = axe, ExpenseCategoryID = 1, Status = "Optional" });
+        seedFields(db, new E.Axe { ID = 10, SpecificCode = "Project", TradCode = "PROJECT", Type = "Dropdown", RankOrder = 1 },
+            new E.Axe { ID = 11, SpecificCode = "Phase", TradCode = "PHASE", Type = "Dropdown", RankOrder = 2, ParentAxeID = 10 });
         db.Insert(new E.AxeValeur { ID = 1, AxeID = 10, Code = "P1", TradCode = "Apollo", UniqueID = Guid.NewGuid().ToString() });
         db.Insert(new E.AxeValeur { ID = 2, AxeID = 10, Code = "P2", TradCode = "Gemini", UniqueID = Guid.NewGuid().ToString() });
         db.Insert(new E.AxeValeur { ID = 3, AxeID = 10, Code = "P3", TradCode = "Mercury", ValidityDateTo = DateTime.Today.AddYears(-1), UniqueID = Guid.NewGuid().ToString() });
         db.Insert(new E.AxeValeur { ID = 4, AxeID = 11, Code = "A11", TradCode = "Apollo 11", ParentAxeValeurID = 1, UniqueID = Guid.NewGuid().ToString() });
         db.Insert(new E.AxeValeur { ID = 5, AxeID = 11, Code = "G4", TradCode = "Gemini 4", ParentAxeValeurID = 2, UniqueID = Guid.NewGuid().ToString() });
-        var reports = host.Db.Resolve<obsario.Manager.IReportManager>();
-        var report = reports.CreateReport(ManagerDb.UserID, null, ManagerDb.CompanyID, ManagerDb.ReportTypeID, false);
-        reports.Save(report);
-
-        await Screens.Navigation.NavigateAsync<ExpenseEditViewModel, ExpenseEditViewModel.NavigationParameter, ExpenseEditViewModel.NavigationResult>(
-            new ExpenseEditViewModel.NavigationParameter { CategoryID = 1, ReportID = (int)report.ID });
-        var expense = Screens.Current<ExpenseEditViewModel>();
+        var expense = await openNewExpense(host);
         var project = Assert.Single(expense.AxeComplementaires, f => f.AxeStatus.AxeID == 10);
         var phase = Assert.Single(expense.AxeComplementaires, f => f.AxeStatus.AxeID == 11);
 
@@ -56,5 +40,56 @@ public class ReferenceListTests
         phase.Click.Execute(null);
         picker = await Screens.Started<AxeValeurSelectListViewModel>();
         Assert.Equal(new[] { "Apollo 11" }, picker.AxeValeurs.Select(v => v.Name));
+    }
+
+    /// <summary>
+    /// A client field names the practitioners invited: typing shows how many expenses of the
+    /// year already invited each of them (the server counts them).
+    /// </summary>
+    [Fact]
+    public async Task ClientFieldCountsEarlierInvitationsOfItsPractitioners()
+    {
+        await using var backend = await Backend.StartAsync();
+        using var host = Screens.Open();
+        await backend.SignInAsync(host, 101, "anna@northwind.test", "anna-pass");
+        using (var server = backend.Db(101))
+            server.Insert(new E.Expense { ID = 1, UniqueID = Guid.NewGuid().ToString(), AffectedUserID = 101, ExpenseCategoryID = 1, ExpenseDate = DateTime.Today, AmountTTC = 80m, DeviseID = 1, MealExternalGuests = "RPPS-1 RPPS-2" });
+        seedFields(host.Db.Db, new E.Axe { ID = 12, SpecificCode = "Client", TradCode = "CLIENT", Type = "Client", RankOrder = 1 });
+
+        var expense = await openNewExpense(host);
+        var client = Assert.Single(expense.AxeComplementaires, f => f.AxeStatus.AxeID == 12);
+        Assert.True(client.ShowClientSearch);
+        client.Value = "RPPS-1, RPPS-3";
+        client.KeyPressed.Execute(null);
+
+        await Screens.Until(() => client.ShowPractitionerGuestCount);
+        Assert.EndsWith("RPPS-1: 1, RPPS-3: 0", client.PractitionerGuestInfos);
+    }
+
+    /// <summary>
+    /// The company's payment method and tax axes, and the given axes, as optional fields of
+    /// category 1.
+    /// </summary>
+    static void seedFields(SQLite.SQLiteConnection db, params E.Axe[] axes)
+    {
+        var all = new[] { new E.Axe { ID = 20, SpecificCode = "PaymentMethod", TradCode = "PAYMENT_METHOD", Type = "Dropdown" }, new E.Axe { ID = 21, SpecificCode = "Tax", TradCode = "TAX", Type = "String" } }.Concat(axes);
+        foreach (var axe in all)
+        {
+            axe.CompanyID = ManagerDb.CompanyID;
+            axe.UniqueID = Guid.NewGuid().ToString();
+            db.Insert(axe);
+            if (axe.ID != 21)
+                db.Insert(new E.AxeStatusInCateg { ID = axe.ID, AxeID = axe.ID, ExpenseCategoryID = 1, Status = "Optional" });
+        }
+    }
+
+    static async Task<ExpenseEditViewModel> openNewExpense(MobileCoreHost host)
+    {
+        var reports = host.Db.Resolve<obsario.Manager.IReportManager>();
+        var report = reports.CreateReport(ManagerDb.UserID, null, ManagerDb.CompanyID, ManagerDb.ReportTypeID, false);
+        reports.Save(report);
+        await Screens.Navigation.NavigateAsync<ExpenseEditViewModel, ExpenseEditViewModel.NavigationParameter, ExpenseEditViewModel.NavigationResult>(
+            new ExpenseEditViewModel.NavigationParameter { CategoryID = 1, ReportID = (int)report.ID });
+        return Screens.Current<ExpenseEditViewModel>();
     }
 }
