@@ -167,11 +167,17 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                     continue;
                 if (item.AxeStatus?.Axe == null)
                     continue;
+                // The list offers the values valid on the expense's date, and counts guests of
+                // other expenses than this one.
+                item.onRequestExpenseDate = () => ExpenseDate;
+                item.onRequestExpenseUniqueID = () => expense?.UniqueID;
                 
                 AxeDrawer axeParent = _AxeComplementaires.FirstOrDefault(axe => axe.AxeStatus.Axe.ID == item.AxeStatus.Axe.ParentAxeID);
                 if (axeParent == null)
                     continue;
                 
+                // The child's list shows the children of the value chosen in the parent field.
+                item.onRequestParentAxeValeurID = () => axeParent.AxeValeurID;
                 axeParent.AxeCombo.Childrens.Add(() =>
                 {
                     updateAxeCompValueCancelable(axeParent);
