@@ -8,7 +8,7 @@ namespace obsario.Mobile.Droid
     /// The request context of the Android app: platform ANDROID, and whether the Emgu image
     /// library can be used.
     /// </summary>
-    public class AndroidContext : ObsarioContext
+    public class AndroidContext : MobileContext
     {
         public AndroidContext() : base(new ObsarioContextOptions { Platform = obsarioPlatform.ANDROID })
         {

@@ -70,8 +70,10 @@ namespace obsario.Server
 
 			services.MapPost("/Auth/GetAuthentificationToken", (HttpContext http) => Json.Handle<AuthRequest>(http, store, r =>
 			{
-				var user = store.UserByMail(r.Mail);
 				var uid = r.DeviceInfo?.UniqueID;
+				// Right after sign-in the app knows no mail yet: the device signed in names the user, with the Galratix ID it was given.
+				var user = r.Mail == null && uid != null && store.Devices.TryGetValue(uid, out var signedIn) && store.User(signedIn.UserID)?.GalratixID == r.GalratixId
+					? store.User(signedIn.UserID) : store.UserByMail(r.Mail);
 				if (user == null || uid == null || !store.Devices.TryGetValue(uid, out var device) || device.UserID != user.ID || !device.Verified)
 					return new AuthTokenResult().SetError(obsarioErrorCode.WsErrAuthAccessDenied, "This device is not signed in");
 				device.Info = r.DeviceInfo;
