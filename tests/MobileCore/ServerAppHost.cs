@@ -3,7 +3,13 @@ using Android.App;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Maui.Storage;
 using MvvmCross.Platforms.Android.Core;
+using MvvmCross;
+using MvvmCross.Commands;
+using MvvmCross.Platforms.Android.Presenters;
 using MvvmCross.Views;
+using obsario.Mobile.Core.ViewModels;
+using obsario.Mobile.Core.ViewModels.Main;
+using telveTor.MvvmCross.Preference;
 using obsario.Mobile.Core;
 using obsario.Mobile.Core.Helpers;
 using obsario.Mobile.Droid;
@@ -52,16 +58,39 @@ public sealed class ServerAppHost : IAsyncDisposable
         return host;
     }
 
-    /// <summary>The view model of the screen on top.</summary>
-    public static object Screen => (ActivityThread.Current as IMvxView)?.ViewModel;
+    /// <summary>The view model of the screen on top (an activity or a page in one), as the setup's presenter shows them.</summary>
+    public static object Screen => (MvvmCross.Mvx.IoCProvider.Resolve<IMvxViewDispatcher>() as MvxAndroidViewPresenter)?.Current;
 
-    /// <summary>The screen on top once it is a T (the presenter shows screens on the UI thread), or the one on top after 10 s.</summary>
-    public static async Task<object> ScreenAsync<T>()
+    /// <summary>The view model of the activity on top (the one hosting the screen when that is a page).</summary>
+    public static object Activity => (ActivityThread.Current as IMvxView)?.ViewModel;
+
+    /// <summary>The screen on top once it is a T that has started (other than the one it replaces) (the presenter shows screens on the UI thread), or the one on top after 10 s.</summary>
+    public static async Task<object> ScreenAsync<T>(object replacing = null)
     {
-        for (var i = 0; i < 200 && !(Screen is T); i++)
+        for (var i = 0; i < 200 && !(Screen is T && Screen != replacing && (!(Screen is BaseViewModel started) || started.IsViewModelStarted)); i++)
             await Task.Delay(50);
         return Screen;
     }
+
+    /// <summary>Welcome, then the Login screen's e-mail and password steps, as the user signs in; the main screen once it shows its first page (the report list).</summary>
+    public async Task<MainViewModel> SignInAsync()
+    {
+        ((WelcomeViewModel)await ScreenAsync<WelcomeViewModel>()).NavigateToLogin.Execute(null);
+        var login = (LoginViewModel)await ScreenAsync<LoginViewModel>();
+        login.Login = Mail;
+        await ((IMvxAsyncCommand)login.Continue).ExecuteAsync();
+        login.Password = Password;
+        await ((IMvxAsyncCommand)login.Connect).ExecuteAsync();
+        await ScreenAsync<ReportListViewModel>();
+        return (MainViewModel)Activity;
+    }
+
+    /// <summary>The preference of a settings screen with that title, in any of its groups.</summary>
+    public static T Preference<T>(IMvxPreferenceGroup group, string title) where T : IMvxPreference
+        => all(group).OfType<T>().First(p => p.Title?.StartsWith(title) == true);
+
+    static IEnumerable<IMvxPreference> all(IMvxPreferenceGroup group)
+        => group.SelectMany(p => p is IMvxPreferenceGroup inner ? all(inner).Prepend(p) : new[] { p });
 
     public async ValueTask DisposeAsync()
     {

@@ -1,5 +1,8 @@
+using obsario.Mobile.Core;
+using obsario.Mobile.Core.Helpers;
 using obsario.Mobile.Core.ViewModels;
 using obsario.Mobile.Core.ViewModels.Main;
+using MvvmCross.Commands;
 using Xunit;
 
 namespace obsario.Tests.MobileCore;
@@ -11,18 +14,20 @@ public class SignInTests
     public async Task SigningInWithPasswordDownloadsTheUsersDatabaseAndOpensTheMainScreen()
     {
         await using var host = await ServerAppHost.StartAsync();
-        ((WelcomeViewModel)ServerAppHost.Screen).NavigateToLogin.Execute(null);
+        ((WelcomeViewModel)await ServerAppHost.ScreenAsync<WelcomeViewModel>()).NavigateToLogin.Execute(null);
         var login = Assert.IsType<LoginViewModel>(await ServerAppHost.ScreenAsync<LoginViewModel>());
 
         login.Login = ServerAppHost.Mail;
-        await ((MvvmCross.Commands.IMvxAsyncCommand)login.Continue).ExecuteAsync();
+        await ((IMvxAsyncCommand)login.Continue).ExecuteAsync();
         Assert.Equal(LoginFormStep.Password, login.CurrentStep);
         login.Password = ServerAppHost.Password;
-        await ((MvvmCross.Commands.IMvxAsyncCommand)login.Connect).ExecuteAsync();
+        await ((IMvxAsyncCommand)login.Connect).ExecuteAsync();
 
-        Assert.IsType<MainViewModel>(await ServerAppHost.ScreenAsync<MainViewModel>());
+        // The main screen with its first page, the user's reports.
+        Assert.IsType<ReportListViewModel>(await ServerAppHost.ScreenAsync<ReportListViewModel>());
+        Assert.IsType<MainViewModel>(ServerAppHost.Activity);
         // AppStart's test for a signed-in user: the user's id and their database on the phone.
-        Assert.Equal(101, obsario.Mobile.Core.AppSettings.UserID);
-        Assert.True(obsario.Mobile.Core.Helpers.CoreHelper.IsUserConnected());
+        Assert.Equal(101, AppSettings.UserID);
+        Assert.True(CoreHelper.IsUserConnected());
     }
 }

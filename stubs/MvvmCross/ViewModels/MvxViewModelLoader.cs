@@ -1,6 +1,7 @@
 // Stands in for MvvmCross.ViewModels.IMvxViewModelLoader and MvxViewModelLoader: builds a view model
 // through the IoC container (constructor injection) and runs its creation lifecycle.
 using System;
+using System.Linq;
 using MvvmCross.IoC;
 using MvvmCross.Navigation.EventArguments;
 
@@ -60,11 +61,17 @@ namespace MvvmCross.ViewModels
         }
 
         /// <summary>
-        /// Saved state, Start, Prepare, Prepare(parameter), then Initialize, whose task the
+        /// Init, saved state, Start, Prepare, Prepare(parameter), then Initialize, whose task the
         /// navigation service waits for.
         /// </summary>
         private static void RunLifecycle(IMvxViewModel viewModel, IMvxBundle savedState, Action prepareWithParameter)
         {
+            // A view model's public Init methods come first (with no navigation bundle, those taking no arguments).
+            foreach (var init in viewModel.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public)
+                .Where(m => m.Name == "Init" && !m.IsAbstract && m.GetParameters().Length == 0))
+            {
+                init.Invoke(viewModel, null);
+            }
             if (savedState != null)
             {
                 viewModel.ReloadState(savedState);

@@ -243,6 +243,8 @@ namespace obsario.Mobile.Droid.Views.Main
 		public override void OnActivityCreated(Bundle savedInstanceState)
 		{
 			base.OnActivityCreated(savedInstanceState);
+			armView = View.FindViewById<ImageView>(Resource.Id.emptyViewArm);
+			armView.LayoutChange += ArmView_LayoutChange;
 			this.View.SetFabIcon("md-add");
 			MvxPictureChooserTask.PictureMessage = CoreHelper.MobileStrings("CAMERA_HELP_TEXT");
 			MvxPictureChooserTask.ProcessingText = Resources.GetString(Resource.String.CameraProcessingText);
