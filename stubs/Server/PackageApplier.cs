@@ -63,6 +63,18 @@ namespace obsario.Server
 					recall.Add(Store.Line("update [ExpenseReportValidationSteps] set IsRecallFromUser = 1, CommentRecallFromUser = ? where ExpenseReportID = ? and IsActualStatus = 1", (string)values[1], ((ReportIDModel)values[0]).ID));
 					run(db, recall);
 					return;
+				// The user's own record (the settings): mapped onto the row as the app's provider does, parameters replaced.
+				case "UserManager.Save":
+					var user = (UserModel)values[0];
+					var row = db.Find<UserSave>(user.ID);
+					if (row == null)
+						return;
+					DefaultMapper.Mapper.MapToUserSave(user, row);
+					db.Update(row);
+					db.Execute("delete from UserParameters where UserID = ?", row.ID);
+					foreach (var parameter in user.UserParameters ?? new List<UserParameterModel>())
+						db.Insert(new UserParameter { Key = parameter.Key, Value = parameter.Value, UserID = row.ID });
+					return;
 			}
 
 			var deleting = call.MethodName.StartsWith("Delete", StringComparison.Ordinal);

@@ -92,6 +92,9 @@ public sealed class ServerAppHost : IAsyncDisposable
     static IEnumerable<IMvxPreference> all(IMvxPreferenceGroup group)
         => group.SelectMany(p => p is IMvxPreferenceGroup inner ? all(inner).Prepend(p) : new[] { p });
 
+    /// <summary>The backend's copy of a user's database.</summary>
+    public string ServerDatabase(int userId) => Path.Combine(data, "server", "users", $"OBSARIO_{userId}.db");
+
     public async ValueTask DisposeAsync()
     {
         ActivityThread.Reset();
