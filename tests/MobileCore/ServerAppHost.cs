@@ -1,18 +1,18 @@
 extern alias server;
+using System.Reflection;
 using Android.App;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Maui.Storage;
-using MvvmCross.Platforms.Android.Core;
-using MvvmCross;
 using MvvmCross.Commands;
+using MvvmCross.Platforms.Android.Core;
 using MvvmCross.Platforms.Android.Presenters;
 using MvvmCross.Views;
-using obsario.Mobile.Core.ViewModels;
-using obsario.Mobile.Core.ViewModels.Main;
-using telveTor.MvvmCross.Preference;
 using obsario.Mobile.Core;
 using obsario.Mobile.Core.Helpers;
+using obsario.Mobile.Core.ViewModels;
+using obsario.Mobile.Core.ViewModels.Main;
 using obsario.Mobile.Droid;
+using telveTor.MvvmCross.Preference;
 using ZendaNoFramework;
 
 namespace obsario.Tests.MobileCore;
@@ -42,6 +42,9 @@ public sealed class ServerAppHost : IAsyncDisposable
         ActivityThread.Reset();
         MvxAndroidSetupSingleton.Reset();
         ZendaNo.DefaultContainer = null;
+        // A fresh process: CoreHelper keeps the context and tracer it first resolves, and whether the app started.
+        foreach (var name in new[] { "context", "tracer", "initialized" })
+            typeof(CoreHelper).GetField(name, BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, name == "initialized" ? false : null);
         CoreHelper.EnvironmentsUrls["local"] = new EnvironmentSettings
         {
             FrontUrl = host.BaseUrl,
@@ -64,7 +67,7 @@ public sealed class ServerAppHost : IAsyncDisposable
     /// <summary>The view model of the activity on top (the one hosting the screen when that is a page).</summary>
     public static object Activity => (ActivityThread.Current as IMvxView)?.ViewModel;
 
-    /// <summary>The screen on top once it is a T that has started (other than the one it replaces) (the presenter shows screens on the UI thread), or the one on top after 10 s.</summary>
+    /// <summary>The screen on top once it is a started T other than the one it replaces (the presenter shows screens on the UI thread), or the one on top after 10 s.</summary>
     public static async Task<object> ScreenAsync<T>(object replacing = null)
     {
         for (var i = 0; i < 200 && !(Screen is T && Screen != replacing && (!(Screen is BaseViewModel started) || started.IsViewModelStarted)); i++)

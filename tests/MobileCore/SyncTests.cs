@@ -2,7 +2,6 @@ using System.Net.Http;
 using Newtonsoft.Json.Linq;
 using obsario.Mobile.Core;
 using obsario.Mobile.Core.ViewModels.Main;
-using obsario.Mobile.Provider;
 using obsario.Provider;
 using telveTor.MvvmCross.Preference;
 using Xunit;
