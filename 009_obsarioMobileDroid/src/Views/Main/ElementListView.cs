@@ -243,8 +243,6 @@ namespace obsario.Mobile.Droid.Views.Main
 		public override void OnActivityCreated(Bundle savedInstanceState)
 		{
 			base.OnActivityCreated(savedInstanceState);
-			armView = View.FindViewById<ImageView>(Resource.Id.emptyViewArm);
-			armView.LayoutChange += ArmView_LayoutChange;
 			this.View.SetFabIcon("md-add");
 			MvxPictureChooserTask.PictureMessage = CoreHelper.MobileStrings("CAMERA_HELP_TEXT");
 			MvxPictureChooserTask.ProcessingText = Resources.GetString(Resource.String.CameraProcessingText);
@@ -370,7 +368,7 @@ namespace obsario.Mobile.Droid.Views.Main
 			// view alive or call into it.
 			ViewModel.OnNewItemAdded -= ViewModel_OnNewItemAdded;
 			ViewModel.PropertyChanged -= ViewModel_PropertyChanged;
-			armView.LayoutChange -= ArmView_LayoutChange;
+			armView?.LayoutChange -= ArmView_LayoutChange;
 		}
 	}
 
