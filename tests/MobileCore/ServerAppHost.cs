@@ -100,6 +100,11 @@ public sealed class ServerAppHost : IAsyncDisposable
 
     public async ValueTask DisposeAsync()
     {
+        // What the sign-in's sync hands to the screen on top (pending packages, common
+        // translations) runs on after the test; it ends before the process is reset under it.
+        await AsyncLocker.WaitUnlock();
+        await Task.Delay(1000);
+        await AsyncLocker.WaitUnlock();
         ActivityThread.Reset();
         MvxAndroidSetupSingleton.Reset();
         ZendaNo.DefaultContainer = previous;
