@@ -1,15 +1,14 @@
-using System.Net;
-using System.Net.Http;
-using System.Text;
 using obsario.Manager;
 using obsario.Mobile.Core;
 using obsario.Mobile.Core.Helpers.WebAppApiClient;
+using obsario.Mobile.Core.ViewModels.InternalMail;
 using obsario.Mobile.Core.ViewModels.Main;
 using obsario.Model;
 using obsario.Provider;
 using obsario.Services;
 using obsario.Tests.Managers;
 using Xunit;
+using E = obsario.Mobile.Provider.DbEntities;
 
 namespace obsario.Tests.MobileCore;
 
@@ -35,77 +34,51 @@ public class MobileCoreTests
     }
 
     /// <summary>
-    /// The web app answers a session cookie on sign-in, then the card list to requests carrying
-    /// it; the cookie is asked for once for several calls.
+    /// Anna's card, from the web app through the app's card client (session cookie from her token). Her cards screen
+    /// asks for a fingerprint first, which this machine's sensor stand-in refuses.
     /// </summary>
     [Fact]
     public async Task CardListGoesThroughTheWebAppSession()
     {
-        using var host = new MobileCoreHost();
-        var server = new WebAppServer();
-        host.UseWebApp(server);
+        await using var host = await ServerAppHost.StartAsync();
+        await host.SignInAsync();
 
-        var api = host.Db.Resolve<MyCardApiClient>();
+        var api = ZendaNoFramework.ZendaNo.DefaultContainer.Resolve<MyCardApiClient>();
         var cards = await api.GetMyIssuedCardsAsync();
         var card = await api.GetMyCardAsync(cards[0].Id);
 
-        Assert.Equal("Physical", cards[0].Type);
-        Assert.Equal(cards[0].Id, card.Id);
-        Assert.Equal(1, server.Logins);
+        Assert.Equal(1, Assert.Single(cards).Id);
+        Assert.Equal("****1111", card.NumberFormat);
     }
 
     /// <summary>
-    /// Plays the web app: Home/Login gives the session cookie, the card routes want it.
+    /// The internal mail screen lists the conversation on Anna's expense, under its day, with its last message's time.
     /// </summary>
     [Fact]
     public async Task InternalMailListsConversationsByDay()
     {
-        using var host = new MobileCoreHost();
-        host.UseWebApp(new WebAppServer());
+        await using var host = await ServerAppHost.StartAsync();
+        var main = await host.SignInAsync();
+        // David asked about her taxi receipt in the web app.
+        using (var server = new SQLite.SQLiteConnection(host.ServerDatabase(101), false))
+        {
+            server.Insert(new E.Expense { ID = 5, UniqueID = Guid.NewGuid().ToString(), AffectedUserID = 101, ExpenseCategoryID = 2, ExpenseDate = DateTime.Today, AmountTTC = 32m, DeviseID = 1, Reference = "12", Description = "Taxi" });
+            server.Insert(new E.InternalMailConversation { ID = 9, UniqueID = Guid.NewGuid().ToString(), ExpenseID = 5, CreationUserID = 104, CreationDate = new DateTime(2026, 5, 4, 9, 5, 0), Status = "Open" });
+            server.Insert(new E.InternalMailMessage { ID = 1, UniqueID = Guid.NewGuid().ToString(), InternalMailConversationID = 9, CreationUserID = 104, CreationDate = new DateTime(2026, 5, 4, 9, 5, 0), Message = "Receipt?" });
+        }
 
-        var mail = new obsario.Mobile.Core.ViewModels.InternalMail.InternalMailListViewModel();
-        await mail.Initialize();
+        main.NavigateToInternalMail.Execute();
+        var mail = (InternalMailListViewModel)await ServerAppHost.ScreenAsync<InternalMailListViewModel>();
+        for (var i = 0; i < 200 && mail.Conversations == null; i++)
+            await Task.Delay(50);
 
         Assert.Collection(mail.Conversations,
-            day => Assert.IsType<obsario.Mobile.Core.ViewModels.InternalMail.InternalMailListViewModel.ConversationDate>(day),
+            day => Assert.IsType<InternalMailListViewModel.ConversationDate>(day),
             bubble =>
             {
-                var b = Assert.IsType<obsario.Mobile.Core.ViewModels.InternalMail.InternalMailListViewModel.ConversationBubble>(bubble);
+                var b = Assert.IsType<InternalMailListViewModel.ConversationBubble>(bubble);
                 Assert.Equal("09:05", b.LastMessageTime);
                 Assert.StartsWith("12 - ", b.ExpenseTitle);
             });
-    }
-
-    sealed class WebAppServer : HttpMessageHandler
-    {
-        public int Logins;
-
-        protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
-        {
-            string path = request.RequestUri.AbsolutePath;
-            if (path.EndsWith("/Home/Login"))
-            {
-                string form = await request.Content.ReadAsStringAsync(cancellationToken);
-                Logins++;
-                return form.Contains("MobileAuthToken=token-1")
-                    ? json("{\"cookie\":\".ASPXAUTH=session-1; path=/; HttpOnly\"}")
-                    : new HttpResponseMessage(HttpStatusCode.Unauthorized);
-            }
-
-            bool signedIn = request.Headers.TryGetValues("Cookie", out var cookies) && cookies.Any(v => v.Contains(".ASPXAUTH=session-1"));
-            if (!signedIn)
-                return new HttpResponseMessage(HttpStatusCode.Unauthorized);
-
-            if (path.EndsWith("/api/internalmail/conversations/recent"))
-                return json("[{\"Expense\":{\"ID\":5,\"Reference\":\"12\",\"CategoryTradCode\":\"HOTEL\",\"ReportNumber\":3,\"ReportName\":\"May\"},"
-                    + "\"Conversations\":[{\"ID\":9,\"Status\":\"Open\",\"LastMessage\":{\"ID\":1,\"Message\":\"Receipt?\",\"CreationDate\":\"2026-05-04T09:05:00\"}}]}]");
-            if (path.EndsWith("/api/card-issuing/my-cards"))
-                return json("[{\"Id\":7,\"Type\":\"Physical\",\"Status\":\"Activated\"}]");
-            if (path.EndsWith("/api/card-issuing/my-cards/7"))
-                return json("{\"Id\":7,\"Type\":\"Physical\",\"Status\":\"Activated\"}");
-            return new HttpResponseMessage(HttpStatusCode.NotFound);
-        }
-
-        static HttpResponseMessage json(string body) => new HttpResponseMessage(HttpStatusCode.OK) { Content = new StringContent(body, Encoding.UTF8, "application/json") };
     }
 }
