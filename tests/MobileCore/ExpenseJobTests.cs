@@ -1,0 +1,76 @@
+using Acr.UserDialogs;
+using Android.App;
+using Android.Content;
+using obsario.Mobile.Core.ViewModels.Expense;
+using obsario.Mobile.Core.ViewModels.Main;
+using obsario.Mobile.Core.ViewModels.Report;
+using obsario.Provider;
+using Xunit;
+using ZendaNoFramework;
+using E = obsario.Mobile.Provider.DbEntities;
+
+namespace obsario.Tests.MobileCore;
+
+[Collection("ZendaNo.DefaultContainer")]
+public class ExpenseJobTests
+{
+    /// <summary>
+    /// A new expense in a new report: its receipt comes from the gallery (the app's intent answered with a picture
+    /// as the phone's gallery does), Save stores the expense with it, and the sync that follows uploads the picture.
+    /// </summary>
+    [Fact]
+    public async Task ExpenseIsCreatedAndSavedWithItsReceipt()
+    {
+        await using var host = await ServerAppHost.StartAsync();
+        await host.SignInAsync();
+        var list = (ReportListViewModel)ServerAppHost.Screen;
+        list.NewReport.Execute(null);
+        var report = (ReportEditViewModel)await ServerAppHost.ScreenAsync<ReportEditViewModel>(list);
+        // Add is ignored while the report's pending receipts load: the user taps again.
+        for (int i = 0; i < 50 && UserDialogs.Host.Current == null; i++)
+        {
+            report.AddExpense.Execute(null);
+            await Task.Delay(100);
+        }
+        await press("OK");
+        var categories = (CategoryChooserViewModel)await ServerAppHost.ScreenAsync<CategoryChooserViewModel>();
+        categories.ItemSelected.Execute(categories.Categories[2]);
+        var expense = (ExpenseEditViewModel)await ServerAppHost.ScreenAsync<ExpenseEditViewModel>(categories);
+        expense.Description = "Lunch with a client";
+
+        expense.TakePicture.Execute(null);
+        await press("RECEIPT_FROM_GALLERY");
+        await Screens.Until(() => ActivityThread.PendingResults.Count == 1);
+        ActivityThread.Answer(ActivityThread.PendingResults[0].Intent, Result.Ok, new Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(Receipt))));
+        await Screens.Until(() => expense.ReceiptCount == 1);
+        expense.AmountTTC = "25.50";
+        expense.Save.Execute(null);
+        await ServerAppHost.ScreenAsync<ReportEditViewModel>(expense);
+
+        var app = (SQLite.SQLiteConnection)ZendaNo.DefaultContainer.Resolve<IDbProvider>().GetConnection();
+        var saved = app.FindWithQuery<E.Expense>("select * from Expenses where Description = ?", "Lunch with a client");
+        Assert.Equal(25.50m, saved.AmountTTC);
+        var document = app.Find<E.Document>(app.FindWithQuery<E.Receipt>("select * from Receipts where ExpenseID = ?", saved.ID).Document_ID);
+        Assert.Equal(("Gallery", "Image"), (document.Source, document.Type));
+        var uploaded = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(host.ServerDatabase(101))), "documents", document.ID);
+        await Screens.Until(() => File.Exists(uploaded));
+    }
+
+    static async Task press(string button)
+    {
+        await Screens.Until(() => UserDialogs.Host.Current?.Buttons.Contains(button) == true);
+        UserDialogs.Host.Current.Press(button);
+    }
+
+    /// <summary>The receipt picture the phone's stand-in plays with.</summary>
+    static string Receipt
+    {
+        get
+        {
+            var dir = new DirectoryInfo(AppContext.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "stubs", "Device", "receipt.png")))
+                dir = dir.Parent;
+            return Path.Combine(dir.FullName, "stubs", "Device", "receipt.png");
+        }
+    }
+}
