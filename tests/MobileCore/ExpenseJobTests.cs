@@ -24,10 +24,12 @@ public class ExpenseJobTests
         await using var host = await ServerAppHost.StartAsync();
         await host.SignInAsync();
         var list = (ReportListViewModel)ServerAppHost.Screen;
+        // Dialogs other tests left open stay under the ones this test answers.
+        stale = UserDialogs.Host.OpenDialogs;
         list.NewReport.Execute(null);
         var report = (ReportEditViewModel)await ServerAppHost.ScreenAsync<ReportEditViewModel>(list);
         // Add is ignored while the report's pending receipts load: the user taps again.
-        for (int i = 0; i < 50 && UserDialogs.Host.Current == null; i++)
+        for (int i = 0; i < 50 && opened == null; i++)
         {
             report.AddExpense.Execute(null);
             await Task.Delay(100);
@@ -56,10 +58,14 @@ public class ExpenseJobTests
         await Screens.Until(() => File.Exists(uploaded));
     }
 
+    static IReadOnlyList<OpenDialog> stale;
+
+    static OpenDialog opened => UserDialogs.Host.OpenDialogs.Except(stale).LastOrDefault();
+
     static async Task press(string button)
     {
-        await Screens.Until(() => UserDialogs.Host.Current?.Buttons.Contains(button) == true);
-        UserDialogs.Host.Current.Press(button);
+        await Screens.Until(() => opened?.Buttons.Contains(button) == true);
+        opened.Press(button);
     }
 
     /// <summary>The receipt picture the phone's stand-in plays with.</summary>
