@@ -12,7 +12,8 @@ public class ExpenseEditRuleTests
 {
     /// <summary>
     /// An expense in dollars: the rate service asks the server for the dollar rate of the
-    /// expense date (0.9 in the server's rates) and the screen shows and stores the euro amount.
+    /// expense date (0.92 from January, 0.9 from June 2026 in the server's rates); the screen
+    /// shows the euro amount and the expense is stored with that rate.
     /// </summary>
     [Fact]
     public async Task ForeignExpenseIsConvertedAtTheServersRate()
@@ -25,7 +26,11 @@ public class ExpenseEditRuleTests
         var (vm, reportID) = await openNewExpense(host);
 
         vm.AmountTTC = "100";
+        vm.ExpenseDate = new DateTime(2026, 3, 1);
         vm.SelectedDevise = vm.Devises.First(d => d.Code == "USD");
+        await Screens.Until(() => !vm.RefreshingChangeRate && vm.AmountConverted.Contains("92"));
+        // A later date takes that date's rate.
+        vm.ExpenseDate = new DateTime(2026, 7, 1);
         await Screens.Until(() => !vm.RefreshingChangeRate && vm.AmountConverted.Contains("90"));
 
         vm.Save.Execute(null);
@@ -37,10 +42,10 @@ public class ExpenseEditRuleTests
 
     /// <summary>
     /// Saving without an amount keeps the screen open with the amount's error and stores
-    /// nothing; with the amount typed, the save goes through.
+    /// nothing; a date in the future is refused; with the amount typed, the save goes through.
     /// </summary>
     [Fact]
-    public async Task ExpenseWithoutAmountIsNotSavedUntilItIsTyped()
+    public async Task ExpenseIsSavedOnlyWithAnAmountAndNoFutureDate()
     {
         using var host = Screens.Open();
         var (vm, reportID) = await openNewExpense(host);
@@ -49,6 +54,10 @@ public class ExpenseEditRuleTests
         vm.Save.Execute(null);
         Assert.NotEmpty(vm.AmountTTCErrors);
         Assert.Empty(expenses.GetExpenses(new ExpenseQueryOptions { ReportID = reportID }));
+
+        // An expense cannot be dated in the future: the date stays.
+        vm.ExpenseDate = DateTime.Today.AddDays(1);
+        Assert.Equal(DateTime.Today, vm.ExpenseDate);
 
         vm.AmountTTC = "42";
         vm.Save.Execute(null);
