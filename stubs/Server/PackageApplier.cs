@@ -11,9 +11,11 @@ using System.Reflection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using obsario.common;
+using obsario.Mobile.Provider;
 using obsario.Mobile.Provider.AutoMapper;
 using obsario.Mobile.Provider.DbEntities;
 using obsario.Model;
+using obsario.Provider;
 using obsario.Sync;
 using obsario.WebServices;
 using SQLite;
@@ -97,6 +99,12 @@ namespace obsario.Server
 					foreach (var parameter in user.UserParameters ?? new List<UserParameterModel>())
 						db.Insert(new UserParameter { Key = parameter.Key, Value = parameter.Value, UserID = row.ID });
 					return;
+				// A new document (a receipt's file): written by the app's own provider.
+				case "DocumentManager.Add":
+					var connection = DispatchProxy.Create<IDbProvider, Connection>();
+					((Connection)(object)connection).Db = db;
+					new DocumentProvider(connection, null).Add((DocumentModel)values[0]);
+					return;
 			}
 
 			var deleting = call.MethodName.StartsWith("Delete", StringComparison.Ordinal);
@@ -138,10 +146,11 @@ namespace obsario.Server
 			if (parentKey != null && Convert.ToInt64(parentKey.GetValue(value) ?? 0L) == 0)
 				parentKey.SetValue(value, Convert.ChangeType(parentId, Nullable.GetUnderlyingType(parentKey.PropertyType) ?? parentKey.PropertyType));
 
-			var mapper = mapperTo(type);
-			if (mapper == null)
+			// A receipt is the row the app's ExpenseProvider.Save makes of it: the document it carries.
+			var entity = value is ReceiptModel receipt ? new Receipt { ID = receipt.ID, ExpenseID = receipt.ExpenseID, Document_ID = receipt.Document?.ID ?? receipt.Document_ID, Size = receipt.Size }
+				: mapperTo(type)?.Invoke(DefaultMapper.Mapper, new[] { value });
+			if (entity == null)
 				return;
-			var entity = mapper.Invoke(DefaultMapper.Mapper, new[] { value });
 			var mapping = db.GetMapping(entity.GetType());
 			// Rows without a key (parameter lists) are the app's own business: they would only pile up here.
 			if (mapping.PK == null)
@@ -167,6 +176,9 @@ namespace obsario.Server
 			if (entity is ExpenseReport report && report.ReportNumber == null)
 				report.ReportNumber = db.ExecuteScalar<int?>("select ReportNumber from ExpenseReports where ID = ?", report.ID);
 			Store.Write(db, entity, true);
+			// As in the app, a saved expense's receipts are rebuilt from the ones it carries.
+			if (value is ExpenseModel { Receipts: not null })
+				db.Execute("delete from Receipts where ExpenseID = ?", key);
 			foreach (var property in type.GetProperties().Where(p => p.PropertyType != typeof(string) && typeof(IEnumerable).IsAssignableFrom(p.PropertyType) && p.GetIndexParameters().Length == 0))
 				write(db, property.GetValue(value), false, entity.GetType().Name, Convert.ToInt64(key));
 		}
@@ -203,6 +215,15 @@ namespace obsario.Server
 			}
 			return method;
 		}
+	}
+
+	/// <summary>The user's database as the app's providers reach theirs.</summary>
+	public class Connection : DispatchProxy
+	{
+		public SQLiteConnection Db;
+
+		protected override object Invoke(MethodInfo method, object[] args) =>
+			method.Name == nameof(IDbProvider.GetConnection) ? Db : throw new NotSupportedException(method.Name);
 	}
 
 	/// <summary>The approval workflow the server runs on reports: the status is the report's current validation step.</summary>

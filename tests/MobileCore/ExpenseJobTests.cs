@@ -16,7 +16,7 @@ public class ExpenseJobTests
 {
     /// <summary>
     /// A new expense in a new report: its receipt comes from the gallery (the app's intent answered with a picture
-    /// as the phone's gallery does), Save stores the expense with it, and the sync that follows uploads the picture.
+    /// as the phone's gallery does), Save stores the expense with it, and the sync that follows uploads the picture and gives the server the receipt's rows.
     /// </summary>
     [Fact]
     public async Task ExpenseIsCreatedAndSavedWithItsReceipt()
@@ -56,6 +56,8 @@ public class ExpenseJobTests
         Assert.Equal(("Gallery", "Image"), (document.Source, document.Type));
         var uploaded = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(host.ServerDatabase(101))), "documents", document.ID);
         await Screens.Until(() => File.Exists(uploaded));
+        using var server = new SQLite.SQLiteConnection(host.ServerDatabase(101));
+        Assert.Equal(1, server.ExecuteScalar<int>("select count(*) from Receipts r inner join Documents d on d.ID = r.Document_ID where d.ID = ? and d.Source = 'Gallery'", document.ID));
     }
 
     static IReadOnlyList<OpenDialog> stale;
