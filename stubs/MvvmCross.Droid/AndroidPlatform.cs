@@ -588,7 +588,13 @@ namespace MvvmCross.Platforms.Android.Presenters
             var transaction = host.SupportFragmentManager.BeginTransaction();
             int container = attribute?.FragmentContentId ?? MvxFragmentPresentationAttribute.DefaultFragmentContentId;
             if (attribute?.AddFragment == true) transaction.Add(container, fragment, attribute?.Tag ?? viewType.Name);
-            else transaction.Replace(container, fragment, attribute?.Tag ?? viewType.Name);
+            else
+            {
+                // the phone shows one page at a time: the activity's page in another container (content beside
+                // content_frame) is replaced too, so it stops and is destroyed
+                lock (sync) foreach (var shown in stack.Select(e => e.View).OfType<AndroidX.Fragment.App.Fragment>().Where(f => f.FragmentManager == host.SupportFragmentManager && f.IsAdded && f.Id != container).ToList()) transaction.Remove(shown);
+                transaction.Replace(container, fragment, attribute?.Tag ?? viewType.Name);
+            }
             if (attribute?.AddToBackStack == true) transaction.AddToBackStack(attribute?.Tag ?? viewType.Name);
             transaction.Commit();
             return true;

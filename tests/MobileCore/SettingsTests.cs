@@ -1,5 +1,7 @@
 using obsario.Mobile.Core;
 using obsario.Mobile.Core.ViewModels.Main;
+using MvvmCross.Platforms.Android.Presenters;
+using MvvmCross.Views;
 using telveTor.MvvmCross.Preference;
 using Xunit;
 
@@ -19,8 +21,9 @@ public class SettingsTests
         var switched = !ocr.Value;
 
         ocr.Value = switched;
-        // What the settings page calls when it stops.
-        settings.OnPreferenceViewDestroy();
+        // The user leaves the page with the back key: the main screen goes back to the report list.
+        await ((MvxAndroidViewPresenter)MvvmCross.Mvx.IoCProvider.Resolve<IMvxViewDispatcher>()).Back();
+        await ServerAppHost.ScreenAsync<ReportListViewModel>();
 
         Assert.Equal(switched, AppSettings.OcrEnabled);
         main.NavigateToSettings.Execute();
