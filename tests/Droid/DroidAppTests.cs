@@ -1,7 +1,9 @@
+using System.Reflection;
 using System.Globalization;
 using Android.App;
 using Microsoft.Maui.Storage;
 using MvvmCross.Platforms.Android.Core;
+using obsario.Mobile.Core.Services;
 using obsario.Mobile.Core.ViewModels;
 using obsario.Mobile.Droid;
 using obsario.Mobile.Droid.Services;
@@ -80,5 +82,34 @@ public class DroidAppTests : IDisposable
 
         Assert.Equal(Path.Combine(data, "files") + "/db/user.db", fileSystem.NativePath("db\\user.db", true));
         Assert.Equal(Path.Combine(data, "external") + "/exports/report.pdf", fileSystem.NativePath("exports/report.pdf"));
+    }
+
+    /// <summary>What Setup and DCRegistration register, once the launcher has started the app.</summary>
+    [Fact]
+    public async Task EveryServiceTheAppRegistersCanBeBuilt()
+    {
+        var splash = (SplashScreen)ActivityThread.LaunchMain(typeof(Setup).Assembly);
+        await splash.AppStartTask;
+        var container = ZendaNo.DefaultContainer;
+        var registrations = (System.Collections.IDictionary)container.GetType().GetField("registrations", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(container);
+
+        var failures = new List<string>();
+        foreach (var service in registrations.Keys.Cast<Type>())
+        {
+            var implementation = ((IDCSettings)registrations[service]).ImplementationType;
+            // The naming rule registers every "*ViewModel" type, abstract bases and list items
+            // built with new among them; none of those is asked for.
+            if (implementation.IsAbstract || implementation == typeof(obsario.Mobile.Core.ViewModels.CardIssuing.MyCardLimitsViewModel))
+                continue;
+            // Setup registers it, but nothing asks for it and its provider exists nowhere.
+            if (service == typeof(obsario.Manager.IAccountingAllocationRuleManager))
+                continue;
+            try { container.Resolve(service); }
+            catch (Exception e) { failures.Add(service.FullName + ": " + e.Message); }
+        }
+
+        Assert.Empty(failures);
+        // ReportEdit's per-diem action takes the screens' navigation service from the container.
+        Assert.IsType<NavigationService>(ZendaNo.Resolve<NavigationService>());
     }
 }

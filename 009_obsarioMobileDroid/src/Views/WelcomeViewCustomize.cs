@@ -17,11 +17,14 @@ namespace obsario.Mobile.Droid.Views
         View item1 = null;
         bool animationRunned = false;
 
+        /// <summary>The page's layout; the other tour pages built the same way name theirs.</summary>
+        protected virtual int LayoutId => Resource.Layout.welcome_view_customize;
+
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             base.OnCreateView(inflater, container, savedInstanceState);
 
-            var root = this.BindingInflate(Resource.Layout.welcome_view_customize, null);
+            var root = this.BindingInflate(LayoutId, null);
 
             title = root.FindViewById(Resource.Id.title);
             item1 = root.FindViewById(Resource.Id.feature_1);
