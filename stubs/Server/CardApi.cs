@@ -62,11 +62,11 @@ namespace obsario.Server
 					.Select(g => new { Id = g.Key, Balance = g.Select(c => limits(db, c)).Sum(l => l["MonthlyLimit"].Value<decimal>() - l["MonthlyUsed"].Value<decimal>()) }).ToList())));
 
 			api.MapPost("/card-issuing/my-cards/{id:int}/suspend", (HttpContext http, int id) => cards(http, store, (user, db) =>
-				setStatus(store, db, user, id, "Active", "Suspended")));
+				setStatus(store, db, user, id, new[] { "Activated" }, "Suspended")));
 			api.MapPost("/card-issuing/my-cards/{id:int}/reactivate", (HttpContext http, int id) => cards(http, store, (user, db) =>
-				setStatus(store, db, user, id, "Suspended", "Active")));
+				setStatus(store, db, user, id, new[] { "Suspended" }, "Activated")));
 			api.MapPost("/card-issuing/my-cards/{id:int}/activate", (HttpContext http, int id) => cards(http, store, (user, db) =>
-				setStatus(store, db, user, id, "Inactive", "Active")));
+				setStatus(store, db, user, id, new[] { "Ordered", "Created" }, "Activated")));
 
 			// ---- PAN / PIN reveal: the app sends an AES key encrypted with the public key handed out here;
 			// the PAN comes back AES-CBC encrypted (zero IV), the PIN as an ISO 9564 format 4 block.
@@ -208,7 +208,7 @@ namespace obsario.Server
 			var secret = store.Seed.Cards.FirstOrDefault(c => c.IssuedCardId == id);
 			if (card == null || secret == null || card.CardExternalId != (string)body["PaymentInstrumentId"])
 				return Json.Result(new { IsSuccess = false, ErrorCode = "CARD_NOT_FOUND" });
-			if (card.Status != "Active")
+			if (card.Status != "Activated")
 				return Json.Result(new { IsSuccess = false, ErrorCode = "CARD_NOT_ACTIVE" });
 			byte[] key;
 			try
@@ -249,12 +249,12 @@ namespace obsario.Server
 		static IssuedCard own(SQLiteConnection db, ServerUser user, int id) =>
 			db.FindWithQuery<IssuedCard>("select * from IssuedCards where Id = ? and CardHolderId = ?", id, user.ID);
 
-		static IResult setStatus(Store store, SQLiteConnection db, ServerUser user, int id, string from, string to)
+		static IResult setStatus(Store store, SQLiteConnection db, ServerUser user, int id, string[] from, string to)
 		{
 			var card = own(db, user, id);
 			if (card == null)
 				return Results.NotFound();
-			if (card.Status != from)
+			if (!from.Contains(card.Status))
 				return Json.Result(new { IssuedCardId = id, IsSuccess = false, Error = $"The card is {card.Status}" });
 			db.Dispose();
 			store.Change(user.ID, new List<obsario.Sync.SqlLine>
@@ -279,8 +279,10 @@ namespace obsario.Server
 				["CardHolderFirstName"] = holder?.FirstName, ["CardHolderLastName"] = holder?.LastName, ["CardHolderEmail"] = holder?.Mail, ["CardHolderAvatarId"] = holder?.AvatarID,
 				["StatusModifiedByFirstName"] = modifiedBy?.FirstName, ["StatusModifiedByLastName"] = modifiedBy?.LastName,
 				["IsLocked"] = c.IsLocked, ["AuthenticationConfigured"] = c.AuthenticationConfigured, ["IsConfigured"] = c.AuthenticationConfigured == true,
-				["CanSuspend"] = c.Status == "Active", ["CanReactivate"] = c.Status == "Suspended", ["CanFirstActivate"] = c.Status == "Inactive",
-				["CanRevealPan"] = c.Status == "Active", ["CanRevealPin"] = c.Status == "Active", ["CanBeConfiguredWithActivation"] = c.Status == "Inactive",
+				["CanSuspend"] = c.Status == "Activated", ["CanReactivate"] = c.Status == "Suspended",
+				["CanFirstActivate"] = (c.Status == "Ordered" && c.CardType == "Physical") || (c.Status == "Created" && (c.CardType == "Virtual" || c.CardType == "VirtualUnique") && configuration?.AllowInternet == true),
+				["CanRevealPan"] = c.Status == "Activated", ["CanRevealPin"] = c.Status == "Activated" && c.CardType == "Physical",
+				["CanBeConfiguredWithActivation"] = c.AuthenticationConfigured != true && configuration?.AllowInternet == true && c.Status == "Ordered" && c.CardType == "Physical",
 				["AllowInternet"] = configuration?.AllowInternet ?? false, ["AllowForeignCurrency"] = configuration?.AllowForeignCurrency ?? false,
 				["AllowWithdrawal"] = configuration?.AllowWithdrawal ?? false, ["AllowChangeLimit"] = configuration?.AllowChangeLimit ?? false,
 				["CurrencySymbol"] = db.Find<Devise>(holder?.DeviseID ?? 0)?.Sigle, ["PaymentMethodId"] = c.PaymentMethodId, ["PaymentMethodID"] = c.PaymentMethodId,
