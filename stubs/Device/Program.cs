@@ -12,6 +12,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using Microsoft.Maui.Storage;
+using Plugin.Fingerprint;
 using ZXing.Mobile;
 
 namespace Device
@@ -52,6 +53,7 @@ namespace Device
             UserDialogs.Host.DialogOpened += _ => Interlocked.Increment(ref interactions);
             FilePicker.PickRequested += _ => Interlocked.Increment(ref interactions);
             MobileBarcodeScanner.ScanRequested += _ => Interlocked.Increment(ref interactions);
+            CrossFingerprint.Requested += _ => Interlocked.Increment(ref interactions);
             Phone.Interaction = () => Interlocked.Increment(ref interactions);
 
             Phone.PointAt(serverUrl);
@@ -89,7 +91,7 @@ namespace Device
             {
                 var waiting = !work.IsCompleted && Volatile.Read(ref interactions) == interactionsBefore;
                 // a question to the user (a dialog, a picker) ends the wait even with a spinner behind it
-                var asking = UserDialogs.Host.Current != null || FilePicker.Pending != null || MobileBarcodeScanner.Pending != null || Phone.IsAsking;
+                var asking = UserDialogs.Host.Current != null || FilePicker.Pending != null || MobileBarcodeScanner.Pending != null || CrossFingerprint.Pending != null || Phone.IsAsking;
                 var busy = !loop.IsIdle(Quiet) || (!asking && (UserDialogs.Host.ShowingProgress.Count > 0 || Screen.IsSpinning() || !ready()));
                 if ((!waiting && !busy) || work.IsFaulted)
                     break;

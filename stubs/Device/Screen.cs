@@ -11,6 +11,7 @@ using System.Text;
 using System.Windows.Input;
 using Acr.UserDialogs;
 using Microsoft.Maui.Storage;
+using Plugin.Fingerprint;
 using MvvmCross;
 using MvvmCross.ViewModels;
 using MvvmCross.Views;
@@ -208,6 +209,8 @@ namespace Device
             }
             if (MobileBarcodeScanner.Pending != null)
                 text.AppendLine("-- camera scanning for a code   (file <image path> | back)");
+            if (CrossFingerprint.Pending is FingerprintRequest finger)
+                text.AppendLine($"-- fingerprint: {Join(finger.Configuration.Title, finger.Configuration.Reason)}   (answer finger | cancel)");
             foreach (var line in Extra?.Invoke() ?? Enumerable.Empty<string>())
                 text.AppendLine("-- " + line);
         }

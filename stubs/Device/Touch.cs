@@ -11,6 +11,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Acr.UserDialogs;
 using Microsoft.Maui.Storage;
+using Plugin.Fingerprint;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
@@ -39,7 +40,7 @@ namespace Device
         public static Func<string, bool> PlatformAnswer { get; set; }
 
         public const string Help =
-            "set <Property> <value> | tap <Command> [argument] | pick [<List>] <index> [<Command>] | answer <button or text> | file <path> | back | show [<Property>] | quit\n" +
+            "set <Property> <value> | tap <Command> [argument] | pick [<List>] <index> [<Command>] | answer <button or text> (finger | cancel for the fingerprint dialog) | file <path> | back | show [<Property>] | quit\n" +
             "a value or argument may name a row: <List>[<index>]; a property may be a path: Expense.Amount";
 
         /// <summary>Runs one command line on the UI thread; the text returned is shown instead of the screen (show), else null.</summary>
@@ -299,9 +300,19 @@ namespace Device
             selected.SetValue(screen, item);
         }
 
-        /// <summary>A button by its label or number; a prompt takes the text typed (with its first word naming a button, or OK).</summary>
+        /// <summary>The fingerprint dialog: the user's finger or cancel. Else a button by its label or number; a prompt takes the text typed (with its first word naming a button, or OK).</summary>
         static void Answer(string text)
         {
+            if (CrossFingerprint.Pending is FingerprintRequest finger)
+            {
+                if (text.Equals("finger", StringComparison.OrdinalIgnoreCase))
+                    finger.Touch();
+                else if (text.Equals("cancel", StringComparison.OrdinalIgnoreCase))
+                    finger.Cancel();
+                else
+                    throw new TouchException("the fingerprint dialog takes: finger | cancel");
+                return;
+            }
             var dialog = UserDialogs.Host?.Current;
             if (dialog == null && PlatformAnswer?.Invoke(text) == true)
                 return;
@@ -352,9 +363,14 @@ namespace Device
             throw new TouchException("nothing is waiting for a file");
         }
 
-        /// <summary>The back button: an open picker or scanner is cancelled, else the screen on top goes back.</summary>
+        /// <summary>The back button: an open fingerprint dialog, picker or scanner is cancelled, else the screen on top goes back.</summary>
         static async Task Back()
         {
+            if (CrossFingerprint.Pending is FingerprintRequest finger)
+            {
+                finger.Cancel();
+                return;
+            }
             if (FilePicker.Pending is PickRequest pick)
             {
                 pick.Cancel();

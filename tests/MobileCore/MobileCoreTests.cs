@@ -1,12 +1,13 @@
 using obsario.Manager;
 using obsario.Mobile.Core;
-using obsario.Mobile.Core.Helpers.WebAppApiClient;
+using obsario.Mobile.Core.ViewModels.CardIssuing;
 using obsario.Mobile.Core.ViewModels.InternalMail;
 using obsario.Mobile.Core.ViewModels.Main;
 using obsario.Model;
 using obsario.Provider;
 using obsario.Services;
 using obsario.Tests.Managers;
+using Plugin.Fingerprint;
 using Xunit;
 using E = obsario.Mobile.Provider.DbEntities;
 
@@ -34,21 +35,29 @@ public class MobileCoreTests
     }
 
     /// <summary>
-    /// Anna's card, from the web app through the app's card client (session cookie from her token). Her cards screen
-    /// asks for a fingerprint first, which this machine's sensor stand-in refuses.
+    /// Anna's cards screen loads her card from the web app once her finger is on the sensor, and reveals its PAN after
+    /// her finger again.
     /// </summary>
     [Fact]
-    public async Task CardListGoesThroughTheWebAppSession()
+    public async Task CardPanIsRevealedAfterTheUsersFinger()
     {
         await using var host = await ServerAppHost.StartAsync();
-        await host.SignInAsync();
+        var main = await host.SignInAsync();
 
-        var api = ZendaNoFramework.ZendaNo.DefaultContainer.Resolve<MyCardApiClient>();
-        var cards = await api.GetMyIssuedCardsAsync();
-        var card = await api.GetMyCardAsync(cards[0].Id);
+        main.NavigateToMyCards.Execute(null);
+        var screen = (MyCardsViewModel)await ServerAppHost.ScreenAsync<MyCardsViewModel>();
+        await Screens.Until(() => CrossFingerprint.Pending != null);
+        CrossFingerprint.Pending.Touch();
+        await Screens.Until(() => screen.MyCards.Count == 1 && !screen.Loading);
+        Assert.Equal("****1111", screen.CurrentCard.LastFour);
+        Assert.Null(screen.CurrentCard.CardReveal);
 
-        Assert.Equal(1, Assert.Single(cards).Id);
-        Assert.Equal("****1111", card.NumberFormat);
+        var reveal = screen.CurrentCard.RevealPan.ExecuteAsync();
+        await Screens.Until(() => CrossFingerprint.Pending != null);
+        CrossFingerprint.Pending.Touch();
+        await reveal;
+
+        Assert.Equal("5555 4444 3333 1111", screen.CurrentCard.CardReveal.Pan);
     }
 
     /// <summary>
