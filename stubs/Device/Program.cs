@@ -82,17 +82,22 @@ namespace Device
 
         /// <summary>
         /// Waits, as a user watching the screen would, until the touch's work is done or waits on the user (a dialog,
-        /// a picker), the main thread is quiet and no progress dialog shows; then says how the touch ended.
+        /// a picker), the app's short delays have run, the main thread is quiet and no progress dialog shows; then says
+        /// how the touch ended.
         /// </summary>
         static void Settle(Task work, int interactionsBefore, Func<bool> ready)
         {
             var deadline = DateTime.UtcNow + Limit;
+            var lastDelay = DateTime.MinValue;
             while (DateTime.UtcNow < deadline)
             {
+                // a pending short delay (a search's pause, a screen opened a moment later) is waited for, then the quiet after it
+                if (Delays.Pending())
+                    lastDelay = DateTime.UtcNow;
                 var waiting = !work.IsCompleted && Volatile.Read(ref interactions) == interactionsBefore;
                 // a question to the user (a dialog, a picker) ends the wait even with a spinner behind it
                 var asking = UserDialogs.Host.Current != null || FilePicker.Pending != null || MobileBarcodeScanner.Pending != null || CrossFingerprint.Pending != null || Phone.IsAsking;
-                var busy = !loop.IsIdle(Quiet) || (!asking && (UserDialogs.Host.ShowingProgress.Count > 0 || Screen.IsSpinning() || !ready()));
+                var busy = !loop.IsIdle(Quiet) || DateTime.UtcNow - lastDelay < Quiet || (!asking && (UserDialogs.Host.ShowingProgress.Count > 0 || Screen.IsSpinning() || !ready()));
                 if ((!waiting && !busy) || work.IsFaulted)
                     break;
                 Thread.Sleep(50);

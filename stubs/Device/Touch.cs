@@ -41,7 +41,7 @@ namespace Device
 
         public const string Help =
             "set <Property> <value> | tap <Command> [argument] | pick [<List>] <index> [<Command>] | answer <button or text> (finger | cancel for the fingerprint dialog) | file <path> | back | show [<Property>] | quit\n" +
-            "a value or argument may name a row: <List>[<index>]; a property may be a path: Expense.Amount";
+            "a value or argument may name a row: <List>[<index>] or <List>[<index>][<index>]; a property may be a path: Expense.Amount, Preferences[3][0].Value; a plain Action is tapped as a command";
 
         /// <summary>Runs one command line on the UI thread; the text returned is shown instead of the screen (show), else null.</summary>
         public static async Task<string> Run(string line)
@@ -62,7 +62,7 @@ namespace Device
                     {
                         var (path, argument) = Split(rest);
                         var (owner, property) = ResolveCommand(null, path);
-                        var command = property.GetValue(owner) as ICommand ?? throw new TouchException($"{path} has no command");
+                        var command = AsCommand(property.GetValue(owner)) ?? throw new TouchException($"{path} has no command");
                         var parameterType = ParameterType(command);
                         await Execute(property.Name, command, argument.Length == 0 ? null : Value(argument, parameterType ?? typeof(string)));
                         return null;
@@ -111,23 +111,28 @@ namespace Device
             return !has(screen) && host != null && has(host) ? host : screen;
         }
 
-        /// <summary>The property a path names and the object it belongs to: Name, Name.Member, List[2].Member.</summary>
+        /// <summary>The property a path names and the object it belongs to: Name, Name.Member, List[2].Member, List[2][0].Member.</summary>
         static (object, PropertyInfo) Resolve(object root, string path)
         {
             var parts = path.Split('.');
-            object owner = root ?? ScreenWith(Regex.Replace(parts[0], @"\[\d+\]$", ""));
+            object owner = root ?? ScreenWith(Regex.Replace(parts[0], @"(\[\d+\])+$", ""));
             for (var i = 0; ; i++)
             {
-                var match = Regex.Match(parts[i], @"^(\w+)(?:\[(\d+)\])?$");
+                var match = Regex.Match(parts[i], @"^(\w+)(?:\[(\d+)\])*$");
                 if (!match.Success)
                     throw new TouchException($"can't read '{parts[i]}'");
                 var property = Screen.Properties(owner).FirstOrDefault(p => p.Name.Equals(match.Groups[1].Value, StringComparison.OrdinalIgnoreCase))
                     ?? throw new TouchException($"{owner.GetType().Name} has no property {match.Groups[1].Value}");
-                if (i == parts.Length - 1 && !match.Groups[2].Success)
+                var indexes = match.Groups[2].Captures;
+                if (i == parts.Length - 1 && indexes.Count == 0)
                     return (owner, property);
                 var value = property.GetValue(owner) ?? throw new TouchException($"{property.Name} is null");
-                if (match.Groups[2].Success)
-                    value = Item(value, property.Name, int.Parse(match.Groups[2].Value));
+                var name = property.Name;
+                foreach (Capture index in indexes)
+                {
+                    value = Item(value, name, int.Parse(index.Value));
+                    name += "[" + index.Value + "]";
+                }
                 if (i == parts.Length - 1)
                     throw new TouchException($"{path} is a row, not a property");
                 owner = value;
@@ -159,7 +164,7 @@ namespace Device
         static (object, PropertyInfo) ResolveCommand(object root, string path)
         {
             var dot = path.LastIndexOf('.');
-            var owner = dot < 0 ? root ?? ScreenWith(path) : Find(root, path.Substring(0, dot));
+            var owner = dot < 0 ? root ?? ScreenWith(path) : Find(root, path.Substring(0, dot)) ?? throw new TouchException($"{path.Substring(0, dot)} is null");
             var name = path.Substring(dot + 1);
             var property = Commands(owner).FirstOrDefault(p => p.Name.Equals(name, StringComparison.OrdinalIgnoreCase))
                 ?? Commands(owner).FirstOrDefault(p => p.Name.Equals(name + "Command", StringComparison.OrdinalIgnoreCase))
@@ -168,7 +173,10 @@ namespace Device
         }
 
         static IEnumerable<PropertyInfo> Commands(object owner)
-            => Screen.Properties(owner).Where(p => typeof(ICommand).IsAssignableFrom(p.PropertyType) || (p.PropertyType == typeof(object) && Screen.Read(p, owner, out _) is ICommand));
+            => Screen.Properties(owner).Where(p => typeof(ICommand).IsAssignableFrom(p.PropertyType) || p.PropertyType == typeof(Action) || (p.PropertyType == typeof(object) && Screen.Read(p, owner, out _) is ICommand));
+
+        /// <summary>A command, or a plain Action a tap runs (a preference's Action) as one.</summary>
+        static ICommand AsCommand(object value) => value as ICommand ?? (value is Action action ? new MvxCommand(action) : null);
 
         /// <summary>The T of MvxCommand&lt;T&gt; or MvxAsyncCommand&lt;T&gt;, null for a command without argument.</summary>
         static Type ParameterType(ICommand command)
@@ -195,7 +203,7 @@ namespace Device
         /// <summary>Typed text made into the property's type; "List[n]" is the n-th row of a list of the screen.</summary>
         static object Value(string text, Type type)
         {
-            var row = Regex.Match(text, @"^[\w.]+\[\d+\]$");
+            var row = Regex.Match(text, @"^[\w.\[\]]+\[\d+\]$");
             if (row.Success && !(type == typeof(string)))
             {
                 var item = Find(null, text);
@@ -244,7 +252,7 @@ namespace Device
                 screen = ScreenWith(words[0]);
             else if (words.Count > 0 && words[0].Contains('['))
                 screen = ScreenWith(words[0].Substring(0, words[0].IndexOf('[')));
-            var indexed = words.Count > 0 ? Regex.Match(words[0], @"^(\w+)\[(\d+)\]$") : Match.Empty;
+            var indexed = words.Count > 0 ? Regex.Match(words[0], @"^(\w+(?:\[\d+\])*)\[(\d+)\]$") : Match.Empty;
             if (indexed.Success)
             {
                 words.RemoveAt(0);
@@ -273,11 +281,11 @@ namespace Device
             if (words.Count > 0)
             {
                 var (owner, property) = ResolveCommand(screen, words[0]);
-                await Execute(property.Name, (ICommand)property.GetValue(owner), item);
+                await Execute(property.Name, AsCommand(property.GetValue(owner)), item);
                 return;
             }
             var taking = Commands(screen)
-                .Select(p => (p.Name, Command: Screen.Read(p, screen, out _) as ICommand))
+                .Select(p => (p.Name, Command: AsCommand(Screen.Read(p, screen, out _))))
                 .Where(c => c.Command != null && ParameterType(c.Command)?.IsInstanceOfType(item) == true).ToList();
             if (taking.Count > 1)
                 taking = taking.Where(c => RowCommandWords.Any(w => c.Name.Contains(w))).ToList();
@@ -291,7 +299,7 @@ namespace Device
             var own = Commands(item).Where(p => RowCommandWords.Any(w => p.Name.Contains(w))).ToList();
             if (own.Count == 1)
             {
-                await Execute(own[0].Name, (ICommand)own[0].GetValue(item), null);
+                await Execute(own[0].Name, AsCommand(own[0].GetValue(item)), null);
                 return;
             }
             var selected = Screen.Properties(screen).FirstOrDefault(p => p.Name.Contains("Selected") && p.SetMethod?.IsPublic == true && p.PropertyType.IsInstanceOfType(item));
