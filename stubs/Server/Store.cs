@@ -244,7 +244,8 @@ namespace obsario.Server
 
 		/// <summary>
 		/// Opens the user's database, making it on first use: the app's schema, then every seed row of
-		/// the user's account (rows of tables without an AccountID column go to every account).
+		/// the user's account (rows of tables without an AccountID column go to every account; a row
+		/// with a _UserID only to that user's database).
 		/// </summary>
 		public SQLiteConnection Open(int userId)
 		{
@@ -274,7 +275,7 @@ namespace obsario.Server
 							}
 							foreach (var row in table.Value.OfType<JObject>())
 							{
-								if (accountOf(table.Key, row) is int account && account != user.AccountID)
+								if (accountOf(table.Key, row) is int account && account != user.AccountID || (int?)row["_UserID"] is int owner && owner != userId)
 									continue;
 								var entity = row.ToObject(type);
 								Write(db, entity, false);

@@ -9,7 +9,6 @@ using obsario.Services;
 using obsario.Tests.Managers;
 using Plugin.Fingerprint;
 using Xunit;
-using E = obsario.Mobile.Provider.DbEntities;
 
 namespace obsario.Tests.MobileCore;
 
@@ -68,14 +67,7 @@ public class MobileCoreTests
     {
         await using var host = await ServerAppHost.StartAsync();
         var main = await host.SignInAsync();
-        // David asked about her taxi receipt in the web app.
-        using (var server = new SQLite.SQLiteConnection(host.ServerDatabase(101), false))
-        {
-            server.Insert(new E.Expense { ID = 5, UniqueID = Guid.NewGuid().ToString(), AffectedUserID = 101, ExpenseCategoryID = 2, ExpenseDate = DateTime.Today, AmountTTC = 32m, DeviseID = 1, Reference = "12", Description = "Taxi" });
-            server.Insert(new E.InternalMailConversation { ID = 9, UniqueID = Guid.NewGuid().ToString(), ExpenseID = 5, CreationUserID = 104, CreationDate = new DateTime(2026, 5, 4, 9, 5, 0), Status = "Open" });
-            server.Insert(new E.InternalMailMessage { ID = 1, UniqueID = Guid.NewGuid().ToString(), InternalMailConversationID = 9, CreationUserID = 104, CreationDate = new DateTime(2026, 5, 4, 9, 5, 0), Message = "Receipt?" });
-        }
-
+        // David asked about her taxi receipt in the web app (the seed's conversation).
         main.NavigateToInternalMail.Execute();
         var mail = (InternalMailListViewModel)await ServerAppHost.ScreenAsync<InternalMailListViewModel>();
         for (var i = 0; i < 200 && mail.Conversations == null; i++)
@@ -87,7 +79,7 @@ public class MobileCoreTests
             {
                 var b = Assert.IsType<InternalMailListViewModel.ConversationBubble>(bubble);
                 Assert.Equal("09:05", b.LastMessageTime);
-                Assert.StartsWith("12 - ", b.ExpenseTitle);
+                Assert.StartsWith("100 - ", b.ExpenseTitle);
             });
     }
 }
