@@ -34,8 +34,8 @@ public class MobileCoreTests
     }
 
     /// <summary>
-    /// Anna's cards screen loads her card from the web app once her finger is on the sensor, and reveals its PAN after
-    /// her finger again.
+    /// Anna's cards screen loads her card from the web app once her finger is on the sensor, active as the seed has it,
+    /// and reveals its PAN after her finger again; her transactions screen lists the seed's transactions of that card.
     /// </summary>
     [Fact]
     public async Task CardPanIsRevealedAfterTheUsersFinger()
@@ -48,7 +48,7 @@ public class MobileCoreTests
         await Screens.Until(() => CrossFingerprint.Pending != null);
         CrossFingerprint.Pending.Touch();
         await Screens.Until(() => screen.MyCards.Count == 1 && !screen.Loading);
-        Assert.Equal("****1111", screen.CurrentCard.LastFour);
+        Assert.Equal(("****1111", "Activated"), (screen.CurrentCard.LastFour, screen.CurrentCard.Status));
         Assert.Null(screen.CurrentCard.CardReveal);
 
         var reveal = screen.CurrentCard.RevealPan.ExecuteAsync();
@@ -57,6 +57,11 @@ public class MobileCoreTests
         await reveal;
 
         Assert.Equal("5555 4444 3333 1111", screen.CurrentCard.CardReveal.Pan);
+
+        main.NavigateToMyCardTransactions.Execute(null);
+        var transactions = (MyCardTransactionsViewModel)await ServerAppHost.ScreenAsync<MyCardTransactionsViewModel>();
+        await Screens.Until(() => transactions.MyTransactions?.Count > 0);
+        Assert.Equal(new[] { "TAXI LYON", "BRASSERIE DU PORT" }, transactions.MyTransactions.Select(t => t.TransactionMerchantInfo));
     }
 
     /// <summary>
