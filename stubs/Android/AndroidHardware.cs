@@ -1,5 +1,6 @@
 // Stands in for Android.Hardware (the legacy Camera API and the sensors) and Android.Hardware.Camera2 of Mono.Android.
-// This machine has no camera: NumberOfCameras is 0 and Open fails as on a device without one; the sensors never fire.
+// The phone has one back camera (sensor mounted upright): what its lens sees is the image file the host hands it
+// (Camera.Scene), and TakePicture gives that picture as JPEG data. The sensors never fire; Camera2 lists no camera.
 using System;
 using System.Collections.Generic;
 using Android.Graphics;
@@ -14,20 +15,76 @@ namespace Android.Hardware
 
     public class Camera : Java.Lang.Object
     {
-        public static int NumberOfCameras => 0;
-        public static Camera Open(int cameraId) => throw new Java.Lang.RuntimeException("Fail to connect to camera service");
-        public static void GetCameraInfo(int cameraId, CameraInfo cameraInfo) => throw new Java.Lang.RuntimeException("Unknown camera ID");
-        public Parameters GetParameters() => null;
-        public void SetParameters(Parameters parameters) { }
+        static Camera opened;
+        Parameters parameters;
+
+        /// <summary>The image file in front of the lens (the host hands it), or null.</summary>
+        public static string Scene { get; set; }
+
+        /// <summary>The camera an app holds open, else null.</summary>
+        public static Camera Opened => opened;
+
+        public bool Previewing { get; private set; }
+
+        public static int NumberOfCameras => 1;
+
+        public static Camera Open(int cameraId)
+        {
+            if (cameraId != 0)
+                throw new Java.Lang.RuntimeException("Unknown camera ID");
+            if (opened != null)
+                throw new Java.Lang.RuntimeException("Fail to connect to camera service");
+            return opened = new Camera();
+        }
+
+        public static void GetCameraInfo(int cameraId, CameraInfo cameraInfo)
+        {
+            if (cameraId != 0)
+                throw new Java.Lang.RuntimeException("Unknown camera ID");
+            cameraInfo.Facing = CameraFacing.Back;
+            cameraInfo.Orientation = 0;
+        }
+
+        public Parameters GetParameters()
+        {
+            if (parameters == null)
+            {
+                parameters = new Parameters { HorizontalViewAngle = 66f, PictureFormat = ImageFormatType.Jpeg };
+                foreach (var (w, h) in new[] { (4000, 3000), (1920, 1080), (1600, 1200), (1280, 720) })
+                    parameters.SupportedPictureSizes.Add(new Size(this, w, h));
+                foreach (var (w, h) in new[] { (1920, 1080), (1440, 1080), (1280, 720), (640, 480) })
+                    parameters.SupportedPreviewSizes.Add(new Size(this, w, h));
+                parameters.SupportedFocusModes.Add("auto");
+                parameters.SupportedFocusModes.Add("continuous-picture");
+                parameters.SupportedFlashModes.Add("off");
+                parameters.SupportedFlashModes.Add("torch");
+            }
+            return parameters;
+        }
+
+        public void SetParameters(Parameters parameters) { this.parameters = parameters; }
         public void SetDisplayOrientation(int degrees) { }
         public void SetErrorCallback(IErrorCallback cb) { }
         public void SetPreviewTexture(SurfaceTexture surfaceTexture) { }
-        public void StartPreview() { }
-        public void StopPreview() { }
-        public void Release() { }
-        public void AutoFocus(IAutoFocusCallback cb) { }
+        public void StartPreview() { Previewing = true; }
+        public void StopPreview() { Previewing = false; }
+        public void Release() { Previewing = false; if (opened == this) opened = null; }
+        public void AutoFocus(IAutoFocusCallback cb) { cb?.OnAutoFocus(true, this); }
         public void CancelAutoFocus() { }
-        public void TakePicture(IShutterCallback shutter, IPictureCallback raw, IPictureCallback jpeg) { }
+
+        /// <summary>The shutter: the scene's picture, as JPEG data, goes to the jpeg callback; the preview stops as on a device.</summary>
+        public void TakePicture(IShutterCallback shutter, IPictureCallback raw, IPictureCallback jpeg)
+        {
+            if (!Previewing || Scene == null)
+                throw new Java.Lang.RuntimeException("takePicture failed");
+            byte[] data;
+            using (var image = SkiaSharp.SKBitmap.Decode(Scene) ?? throw new Java.Lang.RuntimeException("takePicture failed"))
+            using (var encoded = image.Encode(SkiaSharp.SKEncodedImageFormat.Jpeg, 100))
+                data = encoded.ToArray();
+            Previewing = false;
+            shutter?.OnShutter();
+            jpeg?.OnPictureTaken(data, this);
+        }
 
         public class CameraInfo : Java.Lang.Object
         {

@@ -385,6 +385,15 @@ namespace Android.Views
         public Android.Graphics.SurfaceTexture SurfaceTexture { get; set; }
         public ISurfaceTextureListener SurfaceTextureListener { get; set; }
         public bool IsAvailable => SurfaceTexture != null;
+        // attached to the window, the view gets its surface at the screen's size and tells its listener
+        protected override void OnAttachedToWindow()
+        {
+            base.OnAttachedToWindow();
+            if (SurfaceTexture != null) return;
+            SurfaceTexture = new Android.Graphics.SurfaceTexture();
+            var m = Android.App.Application.Context.Resources.DisplayMetrics;
+            SurfaceTextureListener?.OnSurfaceTextureAvailable(SurfaceTexture, m.WidthPixels, m.HeightPixels);
+        }
         public void SetTransform(Matrix transform) { Transform = transform; }
         public Matrix Transform { get; private set; }
 

@@ -1,7 +1,8 @@
 // Stands in for the phone's launcher and the phone's side of Android: it points the app at the backend (a
 // "local" environment beside the app's own ones), starts the launcher activity (SplashScreen) as a tap on the
 // app's icon does, so Setup, App and AppStart run; the back button goes to the activity on top, and a file
-// answers an intent waiting for another app (the gallery, a document chooser).
+// answers an intent waiting for another app (the gallery, a document chooser) or is what the open camera sees.
+// An activity of the app without a view model (the camera, the cropper) shows its buttons, and a tap presses one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -49,8 +50,10 @@ namespace Device
                     Interaction?.Invoke();
                 waiting = now;
             };
+            Microsoft.Maui.Authentication.WebAuthenticator.Browser = Browser.Authenticate;
             Touch.PlatformBack = Back;
             Touch.PlatformFile = File;
+            Touch.PlatformTap = Tap;
             Touch.PlatformAnswer = Answer;
             Screen.Extra = Waiting;
             Screen.HostOfCurrent = () => (ActivityThread.Current as MvvmCross.Views.IMvxView)?.ViewModel;
@@ -92,6 +95,14 @@ namespace Device
             toastsSeen = toasts.Count;
             foreach (var dialog in DialogHost.Shown.OfType<AlertDialog>().ToList())
                 yield return $"android dialog: {dialog.Title}   (answer ok | cancel)";
+            if (PlainActivity() is Activity plain)
+            {
+                var camera = Android.Hardware.Camera.Opened;
+                var lens = camera == null ? "" : camera.Previewing ? $", the camera sees {(Android.Hardware.Camera.Scene == null ? "nothing yet (file <photo>)" : System.IO.Path.GetFileName(Android.Hardware.Camera.Scene))}" : ", the camera is busy";
+                yield return $"android screen {plain.GetType().Name}{lens}   (tap {string.Join(" | tap ", Buttons(plain).Select(b => b.Name))} | back)";
+            }
+            foreach (var line in Browser.Describe())
+                yield return line;
             if (Pending() is var (_, intent, _))
                 yield return $"another app is asked for: {Describe(intent)}   (file <path> | back)";
         }
@@ -107,12 +118,61 @@ namespace Device
             return true;
         }
 
-        /// <summary>The chosen file goes back to the activity that asked, as the other app's result.</summary>
+        /// <summary>The chosen file goes back to the activity that asked, as the other app's result; else the open camera sees it.</summary>
         static bool File(string path)
         {
             if (!(Pending() is var (_, intent, _)))
-                return false;
+            {
+                if (Android.Hardware.Camera.Opened == null)
+                    return false;
+                Android.Hardware.Camera.Scene = path;
+                return true;
+            }
             ActivityThread.Answer(intent, Result.Ok, new Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(path))));
+            return true;
+        }
+
+        /// <summary>The app's activity on top when it shows no view model (the camera, the cropper), else null.</summary>
+        static Activity PlainActivity()
+            => ActivityThread.Current is Activity top && !(top is MvvmCross.Views.IMvxView) ? top : null;
+
+        static readonly System.Reflection.FieldInfo viewsOfActivity = typeof(Activity).GetField("views", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        static readonly System.Reflection.FieldInfo clickOfView = typeof(Android.Views.View).GetField("Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+
+        /// <summary>The activity's shown views a tap reaches, named by their resource id.</summary>
+        static IEnumerable<(string Name, Android.Views.View View)> Buttons(Activity activity)
+        {
+            if (!(viewsOfActivity?.GetValue(activity) is Dictionary<int, Android.Views.View> views))
+                yield break;
+            foreach (var (id, view) in views.ToList())
+            {
+                if (view.Visibility == Android.Views.ViewStates.Visible && view.Enabled && (view.ClickListener != null || clickOfView?.GetValue(view) != null))
+                    yield return (IdName(id) ?? id.ToString(), view);
+            }
+        }
+
+        static Dictionary<int, string> idNames;
+
+        /// <summary>A view id's name, from the resource designer classes (Resource.Id) of the app's assemblies.</summary>
+        static string IdName(int id)
+        {
+            idNames ??= AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
+                .SelectMany(a => { try { return a.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
+                .Where(t => t.Name == "Id" && t.DeclaringType?.Name == "Resource")
+                .SelectMany(t => t.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static).Where(f => f.IsLiteral && f.FieldType == typeof(int)))
+                .GroupBy(f => (int)f.GetRawConstantValue()).ToDictionary(g => g.Key, g => g.First().Name);
+            return idNames.TryGetValue(id, out var name) ? name : null;
+        }
+
+        /// <summary>A tap on a button of the activity on top, when it shows no view model.</summary>
+        static bool Tap(string name)
+        {
+            if (!(PlainActivity() is Activity plain))
+                return false;
+            var button = Buttons(plain).FirstOrDefault(b => b.Name.Equals(name, StringComparison.OrdinalIgnoreCase));
+            if (button.View == null)
+                throw new TouchException($"{plain.GetType().Name} has no button {name}; it has: {string.Join(", ", Buttons(plain).Select(b => b.Name))}");
+            button.View.PerformClick();
             return true;
         }
 

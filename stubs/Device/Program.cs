@@ -54,6 +54,7 @@ namespace Device
             FilePicker.PickRequested += _ => Interlocked.Increment(ref interactions);
             MobileBarcodeScanner.ScanRequested += _ => Interlocked.Increment(ref interactions);
             CrossFingerprint.Requested += _ => Interlocked.Increment(ref interactions);
+            Browser.Opened += () => Interlocked.Increment(ref interactions);
             Phone.Interaction = () => Interlocked.Increment(ref interactions);
 
             Phone.PointAt(serverUrl);
@@ -96,8 +97,8 @@ namespace Device
                     lastDelay = DateTime.UtcNow;
                 var waiting = !work.IsCompleted && Volatile.Read(ref interactions) == interactionsBefore;
                 // a question to the user (a dialog, a picker) ends the wait even with a spinner behind it
-                var asking = UserDialogs.Host.Current != null || FilePicker.Pending != null || MobileBarcodeScanner.Pending != null || CrossFingerprint.Pending != null || Phone.IsAsking;
-                var busy = !loop.IsIdle(Quiet) || DateTime.UtcNow - lastDelay < Quiet || (!asking && (UserDialogs.Host.ShowingProgress.Count > 0 || Screen.IsSpinning() || !ready()));
+                var asking = UserDialogs.Host.Current != null || FilePicker.Pending != null || MobileBarcodeScanner.Pending != null || CrossFingerprint.Pending != null || Browser.Current != null || Phone.IsAsking;
+                var busy = !loop.IsIdle(Quiet) || DateTime.UtcNow - lastDelay < Quiet || Browser.Loading || (!asking && (UserDialogs.Host.ShowingProgress.Count > 0 || Screen.IsSpinning() || !ready()));
                 if ((!waiting && !busy) || work.IsFaulted)
                     break;
                 Thread.Sleep(50);

@@ -36,6 +36,9 @@ namespace Device
         /// <summary>What file does when no picker or scanner of the stand-ins is open (a camera intent); true when it answered one.</summary>
         public static Func<string, bool> PlatformFile { get; set; }
 
+        /// <summary>What tap does first (a button of an Android screen without a view model, as the camera's shutter); true when it tapped one.</summary>
+        public static Func<string, bool> PlatformTap { get; set; }
+
         /// <summary>What answer does when no dialog of the dialogs stand-in is open (a platform dialog); true when it answered one.</summary>
         public static Func<string, bool> PlatformAnswer { get; set; }
 
@@ -47,6 +50,16 @@ namespace Device
         public static async Task<string> Run(string line)
         {
             var (verb, rest) = Split(line);
+            if (Browser.Current != null && (verb == "set" || verb == "tap"))
+            {
+                // the browser is on top: its form's fields are typed into, its button tapped
+                var (field, value) = Split(rest);
+                if (verb == "set")
+                    Browser.Set(field, value.Trim('"'));
+                else
+                    await Browser.Submit(field);
+                return null;
+            }
             switch (verb.ToLowerInvariant())
             {
                 case "set":
@@ -61,6 +74,8 @@ namespace Device
                 case "tap":
                     {
                         var (path, argument) = Split(rest);
+                        if (argument.Length == 0 && PlatformTap?.Invoke(path) == true)
+                            return null;
                         var (owner, property) = ResolveCommand(null, path);
                         var command = AsCommand(property.GetValue(owner)) ?? throw new TouchException($"{path} has no command");
                         var parameterType = ParameterType(command);
@@ -371,9 +386,11 @@ namespace Device
             throw new TouchException("nothing is waiting for a file");
         }
 
-        /// <summary>The back button: an open fingerprint dialog, picker or scanner is cancelled, else the screen on top goes back.</summary>
+        /// <summary>The back button: the browser is left, an open fingerprint dialog, picker or scanner is cancelled, else the screen on top goes back.</summary>
         static async Task Back()
         {
+            if (Browser.Back())
+                return;
             if (CrossFingerprint.Pending is FingerprintRequest finger)
             {
                 finger.Cancel();

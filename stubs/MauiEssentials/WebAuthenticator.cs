@@ -1,6 +1,7 @@
-// Stands in for Microsoft.Maui.Authentication.WebAuthenticator. There is no browser here: the sign-in
-// start page is fetched and its redirects followed until one reaches the callback address; the callback's
-// query and fragment parameters are the result. A page that waits for the user ends as a cancelled sign-in.
+// Stands in for Microsoft.Maui.Authentication.WebAuthenticator. The sign-in opens in the phone's browser (Browser,
+// set by the host): the user signs in on its pages until a redirect reaches the callback address; leaving the browser
+// cancels. Without a browser the start page's redirects are followed, and a page that waits for the user ends as a
+// cancelled sign-in. The callback's query and fragment parameters are the result.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -30,8 +31,13 @@ namespace Microsoft.Maui.Authentication
     {
         const int MaxRedirects = 20;
 
+        /// <summary>The phone's browser: opens the start address and ends with the callback address reached (cancelled when the user leaves).</summary>
+        public static Func<Uri, Uri, Task<Uri>> Browser { get; set; }
+
         public static async Task<WebAuthenticatorResult> AuthenticateAsync(Uri url, Uri callbackUrl)
         {
+            if (Browser != null)
+                return new WebAuthenticatorResult(await Browser(url, callbackUrl));
             using var handler = new HttpClientHandler { AllowAutoRedirect = false, CookieContainer = new CookieContainer() };
             using var client = new HttpClient(handler);
             var next = url;

@@ -119,8 +119,9 @@ namespace MvvmCross.Plugins.PictureChooser.Droid.Crop
                 {
                     cropImageView.SetImageBitmap(bitmap);
                     // Detection runs on the same bitmap shown in the view, so contour coordinates
-                    // are used as crop coordinates without scaling.
-                    getAllPoints(bitmap);
+                    // are used as crop coordinates without scaling. Without Emgu (DisableEmgu) there is no detection.
+                    if (!MvxPictureChooserTask.DisableEmgu)
+                        getAllPoints(bitmap);
                     try
                     {
                         using (var map = bitmap.Copy(bitmap.GetConfig(), true))
