@@ -1,5 +1,6 @@
 // Stands in for Android.Content, Android.Content.PM, Android.Content.Res and Android.Net of Mono.Android.
-// Files live under Application.DataDirectory (a folder of this machine); preferences are held in memory.
+// Files live under Application.DataDirectory (a folder of this machine); preferences are held in memory. The package
+// manager knows the phone's camera and its other apps (a browser, a mail app, a PDF viewer), which the host plays.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -105,6 +106,7 @@ namespace Android.Content
             return b;
         }
         public Intent PutParcelableArrayListExtra(string name, IList<IParcelable> value) { Extras[name] = value; return this; }
+        public IList<IParcelable> GetParcelableArrayListExtra(string name) => Extras.TryGetValue(name, out var v) ? v as IList<IParcelable> : null;
         public Intent SetAction(string action) { Action = action; return this; }
         public Intent SetType(string type) { Type = type; return this; }
         public Intent SetData(Android.Net.Uri data) { Data = data; return this; }
@@ -236,9 +238,17 @@ namespace Android.Content.PM
     {
         public const string FeatureCamera = "android.hardware.camera";
         internal static readonly PackageManager Shared = new PackageManager();
-        // the host machine has no camera and no other apps
-        public bool HasSystemFeature(string name) => false;
-        public IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags) => new List<ResolveInfo>();
+        // the phone has a back camera, and three other apps the host plays: a browser (views http and https
+        // addresses), a mail app (sends, to a mailto address or with attachments) and a PDF viewer (views application/pdf)
+        static readonly (string Package, string Activity, Func<Intent, bool> Handles)[] apps =
+        {
+            ("com.android.browser", "com.android.browser.BrowserActivity", i => i.Action == Intent.ActionView && (i.Data?.Scheme == "http" || i.Data?.Scheme == "https")),
+            ("com.android.email", "com.android.email.activity.ComposeActivity", i => i.Action == Intent.ActionSend || i.Action == Intent.ActionSendMultiple || (i.Action == Intent.ActionSendto && i.Data?.Scheme == "mailto")),
+            ("com.android.pdfviewer", "com.android.pdfviewer.PdfViewerActivity", i => i.Action == Intent.ActionView && i.Type == "application/pdf"),
+        };
+        public bool HasSystemFeature(string name) => name == FeatureCamera;
+        public IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags)
+            => apps.Where(a => a.Handles(intent)).Select(a => new ResolveInfo { ActivityInfo = new ActivityInfo { Name = a.Activity, ApplicationInfo = new ApplicationInfo { PackageName = a.Package } } }).ToList();
         public PackageInfo GetPackageInfo(string packageName, int flags) => new PackageInfo { PackageName = packageName, VersionName = Application.VersionName };
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags) => GetPackageInfo(packageName, (int)flags);
     }

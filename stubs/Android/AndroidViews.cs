@@ -53,7 +53,8 @@ namespace Android.Views
         public IViewParent Parent { get; internal set; }
         public int Id { get; set; }
         public Java.Lang.Object Tag { get; set; }
-        public Drawable Background { get; set; }
+        // the background a view's theme gives it (no colour of its own) until one is set
+        public Drawable Background { get; set; } = new Drawable();
         public ViewStates Visibility { get; set; }
         public float Alpha { get; set; } = 1;
         public float ScaleX { get; set; } = 1;

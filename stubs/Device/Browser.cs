@@ -99,7 +99,7 @@ namespace Device
             var page = Current;
             if (page == null)
                 yield break;
-            yield return $"browser: {page.Address} ({page.Status})   (set <field> <value> | tap {page.Button ?? "submit"} | back)";
+            yield return $"browser: {page.Address} ({page.Status})   ({(page.Action != null ? $"set <field> <value> | tap {page.Button} | " : "")}back)";
             if (page.Action != null)
             {
                 var shown = page.Fields.Where(f => f.Type != "hidden").Select(f => $"{f.Name}={(f.Type == "password" && page.Values[f.Name].Length > 0 ? "\"***\"" : "\"" + page.Values[f.Name] + "\"")}");

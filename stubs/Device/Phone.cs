@@ -83,6 +83,57 @@ namespace Device
         }
 
         static int toastsSeen;
+        static int handedOn;
+        static readonly List<string> handed = new List<string>();
+
+        /// <summary>
+        /// Each new intent for another app that waits for no answer goes to the phone's app that takes it: the browser
+        /// shows the address, the mail app and the PDF viewer show what they were handed.
+        /// </summary>
+        public static void HandOn()
+        {
+            List<Intent> started;
+            lock (ActivityThread.ExternalIntents)
+            {
+                if (ActivityThread.ExternalIntents.Count < handedOn)
+                    handedOn = 0;
+                started = ActivityThread.ExternalIntents.Skip(handedOn).ToList();
+                handedOn = ActivityThread.ExternalIntents.Count;
+            }
+            foreach (var intent in started)
+            {
+                lock (ActivityThread.PendingResults)
+                {
+                    if (ActivityThread.PendingResults.Any(p => p.Intent == intent))
+                        continue;
+                }
+                var target = intent.GetParcelableExtra(Intent.ExtraIntent) as Intent ?? intent;
+                var app = Application.Context.PackageManager.QueryIntentActivities(target, 0).FirstOrDefault()?.ActivityInfo.ApplicationInfo.PackageName;
+                string shown;
+                if (app == "com.android.browser")
+                {
+                    _ = Browser.Open(new Uri(target.Data.ToString()));
+                    continue;
+                }
+                else if (app == "com.android.email")
+                {
+                    var files = target.GetParcelableArrayListExtra(Intent.ExtraStream)?.OfType<Android.Net.Uri>().Select(u => $"{System.IO.Path.GetFileName(u.Path)} ({new System.IO.FileInfo(u.Path).Length} bytes)") ?? Enumerable.Empty<string>();
+                    shown = $"mail app, a new mail: to {string.Join(", ", target.GetStringArrayExtra(Intent.ExtraEmail) ?? new string[0])}, subject \"{target.GetStringExtra(Intent.ExtraSubject)}\", text \"{target.GetStringExtra(Intent.ExtraText)}\", attachments: {string.Join(", ", files.DefaultIfEmpty("none"))}";
+                }
+                else if (app == "com.android.pdfviewer")
+                {
+                    var path = target.Data?.Path;
+                    shown = System.IO.File.Exists(path) ? $"PDF viewer shows {path} ({new System.IO.FileInfo(path).Length} bytes)" : $"PDF viewer: no file {path}";
+                }
+                else
+                {
+                    shown = $"no app on the phone takes: {Describe(target)} {target.Data}".TrimEnd();
+                }
+                lock (handed)
+                    handed.Add(shown);
+                Interaction?.Invoke();
+            }
+        }
 
         /// <summary>Android's own toasts since the last look, its shown dialogs, and an intent waiting for another app.</summary>
         static IEnumerable<string> Waiting()
@@ -93,6 +144,14 @@ namespace Device
             for (var i = toastsSeen; i < toasts.Count; i++)
                 yield return "toast: " + toasts[i];
             toastsSeen = toasts.Count;
+            List<string> apps;
+            lock (handed)
+            {
+                apps = handed.ToList();
+                handed.Clear();
+            }
+            foreach (var line in apps)
+                yield return line;
             foreach (var dialog in DialogHost.Shown.OfType<AlertDialog>().ToList())
                 yield return $"android dialog: {dialog.Title}   (answer ok | cancel)";
             if (PlainActivity() is Activity plain)

@@ -92,6 +92,7 @@ namespace Device
             var lastDelay = DateTime.MinValue;
             while (DateTime.UtcNow < deadline)
             {
+                Phone.HandOn();
                 // a pending short delay (a search's pause, a screen opened a moment later) is waited for, then the quiet after it
                 if (Delays.Pending())
                     lastDelay = DateTime.UtcNow;

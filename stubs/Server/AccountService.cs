@@ -1,5 +1,5 @@
 // Stands in for the sign-in service at GalratixAuthUrl (under /auth): the lost-password page and the
-// password reset request the login screen posts; a reset for a known password user is recorded as a mail.
+// password reset request the login screen (JSON) or that page's form posts; a reset for a known password user is recorded as a mail.
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Routing;
@@ -17,7 +17,10 @@ namespace obsario.Server
 
 			auth.MapPost("/account/requestpasswordreset", async (HttpContext http) =>
 			{
-				var body = await Json.Read<JObject>(http) ?? new JObject();
+				// the login screen posts JSON; the lost-password page's form posts its fields
+				var body = http.Request.HasFormContentType
+					? new JObject { ["username"] = (string)(await http.Request.ReadFormAsync())["username"] }
+					: await Json.Read<JObject>(http) ?? new JObject();
 				IResult result;
 				lock (store.Lock)
 				{
