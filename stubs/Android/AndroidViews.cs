@@ -53,7 +53,8 @@ namespace Android.Views
         public IViewParent Parent { get; internal set; }
         public int Id { get; set; }
         public Java.Lang.Object Tag { get; set; }
-        public Drawable Background { get; set; }
+        // the background a view's theme gives it (no colour of its own) until one is set
+        public Drawable Background { get; set; } = new Drawable();
         public ViewStates Visibility { get; set; }
         public float Alpha { get; set; } = 1;
         public float ScaleX { get; set; } = 1;
@@ -385,6 +386,15 @@ namespace Android.Views
         public Android.Graphics.SurfaceTexture SurfaceTexture { get; set; }
         public ISurfaceTextureListener SurfaceTextureListener { get; set; }
         public bool IsAvailable => SurfaceTexture != null;
+        // attached to the window, the view gets its surface at the screen's size and tells its listener
+        protected override void OnAttachedToWindow()
+        {
+            base.OnAttachedToWindow();
+            if (SurfaceTexture != null) return;
+            SurfaceTexture = new Android.Graphics.SurfaceTexture();
+            var m = Android.App.Application.Context.Resources.DisplayMetrics;
+            SurfaceTextureListener?.OnSurfaceTextureAvailable(SurfaceTexture, m.WidthPixels, m.HeightPixels);
+        }
         public void SetTransform(Matrix transform) { Transform = transform; }
         public Matrix Transform { get; private set; }
 
