@@ -2038,14 +2038,14 @@ namespace obsario.Manager
                     }
                     var deletedExpense = expenseManager.DeleteWithoutSync(expenseID);
 
-                    deletedExpenseIDs.AddRange(deletedExpense.Select(e => e.ID));
+                    deletedExpenseIDs.AddRange(deletedExpense.Select(e => e.ID).Append(expenseID.ID));
                 }
                 transaction.Commit();
             }
 
             if (deletedExpenseIDs.Any())
             {
-                return expenseManager.GetExpenseViews(new ExpenseQueryOptions() { IDs = deletedExpenseIDs.Distinct().ToList() });
+                return expenseManager.GetExpenseViews(new ExpenseQueryOptions() { IDs = deletedExpenseIDs.Distinct().ToList(), IncludeDeleted = true });
             }
             else
             {

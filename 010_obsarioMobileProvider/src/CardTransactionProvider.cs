@@ -12,7 +12,8 @@ namespace obsario.Mobile.Provider
 {
     /// <summary>
     /// Card transaction data access for the phone app; supports lookup by unique id or expense,
-    /// notification building, payment method lookup and update, and throws for everything else.
+    /// the check that a transaction is linked to another expense, notification building, payment
+    /// method lookup and update, and throws for everything else.
     /// </summary>
     public class CardTransactionProvider : ICardTransactionProvider
     {
@@ -95,7 +96,7 @@ namespace obsario.Mobile.Provider
 
         public bool IsAlreadyLinkedToOtherExpense(string cardTransactionUniqueId, long expenseToLinkId)
         {
-            throw new System.NotSupportedException();
+            return dbProvider.Get().Table<CardTransaction>().Any(t => t.UniqueID == cardTransactionUniqueId && t.ExpenseID != null && t.ExpenseID != expenseToLinkId);
         }
 
         public Task<CardTransactionStats> GetCardTransactionsStatsAsync()

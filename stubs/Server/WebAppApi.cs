@@ -488,6 +488,7 @@ namespace obsario.Server
 			model["CategoryTradCode"] = category?.TradCode;
 			model["CategoryIconGlyph"] = category?.IconGlyph;
 			model["Currency"] = db.Find<Devise>(e.DeviseID)?.Sigle;
+			model["ReportTypeID"] = e.ExpenseReportTypeID;
 			return model;
 		}
 

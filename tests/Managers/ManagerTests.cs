@@ -140,4 +140,22 @@ public class ManagerTests
         Assert.Equal(2, report.AutoCreatedExpenses.Count);
         Assert.Equal(new[] { "#1", "#2" }, m.Resolve<IExpenseManager>().GetExpenses(new ExpenseQueryOptions { ReportID = report.ID }).Select(e => e.Reference).OrderBy(r => r));
     }
+
+    [Fact]
+    public async Task Card_transaction_linked_to_one_expense_is_refused_for_another()
+    {
+        using var m = new ManagerDb();
+        m.Seed();
+        var report = newReport(m);
+        var expenses = m.Resolve<IExpenseManager>();
+        var first = expenses.Save(await expenses.CreateExpense(ManagerDb.UserID, report.ID, 1, new CreateExpenseTemplate { ExpenseType = "Expense", DeviseID = ManagerDb.Euro, AmountTTC = 42.5m, ExpenseDate = DateTime.Today }))[0];
+        m.Db.Insert(new obsario.Mobile.Provider.DbEntities.CardTransaction { Id = 1, UniqueID = "tx-1", CreationDate = DateTime.Now, Amount = -42.5m, DeviseID = ManagerDb.Euro, JustificationStatus = "NoExpense" });
+        first.LinkedCardTransactionUniqueId = "tx-1";
+        expenses.Save(first);
+
+        var second = await expenses.CreateExpense(ManagerDb.UserID, report.ID, 1, new CreateExpenseTemplate { ExpenseType = "Expense", DeviseID = ManagerDb.Euro, AmountTTC = 42.5m, ExpenseDate = DateTime.Today });
+        second.LinkedCardTransactionUniqueId = "tx-1";
+
+        Assert.Equal("ERROR_MESSAGE_EXPENSE_CARD_TRANSACTION_ALREADY_LINKED_TO_EXPENSE", Assert.Throws<obsario.Exceptions.obsarioException>(() => expenses.Save(second)).MessageTradCode);
+    }
 }

@@ -57,7 +57,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
         protected override void StartSafeAsync()
         {
             Title = appManager.Translate("DAILY_ALLOWANCE");
-            expensePerDiem = dailyAllowanceManager.GetExpensePerDiemByExpenseID(Param.PerDiemExpenseID);
+            expensePerDiem = dailyAllowanceManager.GetExpensePerDiem(dailyAllowanceManager.GetExpensePerDiemByExpenseID(Param.PerDiemExpenseID).ID);
             expensesCount = dailyAllowanceManager.CountExpenses(Param.PerDiemExpenseID);
             categoryID = expenseManager.GetExpenses(new ExpenseQueryOptions { ReportID = Param.ExpenseReportID, IncludePerDiem = true })
                 .FirstOrDefault(e => e.ExpensePerDiemExpenseID == Param.PerDiemExpenseID)?.ExpenseCategoryID ?? 0;

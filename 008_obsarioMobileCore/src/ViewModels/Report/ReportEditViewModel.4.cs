@@ -697,7 +697,7 @@ namespace obsario.Mobile.Core.ViewModels.Report
                             ExpenseReportTypeID = report.ExpenseReportTypeID,
                             ExpenseTypeMasterType = SelectedReportType.MasterType,
                             PerDiemID = expenseModel.PerDiemID,
-                            PerDiemExpenseID = expense.ExpensePerDiemID.Value
+                            PerDiemExpenseID = expense.ExpenseBase.ExpensePerDiemExpenseID.Value
                         }, onDailyAllowanceEditResult);
                     };
                 }

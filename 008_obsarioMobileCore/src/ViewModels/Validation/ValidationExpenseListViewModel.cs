@@ -139,7 +139,7 @@ namespace obsario.Mobile.Core.ViewModels.Validation
             };
         }
 
-        private void onRefuseExpense(ApprovalExpenseItem item)
+        private async void onRefuseExpense(ApprovalExpenseItem item)
         {
             if (item == null || !CanDecide)
                 return;
@@ -150,7 +150,9 @@ namespace obsario.Mobile.Core.ViewModels.Validation
                 ExpenseName = item.Line1,
                 ExpenseAmount = item.Amount,
                 AffectedUserId = Param.AffectedUserId,
-                IsPerdiem = item.ExpenseBase?.ExpensePerDiemID.HasValue == true
+                IsPerdiem = item.ExpenseBase?.ExpensePerDiemID.HasValue == true,
+                CacheKey = Param.CacheKey,
+                ExpenseReportType = await expenseApi.GetExpenseReportType(item.ExpenseReportTypeID)
             };
 
             ShowViewModelForResult<ValidationExpenseRefusalViewModel, ValidationExpenseRefusalViewModel.NavigationParameter, ValidationExpenseRefusalViewModel.NavigationResult>(param, r =>

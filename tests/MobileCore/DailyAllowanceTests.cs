@@ -1,0 +1,61 @@
+using obsario.Manager;
+using obsario.Mobile.Core.ViewModels.Expense;
+using obsario.Model;
+using obsario.Tests.Managers;
+using Xunit;
+using E = obsario.Mobile.Provider.DbEntities;
+
+namespace obsario.Tests.MobileCore;
+
+[Collection("ZendaNo.DefaultContainer")]
+public class DailyAllowanceTests
+{
+    /// <summary>
+    /// A per diem over three steps (start, stop, end) with one expense on each of the first two,
+    /// in a new report; gives the report and the per diem's expense lines.
+    /// </summary>
+    static (int reportID, int[] lineIDs, long[] expenseIDs) seedPerDiem(ManagerDb m)
+    {
+        var reports = m.Resolve<IReportManager>();
+        var report = reports.CreateReport(ManagerDb.UserID, null, ManagerDb.CompanyID, ManagerDb.ReportTypeID);
+        reports.Save(report);
+        var db = m.Db;
+        db.Insert(new E.ExpensePerDiem { ID = 1, UniqueID = Guid.NewGuid().ToString(), CreationDate = DateTime.Now, Label = "Lyon trip", CreationUserID = ManagerDb.UserID, AffectedUserID = ManagerDb.UserID, AccountID = ManagerDb.AccountID, PerDiemType = DailyAllowanceType.ClassicRule });
+        foreach (var (order, place) in new[] { (0, "Paris"), (1, "Lyon"), (2, "Paris") })
+            db.Insert(new E.ExpensePerDiemStep { ID = order + 1, UniqueID = Guid.NewGuid().ToString(), StepOrder = order, Date = DateTime.Today.AddDays(order - 3), PlaceLabel = place, PlaceID = place, ExpensePerDiemID = 1, AddressComponent = "[]", Latitude = 48.85m, Longitude = 2.35m });
+        for (int i = 1; i <= 2; i++)
+        {
+            db.Insert(new E.Expense { ID = i, ExpenseReportID = report.ID, ExpenseReportTypeID = ManagerDb.ReportTypeID, UniqueID = Guid.NewGuid().ToString(), AffectedUserID = ManagerDb.UserID, ExpenseCategoryID = 1, ExpenseDate = DateTime.Today.AddDays(i - 4), AmountTTC = 20m, DeviseID = ManagerDb.Euro, ImputCompanyDeviseID = ManagerDb.Euro, UserDeviseID = ManagerDb.Euro });
+            db.Insert(new E.ExpensePerDiemExpense { ID = i, UniqueID = Guid.NewGuid().ToString(), ExpensePerDiemStepID = i, ExpenseID = i });
+        }
+        return (report.ID, new[] { 1, 2 }, new long[] { 1, 2 });
+    }
+
+    [Fact]
+    public async Task ManyDaysPerDiemReopensWithItsSteps()
+    {
+        using var host = Screens.Open();
+        var (reportID, lineIDs, _) = seedPerDiem(host.Db);
+
+        await Screens.Navigation.NavigateAsync<DailyAllowanceSelectionViewModel, DailyAllowanceSelectionViewModel.NavigationParameter, DailyAllowanceSelectionViewModel.AllowanceDelete>(
+            new DailyAllowanceSelectionViewModel.NavigationParameter { ExpenseReportID = reportID, ExpenseReportTypeID = ManagerDb.ReportTypeID, PerDiemExpenseID = lineIDs[0] });
+        (await Screens.Started<DailyAllowanceSelectionViewModel>()).EditAllowance.Execute(null);
+        var edit = await Screens.Started<DailyAllowanceExpenseEditManyDaysViewModel>();
+
+        Assert.Equal("Lyon trip", edit.TripName);
+        Assert.Equal(new[] { "Paris", "Lyon", "Paris" }, edit.Steps.Select(s => s.PlaceLabel));
+    }
+
+    [Fact]
+    public void DeletedPerDiemExpensesComeBackAsDeleted()
+    {
+        using var m = new ManagerDb();
+        m.Seed();
+        var (_, lineIDs, expenseIDs) = seedPerDiem(m);
+
+        var deleted = m.Resolve<IDailyAllowanceManager>().DeleteExpenses(new ExpensePerDiemExpenseIDModel { ID = lineIDs[1] });
+
+        Assert.Equal(expenseIDs, deleted.Select(e => e.ID).OrderBy(id => id));
+        Assert.Empty(m.Resolve<IExpenseManager>().GetExpenses(new ExpenseQueryOptions { IDs = expenseIDs.ToList() }));
+    }
+}
