@@ -322,6 +322,43 @@ namespace _Microsoft.Android.Resource.Designer
             public const int fragment_place_search = 0x7f0d0045;
             public const int welcome_view_features_synchro = 0x7f0d0046;
             public const int welcome_view_customize = 0x7f0d0047;
+            public const int view_axe_valeur_select_list = 0x7f0d0048;
+            public const int view_bank_reconsiliation = 0x7f0d0049;
+            public const int view_card_transaction_payment_method_list = 0x7f0d004a;
+            public const int view_client_select_list = 0x7f0d004b;
+            public const int view_currency_chooser = 0x7f0d004c;
+            public const int view_daily_allowance_selection = 0x7f0d004d;
+            public const int view_daily_allowance_expense_edit = 0x7f0d004e;
+            public const int view_daily_allowance_expense_edit_day = 0x7f0d004f;
+            public const int view_daily_allowance_expense_edit_many_days = 0x7f0d0050;
+            public const int view_daily_allowance_expense_edit_analytics = 0x7f0d0051;
+            public const int view_fav_trip_edit = 0x7f0d0052;
+            public const int view_internal_guest_edit = 0x7f0d0053;
+            public const int view_internal_guest_select_list = 0x7f0d0054;
+            public const int view_internal_mail_chat = 0x7f0d0055;
+            public const int view_manager_list = 0x7f0d0056;
+            public const int view_my_card_activate = 0x7f0d0057;
+            public const int view_my_card_transactions_detail = 0x7f0d0058;
+            public const int view_payment_method_select_list = 0x7f0d0059;
+            public const int view_receipt_list = 0x7f0d005a;
+            public const int view_receipt_viewer = 0x7f0d005b;
+            public const int view_report_advance_payment_affectation = 0x7f0d005c;
+            public const int view_taxe_edit = 0x7f0d005d;
+            public const int view_taxe_calculator = 0x7f0d005e;
+            public const int view_transfer_expense_report = 0x7f0d005f;
+            public const int view_validation_expense_list = 0x7f0d0060;
+            public const int view_validation_expense_list_filter = 0x7f0d0061;
+            public const int view_validation_expense_refusal = 0x7f0d0062;
+            public const int view_vehicle_edit = 0x7f0d0063;
+            public const int view_vehicle_select_list = 0x7f0d0064;
+            public const int view_vehicle_document_list = 0x7f0d0065;
+            public const int view_vehicle_document_viewer = 0x7f0d0066;
+            public const int view_wizard = 0x7f0d0067;
+            public const int fragment_about = 0x7f0d0068;
+            public const int fragment_fav_trip_list = 0x7f0d0069;
+            public const int fragment_internal_mail_list = 0x7f0d006a;
+            public const int view_payment_method_list_new = 0x7f0d006b;
+            public const int view_map = 0x7f0d006c;
         }
 
         public partial class Menu

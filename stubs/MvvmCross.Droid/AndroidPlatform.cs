@@ -2,9 +2,10 @@
 // binding context, presenter, presentation attributes, intent-result tasks) and the Android parts of the Color and
 // Visibility plugins. The setup runs once, from the start activity: Setup's constructor, InitializePrimary,
 // InitializeSecondary (binding factories, plugins, App.Initialize); then the start activity runs the app start. The
-// presenter maps each view model to the activity or fragment made for it (by the view's generic view model type) and,
-// when a view model is shown, starts that activity (ActivityThread runs its lifecycle) or adds the fragment to its
-// host activity's container; a view model without an Android view is kept on the stack with its lifecycle calls.
+// presenter maps each view model to the activity or fragment made for it (by the view's generic view model type, else
+// the concrete type of its ViewModel property, as MvvmCross's view type finder does) and, when a view model is shown,
+// starts that activity (ActivityThread runs its lifecycle) or adds the fragment to its host activity's container; a
+// view model without an Android view is refused (KeyNotFoundException), as MvvmCross refuses it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -512,7 +513,8 @@ namespace MvvmCross.Platforms.Android.Presenters
                 {
                     if (type.IsAbstract || type.IsGenericTypeDefinition) continue;
                     if (!typeof(Activity).IsAssignableFrom(type) && !typeof(AndroidX.Fragment.App.Fragment).IsAssignableFrom(type)) continue;
-                    var vm = type.GetInterfaces().Where(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IMvxView<>)).Select(i => i.GetGenericArguments()[0]).FirstOrDefault();
+                    var vm = type.GetInterfaces().Where(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IMvxView<>)).Select(i => i.GetGenericArguments()[0]).FirstOrDefault()
+                        ?? type.GetProperties().Where(p => p.Name == "ViewModel" && !p.PropertyType.IsInterface && !p.PropertyType.IsAbstract).Select(p => p.PropertyType).FirstOrDefault();
                     if (vm == null) continue;
                     // an activity wins over a fragment for the same view model
                     if (!map.TryGetValue(vm, out var existing) || (!typeof(Activity).IsAssignableFrom(existing) && typeof(Activity).IsAssignableFrom(type)))
@@ -531,16 +533,7 @@ namespace MvvmCross.Platforms.Android.Presenters
                     ?? Mvx.IoCProvider.Resolve<IMvxViewModelLoader>().LoadViewModel(request, null, null);
                 var viewType = ViewTypeFor(viewModel.GetType());
                 if (viewType == null)
-                {
-                    // no Android view for this screen: it is shown as the view model alone
-                    var previous = Current;
-                    lock (sync) stack.Add((viewModel, null));
-                    if (previous != null) { previous.ViewDisappearing(); previous.ViewDisappeared(); }
-                    viewModel.ViewCreated();
-                    viewModel.ViewAppearing();
-                    viewModel.ViewAppeared();
-                    return true;
-                }
+                    throw new KeyNotFoundException("Could not find view for " + viewModel.GetType());
                 if (typeof(Activity).IsAssignableFrom(viewType)) return ShowActivity(viewType, viewModel);
                 return ShowFragment(viewType, viewModel);
             });
@@ -669,8 +662,8 @@ namespace MvvmCross.Platforms.Android.Presenters
         }
 
         /// <summary>
-        /// The back key: the top screen's activity handles it when the top view model has one (or is a page
-        /// in one); a view model shown without an Android view is closed.
+        /// The back key: the top screen's activity handles it (the top view model's own activity, or the one
+        /// its page is in); a view model whose activity has not started yet is closed.
         /// </summary>
         public Task<bool> Back()
         {

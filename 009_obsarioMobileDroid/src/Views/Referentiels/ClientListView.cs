@@ -1,0 +1,17 @@
+using MvvmCross.Platforms.Android.Presenters.Attributes;
+using obsario.Mobile.Core.ViewModels.Referentiels;
+using obsario.Model;
+using MainViewModel = obsario.Mobile.Core.ViewModels.Main.MainViewModel;
+
+namespace obsario.Mobile.Droid.Views.Referentiels
+{
+    /// <summary>
+    /// The clients page of the main screen, shown in its content frame.
+    /// </summary>
+    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.content_frame)]
+    [Android.Runtime.Register("obsario.mobile.droid.views.referentiels.ClientListView")]
+    public class ClientListView : BaseAxeValeurListView<ClientListViewModel, ClientModel, ClientEditViewModel>
+    {
+        protected override int ContentViewId => Resource.Layout.view_client_list_new;
+    }
+}

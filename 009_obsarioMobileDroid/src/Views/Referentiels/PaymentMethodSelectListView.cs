@@ -1,0 +1,13 @@
+using Android.App;
+using Android.Content.PM;
+using obsario.Mobile.Core.ViewModels.Referentiels;
+
+namespace obsario.Mobile.Droid.Views.Referentiels
+{
+    [Activity(ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation,
+                ScreenOrientation = ScreenOrientation.Portrait)]
+    public class PaymentMethodSelectListView : BaseToolbarActivity<PaymentMethodSelectListViewModel>
+    {
+        protected override int ContentViewId { get => Resource.Layout.view_payment_method_select_list; }
+    }
+}

@@ -1,0 +1,13 @@
+using Android.App;
+using Android.Content.PM;
+using obsario.Mobile.Core.ViewModels.Report;
+
+namespace obsario.Mobile.Droid.Views.Report
+{
+    [Activity(ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation,
+                ScreenOrientation = ScreenOrientation.Portrait)]
+    public class ReportAdvancePaymentAffectationView : BaseToolbarActivity<ReportAdvancePaymentAffectationViewModel>
+    {
+        protected override int ContentViewId { get => Resource.Layout.view_report_advance_payment_affectation; }
+    }
+}
