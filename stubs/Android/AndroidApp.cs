@@ -59,7 +59,7 @@ namespace Android.App
         internal Activity Caller;
         internal int RequestCode = -1;
 
-        // nothing is inflated: the views the code looks up are made on demand by FindViewById
+        // nothing is inflated: the views the code looks up are made on demand by FindViewById, of the type the layout declares
         public virtual void SetContentView(int layoutResID) { ContentViewId = layoutResID; }
         public virtual void SetContentView(View view) { }
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id, typeof(T));
@@ -67,7 +67,7 @@ namespace Android.App
         internal View FindViewById(int id, Type type)
         {
             if (views.TryGetValue(id, out var view) && type.IsInstanceOfType(view)) return view;
-            view = View.Create(type, this, id);
+            view = View.Create(LayoutResource.Declared(ContentViewId, id, type), this, id);
             views[id] = view;
             return view;
         }

@@ -1,6 +1,7 @@
 // Stands in for Android.Views, Android.Views.Animations, Android.Animation and Android.Text of Mono.Android.
 // Views are plain objects: properties hold what is set, events are C# events, FindViewById makes a view of the
-// requested type per id on first use and keeps it, animations end at once; Post lays out a view that has no size
+// requested type per id on first use and keeps it (of the type the inflated layout resource declares for that id, when
+// the app ships it as res/layout/NAME.xml), animations end at once; Post lays out a view that has no size
 // yet to the screen's size (DisplayMetrics) before it runs the work.
 using System;
 using System.Collections.Generic;
@@ -10,6 +11,7 @@ using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Util;
+using System.Xml.Linq;
 
 namespace Android.Views
 {
@@ -50,6 +52,7 @@ namespace Android.Views
         }
 
         public Context Context { get; private set; }
+        internal int LayoutId;
         public IViewParent Parent { get; internal set; }
         public int Id { get; set; }
         public Java.Lang.Object Tag { get; set; }
@@ -94,7 +97,7 @@ namespace Android.Views
         {
             if (id == Id && type.IsInstanceOfType(this)) return this;
             if (views.TryGetValue(id, out var view) && type.IsInstanceOfType(view)) return view;
-            view = Create(type, Context, id);
+            view = Create(LayoutResource.Declared(LayoutId, id, type), Context, id);
             view.Parent = this as IViewParent;
             views[id] = view;
             return view;
@@ -197,7 +200,52 @@ namespace Android.Views
     }
 
     // the view an inflated layout gives when no layout file exists
-    class LinearLayout_ : ViewGroup { public LinearLayout_(Context c) : base(c) { } public int LayoutId; }
+    class LinearLayout_ : ViewGroup { public LinearLayout_(Context c) : base(c) { } }
+
+    /// <summary>
+    /// The app's layout resources: res/layout/NAME.xml beside the program, NAME and the ids named as the app's resource
+    /// designer names them. Each android:id of a layout has the type of its element (a class name, or a view's simple name).
+    /// </summary>
+    static class LayoutResource
+    {
+        static readonly Dictionary<int, Dictionary<int, Type>> layouts = new Dictionary<int, Dictionary<int, Type>>();
+        static readonly Lazy<List<Type>> loaded = new Lazy<List<Type>>(() => AppDomain.CurrentDomain.GetAssemblies()
+            .SelectMany(a => { try { return a.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } }).ToList());
+
+        /// <summary>The type the layout declares for the id when it is a requested type, else the requested type.</summary>
+        public static Type Declared(int layoutId, int id, Type requested)
+        {
+            if (layoutId == 0) return requested;
+            Dictionary<int, Type> ids;
+            lock (layouts)
+                if (!layouts.TryGetValue(layoutId, out ids)) layouts[layoutId] = ids = load(layoutId);
+            return ids.TryGetValue(id, out var declared) && requested.IsAssignableFrom(declared) ? declared : requested;
+        }
+
+        static Dictionary<int, Type> load(int layoutId)
+        {
+            var ids = new Dictionary<int, Type>();
+            var types = loaded.Value;
+            string name(string kind, int value) => types.Where(t => t.FullName == "_Microsoft.Android.Resource.Designer.ResourceConstant+" + kind)
+                .SelectMany(t => t.GetFields()).FirstOrDefault(f => f.IsLiteral && (int)f.GetRawConstantValue() == value)?.Name;
+            int? value(string kind, string constName) => (int?)types.Where(t => t.FullName == "_Microsoft.Android.Resource.Designer.ResourceConstant+" + kind)
+                .Select(t => t.GetField(constName)).FirstOrDefault(f => f != null)?.GetRawConstantValue();
+            var layout = name("Layout", layoutId);
+            var file = layout == null ? null : System.IO.Path.Combine(AppContext.BaseDirectory, "res", "layout", layout + ".xml");
+            if (file == null || !System.IO.File.Exists(file)) return ids;
+            XNamespace android = "http://schemas.android.com/apk/res/android";
+            foreach (var element in XDocument.Load(file).Descendants())
+            {
+                var idName = ((string)element.Attribute(android + "id"))?.Split('/').Last();
+                var id = idName == null ? null : value("Id", idName);
+                var tag = element.Name.LocalName;
+                var type = types.Where(t => typeof(View).IsAssignableFrom(t) && (tag.Contains('.') ? t.FullName == tag : t.Name == tag))
+                    .OrderBy(t => t.Namespace?.StartsWith("Android.") == true ? 0 : 1).FirstOrDefault();
+                if (id != null && type != null) ids[id.Value] = type;
+            }
+            return ids;
+        }
+    }
 
     public interface IViewParent
     {
