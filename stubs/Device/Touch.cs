@@ -191,10 +191,10 @@ namespace Device
                 command.Execute(parameter);
         }
 
-        /// <summary>Typed text made into the property's type; "List[n]" is the n-th row of a list of the screen.</summary>
+        /// <summary>Typed text made into the property's type; "List[n]" (or a path to a list, "Steps[0].Items[n]") is the n-th row of that list.</summary>
         static object Value(string text, Type type)
         {
-            var row = Regex.Match(text, @"^[\w.]+\[\d+\]$");
+            var row = Regex.Match(text, @"^[\w.\[\]]+\[\d+\]$");
             if (row.Success && !(type == typeof(string)))
             {
                 var item = Find(null, text);

@@ -60,6 +60,45 @@ public class ExpenseJobTests
         Assert.Equal(1, server.ExecuteScalar<int>("select count(*) from Receipts r inner join Documents d on d.ID = r.Document_ID where d.ID = ? and d.Source = 'Gallery'", document.ID));
     }
 
+    /// <summary>
+    /// A mileage expense's trip: the user picks Paris then Lyon from the places suggested as they type; the map
+    /// screen's view routes them and Save hands the route's distance back to the expense.
+    /// </summary>
+    [Fact]
+    public async Task MileageExpenseTakesTheDistanceOfTheRouteBetweenTwoPlaces()
+    {
+        await using var host = await ServerAppHost.StartAsync();
+        await host.SignInAsync();
+        var list = (ReportListViewModel)ServerAppHost.Screen;
+        stale = UserDialogs.Host.OpenDialogs;
+        list.NewReport.Execute(null);
+        var report = (ReportEditViewModel)await ServerAppHost.ScreenAsync<ReportEditViewModel>(list);
+        for (int i = 0; i < 50 && opened == null; i++)
+        {
+            report.AddExpense.Execute(null);
+            await Task.Delay(100);
+        }
+        await press("OK");
+        var categories = (CategoryChooserViewModel)await ServerAppHost.ScreenAsync<CategoryChooserViewModel>();
+        categories.ItemSelected.Execute(categories.Categories.Single(c => c.Type == "Km"));
+        var expense = (ExpenseEditViewModel)await ServerAppHost.ScreenAsync<ExpenseEditViewModel>(categories);
+
+        expense.TakePicture.Execute(null);
+        var map = Assert.IsType<MapViewModel>(await ServerAppHost.ScreenAsync<MapViewModel>());
+        foreach (var (step, typed) in map.Steps.Zip(new[] { "Paris", "Lyon" }))
+        {
+            step.AutoCompleteItem.CurrentTextHint = typed;
+            await Screens.Until(() => step.AutoCompleteItem.AutoCompleteList.Count > 1);
+            step.AutoCompleteItem.SelectedObject = step.AutoCompleteItem.AutoCompleteList[1];
+        }
+        await Screens.Until(() => map.Distance != "0 KM");
+
+        Assert.Equal("391.5 KM", map.Distance);
+        map.Save.Execute(null);
+        await ServerAppHost.ScreenAsync<ExpenseEditViewModel>(map);
+        Assert.Equal("391.5", expense.MileageDistance);
+    }
+
     static IReadOnlyList<OpenDialog> stale;
 
     static OpenDialog opened => UserDialogs.Host.OpenDialogs.Except(stale).LastOrDefault();
