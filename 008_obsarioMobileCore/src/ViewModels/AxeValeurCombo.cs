@@ -198,7 +198,11 @@ namespace obsario.Mobile.Core.ViewModels
             else if (axe.IsPaymentMethod())
                 navigation.NavigateAsync<PaymentMethodSelectListViewModel, BaseAxeValeurListViewModel.NavigationParameter, BaseAxeValeurListViewModel.NavigationResult>(param, onResult);
             else if (axe.IsVehicle())
-                navigation.NavigateAsync<VehicleSelectListViewModel, BaseAxeValeurListViewModel.NavigationParameter, BaseAxeValeurListViewModel.NavigationResult>(param, onResult);
+                navigation.NavigateAsync<VehicleSelectListViewModel, VehicleListViewModel.NavigationParameter, VehicleListViewModel.NavigationResult>(new VehicleListViewModel.NavigationParameter(), r =>
+                {
+                    if (r != null && r.Result == ViewModelResult.Ok)
+                        OnSelectAxeValeurID(r.VehicleID);
+                });
             else
                 navigation.NavigateAsync<AxeValeurSelectListViewModel, BaseAxeValeurListViewModel.NavigationParameter, BaseAxeValeurListViewModel.NavigationResult>(param, onResult);
         }
