@@ -359,6 +359,7 @@ namespace _Microsoft.Android.Resource.Designer
             public const int fragment_internal_mail_list = 0x7f0d006a;
             public const int view_payment_method_list_new = 0x7f0d006b;
             public const int view_map = 0x7f0d006c;
+            public const int view_daily_allowance_expense_edit_result = 0x7f0d006d;
         }
 
         public partial class Menu
