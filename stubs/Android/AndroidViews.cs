@@ -199,7 +199,7 @@ namespace Android.Views
         }
     }
 
-    // the view an inflated layout gives when no layout file exists
+    // the view an inflated layout gives (its ids made on demand, of the types a layout file declares)
     class LinearLayout_ : ViewGroup { public LinearLayout_(Context c) : base(c) { } }
 
     /// <summary>
