@@ -22,22 +22,7 @@ public class ExpenseJobTests
     public async Task ExpenseIsCreatedAndSavedWithItsReceipt()
     {
         await using var host = await ServerAppHost.StartAsync();
-        await host.SignInAsync();
-        var list = (ReportListViewModel)ServerAppHost.Screen;
-        // Dialogs other tests left open stay under the ones this test answers.
-        stale = UserDialogs.Host.OpenDialogs;
-        list.NewReport.Execute(null);
-        var report = (ReportEditViewModel)await ServerAppHost.ScreenAsync<ReportEditViewModel>(list);
-        // Add is ignored while the report's pending receipts load: the user taps again.
-        for (int i = 0; i < 50 && opened == null; i++)
-        {
-            report.AddExpense.Execute(null);
-            await Task.Delay(100);
-        }
-        await press("OK");
-        var categories = (CategoryChooserViewModel)await ServerAppHost.ScreenAsync<CategoryChooserViewModel>();
-        categories.ItemSelected.Execute(categories.Categories[2]);
-        var expense = (ExpenseEditViewModel)await ServerAppHost.ScreenAsync<ExpenseEditViewModel>(categories);
+        var expense = await newExpenseAsync(host, categories => categories[2]);
         expense.Description = "Lunch with a client";
 
         expense.TakePicture.Execute(null);
@@ -68,20 +53,7 @@ public class ExpenseJobTests
     public async Task MileageExpenseTakesTheDistanceOfTheRouteBetweenTwoPlaces()
     {
         await using var host = await ServerAppHost.StartAsync();
-        await host.SignInAsync();
-        var list = (ReportListViewModel)ServerAppHost.Screen;
-        stale = UserDialogs.Host.OpenDialogs;
-        list.NewReport.Execute(null);
-        var report = (ReportEditViewModel)await ServerAppHost.ScreenAsync<ReportEditViewModel>(list);
-        for (int i = 0; i < 50 && opened == null; i++)
-        {
-            report.AddExpense.Execute(null);
-            await Task.Delay(100);
-        }
-        await press("OK");
-        var categories = (CategoryChooserViewModel)await ServerAppHost.ScreenAsync<CategoryChooserViewModel>();
-        categories.ItemSelected.Execute(categories.Categories.Single(c => c.Type == "Km"));
-        var expense = (ExpenseEditViewModel)await ServerAppHost.ScreenAsync<ExpenseEditViewModel>(categories);
+        var expense = await newExpenseAsync(host, categories => categories.Single(c => c.Type == "Km"));
 
         expense.TakePicture.Execute(null);
         var map = Assert.IsType<MapViewModel>(await ServerAppHost.ScreenAsync<MapViewModel>());
@@ -97,6 +69,27 @@ public class ExpenseJobTests
         map.Save.Execute(null);
         await ServerAppHost.ScreenAsync<ExpenseEditViewModel>(map);
         Assert.Equal("391.5", expense.MileageDistance);
+    }
+
+    /// <summary>Signs in, makes a new report and opens a new expense of the category <paramref name="pick"/> chooses.</summary>
+    static async Task<ExpenseEditViewModel> newExpenseAsync(ServerAppHost host, Func<IList<CategoryItem>, CategoryItem> pick)
+    {
+        await host.SignInAsync();
+        var list = (ReportListViewModel)ServerAppHost.Screen;
+        // Dialogs other tests left open stay under the ones this test answers.
+        stale = UserDialogs.Host.OpenDialogs;
+        list.NewReport.Execute(null);
+        var report = (ReportEditViewModel)await ServerAppHost.ScreenAsync<ReportEditViewModel>(list);
+        // Add is ignored while the report's pending receipts load: the user taps again.
+        for (int i = 0; i < 50 && opened == null; i++)
+        {
+            report.AddExpense.Execute(null);
+            await Task.Delay(100);
+        }
+        await press("OK");
+        var categories = (CategoryChooserViewModel)await ServerAppHost.ScreenAsync<CategoryChooserViewModel>();
+        categories.ItemSelected.Execute(pick(categories.Categories));
+        return (ExpenseEditViewModel)await ServerAppHost.ScreenAsync<ExpenseEditViewModel>(categories);
     }
 
     static IReadOnlyList<OpenDialog> stale;
