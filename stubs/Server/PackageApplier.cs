@@ -105,6 +105,11 @@ namespace obsario.Server
 					((Connection)(object)connection).Db = db;
 					new DocumentProvider(connection, null).Add((DocumentModel)values[0]);
 					return;
+				// A new favourite trip is the user's, as the app's UserProvider.Save makes it.
+				case "UserManager.SaveTrip":
+					if (((FavTripModel)values[0]).ID == 0)
+						((FavTripModel)values[0]).UserID = userId;
+					break;
 			}
 
 			var deleting = call.MethodName.StartsWith("Delete", StringComparison.Ordinal);
@@ -146,8 +151,10 @@ namespace obsario.Server
 			if (parentKey != null && Convert.ToInt64(parentKey.GetValue(value) ?? 0L) == 0)
 				parentKey.SetValue(value, Convert.ChangeType(parentId, Nullable.GetUnderlyingType(parentKey.PropertyType) ?? parentKey.PropertyType));
 
-			// A receipt is the row the app's ExpenseProvider.Save makes of it: the document it carries.
+			// A receipt and an axis value are the rows the app's ExpenseProvider.Save makes of them: the document a receipt carries;
+			// an axis value holding neither a value nor a free text is not kept.
 			var entity = value is ReceiptModel receipt ? new Receipt { ID = receipt.ID, ExpenseID = receipt.ExpenseID, Document_ID = receipt.Document?.ID ?? receipt.Document_ID, Size = receipt.Size }
+				: value is ExpensesAxesValeurModel axe ? (axe.AxeValeurID.HasValue || !string.IsNullOrEmpty(axe.Value) ? new ExpensesAxesValeur { ID = axe.ID, ExpenseID = axe.ExpenseID, AxeID = axe.AxeID, AxeValeurID = axe.AxeValeurID, Value = axe.Value } : null)
 				: mapperTo(type)?.Invoke(DefaultMapper.Mapper, new[] { value });
 			if (entity == null)
 				return;
@@ -176,9 +183,13 @@ namespace obsario.Server
 			if (entity is ExpenseReport report && report.ReportNumber == null)
 				report.ReportNumber = db.ExecuteScalar<int?>("select ReportNumber from ExpenseReports where ID = ?", report.ID);
 			Store.Write(db, entity, true);
-			// As in the app, a saved expense's receipts are rebuilt from the ones it carries.
+			// As in the app, a saved expense's receipts are rebuilt from the ones it carries, and its stored axis values not among the kept ones it carries go.
 			if (value is ExpenseModel { Receipts: not null })
 				db.Execute("delete from Receipts where ExpenseID = ?", key);
+			if (value is ExpenseModel { ExpensesAxesValeurs: { } axes })
+				foreach (var id in db.QueryScalars<long>("select ID from ExpensesAxesValeurs where ExpenseID = ?", key)
+					.Except(axes.Where(v => v != null && v.ID != 0 && (v.AxeValeurID.HasValue || !string.IsNullOrEmpty(v.Value))).Select(v => v.ID)))
+					db.Execute("delete from ExpensesAxesValeurs where ID = ?", id);
 			foreach (var property in type.GetProperties().Where(p => p.PropertyType != typeof(string) && typeof(IEnumerable).IsAssignableFrom(p.PropertyType) && p.GetIndexParameters().Length == 0))
 				write(db, property.GetValue(value), false, entity.GetType().Name, Convert.ToInt64(key));
 		}
@@ -263,14 +274,25 @@ namespace obsario.Server
 			var id = stepUniqueId == null ? Store.ServerId(db, "ExpenseReportValidationSteps")
 				: db.ExecuteScalar<int>("select coalesce(max(ID), 0) + 1 from ExpenseReportValidationSteps");
 			var now = DateTime.Now;
-			return new List<SqlLine>
+			// A validated mission order's step is also its next (last) one, and holds the day the order is
+			// considered expired: its type's validity period after the validation (ReportProvider reads both).
+			var type = db.FindWithQuery<ExpenseReportType>("select t.* from ExpenseReportTypes t inner join ExpenseReports r on r.ExpenseReportTypeID = t.ID where r.ID = ?", reportId);
+			var missionOrderDone = code == StatusCode.Validated && type?.MasterType == "MissionOrders";
+			var lines = new List<SqlLine>
 			{
 				Store.Line("update [ExpenseReportValidationSteps] set IsActualStatus = 0, ValidationDate = coalesce(ValidationDate, ?), ValidationUserID = coalesce(ValidationUserID, ?) where ExpenseReportID = ? and IsActualStatus = 1",
-					now, byUserId, reportId),
-				Store.Line("insert into [ExpenseReportValidationSteps] (ID, UniqueID, CreationDate, CreationUserID, StatusID, IsActualStatus, IsNextStatus, ExpenseReportID, HaveToBeValidatedUserID, CommentFullyRejected, IsFullyRejected, IsNewWorkflow) values (?, ?, ?, ?, ?, 1, 0, ?, ?, ?, ?, 1)",
-					id, string.IsNullOrEmpty(stepUniqueId) ? Guid.NewGuid().ToString() : stepUniqueId, now, byUserId, status.ID, reportId, nextValidatorId, comment, code == StatusCode.FullyRejected || code == StatusCode.Rejected),
-				Store.Line("update [ExpenseReports] set LastModificationDate = ? where ID = ?", now, reportId)
+					now, byUserId, reportId)
 			};
+			if (missionOrderDone)
+				lines.Add(Store.Line("update [ExpenseReportValidationSteps] set IsNextStatus = 0 where ExpenseReportID = ?", reportId));
+			lines.AddRange(new[]
+			{
+				Store.Line("insert into [ExpenseReportValidationSteps] (ID, UniqueID, CreationDate, CreationUserID, StatusID, IsActualStatus, IsNextStatus, ExpenseReportID, HaveToBeValidatedUserID, CommentFullyRejected, IsFullyRejected, IsNewWorkflow, MissionOrderConsideredExpiredDate) values (?, ?, ?, ?, ?, 1, ?, ?, ?, ?, ?, 1, ?)",
+					id, string.IsNullOrEmpty(stepUniqueId) ? Guid.NewGuid().ToString() : stepUniqueId, now, byUserId, status.ID, missionOrderDone, reportId, nextValidatorId, comment, code == StatusCode.FullyRejected || code == StatusCode.Rejected,
+					missionOrderDone && type.MissionOrderValidityPeriod != null ? now.Date.AddDays(type.MissionOrderValidityPeriod.Value) : null),
+				Store.Line("update [ExpenseReports] set LastModificationDate = ? where ID = ?", now, reportId)
+			});
+			return lines;
 		}
 
 		/// <summary>The current step of a report: its status code and who it waits for.</summary>

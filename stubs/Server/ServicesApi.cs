@@ -201,13 +201,16 @@ namespace obsario.Server
 					processed.Add(package.UniqueID);
 				}
 				device.InitialDone ??= DateTime.Now;
-				return new SyncResult
+				var result = new SyncResult
 				{
 					PackagesProcessed = processed,
 					Packages = device.Pending.ToList(),
 					SyncErrors = errors,
 					SyncCommonEntities = new List<SyncCommonEntity> { new SyncCommonEntity { Key = "CommonTraductionsHash", Value = traductionsHash(store) } }
 				};
+				// A package that could not be applied clears the device's queue: the app reads the errors from that
+				// answer (SyncHandler), takes the initial database again and shows its sync report.
+				return errors.Count == 0 ? result : result.SetError(obsarioErrorCode.UserErrSyncQueueCleared, string.Join(Environment.NewLine, errors));
 			})));
 
 			services.MapPost("/Sync/NotifyPackagesProcessed", (HttpContext http) => Json.Handle<PackagesProcessedRequest>(http, store, r => withSession(store, r?.Auth, session =>

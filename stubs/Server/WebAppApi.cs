@@ -183,12 +183,23 @@ namespace obsario.Server
 				long destination = (long)body["destinationReportId"];
 				return changeExpense(store, user, id, (db, expense) =>
 				{
-					if (db.Find<ExpenseReport>((int)destination) == null)
-						return null;
-					return new List<obsario.Sync.SqlLine>
+					var lines = new List<obsario.Sync.SqlLine>();
+					// Destination 0 is the app's "add in a new report": a new draft report of the expense's owner, of its report's type.
+					if (destination == 0)
 					{
-						Store.Line("update [Expenses] set ExpenseReportID = ?, Comment = trim(coalesce(Comment, '') || ' ' || ?), LastModificationDate = ? where ID = ?", destination, (string)body["reason"], DateTime.Now, id)
-					};
+						var report = db.Find<ExpenseReport>(expense.ExpenseReportID ?? 0);
+						if (report == null)
+							return null;
+						destination = Store.ServerId(db, "ExpenseReports");
+						lines.Add(Store.Line("insert into [ExpenseReports] (ID, UniqueID, CreationDate, CreationUserID, AffectedUserID, ExpenseReportTypeID, CompanyID, Name) values (?, ?, ?, ?, ?, ?, ?, ?)",
+							destination, Guid.NewGuid().ToString(), DateTime.Now, user.ID, report.AffectedUserID, report.ExpenseReportTypeID, report.CompanyID,
+							refusalReportName(store, db.Find<ExpenseReportType>(report.ExpenseReportTypeID), store.User(report.AffectedUserID))));
+						lines.AddRange(Workflow.StatusLines(db, (int)destination, StatusCode.Draft, user.ID, null, null, null));
+					}
+					else if (db.Find<ExpenseReport>((int)destination) == null)
+						return null;
+					lines.Add(Store.Line("update [Expenses] set ExpenseReportID = ?, Comment = trim(coalesce(Comment, '') || ' ' || ?), LastModificationDate = ? where ID = ?", destination, (string)body["reason"], DateTime.Now, id));
+					return lines;
 				});
 			}));
 
@@ -437,6 +448,20 @@ namespace obsario.Server
 				return Results.Ok();
 			}
 			return Json.Failure("Unknown expense");
+		}
+
+		/// <summary>
+		/// The name the app's ReportManager.GenerateRefusalReportName gives a refusal report: the type's refusal
+		/// (else default) name format, each {...} a date pattern written with today's date in the owner's culture;
+		/// without a format, the type's name and the month.
+		/// </summary>
+		static string refusalReportName(Store store, ExpenseReportType type, ServerUser owner)
+		{
+			var format = string.IsNullOrEmpty(type?.ExpenseRefusalDefaultNameFormat) ? type?.DefaultNameFormat : type.ExpenseRefusalDefaultNameFormat;
+			if (string.IsNullOrEmpty(format))
+				format = (type == null ? "" : (store.Seed.Traductions.TryGetValue(type.TradCode, out var names) ? names[0] : type.TradCode) + " ") + "{MMMM yyyy}";
+			var culture = new System.Globalization.CultureInfo(string.IsNullOrEmpty(owner?.Culture) ? "en" : owner.Culture);
+			return System.Text.RegularExpressions.Regex.Replace(format, @"\{([^}]*)\}", m => DateTime.Today.ToString(m.Groups[1].Value, culture)).Trim();
 		}
 
 		static (SQLiteConnection, ServerUser) reportOwner(Store store, ServerUser user, int reportId)
