@@ -193,7 +193,8 @@ namespace obsario.Server
 						}
 						catch (Exception ex)
 						{
-							errors.Add(package.UniqueID + ": " + ex.Message);
+							// "context :\r\nmessage", as the app's sync report splits it.
+							errors.Add(package.UniqueID + " :\r\n" + ex.Message);
 							store.Logs.Add("Sync package " + package.UniqueID + " failed: " + ex);
 						}
 						store.ReceivedPackages.Add(package.UniqueID);

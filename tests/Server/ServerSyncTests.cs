@@ -15,12 +15,14 @@ using obsario.Mobile.Core.Helpers.WebAppApiClient;
 using obsario.Mobile.Core.Helpers.WebAppApiClient.DelegatingHandler;
 using obsario.Mobile.Core.Services;
 using obsario.Mobile.Core.Services.Authentication;
+using obsario.Mobile.Core.ViewModels;
 using obsario.Mobile.Core.WebServices;
 using obsario.Mobile.Provider;
 using obsario.Model;
 using obsario.Provider;
 using obsario.Services;
 using obsario.SharedConfiguration;
+using obsario.Tests.MobileCore;
 using obsario.WebServices;
 using Xunit;
 using ZendaNoFramework;
@@ -74,6 +76,7 @@ public sealed class ServerSyncTests : IAsyncLifetime
         app.Register<MobileManager>().ImplementedBy<MobileManager>().LifestyleSingleton();
         app.Register<In2fRateService>().LifestyleSingleton().ConstructedBy(() => DispatchProxy.Create<In2fRateService, Defaults>());
         app.Register<IUserProvider>().ImplementedBy<UserProvider>().LifestyleSingleton();
+        app.Register<IExpenseProvider>().ImplementedBy<ExpenseProvider>().LifestyleSingleton();
         WebServiceClient.WebServiceUrl = baseUrl + "/services/";
 
         // Sign-in and the initial database, through the app's web service clients as SyncMobileHelper.Connect and GetInitialDatabase call them.
@@ -143,6 +146,51 @@ public sealed class ServerSyncTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task Expense_payment_method_reaches_the_server()
+    {
+        var expense = savedExpense(new ExpensesAxesValeurModel { AxeID = 1, AxeValeurID = 1 });
+
+        await syncAsync();
+
+        using var server = new SQLite.SQLiteConnection(Path.Combine(dataDir, "users", "OBSARIO_101.db"));
+        var axe = Assert.Single(server.Query<E.ExpensesAxesValeur>("select * from ExpensesAxesValeurs where ExpenseID = ?", expense.ID));
+        Assert.Equal((1, (int?)1), (axe.AxeID, axe.AxeValeurID));
+    }
+
+    [Fact]
+    public async Task Refused_expense_comes_back_to_its_owner_in_a_new_draft_report()
+    {
+        var expense = savedExpense();
+        await syncAsync();
+
+        // The refusal screen's "add in a new report" sends destination 0.
+        var cookie = await signInToWebAppAsync("david@northwind.test", "david-pass");
+        await send(HttpMethod.Post, "/app/api/expense/refuse", cookie, new { id = expense.ID, destinationReportId = 0, reason = "Not a business trip" });
+
+        await syncAsync();
+        var reportId = db.Find<E.Expense>(expense.ID).ExpenseReportID.Value;
+        Assert.NotEqual(expense.ExpenseReportID, reportId);
+        Assert.Equal(101, db.Find<E.ExpenseReport>(reportId).AffectedUserID);
+        Assert.Equal(((int)StatusCode.Draft, (int?)null), currentStep(reportId));
+    }
+
+    [Fact]
+    public async Task Failed_package_reaches_the_apps_sync_errors_and_its_sync_report()
+    {
+        await using var host = await ServerAppHost.StartAsync();
+        await host.SignInAsync();
+        // A package the server can't apply: a call no manager has.
+        var call = new SyncClientDataModel { ID = 1, ClassName = "ReportManager", MethodName = "Unknown", Parameters = "[]" };
+        var phone = ZendaNo.DefaultContainer;
+        phone.Resolve<SyncMobileProvider>().Save(new SyncClientPackageModel { UniqueID = "failing-package", Json = StringCompressorService.Compress(JsonConvert.SerializeObject(new[] { call })), DateCreation = DateTime.Now });
+
+        await phone.Resolve<SyncHandler>().RequestManualSync();
+
+        var report = (SyncReportViewModel)await ServerAppHost.ScreenAsync<SyncReportViewModel>();
+        Assert.Equal("failing-package", Assert.Single(report.Errors).Context);
+    }
+
+    [Fact]
     public async Task Card_pan_and_pin_the_server_reveals_are_read_back_by_the_app()
     {
         // The web app's HTTP stack and card clients, as DCRegistration registers them.
@@ -168,6 +216,24 @@ public sealed class ServerSyncTests : IAsyncLifetime
 
         Assert.Equal(("5555 4444 3333 1111", "12", "28", "737"), (revealed.Pan, revealed.Expiration.Month, revealed.Expiration.Year, revealed.Cvc));
         Assert.Equal("1234", pin);
+    }
+
+    /// <summary>A report of Anna's with one expense, as ReportManager.Save and ExpenseManager.Save log and store them.</summary>
+    ExpenseModel savedExpense(params ExpensesAxesValeurModel[] axes)
+    {
+        var report = new ExpenseReportModel
+        {
+            UniqueID = Guid.NewGuid().ToString(), Name = "Trip to Lyon", CreationDate = DateTime.Now, CreationUserID = 101, AffectedUserID = 101, ExpenseReportTypeID = 1, CompanyID = 10,
+            ExpenseReportValidationSteps = new List<ExpenseReportValidationStepModel> { new ExpenseReportValidationStepModel { UniqueID = Guid.NewGuid().ToString(), StatusID = 2, IsActualStatus = true, CreationDate = DateTime.Now, CreationUserID = 101 } }
+        };
+        logged("ReportManager", "Save", new object[] { report }, () => app.Resolve<IReportProvider>().Save(report));
+        var expense = new ExpenseModel
+        {
+            UniqueID = Guid.NewGuid().ToString(), CreationDate = DateTime.Now, ExpenseDate = DateTime.Today, AmountTTC = 12m, DeviseID = 1, UserDeviseID = 1, ImputCompanyDeviseID = 1,
+            AffectedUserID = 101, ExpenseReportID = report.ID, ExpenseCategoryID = 1, Description = "Taxi", ExpensesAxesValeurs = axes.ToList()
+        };
+        logged("ExpenseManager", "Save", new object[] { expense }, () => app.Resolve<IExpenseProvider>().Save(expense));
+        return expense;
     }
 
     SQLite.SQLiteConnection db => (SQLite.SQLiteConnection)app.Resolve<IDbProvider>().GetConnection();
