@@ -142,8 +142,11 @@ namespace Android.App
             }
             if (previous != null && previous.GetType() == intent.ComponentType && ((intent.Flags & ActivityFlags.SingleTop) != 0 || LaunchModeOf(intent.ComponentType) != LaunchMode.Multiple))
             {
+                // as Android does, the activity is paused before it gets the new intent and resumed after
+                previous.PerformPause();
                 previous.Intent = intent;
                 previous.PerformNewIntent(intent);
+                previous.PerformResume();
                 return previous;
             }
             var activity = (Activity)Activator.CreateInstance(intent.ComponentType);

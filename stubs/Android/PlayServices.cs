@@ -1,7 +1,8 @@
 // Stands in for Google Play services (Android.Gms: Common, Tasks, Vision text recognizer, Auth credentials), Firebase
 // (Iid, Messaging, Analytics) and Play Core (in-app update). Plain stand-ins: Play services report themselves present,
-// no push token is given, no update is offered, analytics events are kept in memory. The text recognizer hands the
-// picture on to this machine's tesseract (TesseractEngine) and gives its lines back as text blocks.
+// Firebase messaging hands the backend's pushes to the app's messaging service (see FirebaseMessaging), no update
+// is offered, analytics events are kept in memory. The text recognizer hands the picture on to this machine's
+// tesseract (TesseractEngine) and gives its lines back as text blocks.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -159,11 +160,73 @@ namespace Firebase.Messaging
         public virtual void OnMessageReceived(RemoteMessage message) { }
     }
 
+    /// <summary>
+    /// Firebase's delivery to this phone: the token is the address of the phone's push channel, a listener on
+    /// 127.0.0.1 opened at the first token asked; a push the backend posts there (the message's data as a JSON
+    /// object) is handed to the app's messaging service, started as Android starts it (the service whose intent
+    /// filter has com.google.firebase.MESSAGING_EVENT), on a worker thread. A token that replaces the one this app
+    /// held before (kept in the app's data folder) is handed to the service's OnNewToken.
+    /// </summary>
     public class FirebaseMessaging : Java.Lang.Object
     {
         public static FirebaseMessaging Instance { get; } = new FirebaseMessaging();
-        // no Firebase project on this machine: the token task fails
-        public Android.Gms.Tasks.Task GetToken() => new Android.Gms.Tasks.Task(false, null);
+        static string token;
+
+        public Android.Gms.Tasks.Task GetToken() => new Android.Gms.Tasks.Task(true, new Java.Lang.String(Token));
+
+        static string Token
+        {
+            get
+            {
+                lock (Instance)
+                {
+                    if (token != null)
+                        return token;
+                    var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                    free.Start();
+                    var port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+                    free.Stop();
+                    token = $"http://127.0.0.1:{port}/{Guid.NewGuid():N}/";
+                    var listener = new System.Net.HttpListener();
+                    listener.Prefixes.Add(token);
+                    listener.Start();
+                    System.Threading.Tasks.Task.Run(() => Receive(listener));
+                }
+                var kept = System.IO.Path.Combine(Android.App.Application.DataDirectory, "fcm-token");
+                var before = File.Exists(kept) ? File.ReadAllText(kept) : null;
+                Directory.CreateDirectory(Android.App.Application.DataDirectory);
+                File.WriteAllText(kept, token);
+                if (before != null && before != token)
+                    System.Threading.Tasks.Task.Run(() => Service()?.OnNewToken(token));
+                return token;
+            }
+        }
+
+        static async System.Threading.Tasks.Task Receive(System.Net.HttpListener listener)
+        {
+            while (true)
+            {
+                var context = await listener.GetContextAsync();
+                Dictionary<string, string> data;
+                using (var reader = new StreamReader(context.Request.InputStream))
+                    data = System.Text.Json.JsonSerializer.Deserialize<Dictionary<string, string>>(reader.ReadToEnd());
+                context.Response.Close();
+                _ = System.Threading.Tasks.Task.Run(() => Service()?.OnMessageReceived(new RemoteMessage(data)));
+            }
+        }
+
+        static FirebaseMessagingService Service()
+        {
+            var type = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
+                .SelectMany(a => { try { return a.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
+                .FirstOrDefault(t => typeof(FirebaseMessagingService).IsAssignableFrom(t) && !t.IsAbstract
+                    && t.GetCustomAttributes(typeof(Android.App.IntentFilterAttribute), false).OfType<Android.App.IntentFilterAttribute>().Any(f => f.Actions.Contains("com.google.firebase.MESSAGING_EVENT")));
+            if (type == null)
+                return null;
+            var service = (FirebaseMessagingService)Activator.CreateInstance(type);
+            service.OnCreate();
+            return service;
+        }
     }
 }
 

@@ -1,7 +1,8 @@
 // Stands in for the phone's launcher and the phone's side of Android: it points the app at the backend (a
 // "local" environment beside the app's own ones), starts the launcher activity (SplashScreen) as a tap on the
-// app's icon does, so Setup, App and AppStart run; the back button goes to the activity on top, and a file
-// answers an intent waiting for another app (the gallery, a document chooser).
+// app's icon does, so Setup, App and AppStart run; the back button goes to the activity on top, a file
+// answers an intent waiting for another app (the gallery, a document chooser), another app shares files with the
+// app, and the notifications the app posts are shown and tapped.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -52,6 +53,7 @@ namespace Device
             Touch.PlatformBack = Back;
             Touch.PlatformFile = File;
             Touch.PlatformAnswer = Answer;
+            Touch.PlatformCommand = Command;
             Screen.Extra = Waiting;
             Screen.HostOfCurrent = () => (ActivityThread.Current as MvvmCross.Views.IMvxView)?.ViewModel;
         }
@@ -94,6 +96,60 @@ namespace Device
                 yield return $"android dialog: {dialog.Title}   (answer ok | cancel)";
             if (Pending() is var (_, intent, _))
                 yield return $"another app is asked for: {Describe(intent)}   (file <path> | back)";
+            var shown = Notifications();
+            for (var i = 0; i < shown.Count; i++)
+                yield return $"notification {i + 1}: {shown[i].Value.Title}: {shown[i].Value.Text}   (notification {i + 1} taps it)";
+        }
+
+        static List<KeyValuePair<int, Notification>> Notifications()
+        {
+            var manager = AndroidX.Core.App.NotificationManagerCompat.From(Application.Context);
+            lock (manager.Shown)
+                return manager.Shown.ToList();
+        }
+
+        /// <summary>
+        /// share: another app's share sheet sends the files (ACTION_SEND for one, ACTION_SEND_MULTIPLE for more, their uris in
+        /// the intent's clip data) to the app's activity whose intent filter takes that action and type; when that activity is
+        /// on top it gets them as a new intent, else it is started. notification: a tap on the n-th notification shown, which
+        /// takes it away and launches its intent.
+        /// </summary>
+        static bool Command(string verb, string rest)
+        {
+            if (verb == "notification")
+            {
+                var shown = Notifications();
+                if (!int.TryParse(rest, out var n) || n < 1 || n > shown.Count)
+                    throw new TouchException($"notification <n>: {shown.Count} notification(s) shown");
+                AndroidX.Core.App.NotificationManagerCompat.From(Application.Context).Cancel(shown[n - 1].Key);
+                shown[n - 1].Value.ContentIntent.Send();
+                return true;
+            }
+            if (verb != "share")
+                return false;
+            var paths = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(p => System.IO.Path.GetFullPath(p.Trim('"'))).ToList();
+            if (paths.Count == 0)
+                throw new TouchException("share <path>...");
+            if (paths.FirstOrDefault(p => !System.IO.File.Exists(p)) is string missing)
+                throw new TouchException($"no file {missing}");
+            var uris = paths.Select(p => Android.Net.Uri.FromFile(new Java.IO.File(p))).ToList();
+            var types = uris.Select(u => Application.Context.ContentResolver.GetType(u) ?? "*/*").Distinct().ToList();
+            var type = types.Count == 1 ? types[0] : types.All(t => t.StartsWith("image/")) ? "image/*" : "*/*";
+            var action = paths.Count == 1 ? Intent.ActionSend : Intent.ActionSendMultiple;
+            bool takes(IntentFilterAttribute f) => f.Actions.Contains(action)
+                && (f.DataMimeTypes ?? new[] { f.DataMimeType }).Any(m => m == type || (m != null && m.EndsWith("/*") && type.StartsWith(m.TrimEnd('*'))));
+            var target = typeof(SplashScreen).Assembly.GetTypes().FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t)
+                && t.GetCustomAttributes(typeof(IntentFilterAttribute), false).OfType<IntentFilterAttribute>().Any(takes))
+                ?? throw new TouchException($"the app takes no {action} of {type}");
+            var clip = ClipData.NewUri(Application.Context.ContentResolver, "", uris[0]);
+            foreach (var uri in uris.Skip(1))
+                clip.AddItem(new ClipData.Item(uri));
+            var intent = new Intent(Application.Context, target).SetAction(action).SetType(type).AddFlags(ActivityFlags.NewTask);
+            intent.ClipData = clip;
+            if (ActivityThread.Current?.GetType() == target)
+                intent.AddFlags(ActivityFlags.SingleTop);
+            ActivityThread.StartActivity(Application.Context, intent, -1);
+            return true;
         }
 
         /// <summary>An Android dialog's positive button (-1), or its negative one (-2) for cancel, no or -2.</summary>

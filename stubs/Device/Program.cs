@@ -35,6 +35,8 @@ namespace Device
             var serverUrl = option("--server") ?? Environment.GetEnvironmentVariable("DEVICE_SERVER");
             FileSystem.AppDataDirectory = Path.Combine(data, "app");
             Android.App.Application.DataDirectory = Path.Combine(data, "android");
+            // each phone its own Android ID (the app keeps the device id it first makes from it), so phones share a backend
+            Android.App.Application.DeviceId = Guid.NewGuid().ToString("N").Substring(0, 16);
 
             using var server = serverUrl == null ? LocalServer.Start(Path.Combine(data, "server")) : null;
             serverUrl = server?.BaseUrl ?? serverUrl;

@@ -39,8 +39,11 @@ namespace Device
         /// <summary>What answer does when no dialog of the dialogs stand-in is open (a platform dialog); true when it answered one.</summary>
         public static Func<string, bool> PlatformAnswer { get; set; }
 
+        /// <summary>A command of the phone's own (share, notification): true when the phone took it.</summary>
+        public static Func<string, string, bool> PlatformCommand { get; set; }
+
         public const string Help =
-            "set <Property> <value> | tap <Command> [argument] | pick [<List>] <index> [<Command>] | answer <button or text> (finger | cancel for the fingerprint dialog) | file <path> | back | show [<Property>] | quit\n" +
+            "set <Property> <value> | tap <Command> [argument] | pick [<List>] <index> [<Command>] | answer <button or text> (finger | cancel for the fingerprint dialog) | file <path> | share <path>... | notification <n> | back | show [<Property>] | quit\n" +
             "a value or argument may name a row: <List>[<index>] or <List>[<index>][<index>]; a property may be a path: Expense.Amount, Preferences[3][0].Value; a plain Action is tapped as a command";
 
         /// <summary>Runs one command line on the UI thread; the text returned is shown instead of the screen (show), else null.</summary>
@@ -89,6 +92,8 @@ namespace Device
                 case "help":
                     return Help;
                 default:
+                    if (PlatformCommand?.Invoke(verb.ToLowerInvariant(), rest) == true)
+                        return null;
                     throw new TouchException("unknown command; " + Help);
             }
         }

@@ -1,7 +1,8 @@
 // Stands in for the backend's card issuing and MFA web routes (under /app/api): the signed-in
 // user's cards with their limits, suspend / reactivate / activate, limit increase requests and their
 // approval by the manager, and the one-time codes that verify a device before the card screens.
-// Card changes are made on the holder's database and reach the app at the next sync.
+// Card changes are made on the holder's database and reach the app at the next sync; a limit increase
+// request is mailed and pushed as a notification to the holder's manager.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -150,7 +151,14 @@ namespace obsario.Server
 				db.Dispose();
 				store.Change(user.ID, new List<obsario.Sync.SqlLine> { line });
 				if (user.ManagerID is int manager)
+				{
 					store.Mail("IncreaseLimitRequest", manager, store.User(manager)?.Mail, $"{user.FirstName} {user.LastName} asks for higher card limits");
+					store.Push(manager, new Dictionary<string, string>
+					{
+						["Type"] = nameof(obsario.Model.Services.PushMessageType.Notification), ["Title"] = "Card limit increase request",
+						["Text"] = $"{user.FirstName} {user.LastName} asks for higher card limits", ["NotificationType"] = obsario.Model.Models.PushNotifications.MobilePushNotificationType.CardIssuingIncreaseLimitRequested
+					});
+				}
 				return Json.Result(new { success = true });
 			}));
 

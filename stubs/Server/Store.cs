@@ -1,7 +1,7 @@
 // Stands in for the backend's data store: the seed file (seed.json) loaded, for each user, into a
 // SQLite database made with the provider's schema method (SQLiteSchema.Create), plus what the backend
 // keeps about sign-ins, devices, tokens, web sessions, packages waiting for each device, uploaded
-// files and the mails it sent.
+// files, the mails it sent and the pushes to devices.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -373,6 +373,24 @@ namespace obsario.Server
 		{
 			Mails.Add(new SentMail { Kind = kind, UserID = userId, To = to, Body = body, Date = DateTime.Now });
 			File.AppendAllText(Path.Combine(DataDir, "mails.log"), $"{DateTime.Now:s} {kind} to {to}: {body}{Environment.NewLine}");
+		}
+
+		static readonly System.Net.Http.HttpClient firebase = new System.Net.Http.HttpClient();
+
+		/// <summary>
+		/// A push to each of the user's devices that gave a push token, as the backend sends it through Firebase:
+		/// the message's data, posted to the token (the Firebase stand-in's address of the phone's push channel).
+		/// </summary>
+		public void Push(int userId, Dictionary<string, string> data)
+		{
+			var json = JsonConvert.SerializeObject(data);
+			foreach (var token in Devices.Values.Where(d => d.UserID == userId && Uri.TryCreate(d.Info?.PushID, UriKind.Absolute, out _)).Select(d => d.Info.PushID).ToList())
+			{
+				Console.WriteLine($"push to user {userId}: {json}");
+				firebase.PostAsync(token, new System.Net.Http.StringContent(json)).ContinueWith(t =>
+					Console.WriteLine($"push to user {userId} failed: {t.Exception?.GetBaseException().Message ?? t.Result.StatusCode.ToString()}"),
+					System.Threading.Tasks.TaskContinuationOptions.NotOnRanToCompletion);
+			}
 		}
 
 		public string DocumentPath(string documentId) =>

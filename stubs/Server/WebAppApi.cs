@@ -1,7 +1,8 @@
 // Stands in for the backend's web app API (under /app): the cookie sign-in with the app's token and
 // the expense, expense report, manager, advance payment, axe value, category, internal mail and
 // document routes the app's clients call. Reads come from the users' databases; each change is
-// made on the owner's database and reaches the owner's app at the next sync.
+// made on the owner's database and reaches the owner's app at the next sync; a manager's decision on a
+// report pushes an AutoSync to the owner's devices, which starts that sync.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -410,6 +411,7 @@ namespace obsario.Server
 					var change = lines(db, owner);
 					db.Dispose();
 					store.Change(owner.ID, change);
+					store.Push(owner.ID, new Dictionary<string, string> { ["Type"] = nameof(obsario.Model.Services.PushMessageType.AutoSync) });
 					using (var after = store.Open(owner.ID))
 						store.Mail("ReportDecision", owner.ID, owner.Mail, $"Report {reportId}: {Workflow.Current(after, reportId).code}");
 					return Results.Ok();

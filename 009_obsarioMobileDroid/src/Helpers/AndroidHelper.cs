@@ -737,7 +737,7 @@ namespace obsario.Mobile.Droid.Helpers
 
 				var fileSystemService = ZendaNo.DefaultContainer.Resolve<obsario.Services.IFileSystemService>();
 
-				fileSystemService.MakeDir(CoreHelper.SharedReceiptDirectory);
+				fileSystemService.MakeDir(CoreHelper.SharedReceiptDirectory, true);
 
 				// Note: probably only one attachment
 
@@ -764,13 +764,13 @@ namespace obsario.Mobile.Droid.Helpers
 								{
 									stampedBytes.Seek(0, SeekOrigin.Begin);
 								}
-								fileSystemService.WriteFile(stampedFilePath, stampedBytes);
+								fileSystemService.WriteFile(stampedFilePath, stampedBytes, true);
 								paths.Add(stampedFilePath);
 							}
 						}
 						else
 						{
-							fileSystemService.WriteFile(stampedFilePath, inputStream);
+							fileSystemService.WriteFile(stampedFilePath, inputStream, true);
 							paths.Add(stampedFilePath);
 						}
 					}
@@ -792,7 +792,7 @@ namespace obsario.Mobile.Droid.Helpers
 			var files = fileSystemService.GetFileListFromFolder(CoreHelper.SharedReceiptDirectory, "*", true);
 			foreach (var file in files)
 			{
-				fileSystemService.DeleteFile(System.IO.Path.Combine(CoreHelper.SharedReceiptDirectory, file));
+				fileSystemService.DeleteFile(System.IO.Path.Combine(CoreHelper.SharedReceiptDirectory, file), true);
 			}
 		}
 

@@ -10,6 +10,7 @@ using obsario.Exceptions;
 using obsario.Manager;
 using obsario.Mobile.Core.Helpers;
 using obsario.Mobile.Core.Services;
+using obsario.Mobile.Core.ViewModels.Expense;
 using obsario.Mobile.Core.ViewModels.Report;
 using obsario.Model;
 using obsario.Provider;
@@ -137,6 +138,25 @@ public abstract class ElementListViewModel : BaseViewModel
         newReport();
     });
 
+    /// <summary>
+    /// The shared-receipts menu: the receipts shared from another app become an expense of the report tapped, or of a
+    /// new report when none is. A submitted report takes no expense; the receipts stay queued.
+    /// </summary>
+    public ICommand AddSharedReceipts => new MvxAsyncCommand<ReportItem>(async item =>
+    {
+        if (item?.IsSubmitted == true)
+        {
+            UserDialogs.Instance.Alert(new AlertConfig { Message = appManager.Translate("EXPENSE_DISABLED_SUBMITTED"), OkText = appManager.Translate("OK") });
+            return;
+        }
+
+        IsSharedReceiptsMenuVisible = false;
+        if (item == null)
+            newReport(true);
+        else
+            await addSharedReceiptsAsync((int)item.ID);
+    });
+
     public ICommand ReportSelected => new MvxCommand<ReportItem>(r => openReport(r.ID));
 
     public ICommand NewExpense => new MvxCommand<long>(id => openReport(id));
@@ -192,6 +212,7 @@ public abstract class ElementListViewModel : BaseViewModel
     protected override void StartSafeAsync()
     {
         Title = appManager.Translate(ReportMasterType == "MissionOrders" ? "MISSION_ORDERS" : "EXPENSE_REPORTS");
+        IsSharedReceiptsMenuVisible = DC.Resolve<SharedReceiptHandler>().SharedReceiptsQueued;
         loadReports();
     }
 
@@ -254,9 +275,10 @@ public abstract class ElementListViewModel : BaseViewModel
     }
 
     /// <summary>
-    /// A new report of the only type the user may create, or of the type picked from the list.
+    /// A new report of the only type the user may create, or of the type picked from the list; it opens, or takes the
+    /// shared receipts.
     /// </summary>
-    private void newReport()
+    private void newReport(bool withSharedReceipts = false)
     {
         var types = reportManager.GetReportTypes(true)
             .Where(r => r.Allowed && r.CanCreateReport.GetValueOrDefault() && r.MasterType == ReportMasterType)
@@ -270,19 +292,19 @@ public abstract class ElementListViewModel : BaseViewModel
 
         if (types.Count == 1)
         {
-            createReport(types[0].ID);
+            createReport(types[0].ID, withSharedReceipts);
             return;
         }
 
         UserDialogs.Instance.ActionSheet(new ActionSheetConfig
         {
             Title = appManager.Translate("EXPENSE_CATEGORY_REPORT_HINT_V2"),
-            Options = types.Select(t => new ActionSheetOption(appManager.Translate(t.TradCode), () => createReport(t.ID))).ToList(),
+            Options = types.Select(t => new ActionSheetOption(appManager.Translate(t.TradCode), () => createReport(t.ID, withSharedReceipts))).ToList(),
             Destructive = new ActionSheetOption(appManager.Translate("CANCEL"))
         });
     }
 
-    private void createReport(int reportTypeID)
+    private void createReport(int reportTypeID, bool withSharedReceipts)
     {
         var representantId = availableAccountService.GetRealUser()?.UserID;
         var report = reportManager.CreateReport(connectedUser.ID, representantId, connectedUser.CompanyID ?? default, reportTypeID, false);
@@ -296,6 +318,47 @@ public abstract class ElementListViewModel : BaseViewModel
         RaisePropertyChanged(() => NoElementInTab);
         OnNewItemAdded?.Invoke(this, EventArgs.Empty);
 
-        openReport(report.ID);
+        if (withSharedReceipts)
+            _ = addSharedReceiptsAsync(report.ID);
+        else
+            openReport(report.ID);
+    }
+
+    /// <summary>
+    /// The OCR assistant reads the first shared receipt for the category (or the user picks one), then the expense
+    /// screen opens with it as its receipt and the other shared files as additional receipts. Without a category no
+    /// expense screen opens.
+    /// </summary>
+    private async Task addSharedReceiptsAsync(int reportID)
+    {
+        var receipts = DC.Resolve<SharedReceiptHandler>().DequeueSharedReceipts();
+        if (!receipts.Any())
+            return;
+
+        try
+        {
+            var report = reportManager.Get(reportID);
+            var ocrResult = await DC.Resolve<OcrAssistant>().RunAsync(report.ExpenseReportTypeID, receipts[0]);
+            if (!ocrResult.ExpenseCategoryID.HasValue)
+                return;
+
+            ShowViewModelForResult<ExpenseEditViewModel, ExpenseEditViewModel.NavigationParameter, ExpenseEditViewModel.NavigationResult>(
+                new ExpenseEditViewModel.NavigationParameter
+                {
+                    CategoryID = ocrResult.ExpenseCategoryID.Value,
+                    ReportID = report.ID,
+                    ReportUniqueID = report.UniqueID,
+                    ApplyOcrResult = AppSettings.OcrEnabled,
+                    DocumentID = CoreHelper.OcrDocumentID,
+                    AdditionalReceipts = receipts.Skip(1).ToList()
+                },
+                r => loadReports());
+        }
+        catch (Exception ex)
+        {
+            if (!(ex is obsarioException))
+                LogSelf();
+            CoreHelper.HandleException(ex, true);
+        }
     }
 }
