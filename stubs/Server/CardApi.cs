@@ -145,7 +145,7 @@ namespace obsario.Server
 					return Json.Result(new { success = false });
 				var configuration = configurationOf(db, card);
 				var id = Store.ServerId(db, "IssuedCardLimitIncreaseRequests", "Id");
-				var line = Store.Line("insert into [IssuedCardLimitIncreaseRequests] (Id, Comment, Status, RequestDate, DailyLimit, WeeklyLimit, MonthlyLimit, PerTransactionLimit, CardHolderID, IssuedCardId, DailyLimitInit, WeeklyLimitInit, MonthlyLimitInit, PerTransactionLimitInit) values (?, ?, 'Pending', ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
+				var line = Store.Line("insert into [IssuedCardLimitIncreaseRequests] (Id, Comment, Status, RequestDate, DailyLimit, WeeklyLimit, MonthlyLimit, PerTransactionLimit, CardHolderID, IssuedCardId, DailyLimitInit, WeeklyLimitInit, MonthlyLimitInit, PerTransactionLimitInit) values (?, ?, 'Waiting', ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
 					id, (string)body["Comment"], DateTime.Now, (decimal?)body["DailyLimit"], (decimal?)body["WeeklyLimit"], (decimal?)body["MonthlyLimit"], (decimal?)body["PerTransactionLimit"],
 					user.ID, card.Id, configuration?.DailyLimit, configuration?.WeeklyLimit, configuration?.MonthlyLimit, configuration?.PerTransactionLimit);
 				db.Dispose();
@@ -339,7 +339,7 @@ namespace obsario.Server
 		static IResult decide(Store store, ServerUser manager, JObject body, bool approve)
 		{
 			var (db, holder, request) = findRequest(store, manager, (int)body["Id"]);
-			if (db == null || holder.ID == manager.ID || request.Status != "Pending")
+			if (db == null || holder.ID == manager.ID || request.Status != "Waiting")
 			{
 				db?.Dispose();
 				return Json.Result(new { success = false });

@@ -60,6 +60,45 @@ public class ExpenseJobTests
         Assert.Equal(1, server.ExecuteScalar<int>("select count(*) from Receipts r inner join Documents d on d.ID = r.Document_ID where d.ID = ? and d.Source = 'Gallery'", document.ID));
     }
 
+    /// <summary>
+    /// A picture shared from another app (ACTION_SEND to MainView, as the share sheet sends it) is taken by the app's intent
+    /// handling into the report list's shared-receipts menu; added to a new report, the scan's category chooser and the
+    /// expense screen follow, and Save stores the expense with the picture as its receipt.
+    /// </summary>
+    [Fact]
+    public async Task SharedPictureBecomesAnExpense()
+    {
+        await using var host = await ServerAppHost.StartAsync();
+        await host.SignInAsync();
+        var main = ServerAppHost.Screen;
+        // The scan help was seen once: it opens again only on the 10th failed scan.
+        obsario.Mobile.Core.AppSettings.OcrFailureCount = 1;
+        var share = new Intent(Application.Context, typeof(obsario.Mobile.Droid.Views.Main.MainView)).SetAction(Intent.ActionSend).SetType("image/png")
+            .AddFlags(ActivityFlags.NewTask | ActivityFlags.SingleTop);
+        share.ClipData = ClipData.NewUri(Application.Context.ContentResolver, "", Android.Net.Uri.FromFile(new Java.IO.File(Receipt)));
+        ActivityThread.StartActivity(Application.Context, share, -1);
+        var list = (ReportListViewModel)await ServerAppHost.ScreenAsync<ReportListViewModel>(main);
+        Assert.True(list.IsSharedReceiptsMenuVisible);
+
+        list.AddSharedReceipts.Execute(null);
+        var waiting = (obsario.Mobile.Core.ViewModels.OcrWaitingViewModel)await ServerAppHost.ScreenAsync<obsario.Mobile.Core.ViewModels.OcrWaitingViewModel>(list);
+        for (int i = 0; i < 600 && !waiting.OcrCompleted; i++)
+            await Task.Delay(100);
+        waiting.Complete.Execute(null);
+        var categories = (CategoryChooserViewModel)await ServerAppHost.ScreenAsync<CategoryChooserViewModel>(waiting);
+        categories.ItemSelected.Execute(categories.Categories[2]);
+        var expense = (ExpenseEditViewModel)await ServerAppHost.ScreenAsync<ExpenseEditViewModel>(categories);
+        await Screens.Until(() => expense.ReceiptCount == 1);
+        expense.AmountTTC = "12.40";
+        expense.Save.Execute(null);
+        await ServerAppHost.ScreenAsync<ReportListViewModel>(expense);
+
+        var app = (SQLite.SQLiteConnection)ZendaNo.DefaultContainer.Resolve<IDbProvider>().GetConnection();
+        var saved = app.FindWithQuery<E.Expense>("select * from Expenses where AmountTTC = ?", 12.40m);
+        var document = app.Find<E.Document>(app.FindWithQuery<E.Receipt>("select * from Receipts where ExpenseID = ?", saved.ID).Document_ID);
+        Assert.Equal(("MobileShare", "Image"), (document.Source, document.Type));
+    }
+
     static IReadOnlyList<OpenDialog> stale;
 
     static OpenDialog opened => UserDialogs.Host.OpenDialogs.Except(stale).LastOrDefault();
