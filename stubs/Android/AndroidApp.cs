@@ -211,6 +211,8 @@ namespace Android.App
         /// </summary>
         public static Activity LaunchMain(System.Reflection.Assembly app)
         {
+            // the app's process starts with Firebase's init provider: the phone's push channel opens
+            Firebase.Messaging.FirebaseMessaging.Start();
             var main = app.GetTypes().First(t => typeof(Activity).IsAssignableFrom(t)
                 && t.GetCustomAttributes(typeof(ActivityAttribute), false).OfType<ActivityAttribute>().Any(a => a.MainLauncher));
             var intent = new Intent(Application.Context, main).SetAction(Intent.ActionMain).AddCategory(Intent.CategoryLauncher).AddFlags(ActivityFlags.NewTask);

@@ -162,43 +162,61 @@ namespace Firebase.Messaging
 
     /// <summary>
     /// Firebase's delivery to this phone: the token is the address of the phone's push channel, a listener on
-    /// 127.0.0.1 opened at the first token asked; a push the backend posts there (the message's data as a JSON
-    /// object) is handed to the app's messaging service, started as Android starts it (the service whose intent
-    /// filter has com.google.firebase.MESSAGING_EVENT), on a worker thread. A token that replaces the one this app
-    /// held before (kept in the app's data folder) is handed to the service's OnNewToken.
+    /// 127.0.0.1 opened when the app's process starts (as Firebase's init provider starts with it); a push the backend
+    /// posts there (the message's data as a JSON object) is handed to the app's messaging service, started as Android
+    /// starts it (the service whose intent filter has com.google.firebase.MESSAGING_EVENT), on a worker thread. The
+    /// address is kept in the app's data folder and taken again at the next start; when it can't be, the new token is
+    /// handed to the service's OnNewToken.
     /// </summary>
     public class FirebaseMessaging : Java.Lang.Object
     {
         public static FirebaseMessaging Instance { get; } = new FirebaseMessaging();
         static string token;
 
-        public Android.Gms.Tasks.Task GetToken() => new Android.Gms.Tasks.Task(true, new Java.Lang.String(Token));
+        public Android.Gms.Tasks.Task GetToken() => new Android.Gms.Tasks.Task(true, new Java.Lang.String(Start()));
 
-        static string Token
+        /// <summary>Opens the phone's push channel once; its address is the token.</summary>
+        public static string Start()
         {
-            get
+            lock (Instance)
             {
-                lock (Instance)
+                if (token != null)
+                    return token;
+                var kept = System.IO.Path.Combine(Android.App.Application.DataDirectory, "fcm-token");
+                var before = File.Exists(kept) ? File.ReadAllText(kept) : null;
+                var listener = listen(before);
+                if (listener == null)
                 {
-                    if (token != null)
-                        return token;
                     var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
                     free.Start();
                     var port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
                     free.Stop();
-                    token = $"http://127.0.0.1:{port}/{Guid.NewGuid():N}/";
-                    var listener = new System.Net.HttpListener();
-                    listener.Prefixes.Add(token);
-                    listener.Start();
-                    System.Threading.Tasks.Task.Run(() => Receive(listener));
+                    listener = listen($"http://127.0.0.1:{port}/{Guid.NewGuid():N}/");
                 }
-                var kept = System.IO.Path.Combine(Android.App.Application.DataDirectory, "fcm-token");
-                var before = File.Exists(kept) ? File.ReadAllText(kept) : null;
+                token = listener.Prefixes.First();
                 Directory.CreateDirectory(Android.App.Application.DataDirectory);
                 File.WriteAllText(kept, token);
+                System.Threading.Tasks.Task.Run(() => Receive(listener));
                 if (before != null && before != token)
                     System.Threading.Tasks.Task.Run(() => Service()?.OnNewToken(token));
                 return token;
+            }
+        }
+
+        static System.Net.HttpListener listen(string address)
+        {
+            if (address == null)
+                return null;
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add(address);
+            try
+            {
+                listener.Start();
+                return listener;
+            }
+            catch (System.Net.HttpListenerException)
+            {
+                return null;
             }
         }
 
