@@ -98,8 +98,8 @@ namespace Android.App
 
         internal void PerformCreate(Bundle state) => OnCreate(state);
         internal void PerformStart() => OnStart();
-        internal virtual void PerformResume() => OnResume();
-        internal virtual void PerformPause() => OnPause();
+        internal void PerformResume() => OnResume();
+        internal void PerformPause() => OnPause();
         internal void PerformStop() => OnStop();
         internal void PerformDestroy() => OnDestroy();
         internal void PerformRestart() => OnRestart();

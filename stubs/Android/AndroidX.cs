@@ -1,7 +1,6 @@
 // Stands in for the AndroidX libraries (AppCompat, Fragment, RecyclerView, ViewPager/ViewPager2, Core, CardView,
 // ConstraintLayout, CoordinatorLayout, DrawerLayout, SwipeRefreshLayout): plain views and a fragment manager that runs
-// each fragment's lifecycle (OnCreate, OnCreateView, OnViewCreated, OnActivityCreated, OnStart, OnResume) on commit;
-// the fragments pause and resume with their activity.
+// each fragment's lifecycle (OnCreate, OnCreateView, OnViewCreated, OnActivityCreated, OnStart, OnResume) on commit.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,21 +20,6 @@ namespace AndroidX.Fragment.App
         FragmentManager fragments;
         public FragmentManager SupportFragmentManager => fragments ??= new FragmentManager(this, null);
         protected override void OnStart() { base.OnStart(); }
-        // the fragments pause before the activity does and resume after it, as the fragment manager dispatches them
-        List<Fragment> paused = new List<Fragment>();
-        internal override void PerformPause()
-        {
-            paused = SupportFragmentManager.Fragments.ToList();
-            foreach (var fragment in paused) fragment.OnPause();
-            base.PerformPause();
-        }
-        internal override void PerformResume()
-        {
-            base.PerformResume();
-            var resumed = paused.Where(f => SupportFragmentManager.Fragments.Contains(f)).ToList();
-            paused.Clear();
-            foreach (var fragment in resumed) fragment.OnResume();
-        }
         // the activity's fragments are destroyed with it
         protected override void OnDestroy()
         {
