@@ -1,7 +1,8 @@
 // Stands in for the backend's card issuing and MFA web routes (under /app/api): the signed-in
 // user's cards with their limits, suspend / reactivate / activate, limit increase requests and their
 // approval by the manager, and the one-time codes that verify a device before the card screens.
-// Card changes are made on the holder's database and reach the app at the next sync.
+// Card changes are made on the holder's database and reach the app at the next sync; a limit increase
+// request is mailed and pushed as a notification to the holder's manager.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -144,13 +145,20 @@ namespace obsario.Server
 					return Json.Result(new { success = false });
 				var configuration = configurationOf(db, card);
 				var id = Store.ServerId(db, "IssuedCardLimitIncreaseRequests", "Id");
-				var line = Store.Line("insert into [IssuedCardLimitIncreaseRequests] (Id, Comment, Status, RequestDate, DailyLimit, WeeklyLimit, MonthlyLimit, PerTransactionLimit, CardHolderID, IssuedCardId, DailyLimitInit, WeeklyLimitInit, MonthlyLimitInit, PerTransactionLimitInit) values (?, ?, 'Pending', ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
+				var line = Store.Line("insert into [IssuedCardLimitIncreaseRequests] (Id, Comment, Status, RequestDate, DailyLimit, WeeklyLimit, MonthlyLimit, PerTransactionLimit, CardHolderID, IssuedCardId, DailyLimitInit, WeeklyLimitInit, MonthlyLimitInit, PerTransactionLimitInit) values (?, ?, 'Waiting', ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
 					id, (string)body["Comment"], DateTime.Now, (decimal?)body["DailyLimit"], (decimal?)body["WeeklyLimit"], (decimal?)body["MonthlyLimit"], (decimal?)body["PerTransactionLimit"],
 					user.ID, card.Id, configuration?.DailyLimit, configuration?.WeeklyLimit, configuration?.MonthlyLimit, configuration?.PerTransactionLimit);
 				db.Dispose();
 				store.Change(user.ID, new List<obsario.Sync.SqlLine> { line });
 				if (user.ManagerID is int manager)
+				{
 					store.Mail("IncreaseLimitRequest", manager, store.User(manager)?.Mail, $"{user.FirstName} {user.LastName} asks for higher card limits");
+					store.Push(manager, new Dictionary<string, string>
+					{
+						["Type"] = nameof(obsario.Model.Services.PushMessageType.Notification), ["Title"] = "Card limit increase request",
+						["Text"] = $"{user.FirstName} {user.LastName} asks for higher card limits", ["NotificationType"] = obsario.Model.Models.PushNotifications.MobilePushNotificationType.CardIssuingIncreaseLimitRequested
+					});
+				}
 				return Json.Result(new { success = true });
 			}));
 
@@ -331,7 +339,7 @@ namespace obsario.Server
 		static IResult decide(Store store, ServerUser manager, JObject body, bool approve)
 		{
 			var (db, holder, request) = findRequest(store, manager, (int)body["Id"]);
-			if (db == null || holder.ID == manager.ID || request.Status != "Pending")
+			if (db == null || holder.ID == manager.ID || request.Status != "Waiting")
 			{
 				db?.Dispose();
 				return Json.Result(new { success = false });
