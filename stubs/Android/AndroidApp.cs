@@ -242,8 +242,8 @@ namespace Android.App
         public static void RequestPermissions(Activity activity, string[] permissions, int requestCode)
             => activity.OnRequestPermissionsResult(requestCode, permissions, permissions.Select(_ => PermissionAnswer).ToArray());
 
-        /// <summary>Forgets every activity (a new launch of the app).</summary>
-        public static void Reset() { lock (stack) stack.Clear(); ExternalIntents.Clear(); PendingResults.Clear(); }
+        /// <summary>Forgets every activity and closes the process's push channel (a new launch of the app).</summary>
+        public static void Reset() { lock (stack) stack.Clear(); ExternalIntents.Clear(); PendingResults.Clear(); Firebase.Messaging.FirebaseMessaging.Stop(); }
     }
 
     public class Dialog : Java.Lang.Object

@@ -172,6 +172,7 @@ namespace Firebase.Messaging
     {
         public static FirebaseMessaging Instance { get; } = new FirebaseMessaging();
         static string token;
+        static System.Net.HttpListener channel;
 
         public Android.Gms.Tasks.Task GetToken() => new Android.Gms.Tasks.Task(true, new Java.Lang.String(Start()));
 
@@ -193,6 +194,7 @@ namespace Firebase.Messaging
                     free.Stop();
                     listener = listen($"http://127.0.0.1:{port}/{Guid.NewGuid():N}/");
                 }
+                channel = listener;
                 token = listener.Prefixes.First();
                 Directory.CreateDirectory(Android.App.Application.DataDirectory);
                 File.WriteAllText(kept, token);
@@ -200,6 +202,17 @@ namespace Firebase.Messaging
                 if (before != null && before != token)
                     System.Threading.Tasks.Task.Run(() => Service()?.OnNewToken(token));
                 return token;
+            }
+        }
+
+        /// <summary>The app's process ends: its push channel closes with it.</summary>
+        public static void Stop()
+        {
+            lock (Instance)
+            {
+                channel?.Close();
+                channel = null;
+                token = null;
             }
         }
 
@@ -222,9 +235,17 @@ namespace Firebase.Messaging
 
         static async System.Threading.Tasks.Task Receive(System.Net.HttpListener listener)
         {
-            while (true)
+            while (listener.IsListening)
             {
-                var context = await listener.GetContextAsync();
+                System.Net.HttpListenerContext context;
+                try
+                {
+                    context = await listener.GetContextAsync();
+                }
+                catch (Exception) when (!listener.IsListening)
+                {
+                    return;
+                }
                 Dictionary<string, string> data;
                 using (var reader = new StreamReader(context.Request.InputStream))
                     data = System.Text.Json.JsonSerializer.Deserialize<Dictionary<string, string>>(reader.ReadToEnd());

@@ -103,10 +103,6 @@ public class ExpenseJobTests
         await using var host = await ServerAppHost.StartAsync();
         await host.SignInAsync();
         var main = ServerAppHost.Screen;
-        // As the user waits for the sign-in's sync to hand the list its follow-up work (the common translations).
-        var mobile = ZendaNo.DefaultContainer.Resolve<obsario.Mobile.Provider.MobileManager>();
-        for (int i = 0; i < 200 && mobile.GetParam("MustUpdateCommonTraductions") != "false"; i++)
-            await Task.Delay(50);
         // The scan help was seen once: it opens again only on the 10th failed scan.
         obsario.Mobile.Core.AppSettings.OcrFailureCount = 1;
         var share = new Intent(Application.Context, typeof(obsario.Mobile.Droid.Views.Main.MainView)).SetAction(Intent.ActionSend).SetType("image/png")

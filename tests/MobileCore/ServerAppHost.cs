@@ -85,6 +85,10 @@ public sealed class ServerAppHost : IAsyncDisposable
         login.Password = Password;
         await ((IMvxAsyncCommand)login.Connect).ExecuteAsync();
         await ScreenAsync<ReportListViewModel>();
+        // As the user waits for the sign-in's sync to hand the list its follow-up work (the common translations).
+        var mobile = ZendaNo.DefaultContainer.Resolve<obsario.Mobile.Provider.MobileManager>();
+        for (int i = 0; i < 200 && mobile.GetParam("MustUpdateCommonTraductions") != "false"; i++)
+            await Task.Delay(50);
         return (MainViewModel)Activity;
     }
 
