@@ -66,6 +66,20 @@ public class ValidatorTests
         };
     }
 
+    /// <summary>Add on the list, then the editor filled with a trip of that distance and saved.</summary>
+    static async Task<FavTripEditViewModel> saveNewTrip(MvxViewDispatcher dispatcher, FavTripListViewModel list, string distance)
+    {
+        list.Add.Execute(null);
+        await until(() => dispatcher.Current is FavTripEditViewModel { IsViewModelStarted: true });
+        var edit = (FavTripEditViewModel)dispatcher.Current;
+        edit.Name = "Office";
+        edit.Departure = "Home";
+        edit.Arrival = "Office";
+        edit.Distance = distance;
+        edit.Save.Execute(null);
+        return edit;
+    }
+
     static async Task until(Func<bool> done)
     {
         for (var i = 0; i < 200 && !done(); i++)
@@ -79,14 +93,7 @@ public class ValidatorTests
         using var host = new MobileCoreHost();
         var (dispatcher, list) = await openList(host);
 
-        list.Add.Execute(null);
-        await until(() => dispatcher.Current is FavTripEditViewModel { IsViewModelStarted: true });
-        var edit = (FavTripEditViewModel)dispatcher.Current;
-        edit.Name = "Office";
-        edit.Departure = "Home";
-        edit.Arrival = "Office";
-        edit.Distance = "12.5";
-        edit.Save.Execute(null);
+        await saveNewTrip(dispatcher, list, "12.5");
 
         await until(() => dispatcher.Current == list);
         var trip = Assert.Single(list.FavTrips);
@@ -99,14 +106,7 @@ public class ValidatorTests
         using var host = new MobileCoreHost();
         var (dispatcher, list) = await openList(host);
 
-        list.Add.Execute(null);
-        await until(() => dispatcher.Current is FavTripEditViewModel { IsViewModelStarted: true });
-        var edit = (FavTripEditViewModel)dispatcher.Current;
-        edit.Name = "Office";
-        edit.Departure = "Home";
-        edit.Arrival = "Office";
-        edit.Distance = "0";
-        edit.Save.Execute(null);
+        var edit = await saveNewTrip(dispatcher, list, "0");
 
         Assert.Same(edit, dispatcher.Current);
         Assert.IsType<PositiveRule>(Assert.Single(edit.DistanceErrors));
