@@ -444,7 +444,12 @@ namespace obsario.Mobile.Provider
 
             query = query.OrderBy(a => a.Lastname).ThenBy(a => a.Firstname);
 
-            return query.ToList().Select(ig => new InternalGuestModel()
+            return getInternalGuests(query.ToList()).ToList();
+        }
+
+        static IEnumerable<InternalGuestModel> getInternalGuests(IEnumerable<DbEntities.InternalGuest> guests)
+        {
+            return guests.Select(ig => new InternalGuestModel()
             {
                 AccountID = ig.AccountID,
                 CompanyID = ig.CompanyID,
@@ -457,7 +462,7 @@ namespace obsario.Mobile.Provider
                 Auto = ig.User_ID.HasValue,
                 User_ID = ig.User_ID,
                 UniqueID = ig.UniqueID
-            }).ToList();
+            });
         }
 
         public InternalGuestModel GetInternalGuest(int ID)
@@ -466,20 +471,7 @@ namespace obsario.Mobile.Provider
             if (ig == null)
                 return null;
 
-            return new InternalGuestModel()
-            {
-                AccountID = ig.AccountID,
-                CompanyID = ig.CompanyID,
-                Deleted = ig.Deleted,
-                Firstname = ig.Firstname,
-                Lastname = ig.Lastname,
-                Mail = ig.Mail,
-                Information = ig.Information,
-                ID = ig.ID,
-                Auto = ig.User_ID.HasValue,
-                User_ID = ig.User_ID,
-                UniqueID = ig.UniqueID
-            };
+            return getInternalGuests(new[] { ig }).Single();
         }
 
         public void SaveInternalGuest(InternalGuestModel value)
