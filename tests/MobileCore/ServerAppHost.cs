@@ -86,10 +86,16 @@ public sealed class ServerAppHost : IAsyncDisposable
         await ((IMvxAsyncCommand)login.Connect).ExecuteAsync();
         await ScreenAsync<ReportListViewModel>();
         // As the user waits for the sign-in's sync to hand the list its follow-up work (the common translations).
-        var mobile = ZendaNo.DefaultContainer.Resolve<obsario.Mobile.Provider.MobileManager>();
-        for (int i = 0; i < 200 && mobile.GetParam("MustUpdateCommonTraductions") != "false"; i++)
-            await Task.Delay(50);
+        await translationsUpdated();
         return (MainViewModel)Activity;
+    }
+
+    /// <summary>Once a user is signed in, until the sync's follow-up work has stored the common translations (10 s at most).</summary>
+    static async Task translationsUpdated()
+    {
+        var mobile = ZendaNo.DefaultContainer.Resolve<obsario.Mobile.Provider.MobileManager>();
+        for (int i = 0; i < 200 && CoreHelper.IsUserConnected() && mobile.GetParam("MustUpdateCommonTraductions") != "false"; i++)
+            await Task.Delay(50);
     }
 
     /// <summary>The preference of a settings screen with that title, in any of its groups.</summary>
@@ -107,6 +113,7 @@ public sealed class ServerAppHost : IAsyncDisposable
         // What the sign-in's sync hands to the screen on top (pending packages, common
         // translations) runs on after the test; it ends before the process is reset under it.
         await AsyncLocker.WaitUnlock();
+        await translationsUpdated();
         await Task.Delay(1000);
         await AsyncLocker.WaitUnlock();
         ActivityThread.Reset();

@@ -917,7 +917,27 @@ namespace obsario.Mobile.Core.WebServices
                 throw new WebServiceException(syncResult);
         }
 
+        /// <summary>
+        /// fetches the common translations when they are stale, one caller at a time: the follow-up of an auto sync
+        /// and a manual sync may overlap, and two writes of the translations on the one connection break its
+        /// transactions
+        /// </summary>
         public async Task UpdateCommonTraductions()
+        {
+            await commonTraductionsUpdate.WaitAsync();
+            try
+            {
+                await updateCommonTraductions();
+            }
+            finally
+            {
+                commonTraductionsUpdate.Release();
+            }
+        }
+
+        readonly SemaphoreSlim commonTraductionsUpdate = new SemaphoreSlim(1, 1);
+
+        private async Task updateCommonTraductions()
         {
             var mobileManager = DC.Resolve<MobileManager>();
             var mustUpdateCommonTraductions = mobileManager.GetParam("MustUpdateCommonTraductions");
