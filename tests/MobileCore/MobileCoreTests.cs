@@ -1,3 +1,4 @@
+using Acr.UserDialogs;
 using obsario.Manager;
 using obsario.Mobile.Core;
 using obsario.Mobile.Core.ViewModels.CardIssuing;
@@ -35,7 +36,8 @@ public class MobileCoreTests
 
     /// <summary>
     /// Anna's cards screen loads her card from the web app once her finger is on the sensor, active as the seed has it,
-    /// and reveals its PAN after her finger again; her transactions screen lists the seed's transactions of that card.
+    /// and reveals its PAN after her finger again, and its PIN in the resource text that shows it; her transactions
+    /// screen lists the seed's transactions of that card.
     /// </summary>
     [Fact]
     public async Task CardPanIsRevealedAfterTheUsersFinger()
@@ -57,6 +59,13 @@ public class MobileCoreTests
         await reveal;
 
         Assert.Equal("5555 4444 3333 1111", screen.CurrentCard.CardReveal.Pan);
+
+        var stale = UserDialogs.Host.OpenDialogs;
+        screen.DisplayPin.Execute(null);
+        await Screens.Until(() => CrossFingerprint.Pending != null);
+        CrossFingerprint.Pending.Touch();
+        await Screens.Until(() => UserDialogs.Host.OpenDialogs.Except(stale).Any(d => d.Kind == DialogKind.Alert));
+        Assert.Contains("1234", UserDialogs.Host.OpenDialogs.Except(stale).Single(d => d.Kind == DialogKind.Alert).Message);
 
         main.NavigateToMyCardTransactions.Execute(null);
         var transactions = (MyCardTransactionsViewModel)await ServerAppHost.ScreenAsync<MyCardTransactionsViewModel>();
