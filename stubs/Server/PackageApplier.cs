@@ -110,6 +110,43 @@ namespace obsario.Server
 					if (((FavTripModel)values[0]).ID == 0)
 						((FavTripModel)values[0]).UserID = userId;
 					break;
+				// Deleting an advance request marks the report's request deleted, as the app's AdvancePaymentProvider does; the report stays.
+				case "AdvancePaymentManager.DeleteAdvancePaymentRequest":
+					db.Execute("update AdvancePaymentRequests set Deleted = ? where ExpenseReportID = ? and Deleted is null", DateTime.Now, ((ReportIDModel)values[0]).ID);
+					return;
+				// A saved expense linked to a card transaction justifies it, as ExpenseManager.Save does through
+				// CardTransactionManager.JustifyTransactionAsync: the transaction the expense held before loses it.
+				case "ExpenseManager.Save":
+					var expense = (ExpenseModel)values[0];
+					write(db, expense, false, null, 0);
+					if (!expense.NeedToUpdateLinkToTransaction() || expense.IsChildSplitExpense)
+						return;
+					foreach (var linked in db.Query<CardTransaction>("select * from CardTransactions where ExpenseID = ? or UniqueID = ?", expense.ID, expense.LinkedCardTransactionUniqueId))
+					{
+						var transaction = DefaultMapper.Mapper.MapToCardTransactionModel(linked);
+						if (linked.UniqueID != expense.LinkedCardTransactionUniqueId)
+							transaction.SetNoExpense();
+						else if (expense.HasReceipts())
+							transaction.SetJustified(expense.ID);
+						else
+							transaction.SetNotJustified(expense.ID);
+						DefaultMapper.Mapper.MapToCardTransaction(transaction, linked);
+						db.Update(linked);
+					}
+					return;
+				// A client is an axis value with its address beside it (AxeValeurs_Client) and its name as the user's translation, as the app's AxeProvider.Save stores it.
+				case "AxeManager.SaveClient":
+					var client = (ClientModel)values[0];
+					var added = client.ID == 0;
+					write(db, client, false, null, 0);
+					var me = db.Find<UserSave>(userId);
+					if (added)
+						db.Execute("insert into AxeValeurs_Client(ID, Address, DistanceIsKm) values(?, ?, ?)", client.ID, client.Address, me.DistanceMeasureIsKm != false);
+					else
+						db.Execute("update AxeValeurs_Client set Address = ? where ID = ?", client.Address, client.ID);
+					if (db.Execute("update Traductions set Value = ? where TradCode = ? and LanguageCode = ?", client.Name, client.TradCode, me.Culture) == 0)
+						db.Insert(new Traduction { AccountID = store.User(userId).AccountID, LanguageCode = me.Culture, TradCode = client.TradCode, Value = client.Name });
+					return;
 			}
 
 			var deleting = call.MethodName.StartsWith("Delete", StringComparison.Ordinal);
@@ -152,9 +189,10 @@ namespace obsario.Server
 				parentKey.SetValue(value, Convert.ChangeType(parentId, Nullable.GetUnderlyingType(parentKey.PropertyType) ?? parentKey.PropertyType));
 
 			// A receipt and an axis value are the rows the app's ExpenseProvider.Save makes of them: the document a receipt carries;
-			// an axis value holding neither a value nor a free text is not kept.
+			// an axis value holding neither a value nor a free text is not kept. A client is the axis value row AxeProvider.Save makes of it.
 			var entity = value is ReceiptModel receipt ? new Receipt { ID = receipt.ID, ExpenseID = receipt.ExpenseID, Document_ID = receipt.Document?.ID ?? receipt.Document_ID, Size = receipt.Size }
 				: value is ExpensesAxesValeurModel axe ? (axe.AxeValeurID.HasValue || !string.IsNullOrEmpty(axe.Value) ? new ExpensesAxesValeur { ID = axe.ID, ExpenseID = axe.ExpenseID, AxeID = axe.AxeID, AxeValeurID = axe.AxeValeurID, Value = axe.Value } : null)
+				: value is ClientModel client ? DefaultMapper.Mapper.MapToAxeValeur((AxeValeurModel)client)
 				: mapperTo(type)?.Invoke(DefaultMapper.Mapper, new[] { value });
 			if (entity == null)
 				return;

@@ -158,6 +158,24 @@ public sealed class ServerSyncTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task Deleted_advance_request_leaves_its_report_on_the_server()
+    {
+        app.Register<IAdvancePaymentProvider>().ImplementedBy<AdvancePaymentProvider>().LifestyleSingleton();
+        var advances = app.Resolve<IAdvancePaymentProvider>();
+        var reportId = savedExpense().ExpenseReportID.Value;
+        var request = new AdvancePaymentRequestModel { AmountRequested = 150m, RequestDate = DateTime.Now, RequestUserID = 101, ExpenseReportID = reportId, DeviseID = 1 };
+        // As AdvancePaymentManager.RequestAdvancePayment and DeleteAdvancePaymentRequest log and store them.
+        logged("AdvancePaymentManager", "RequestAdvancePayment", new object[] { request, StatusCode.Draft }, () => advances.RequestAdvancePayment(request, StatusCode.Draft));
+        logged("AdvancePaymentManager", "DeleteAdvancePaymentRequest", new object[] { new ReportIDModel { ID = reportId } }, () => advances.DeleteAdvancePaymentRequest(reportId));
+
+        await syncAsync();
+
+        using var server = new SQLite.SQLiteConnection(Path.Combine(dataDir, "users", "OBSARIO_101.db"));
+        Assert.Null(server.Find<E.ExpenseReport>(reportId).Deleted);
+        Assert.NotNull(Assert.Single(server.Query<E.AdvancePaymentRequest>("select * from AdvancePaymentRequests where ExpenseReportID = ?", reportId)).Deleted);
+    }
+
+    [Fact]
     public async Task Refused_expense_comes_back_to_its_owner_in_a_new_draft_report()
     {
         var expense = savedExpense();
