@@ -25,8 +25,20 @@ namespace obsario.Server
 		{
 			var api = root.MapGroup("/app/api");
 
-			// ---- MFA: a code is "sent" (recorded as a mail) and exchanged for a token the card routes require.
-			api.MapPost("/security/mfa/mobile-request", (HttpContext http) => WebAppApi.withBody(http, store, (user, body) => sendCode(store, user, (string)body["DeviceUniqueId"])));
+			// ---- MFA: a code is "sent" (recorded as a mail); once the device has given it back, the request
+			// the app makes after the fingerprint gets the token the card routes require.
+			api.MapPost("/security/mfa/mobile-request", (HttpContext http) => WebAppApi.withBody(http, store, (user, body) =>
+			{
+				var uid = (string)body["DeviceUniqueId"];
+				if (uid == null || !store.Devices.TryGetValue(uid, out var device) || device.UserID != user.ID)
+					return Json.Result(new { IsSuccess = false, Error = "MFA_UNKNOWN_DEVICE" });
+				if (user.Mfa && !device.MfaVerified)
+					return Json.Result(new { IsSuccess = false, Error = "MFA_REQUIRED" });
+				var token = Guid.NewGuid().ToString("N");
+				var expires = DateTime.UtcNow.AddMinutes(15);
+				mfaTokens[token] = (user.ID, expires);
+				return Json.Result(new { IsSuccess = true, Token = token, ExpireOn = expires });
+			}));
 			api.MapPost("/security/mfa/verified-mobile-request", (HttpContext http) => WebAppApi.withBody(http, store, (user, body) => sendCode(store, user, (string)body["DeviceUniqueId"])));
 			api.MapPost("/security/mfa/verified-mobile-resend-request", (HttpContext http) => WebAppApi.withBody(http, store, (user, body) => sendCode(store, user, (string)body["DeviceUniqueId"])));
 			api.MapPost("/security/mfa/mobile-validate", (HttpContext http) => WebAppApi.withBody(http, store, (user, body) =>
@@ -35,11 +47,8 @@ namespace obsario.Server
 				if (uid == null || !store.Devices.TryGetValue(uid, out var device) || device.UserID != user.ID || device.MfaCode == null || device.MfaCode != (string)body["Code"])
 					return Json.Result(new { IsSuccess = false, Error = "MFA_INVALID_CODE" });
 				device.MfaCode = null;
-				device.Verified = true;
-				var token = Guid.NewGuid().ToString("N");
-				var expires = DateTime.UtcNow.AddMinutes(15);
-				mfaTokens[token] = (user.ID, expires);
-				return Json.Result(new { IsSuccess = true, Token = token, ExpireOn = expires });
+				device.MfaVerified = true;
+				return Json.Result(new { IsSuccess = true });
 			}));
 			api.MapGet("/security/mfa/is-mobile-verified/{deviceId}", (HttpContext http, string deviceId) => WebAppApi.signedIn(http, store, user =>
 			{

@@ -98,6 +98,10 @@ namespace obsario.Server
 					db.Execute("delete from UserParameters where UserID = ?", row.ID);
 					foreach (var parameter in user.UserParameters ?? new List<UserParameterModel>())
 						db.Insert(new UserParameter { Key = parameter.Key, Value = parameter.Value, UserID = row.ID });
+					// The saved rows go back to the user's devices: the app rewrites its cached user from them (SyncMobileProvider.RunScript).
+					var saved = new List<SqlLine> { Store.Line("delete from [Entities_User] where ID = ?", row.ID), Store.InsertLine(db, db.Get<User>(row.ID)), Store.Line("delete from [UserParameters] where UserID = ?", row.ID) };
+					saved.AddRange(db.Query<UserParameter>("select * from UserParameters where UserID = ?", row.ID).Select(p => Store.InsertLine(db, p)));
+					followUps.Add(() => store.Change(userId, saved));
 					return;
 				// A new document (a receipt's file): written by the app's own provider.
 				case "DocumentManager.Add":

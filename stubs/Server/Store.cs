@@ -64,6 +64,8 @@ namespace obsario.Server
 		/// <summary>Server packages this device has not yet said it applied, oldest first.</summary>
 		public List<SyncPackage> Pending { get; set; } = new List<SyncPackage>();
 		public string MfaCode { get; set; }
+		/// <summary>The device gave back a mailed code (mfa/mobile-validate): it may ask for MFA tokens.</summary>
+		public bool MfaVerified { get; set; }
 	}
 
 	public class Session
@@ -145,7 +147,7 @@ namespace obsario.Server
 			return signIn;
 		}
 
-		/// <summary>The account a seed row belongs to: its AccountID (an account's own ID), or for Entities_User/_Company the one of its Entities row; null for rows every account shares.</summary>
+		/// <summary>The account a seed row belongs to: its AccountID (an account's own ID), or for Entities_User/_Company the one of its Entities row, or for a company's row (its CompanyID) that company's; null for rows every account shares.</summary>
 		int? accountOf(string table, JObject row)
 		{
 			if (row["AccountID"] != null)
@@ -154,12 +156,15 @@ namespace obsario.Server
 				return (int)row["ID"];
 			if (table.StartsWith("Entities_", StringComparison.OrdinalIgnoreCase))
 				return (int?)rows("Entities").FirstOrDefault(e => (int)e["ID"] == (int)row["ID"])?["AccountID"];
+			if ((int?)row["CompanyID"] is int company)
+				return (int?)rows("Entities").FirstOrDefault(e => (int)e["ID"] == company)?["AccountID"];
 			return null;
 		}
 
 		/// <summary>
 		/// A new account (Auth/Register): the rows of the seed's template account (the one the
-		/// "Template" sign-in names) copied under a new account ID, a company and its first user.
+		/// "Template" sign-in names) and of its company copied under a new account ID and company ID,
+		/// the company and its first user.
 		/// Later databases of that user are made from them like any seed row.
 		/// </summary>
 		public ServerUser Register(string mail, string password, string culture, string companyName, int countryId, long deviseId, string accountType)
@@ -171,10 +176,13 @@ namespace obsario.Server
 			var userId = companyId + 1;
 			JArray table(string name) => Seed.Tables.TryGetValue(name, out var t) ? t : Seed.Tables[name] = new JArray();
 			foreach (var name in Seed.Tables.Keys.Where(k => !k.StartsWith("Entities", StringComparison.OrdinalIgnoreCase) && k != "Accounts").ToList())
-				foreach (var row in Seed.Tables[name].OfType<JObject>().Where(r => (int?)r["AccountID"] == template.AccountID).ToList())
+				foreach (var row in Seed.Tables[name].OfType<JObject>().Where(r => (int?)r["AccountID"] == template.AccountID || (int?)r["AccountID"] == null && (int?)r["CompanyID"] == template.CompanyID).ToList())
 				{
 					var copy = (JObject)row.DeepClone();
-					copy["AccountID"] = accountId;
+					if ((int?)copy["AccountID"] == template.AccountID)
+						copy["AccountID"] = accountId;
+					if ((int?)copy["CompanyID"] == template.CompanyID)
+						copy["CompanyID"] = companyId;
 					Seed.Tables[name].Add(copy);
 				}
 			var account = (JObject)rows("Accounts").First(a => (int)a["ID"] == template.AccountID).DeepClone();
@@ -205,6 +213,8 @@ namespace obsario.Server
 			templateUser["GalratixID"] = null;
 			templateUser["CreationDate"] = DateTime.Now;
 			table("Entities_User").Add(templateUser);
+			// The currency chosen is among the ones the user uses (the settings' currency list).
+			table("DevisesUseds").Add(new JObject { ["ID"] = (rows("DevisesUseds").Max(d => (int?)d["ID"]) ?? 0) + 1, ["UniqueID"] = Guid.NewGuid().ToString(), ["DeviseID"] = deviseId, ["UserID"] = userId });
 			var user = userOf(templateUser, rows("Entities").ToDictionary(r => (int)r["ID"]));
 			user.Password = password;
 			user.Mfa = user.Sso = user.Template = false;
@@ -244,7 +254,7 @@ namespace obsario.Server
 
 		/// <summary>
 		/// Opens the user's database, making it on first use: the app's schema, then every seed row of
-		/// the user's account (rows of tables without an AccountID column go to every account; a row
+		/// the user's account (rows of tables without an AccountID or CompanyID column go to every account; a row
 		/// with a _UserID only to that user's database).
 		/// </summary>
 		public SQLiteConnection Open(int userId)
@@ -298,6 +308,16 @@ namespace obsario.Server
 			var existing = new HashSet<string>(db.GetTableInfo(mapping.TableName).Select(c => c.Name), StringComparer.OrdinalIgnoreCase);
 			var columns = mapping.Columns.Where(c => existing.Contains(c.Name)).ToList();
 			db.Execute($"insert {(replace ? "or replace " : "")}into \"{mapping.TableName}\" ({string.Join(", ", columns.Select(c => "\"" + c.Name + "\""))}) values ({string.Join(", ", columns.Select(c => "?"))})",
+				columns.Select(c => c.GetValue(entity)).ToArray());
+		}
+
+		/// <summary>The entity as the line a device's sync runs to add it ("insert into [table]"), with the columns the table has.</summary>
+		public static SqlLine InsertLine(SQLiteConnection db, object entity)
+		{
+			var mapping = db.GetMapping(entity.GetType());
+			var existing = new HashSet<string>(db.GetTableInfo(mapping.TableName).Select(c => c.Name), StringComparer.OrdinalIgnoreCase);
+			var columns = mapping.Columns.Where(c => existing.Contains(c.Name)).ToList();
+			return Line($"insert into [{mapping.TableName}] ({string.Join(", ", columns.Select(c => "\"" + c.Name + "\""))}) values ({string.Join(", ", columns.Select(c => "?"))})",
 				columns.Select(c => c.GetValue(entity)).ToArray());
 		}
 

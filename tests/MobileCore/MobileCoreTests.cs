@@ -1,5 +1,6 @@
 using obsario.Manager;
 using obsario.Mobile.Core;
+using obsario.Mobile.Core.ViewModels.Authentication;
 using obsario.Mobile.Core.ViewModels.CardIssuing;
 using obsario.Mobile.Core.ViewModels.InternalMail;
 using obsario.Mobile.Core.ViewModels.Main;
@@ -62,6 +63,28 @@ public class MobileCoreTests
         var transactions = (MyCardTransactionsViewModel)await ServerAppHost.ScreenAsync<MyCardTransactionsViewModel>();
         await Screens.Until(() => transactions.MyTransactions?.Count > 0);
         Assert.Equal(new[] { "TAXI LYON", "BRASSERIE DU PORT" }, transactions.MyTransactions.Select(t => t.TransactionMerchantInfo));
+    }
+
+    /// <summary>
+    /// Bruno is under MFA: his cards screen first asks for the code mailed to him, then for his finger, and then loads his ordered card.
+    /// </summary>
+    [Fact]
+    public async Task UserUnderMfaReachesHisCardsWithTheMailedCodeAndHisFinger()
+    {
+        await using var host = await ServerAppHost.StartAsync();
+        var main = await host.SignInAsync("bruno@northwind.test", "bruno-pass");
+
+        main.NavigateToMyCards.Execute(null);
+        var mfa = (MfaAuthenticationViewModel)await ServerAppHost.ScreenAsync<MfaAuthenticationViewModel>();
+        await Screens.Until(() => mfa.ShowActionButtons);
+        mfa.VerificationCode = File.ReadLines(host.MailLog).Last(l => l.Contains("MfaCode")).Split(' ').Last();
+        mfa.Validate.Execute(null);
+        var screen = (MyCardsViewModel)await ServerAppHost.ScreenAsync<MyCardsViewModel>();
+        await Screens.Until(() => CrossFingerprint.Pending != null);
+        CrossFingerprint.Pending.Touch();
+        await Screens.Until(() => screen.MyCards.Count == 1 && !screen.Loading);
+
+        Assert.Equal(("PI-0002", "Ordered"), (screen.CurrentCard.ExternalId, screen.CurrentCard.Status));
     }
 
     /// <summary>

@@ -76,13 +76,13 @@ public sealed class ServerAppHost : IAsyncDisposable
     }
 
     /// <summary>Welcome, then the Login screen's e-mail and password steps, as the user signs in; the main screen once it shows its first page (the report list).</summary>
-    public async Task<MainViewModel> SignInAsync()
+    public async Task<MainViewModel> SignInAsync(string mail = Mail, string password = Password)
     {
         ((WelcomeViewModel)await ScreenAsync<WelcomeViewModel>()).NavigateToLogin.Execute(null);
         var login = (LoginViewModel)await ScreenAsync<LoginViewModel>();
-        login.Login = Mail;
+        login.Login = mail;
         await ((IMvxAsyncCommand)login.Continue).ExecuteAsync();
-        login.Password = Password;
+        login.Password = password;
         await ((IMvxAsyncCommand)login.Connect).ExecuteAsync();
         await ScreenAsync<ReportListViewModel>();
         // As the user waits for the sign-in's sync to hand the list its follow-up work (the common translations).
@@ -107,6 +107,9 @@ public sealed class ServerAppHost : IAsyncDisposable
 
     /// <summary>The backend's copy of a user's database.</summary>
     public string ServerDatabase(int userId) => Path.Combine(data, "server", "users", $"OBSARIO_{userId}.db");
+
+    /// <summary>The mails the backend sent (an MFA code...), one a line.</summary>
+    public string MailLog => Path.Combine(data, "server", "mails.log");
 
     public async ValueTask DisposeAsync()
     {
