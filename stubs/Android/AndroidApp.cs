@@ -1,7 +1,7 @@
 // Stands in for Android.App of Mono.Android. ActivityThread plays the part Android plays for an app: it creates the
 // activity an intent names and runs its lifecycle (OnCreate, OnStart, OnResume; Finish runs OnPause, OnStop, OnDestroy
-// and resumes the one below). Intents naming no activity of the app (share, view, settings) are kept in
-// ActivityThread.ExternalIntents, as another app would receive them.
+// after the work in hand on the main thread and resumes the one below). Intents naming no activity of the app (share,
+// view, settings) are kept in ActivityThread.ExternalIntents, as another app would receive them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -73,7 +73,7 @@ namespace Android.App
         }
         public void RunOnUiThread(Action action) => action();
         public virtual void Finish() => ActivityThread.Finish(this);
-        public virtual void Recreate() { OnPause(); OnStop(); OnDestroy(); OnCreate(null); OnStart(); OnResume(); }
+        public virtual void Recreate() { OnPause(); OnStop(); OnDestroy(); OnCreate(null); OnStart(); PerformResume(); }
         public bool MoveTaskToBack(bool nonRoot) { OnPause(); OnStop(); return true; }
         public void SetResult(Result resultCode) { ResultCode = resultCode; }
         public void SetResult(Result resultCode, Intent data) { ResultCode = resultCode; ResultData = data; }
@@ -84,6 +84,7 @@ namespace Android.App
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
         protected virtual void OnResume() { }
+        protected virtual void OnPostResume() { }
         protected virtual void OnPause() { }
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
@@ -98,7 +99,7 @@ namespace Android.App
 
         internal void PerformCreate(Bundle state) => OnCreate(state);
         internal void PerformStart() => OnStart();
-        internal void PerformResume() => OnResume();
+        internal void PerformResume() { OnResume(); OnPostResume(); }
         internal void PerformPause() => OnPause();
         internal void PerformStop() => OnStop();
         internal void PerformDestroy() => OnDestroy();
@@ -187,10 +188,19 @@ namespace Android.App
 
         public static void Finish(Activity activity)
         {
+            activity.IsFinishing = true;
+            // as Android does, the activity goes after the work in hand on the main thread: a screen shown in that work
+            // still finds it on top
+            var main = System.Threading.SynchronizationContext.Current;
+            if (main != null) main.Post(_ => Finished(activity), null);
+            else Finished(activity);
+        }
+
+        static void Finished(Activity activity)
+        {
             bool wasTop = Current == activity;
             bool inStack;
             lock (stack) inStack = stack.Contains(activity);
-            activity.IsFinishing = true;
             if (!inStack) return;
             Destroy(activity);
             var below = Current;

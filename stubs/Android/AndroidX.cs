@@ -1,6 +1,7 @@
 // Stands in for the AndroidX libraries (AppCompat, Fragment, RecyclerView, ViewPager/ViewPager2, Core, CardView,
 // ConstraintLayout, CoordinatorLayout, DrawerLayout, SwipeRefreshLayout): plain views and a fragment manager that runs
-// each fragment's lifecycle (OnCreate, OnCreateView, OnViewCreated, OnActivityCreated, OnStart, OnResume) on commit.
+// each fragment's lifecycle on commit (OnCreate, OnCreateView, OnViewCreated, OnActivityCreated, then OnStart and
+// OnResume as far as its activity has gone); the activity's start, resume, pause and stop reach its fragments.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,7 +20,11 @@ namespace AndroidX.Fragment.App
     {
         FragmentManager fragments;
         public FragmentManager SupportFragmentManager => fragments ??= new FragmentManager(this, null);
-        protected override void OnStart() { base.OnStart(); }
+        // as Android does, the activity's start, resume (once its own has run), pause and stop reach its fragments
+        protected override void OnStart() { base.OnStart(); SupportFragmentManager.MoveTo(1); }
+        protected override void OnPostResume() { base.OnPostResume(); SupportFragmentManager.MoveTo(2); }
+        protected override void OnPause() { SupportFragmentManager.MoveTo(1); base.OnPause(); }
+        protected override void OnStop() { SupportFragmentManager.MoveTo(0); base.OnStop(); }
         // the activity's fragments are destroyed with it
         protected override void OnDestroy()
         {
@@ -46,6 +51,8 @@ namespace AndroidX.Fragment.App
         public int Id { get; internal set; }
         public bool IsAdded => Activity != null && !IsRemoved;
         internal bool IsRemoved;
+        // 0 stopped, 1 started, 2 resumed
+        internal int State;
         public bool IsHidden { get; internal set; }
         public bool IsVisible => IsAdded && !IsHidden && View != null;
         public bool HasOptionsMenu { get; private set; }
@@ -91,6 +98,8 @@ namespace AndroidX.Fragment.App
         readonly Fragment parent;
         readonly List<Fragment> added = new List<Fragment>();
         readonly Stack<List<Action>> backStack = new Stack<List<Action>>();
+        // the state of the activity it belongs to: a fragment committed is brought up to it
+        int state;
         internal FragmentManager(FragmentActivity activity, Fragment parent) { this.activity = activity; this.parent = parent; }
         public IList<Fragment> Fragments => added.ToList();
         public int BackStackEntryCount => backStack.Count;
@@ -125,16 +134,33 @@ namespace AndroidX.Fragment.App
                 fragment.OnViewCreated(view, null);
             }
             fragment.OnActivityCreated(null);
-            fragment.OnStart();
-            fragment.OnResume();
+            Move(fragment, parent?.State ?? state);
+        }
+
+        /// <summary>The fragments (and theirs) started, resumed, paused or stopped to the state given, each step once.</summary>
+        internal void MoveTo(int state)
+        {
+            this.state = state;
+            foreach (var fragment in Fragments) Move(fragment, state);
+        }
+
+        static void Move(Fragment fragment, int state)
+        {
+            if (state < fragment.State) fragment.ChildFragmentManager.MoveTo(state);
+            if (fragment.State < 1 && state >= 1) fragment.OnStart();
+            if (fragment.State < 2 && state == 2) fragment.OnResume();
+            if (fragment.State == 2 && state < 2) fragment.OnPause();
+            if (fragment.State > 0 && state == 0) fragment.OnStop();
+            var before = fragment.State;
+            fragment.State = state;
+            if (state > before) fragment.ChildFragmentManager.MoveTo(state);
         }
 
         internal void RemoveFragment(Fragment fragment)
         {
             if (!added.Remove(fragment)) return;
             foreach (var child in fragment.ChildFragmentManager.Fragments) fragment.ChildFragmentManager.RemoveFragment(child);
-            fragment.OnPause();
-            fragment.OnStop();
+            Move(fragment, 0);
             if (fragment.View != null) (fragment.View.Parent as ViewGroup)?.RemoveView(fragment.View);
             fragment.OnDestroyView();
             fragment.View = null;

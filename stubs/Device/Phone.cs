@@ -1,7 +1,8 @@
 // Stands in for the phone's launcher and the phone's side of Android: it points the app at the backend (a
-// "local" environment beside the app's own ones), starts the launcher activity (SplashScreen) as a tap on the
-// app's icon does, so Setup, App and AppStart run; the back button goes to the activity on top, and a file
-// answers an intent waiting for another app (the gallery, a document chooser) or is what the open camera sees.
+// "local" environment beside the app's own ones, which point there too), starts the launcher activity
+// (SplashScreen) as a tap on the app's icon does, so Setup, App and AppStart run; the back button goes to the
+// activity on top, and a file answers an intent waiting for another app (the gallery, a document chooser) or is
+// what the open camera sees.
 // An activity of the app without a view model (the camera, the cropper) shows its buttons, and a tap presses one.
 // Another app shares files with the app, and the notifications the app posts are shown and tapped.
 using System;
@@ -25,19 +26,23 @@ namespace Device
 
         /// <summary>
         /// Adds the environment "local" at the backend: a sign-in as login.obsariolocal picks it, and the app's server
-        /// setting is set to it when it names none of the app's environments.
+        /// setting is set to it when it names none of the app's environments. On this machine the backend is the only
+        /// server: the app's other environments (production, which a sign-out returns to) are pointed at it too.
         /// </summary>
         public static void PointAt(string baseUrl)
         {
-            CoreHelper.EnvironmentsUrls[LocalEnvironment] = new EnvironmentSettings
+            CoreHelper.EnvironmentsUrls[LocalEnvironment] = new EnvironmentSettings();
+            foreach (var environment in CoreHelper.EnvironmentsUrls.Values)
             {
-                FrontUrl = baseUrl,
-                AppUrl = baseUrl + "app/",
-                ServicesUrl = baseUrl + "services/",
-                C2paCheckUrl = baseUrl + "c2pa/",
-                GalratixAuthUrl = baseUrl + "auth/",
-                VisionUrl = baseUrl + "services/vision",
-            };
+                environment.FrontUrl = baseUrl;
+                environment.AppUrl = baseUrl + "app/";
+                environment.ServicesUrl = baseUrl + "services/";
+                environment.C2paCheckUrl = baseUrl + "c2pa/";
+                environment.GalratixAuthUrl = baseUrl + "auth/";
+                environment.VisionUrl = baseUrl + "services/vision";
+            }
+            // the map screen's picture: the backend serves it on this machine
+            GoogleApi.Entities.Maps.StaticMaps.Request.StaticMapsRequest.BaseUrl = baseUrl + "maps/api/staticmap";
             if (!CoreHelper.EnvironmentsUrls.ContainsKey(AppSettings.ServerUrl ?? ""))
                 AppSettings.ServerUrl = LocalEnvironment;
 

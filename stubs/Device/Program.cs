@@ -85,8 +85,8 @@ namespace Device
 
         /// <summary>
         /// Waits, as a user watching the screen would, until the touch's work is done or waits on the user (a dialog,
-        /// a picker), the app's short delays have run, the main thread is quiet and no progress dialog shows; then says
-        /// how the touch ended.
+        /// a picker), the app's short delays and a receipt's scan have run, the main thread is quiet and no progress
+        /// dialog shows; then says how the touch ended.
         /// </summary>
         static void Settle(Task work, int interactionsBefore, Func<bool> ready)
         {
@@ -95,8 +95,9 @@ namespace Device
             while (DateTime.UtcNow < deadline)
             {
                 Phone.HandOn();
-                // a pending short delay (a search's pause, a screen opened a moment later) is waited for, then the quiet after it
-                if (Delays.Pending())
+                // a pending short delay (a search's pause, a screen opened a moment later) or a receipt's running scan is
+                // waited for, then the quiet after it
+                if (Delays.Pending() || obsario.Mobile.Core.Helpers.CoreHelper.CurrentOcrTask?.IsCompleted == false)
                     lastDelay = DateTime.UtcNow;
                 var waiting = !work.IsCompleted && Volatile.Read(ref interactions) == interactionsBefore;
                 // a question to the user (a dialog, a picker) ends the wait even with a spinner behind it

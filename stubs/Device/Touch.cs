@@ -262,7 +262,7 @@ namespace Device
 
         /// <summary>
         /// A tap on a row: the screen's command taking the row (as a list's ItemClick binding runs it), else the row's
-        /// own command, else the screen's Selected... property.
+        /// own command, else the screen's Selected... property of that list.
         /// </summary>
         static async Task Pick(string text)
         {
@@ -322,7 +322,10 @@ namespace Device
                 await Execute(own[0].Name, AsCommand(own[0].GetValue(item)), null);
                 return;
             }
-            var selected = Screen.Properties(screen).FirstOrDefault(p => p.Name.Contains("Selected") && p.SetMethod?.IsPublic == true && p.PropertyType.IsInstanceOfType(item));
+            // the selection that list belongs to: of the Selected... properties taking the row, the one named most like the list (Currencies, SelectedCurrency)
+            var list = Regex.Replace(listName, @"(\[\d+\])+$", "").Split('.').Last();
+            int like(PropertyInfo p) => p.Name.Substring(p.Name.IndexOf("Selected") + 8).Zip(list).TakeWhile(c => char.ToLowerInvariant(c.First) == char.ToLowerInvariant(c.Second)).Count();
+            var selected = Screen.Properties(screen).Where(p => p.Name.Contains("Selected") && p.SetMethod?.IsPublic == true && p.PropertyType.IsInstanceOfType(item)).OrderByDescending(like).FirstOrDefault();
             if (selected == null)
                 throw new TouchException($"nothing on {screen.GetType().Name} takes a {item.GetType().Name}; name the command: pick {listName} {index} <Command>");
             selected.SetValue(screen, item);

@@ -66,6 +66,7 @@ namespace obsario.Server
 			OidcProvider.Map(app, store);
 			AccountService.Map(app, store);
 			VisionService.Map(app, store);
+			MapsApi.Map(app);
 
 			return app;
 		}

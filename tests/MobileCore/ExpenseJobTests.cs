@@ -47,7 +47,7 @@ public class ExpenseJobTests
 
     /// <summary>
     /// A mileage expense's trip: the user picks Paris then Lyon from the places suggested as they type; the map
-    /// screen's view routes them and Save hands the route's distance back to the expense.
+    /// screen's view routes them and Save hands the route's distance and its map receipt back to the expense.
     /// </summary>
     [Fact]
     public async Task MileageExpenseTakesTheDistanceOfTheRouteBetweenTwoPlaces()
@@ -69,6 +69,7 @@ public class ExpenseJobTests
         map.Save.Execute(null);
         await ServerAppHost.ScreenAsync<ExpenseEditViewModel>(map);
         Assert.Equal("391.5", expense.MileageDistance);
+        await Screens.Until(() => expense.Receipt != null);
     }
 
     /// <summary>Signs in, makes a new report and opens a new expense of the category <paramref name="pick"/> chooses.</summary>

@@ -19,7 +19,8 @@ namespace obsario.Tests.MobileCore;
 
 /// <summary>
 /// The Android app as the launcher starts it (Setup, App, AppStart; its data in a fresh folder),
-/// pointed through a "local" environment at the backend stand-in running in-process on 127.0.0.1.
+/// pointed through a "local" environment (and the static map picture's address) at the backend stand-in running
+/// in-process on 127.0.0.1.
 /// </summary>
 public sealed class ServerAppHost : IAsyncDisposable
 {
@@ -55,6 +56,7 @@ public sealed class ServerAppHost : IAsyncDisposable
             VisionUrl = host.BaseUrl + "vision/",
         };
         AppSettings.ServerUrl = "local";
+        GoogleApi.Entities.Maps.StaticMaps.Request.StaticMapsRequest.BaseUrl = host.BaseUrl + "maps/api/staticmap";
 
         var splash = (SplashScreen)ActivityThread.LaunchMain(typeof(Setup).Assembly);
         await splash.AppStartTask;

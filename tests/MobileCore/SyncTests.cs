@@ -52,9 +52,9 @@ public class SyncTests
     }
 
     /// <summary>
-    /// Anna's report waits for David: his approval on the server pushes an AutoSync to the token her sign-in gave (through
-    /// the Firebase stand-in to the app's messaging service), and the sync it starts shows the report approved in her
-    /// list with no touch.
+    /// Anna's report waits for David; she opens it in the report editor and goes back to her list. His approval on the
+    /// server pushes an AutoSync to the token her sign-in gave (through the Firebase stand-in to the app's messaging
+    /// service), and the sync it starts shows the report approved in her list with no touch.
     /// </summary>
     [Fact]
     public async Task AnAutoSyncPushShowsTheManagersApprovalWithNoTouch()
@@ -71,6 +71,10 @@ public class SyncTests
                 db.Insert(new E.ExpenseReportValidationStep { ID = 1, ExpenseReportID = 1, UniqueID = step, CreationDate = DateTime.Now, CreationUserID = 101, IsActualStatus = true, HaveToBeValidatedUserID = 104,
                     StatusID = db.ExecuteScalar<int>("select ID from Status where Code = ?", (int)obsario.Model.StatusCode.Waiting) });
             }
+        list.NewExpense.Execute(1L);
+        await Screens.Until(() => ServerAppHost.Activity is obsario.Mobile.Core.ViewModels.Report.ReportEditViewModel editor && editor.IsViewModelStarted);
+        Android.App.ActivityThread.Current.PerformBackPressed();
+        await Screens.Until(() => obsario.Mobile.Core.ViewModels.BaseViewModel.CurrentViewModel == list);
 
         // David approves it in the web app.
         using (var http = new HttpClient())
