@@ -244,7 +244,7 @@ namespace obsario.Server
 		public static void Submit(Store store, int userId, int reportId)
 		{
 			var user = store.User(userId);
-			var code = user.ManagerID != null ? StatusCode.Waiting : StatusCode.Approved;
+			var code = user.ManagerID != null ? StatusCode.WaitingApproval : StatusCode.Approved;
 			store.Change(userId, StatusLines(store, userId, reportId, code, userId, user.ManagerID, null));
 		}
 

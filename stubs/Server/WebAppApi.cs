@@ -52,7 +52,7 @@ namespace obsario.Server
 					// Reports of the account waiting for the signed-in manager.
 					foreach (var owner in store.AccountUsers(user.AccountID))
 						using (var db = store.Open(owner.ID))
-							reports.AddRange(reportList(db, owner.ID).Where(r => (int?)r["NextValidatorID"] == user.ID && (StatusCode)(int)r["StatusCode"] == StatusCode.Waiting));
+							reports.AddRange(reportList(db, owner.ID).Where(r => (int?)r["NextValidatorID"] == user.ID && (StatusCode)(int)r["StatusCode"] == StatusCode.WaitingApproval));
 				}
 				else
 				{
@@ -96,7 +96,7 @@ namespace obsario.Server
 					return Json.Failure("This manager cannot receive the report");
 				return decide(store, user, (int)body["reportId"], (db, owner) =>
 				{
-					var lines = Workflow.StatusLines(store, owner.ID, (int)body["reportId"], StatusCode.Waiting, user.ID, manager.ID, null);
+					var lines = Workflow.StatusLines(store, owner.ID, (int)body["reportId"], StatusCode.WaitingApproval, user.ID, manager.ID, null);
 					lines.Add(Store.Line("update [ExpenseReportValidationSteps] set CommentTransfer = ?, TransferUserID = ? where ExpenseReportID = ? and IsActualStatus = 1", (string)body["comment"], manager.ID, (int)body["reportId"]));
 					return lines;
 				});
@@ -417,7 +417,7 @@ namespace obsario.Server
 					if (db.Find<ExpenseReport>(reportId) == null)
 						continue;
 					var (code, step) = Workflow.Current(db, reportId);
-					if (step?.HaveToBeValidatedUserID != manager.ID || code != StatusCode.Waiting)
+					if (step?.HaveToBeValidatedUserID != manager.ID || code != StatusCode.WaitingApproval)
 						continue;
 					var change = lines(db, owner);
 					db.Dispose();

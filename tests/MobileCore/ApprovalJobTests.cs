@@ -19,7 +19,7 @@ public class ApprovalJobTests
         {
             owner.Insert(new E.ExpenseReport { ID = 1, Name = "Trip to Lyon", UniqueID = Guid.NewGuid().ToString(), CreationDate = DateTime.Now, CreationUserID = 101, AffectedUserID = 101, ExpenseReportTypeID = 1, CompanyID = 10 });
             owner.Insert(new E.ExpenseReportValidationStep { ID = 1, ExpenseReportID = 1, UniqueID = Guid.NewGuid().ToString(), CreationDate = DateTime.Now, CreationUserID = 101, IsActualStatus = true, HaveToBeValidatedUserID = 104,
-                StatusID = owner.ExecuteScalar<int>("select ID from Status where Code = ?", (int)StatusCode.Waiting) });
+                StatusID = owner.ExecuteScalar<int>("select ID from Status where Code = ?", (int)StatusCode.WaitingApproval) });
             owner.Insert(new E.Expense { ID = 1, ExpenseReportID = 1, ExpenseReportTypeID = 1, UniqueID = Guid.NewGuid().ToString(), AffectedUserID = 101, ExpenseCategoryID = 2, ExpenseDate = DateTime.Today, AmountTTC = 32m, DeviseID = 1, Description = "Taxi to the station" });
         }
 

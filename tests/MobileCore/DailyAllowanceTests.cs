@@ -1,5 +1,7 @@
+using Acr.UserDialogs;
 using obsario.Manager;
 using obsario.Mobile.Core.ViewModels.Expense;
+using obsario.Mobile.Core.ViewModels.Report;
 using obsario.Model;
 using obsario.Tests.Managers;
 using Xunit;
@@ -25,7 +27,7 @@ public class DailyAllowanceTests
             db.Insert(new E.ExpensePerDiemStep { ID = order + 1, UniqueID = Guid.NewGuid().ToString(), StepOrder = order, Date = DateTime.Today.AddDays(order - 3), PlaceLabel = place, PlaceID = place, ExpensePerDiemID = 1, AddressComponent = "[]", Latitude = 48.85m, Longitude = 2.35m });
         for (int i = 1; i <= 2; i++)
         {
-            db.Insert(new E.Expense { ID = i, ExpenseReportID = report.ID, ExpenseReportTypeID = ManagerDb.ReportTypeID, UniqueID = Guid.NewGuid().ToString(), AffectedUserID = ManagerDb.UserID, ExpenseCategoryID = 1, ExpenseDate = DateTime.Today.AddDays(i - 4), AmountTTC = 20m, DeviseID = ManagerDb.Euro, ImputCompanyDeviseID = ManagerDb.Euro, UserDeviseID = ManagerDb.Euro });
+            db.Insert(new E.Expense { ID = i, ExpenseReportID = report.ID, ExpenseReportTypeID = ManagerDb.ReportTypeID, UniqueID = Guid.NewGuid().ToString(), AffectedUserID = ManagerDb.UserID, ExpenseCategoryID = 1, ExpenseDate = DateTime.Today.AddDays(i - 4), AmountTTC = 20m, DeviseID = ManagerDb.Euro, ImputCompanyDeviseID = ManagerDb.Euro, UserDeviseID = ManagerDb.Euro, UserDeviseConvRate = 1, Reference = "E" + i });
             db.Insert(new E.ExpensePerDiemExpense { ID = i, UniqueID = Guid.NewGuid().ToString(), ExpensePerDiemStepID = i, ExpenseID = i });
         }
         return (report.ID, new[] { 1, 2 }, new long[] { 1, 2 });
@@ -44,6 +46,30 @@ public class DailyAllowanceTests
 
         Assert.Equal("Lyon trip", edit.TripName);
         Assert.Equal(new[] { "Paris", "Lyon", "Paris" }, edit.Steps.Select(s => s.PlaceLabel));
+    }
+
+    /// <summary>
+    /// Deleting the per diem from its report's screen (an expense's actions, DELETE, confirmed) takes all its
+    /// expenses out of the report's total, leaving the other expense's.
+    /// </summary>
+    [Fact]
+    public async Task DeletedPerDiemLeavesTheReportTotalOfTheOtherExpenses()
+    {
+        using var host = Screens.Open();
+        var (reportID, _, _) = seedPerDiem(host.Db);
+        host.Db.Db.Insert(new E.Expense { ID = 3, ExpenseReportID = reportID, ExpenseReportTypeID = ManagerDb.ReportTypeID, UniqueID = Guid.NewGuid().ToString(), AffectedUserID = ManagerDb.UserID, ExpenseCategoryID = 1, ExpenseDate = DateTime.Today, AmountTTC = 20.20m, DeviseID = ManagerDb.Euro, ImputCompanyDeviseID = ManagerDb.Euro, UserDeviseID = ManagerDb.Euro, UserDeviseConvRate = 1, Reference = "E3" });
+        host.Db.Db.Execute("update ExpenseReportTypes set CanDeleteExpense = 1");
+
+        await Screens.Navigation.Navigate<ReportEditViewModel, ReportEditViewModel.NavigationParameter>(new ReportEditViewModel.NavigationParameter { ID = reportID, ReportTypeID = ManagerDb.ReportTypeID });
+        var report = await Screens.Started<ReportEditViewModel>();
+        await Screens.Until(() => report.Expenses.Count == 3);
+        var total = report.ReportAmount;
+        await ((MvvmCross.Commands.IMvxAsyncCommand)report.Expenses.First(e => e.ExpenseBase.ExpensePerDiemExpenseID != null).Actions).ExecuteAsync();
+        UserDialogs.Host.OpenDialogs.Last(d => d.Kind == DialogKind.ActionSheet).Press("DELETE");
+        UserDialogs.Host.OpenDialogs.Last(d => d.Kind == DialogKind.Confirm).Press("DELETE");
+
+        Assert.Equal(("60.20 €", "20.20 €"), (total, report.ReportAmount));
+        Assert.Single(report.Expenses);
     }
 
     [Fact]

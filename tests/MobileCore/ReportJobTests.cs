@@ -44,6 +44,31 @@ public class ReportJobTests
         Assert.Equal(StatusCode.Draft, status(host, report.ID));
     }
 
+    /// <summary>
+    /// A new report is a draft its owner edits: the advance actions offer assigning a manual advance, the
+    /// assignment screen's switch for Anna's advance is enabled, and Validate gives the report its amount.
+    /// </summary>
+    [Fact]
+    public async Task ManualAdvanceIsAssignedToTheReportBeingEdited()
+    {
+        await using var host = await ServerAppHost.StartAsync();
+        await host.SignInAsync();
+        var list = (ReportListViewModel)ServerAppHost.Screen;
+        list.NewReport.Execute(null);
+        var report = (ReportEditViewModel)await ServerAppHost.ScreenAsync<ReportEditViewModel>(list);
+
+        report.OpenAdvancePaymentActions.Execute(null);
+        await Screens.Until(() => UserDialogs.Host.OpenDialogs.Any(d => d.Buttons.Contains("ADVANCE_PAYMENT_ACTIONS_MANUAL_ASSIGN_NEW")));
+        UserDialogs.Host.OpenDialogs.Last(d => d.Buttons.Contains("ADVANCE_PAYMENT_ACTIONS_MANUAL_ASSIGN_NEW")).Press("ADVANCE_PAYMENT_ACTIONS_MANUAL_ASSIGN_NEW");
+        var assignment = (ReportAdvancePaymentAffectationViewModel)await ServerAppHost.ScreenAsync<ReportAdvancePaymentAffectationViewModel>(report);
+        var advance = Assert.Single(assignment.AdvancePaymentAffectations);
+        Assert.True(advance.CanAffect);
+        advance.IsAffected = true;
+        assignment.Validate.Execute(null);
+
+        await Screens.Until(() => report.ReportAdvanceAmount == 200m);
+    }
+
     static void confirm() => UserDialogs.Host.OpenDialogs.Last(d => d.Kind == DialogKind.Confirm).Press(0);
 
     static StatusCode status(MobileCoreHost host, long reportID) =>

@@ -69,7 +69,7 @@ public class SyncTests
             {
                 db.Insert(new E.ExpenseReport { ID = 1, Name = "Trip to Lyon", UniqueID = report, CreationDate = DateTime.Now, CreationUserID = 101, AffectedUserID = 101, ExpenseReportTypeID = 1, CompanyID = 10 });
                 db.Insert(new E.ExpenseReportValidationStep { ID = 1, ExpenseReportID = 1, UniqueID = step, CreationDate = DateTime.Now, CreationUserID = 101, IsActualStatus = true, HaveToBeValidatedUserID = 104,
-                    StatusID = db.ExecuteScalar<int>("select ID from Status where Code = ?", (int)obsario.Model.StatusCode.Waiting) });
+                    StatusID = db.ExecuteScalar<int>("select ID from Status where Code = ?", (int)obsario.Model.StatusCode.WaitingApproval) });
             }
 
         // David approves it in the web app.
@@ -84,8 +84,8 @@ public class SyncTests
             (await http.SendAsync(approve)).EnsureSuccessStatusCode();
         }
 
-        for (var i = 0; i < 200 && !(list.Reports.Count == 1 && list.Reports[0].StatusCode > obsario.Model.StatusCode.Waiting); i++)
+        for (var i = 0; i < 200 && !(list.Reports.Count == 1 && list.Reports[0].StatusCode > obsario.Model.StatusCode.WaitingApproval); i++)
             await Task.Delay(50);
-        Assert.True(Assert.Single(list.Reports).StatusCode > obsario.Model.StatusCode.Waiting);
+        Assert.True(Assert.Single(list.Reports).StatusCode > obsario.Model.StatusCode.WaitingApproval);
     }
 }

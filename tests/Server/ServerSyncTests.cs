@@ -134,7 +134,7 @@ public sealed class ServerSyncTests : IAsyncLifetime
         logged("ReportManager", "Submit", new object[] { new ReportIDModel { ID = report.ID } }, () => reports.ChangeActualStatus(report.ID, 3));
 
         await syncAsync();
-        Assert.Equal(((int)StatusCode.Waiting, 104), currentStep(report.ID));
+        Assert.Equal(((int)StatusCode.WaitingApproval, 104), currentStep(report.ID));
 
         var cookie = await signInToWebAppAsync("david@northwind.test", "david-pass");
         var waiting = JArray.Parse(await send(HttpMethod.Get, "/app/api/expensereport/list?Validation=true", cookie, null));

@@ -119,13 +119,21 @@ namespace obsario.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// Shows the value with that ID (0 clears the selection) without running the children.
+        /// Shows the value with that ID (0 clears the selection) without running the children; a
+        /// vehicle axis' ID is a vehicle's.
         /// </summary>
         public void SetSelectedAxeValeurID(int axeValeurID)
         {
             if (axeValeurID <= 0)
             {
                 select(null, null, null);
+                return;
+            }
+
+            if (axe != null && axe.IsVehicle())
+            {
+                var vehicle = ZendaNo.DefaultContainer.Resolve<IVehicleManager>().Get(axeValeurID);
+                select(vehicle == null ? (int?)null : axeValeurID, vehicle?.DisplayName(), null);
                 return;
             }
 

@@ -35,6 +35,8 @@ namespace obsario.Model
         AwaitingSubmission = Draft,
         // A recalled or rejected report goes back to it.
         TravelCreated = Draft,
+        // The advance assignment screen's Waiting: a report still open to its owner's changes.
+        Waiting = Draft,
 
         // Submitted.
         Submitted = 15,
@@ -43,15 +45,14 @@ namespace obsario.Model
         SupplierValidationRequired = 17,
 
         // Waiting for a manager's approval.
-        Waiting = 20,
-        WAITING = Waiting,
-        Waiting_v1 = Waiting,
-        WaitingApproval = Waiting,
-        waitingApproval = Waiting,
-        WaitingForApproval = Waiting,
-        WaitingApprobation = Waiting,
-        ForApproval = Waiting,
-        ToBeApproved = Waiting,
+        WAITING = 20,
+        Waiting_v1 = WAITING,
+        WaitingApproval = WAITING,
+        waitingApproval = WAITING,
+        WaitingForApproval = WAITING,
+        WaitingApprobation = WAITING,
+        ForApproval = WAITING,
+        ToBeApproved = WAITING,
 
         // Approved by the manager.
         Approved = 25,

@@ -309,7 +309,8 @@ namespace obsario.Mobile.Core.ViewModels.Report
                         {
                             ID = expense.ExpenseBase.ExpensePerDiemExpenseID.Value
                         });
-                    // All perdiems expenses are removed from the view so we use the linked perdiem id to remove it
+                    // All perdiems expenses are removed from the report's list and the view so we use the linked perdiem id to remove them
+                    _expenses.RemoveAll(e => e.ExpenseBase.ExpensePerDiemID == expense.ExpenseBase.ExpensePerDiemID);
                     CoreHelper.RemoveAll(Expenses, e => e.ExpenseBase.ExpensePerDiemID == expense.ExpenseBase.ExpensePerDiemID);
                 }
                 else
