@@ -59,25 +59,16 @@ public class DailyAllowanceTests
         var (reportID, _, _) = seedPerDiem(host.Db);
         host.Db.Db.Insert(new E.Expense { ID = 3, ExpenseReportID = reportID, ExpenseReportTypeID = ManagerDb.ReportTypeID, UniqueID = Guid.NewGuid().ToString(), AffectedUserID = ManagerDb.UserID, ExpenseCategoryID = 1, ExpenseDate = DateTime.Today, AmountTTC = 20.20m, DeviseID = ManagerDb.Euro, ImputCompanyDeviseID = ManagerDb.Euro, UserDeviseID = ManagerDb.Euro, UserDeviseConvRate = 1, Reference = "E3" });
         host.Db.Db.Execute("update ExpenseReportTypes set CanDeleteExpense = 1");
-        // The delete asks for a sync, which this offline phone's user has turned off.
-        obsario.Mobile.Core.AppSettings.AutoSyncEnabled = false;
-        try
-        {
-            await Screens.Navigation.Navigate<ReportEditViewModel, ReportEditViewModel.NavigationParameter>(new ReportEditViewModel.NavigationParameter { ID = reportID, ReportTypeID = ManagerDb.ReportTypeID });
-            var report = await Screens.Started<ReportEditViewModel>();
-            await Screens.Until(() => report.Expenses.Count == 3);
-            var total = report.ReportAmount;
-            await ((MvvmCross.Commands.IMvxAsyncCommand)report.Expenses.First(e => e.ExpenseBase.ExpensePerDiemExpenseID != null).Actions).ExecuteAsync();
-            UserDialogs.Host.OpenDialogs.Last(d => d.Kind == DialogKind.ActionSheet).Press("DELETE");
-            UserDialogs.Host.OpenDialogs.Last(d => d.Kind == DialogKind.Confirm).Press("DELETE");
+        await Screens.Navigation.Navigate<ReportEditViewModel, ReportEditViewModel.NavigationParameter>(new ReportEditViewModel.NavigationParameter { ID = reportID, ReportTypeID = ManagerDb.ReportTypeID });
+        var report = await Screens.Started<ReportEditViewModel>();
+        await Screens.Until(() => report.Expenses.Count == 3);
+        var total = report.ReportAmount;
+        await ((MvvmCross.Commands.IMvxAsyncCommand)report.Expenses.First(e => e.ExpenseBase.ExpensePerDiemExpenseID != null).Actions).ExecuteAsync();
+        UserDialogs.Host.OpenDialogs.Last(d => d.Kind == DialogKind.ActionSheet).Press("DELETE");
+        UserDialogs.Host.OpenDialogs.Last(d => d.Kind == DialogKind.Confirm).Press("DELETE");
 
-            Assert.Equal(("60.20 €", "20.20 €"), (total, report.ReportAmount));
-            Assert.Single(report.Expenses);
-        }
-        finally
-        {
-            obsario.Mobile.Core.AppSettings.AutoSyncEnabled = true;
-        }
+        Assert.Equal(("60.20 €", "20.20 €"), (total, report.ReportAmount));
+        Assert.Single(report.Expenses);
     }
 
     [Fact]

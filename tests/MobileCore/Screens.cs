@@ -23,6 +23,9 @@ static class Screens
         phone<MvvmCross.Plugins.PictureChooser.IMvxPictureChooserTask>(host);
         phone<obsario.Services.IImageService>(host);
         phone<ICameraService>(host);
+        // Its user has turned auto sync off: a sync asked for by a screen would end on after the test, in this host's
+        // database, which holds no phone parameters.
+        obsario.Mobile.Core.AppSettings.AutoSyncEnabled = false;
         typeof(CoreHelper).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
         return host;
     }
