@@ -151,9 +151,6 @@ namespace obsario.Mobile.Core.ViewModels.Main
         protected override void StartSafeAsync()
         {
             SubscribeToEvents();
-            // Resetting this flag makes the next ViewAppeared perform the initial navigation
-            // again.
-            initialNavigationDone = false;
             createMainMenu();
 
             RaisePropertyChanged(() => UserName);
