@@ -304,21 +304,24 @@ namespace obsario.Server
 		/// </summary>
 		public static void Write(SQLiteConnection db, object entity, bool replace)
 		{
-			var mapping = db.GetMapping(entity.GetType());
-			var existing = new HashSet<string>(db.GetTableInfo(mapping.TableName).Select(c => c.Name), StringComparer.OrdinalIgnoreCase);
-			var columns = mapping.Columns.Where(c => existing.Contains(c.Name)).ToList();
-			db.Execute($"insert {(replace ? "or replace " : "")}into \"{mapping.TableName}\" ({string.Join(", ", columns.Select(c => "\"" + c.Name + "\""))}) values ({string.Join(", ", columns.Select(c => "?"))})",
-				columns.Select(c => c.GetValue(entity)).ToArray());
+			var (table, columns, marks, values) = insertion(db, entity);
+			db.Execute($"insert {(replace ? "or replace " : "")}into \"{table}\" ({columns}) values ({marks})", values);
 		}
 
 		/// <summary>The entity as the line a device's sync runs to add it ("insert into [table]"), with the columns the table has.</summary>
 		public static SqlLine InsertLine(SQLiteConnection db, object entity)
 		{
+			var (table, columns, marks, values) = insertion(db, entity);
+			return Line($"insert into [{table}] ({columns}) values ({marks})", values);
+		}
+
+		/// <summary>An insert of the entity: its table, the columns of it the table has, their parameter marks and values.</summary>
+		static (string table, string columns, string marks, object[] values) insertion(SQLiteConnection db, object entity)
+		{
 			var mapping = db.GetMapping(entity.GetType());
 			var existing = new HashSet<string>(db.GetTableInfo(mapping.TableName).Select(c => c.Name), StringComparer.OrdinalIgnoreCase);
 			var columns = mapping.Columns.Where(c => existing.Contains(c.Name)).ToList();
-			return Line($"insert into [{mapping.TableName}] ({string.Join(", ", columns.Select(c => "\"" + c.Name + "\""))}) values ({string.Join(", ", columns.Select(c => "?"))})",
-				columns.Select(c => c.GetValue(entity)).ToArray());
+			return (mapping.TableName, string.Join(", ", columns.Select(c => "\"" + c.Name + "\"")), string.Join(", ", columns.Select(c => "?")), columns.Select(c => c.GetValue(entity)).ToArray());
 		}
 
 		/// <summary>The users whose databases hold the account's data (the account's users).</summary>
