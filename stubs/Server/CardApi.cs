@@ -100,7 +100,7 @@ namespace obsario.Server
 				})));
 
 			api.MapPost("/card-issuing/my-cards/{id:int}/reveal-pin", (HttpContext http, int id) => WebAppApi.withBody(http, store, (user, body) =>
-				reveal(http, store, user, id, body, (secret, card, key) =>
+				reveal(http, store, user, id, body, pin: true, answer: (secret, card, key) =>
 				{
 					using var aes = Aes.Create();
 					aes.Key = key;
@@ -216,7 +216,8 @@ namespace obsario.Server
 
 		static readonly RSA revealKey = RSA.Create(2048);
 
-		static IResult reveal(HttpContext http, Store store, ServerUser user, int id, JObject body, Func<CardSecret, IssuedCard, byte[], object> answer)
+		/// <summary>A card's PAN or PIN, for an activated card; a physical card's PIN also before its first activation, which shows it.</summary>
+		static IResult reveal(HttpContext http, Store store, ServerUser user, int id, JObject body, Func<CardSecret, IssuedCard, byte[], object> answer, bool pin = false)
 		{
 			if (user.Mfa && !mfaValid(http, user))
 				return Json.Failure("MFA_REQUIRED");
@@ -225,7 +226,7 @@ namespace obsario.Server
 			var secret = store.Seed.Cards.FirstOrDefault(c => c.IssuedCardId == id);
 			if (card == null || secret == null || card.CardExternalId != (string)body["PaymentInstrumentId"])
 				return Json.Result(new { IsSuccess = false, ErrorCode = "CARD_NOT_FOUND" });
-			if (card.Status != "Activated")
+			if (card.Status != "Activated" && !(pin && card.Status == "Ordered" && card.CardType == "Physical"))
 				return Json.Result(new { IsSuccess = false, ErrorCode = "CARD_NOT_ACTIVE" });
 			byte[] key;
 			try

@@ -138,6 +138,16 @@ namespace obsario.Server
 						db.Update(linked);
 					}
 					return;
+				// A vehicle's grantings are the rows the app's VehicleProvider.Save makes of them: rebuilt from the ones it carries,
+				// and a new personal vehicle granted to its creator.
+				case "VehicleManager.Save":
+					var vehicle = (VehiculeModel)values[0];
+					var creatorGrant = vehicle.IsVehiculePerso && db.Find<Vehicule>(vehicle.ID) == null ? new[] { userId } : new int[0];
+					write(db, vehicle, false, null, 0);
+					db.Execute("delete from VehiculeGrantings where VehiculeID = ?", vehicle.ID);
+					foreach (var entityId in creatorGrant.Concat((vehicle.Grantings ?? new List<GrantingsModel>()).Select(g => g.EntityID)))
+						db.Insert(new VehiculeGranting { ID = db.ExecuteScalar<int>("select coalesce(max(ID), 0) + 1 from VehiculeGrantings"), VehiculeID = vehicle.ID, EntityID = entityId, LastModificationDate = DateTime.Now });
+					return;
 				// A client is an axis value with its address beside it (AxeValeurs_Client) and its name as the user's translation, as the app's AxeProvider.Save stores it.
 				case "AxeManager.SaveClient":
 					var client = (ClientModel)values[0];

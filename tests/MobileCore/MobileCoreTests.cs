@@ -75,7 +75,7 @@ public class MobileCoreTests
     }
 
     /// <summary>
-    /// Bruno is under MFA: his cards screen first asks for the code mailed to him, then for his finger, and then loads his ordered card.
+    /// Bruno is under MFA: his cards screen first asks for the code mailed to him, then for his finger, and then loads his ordered card; activating it shows his PIN.
     /// </summary>
     [Fact]
     public async Task UserUnderMfaReachesHisCardsWithTheMailedCodeAndHisFinger()
@@ -94,6 +94,21 @@ public class MobileCoreTests
         await Screens.Until(() => screen.MyCards.Count == 1 && !screen.Loading);
 
         Assert.Equal(("PI-0002", "Ordered"), (screen.CurrentCard.ExternalId, screen.CurrentCard.Status));
+
+        // He activates it: his finger, the card's last four, then the dialog shows his PIN before the activation.
+        screen.ActivateCard.Execute(null);
+        await Screens.Until(() => CrossFingerprint.Pending != null);
+        CrossFingerprint.Pending.Touch();
+        await Screens.Until(() => UserDialogs.Host.OpenDialogs.Any(d => d.Kind == DialogKind.Confirm));
+        UserDialogs.Host.OpenDialogs.Last(d => d.Kind == DialogKind.Confirm).Press(0);
+        var activate = (MyCardActivatePhysicalViewModel)await ServerAppHost.ScreenAsync<MyCardActivatePhysicalViewModel>();
+        activate.LastFourNumber = "2222";
+        activate.Save.Execute(null);
+        await Screens.Until(() => UserDialogs.Host.OpenDialogs.Any(d => d.Buttons.Contains("ACTIVATE_MY_CARD")));
+        var pin = UserDialogs.Host.OpenDialogs.Single(d => d.Buttons.Contains("ACTIVATE_MY_CARD"));
+        Assert.Contains("4321", pin.Message);
+        pin.Press("ACTIVATE_MY_CARD");
+        await Screens.Until(() => screen.CurrentCard.Status == "Activated");
     }
 
     /// <summary>

@@ -86,12 +86,7 @@ public sealed class ServerSyncTests : IAsyncLifetime
             Assert.True((await auth.ValidateUserAsync(new AuthRequest { Mail = Mail, Password = "anna-pass", DeviceInfo = device })).Success);
             AppSettings.AuthToken = token = (await auth.GetAuthentificationTokenAsync(new AuthRequest { Mail = Mail, DeviceInfo = device })).AuthentificationToken;
         }
-        using (var sync = new SyncWebServiceClient())
-        {
-            var initial = await sync.PrepareInitialDatabaseAsync(this.auth());
-            using var zip = new ZipArchive(await sync.DownloadInitialDatabaseAsync(new DownloadInitialRequest { Auth = this.auth(), DbKey = initial.DbKey }));
-            zip.Entries[0].ExtractToFile(dbPath);
-        }
+        await initialDatabaseAsync();
         ((MobileContext)app.Resolve<In2fContext>()).MobileDeviceID = app.Resolve<SyncMobileProvider>().GetDeviceID(Device);
     }
 
@@ -173,6 +168,28 @@ public sealed class ServerSyncTests : IAsyncLifetime
         using var server = new SQLite.SQLiteConnection(Path.Combine(dataDir, "users", "OBSARIO_101.db"));
         Assert.Null(server.Find<E.ExpenseReport>(reportId).Deleted);
         Assert.NotNull(Assert.Single(server.Query<E.AdvancePaymentRequest>("select * from AdvancePaymentRequests where ExpenseReportID = ?", reportId)).Deleted);
+    }
+
+    [Fact]
+    public async Task Added_vehicle_with_its_granting_comes_back_to_its_owner_from_the_servers_rows()
+    {
+        app.Register<IVehicleProvider>().ImplementedBy<VehicleProvider>().LifestyleSingleton();
+        ((MobileContext)app.Resolve<In2fContext>()).Me = new MeModel();
+        var vehicles = app.Resolve<IVehicleProvider>();
+        var car = new VehiculeModel
+        {
+            UniqueID = Guid.NewGuid().ToString(), Marque = "Peugeot", Modele = "308", CompanyID = 10, IsVehiculePerso = true, RestreintGrantings = true,
+            VehiculeClassificationID = 1, VehiculeBaremKmID = 1, IndemniteDeviseID = 1, Grantings = new List<GrantingsModel> { new GrantingsModel { EntityID = 101 } }
+        };
+        // As VehicleManager.Save logs and stores it.
+        logged("VehicleManager", "Save", new object[] { car }, () => vehicles.Save(car));
+        await syncAsync();
+
+        // Signed in again: the phone's database is the server's rows.
+        app.Resolve<IDbProvider>().ReleaseConnection();
+        await initialDatabaseAsync();
+        Assert.Contains("Peugeot", vehicles.Get(new VehicleQueryOptions { CompanyID = 10, UserID = 101 }).Select(v => v.Marque));
+        Assert.DoesNotContain("Peugeot", vehicles.Get(new VehicleQueryOptions { CompanyID = 10, UserID = 104 }).Select(v => v.Marque));
     }
 
     [Fact]
@@ -269,6 +286,15 @@ public sealed class ServerSyncTests : IAsyncLifetime
         transaction.Transaction = app.Resolve<IDbProvider>().BeginTransaction();
         providerCall();
         transaction.Commit();
+    }
+
+    /// <summary>The server's rows as the app takes them at sign-in: its initial database.</summary>
+    async Task initialDatabaseAsync()
+    {
+        using var sync = new SyncWebServiceClient();
+        var initial = await sync.PrepareInitialDatabaseAsync(auth());
+        using var zip = new ZipArchive(await sync.DownloadInitialDatabaseAsync(new DownloadInitialRequest { Auth = auth(), DbKey = initial.DbKey }));
+        zip.Entries[0].ExtractToFile(dbPath, true);
     }
 
     /// <summary>SyncHandler's exchange: the pending changes go up as one package, the server's packages come down and are run.</summary>

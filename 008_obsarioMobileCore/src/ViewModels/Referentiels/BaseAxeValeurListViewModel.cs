@@ -119,6 +119,7 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
 					}
 					else
 					{
+						newValue.Name = appManager.Translate(newValue.TradCode);
 						if (newValue.ParentAxeValeurID.HasValue && newValue.ParentAxeValeurID.Value > 0)
 						{
 							newValue.ParentTradCode = axeManager.GetAxeValeur<AxeValeurModel>(newValue.ParentAxeValeurID.Value).TradCode;
