@@ -101,7 +101,8 @@ namespace ZendaNoFramework
                 }
                 // The call goes to the unwrapped instance, so calls it makes on itself are not
                 // intercepted.
-                object response = getHandler(method).Invoke(_instance, methodCall.InArgs);
+                object[] args = methodCall.Args;
+                object response = getHandler(method).Invoke(_instance, args);
 
 
                 if (hasIntercepter)
@@ -109,7 +110,7 @@ namespace ZendaNoFramework
                     interceptors.ForEach(i => i.OnComplete(method, methodCall.Args));
                 }
 
-                return new ReturnMessage(response, null, 0, methodCall.LogicalCallContext, methodCall);
+                return new ReturnMessage(response, args, args.Length, methodCall.LogicalCallContext, methodCall);
             }
             catch (Exception e)
             {
