@@ -214,6 +214,7 @@ namespace MvvmCross.Plugins.CustomCamera
             if (textureView?.SurfaceTexture != null)
             {
                 openCamera(CustomCameraView.selectedCamera);
+                setTexture();
             }
         }
 
