@@ -196,11 +196,12 @@ namespace MvvmCross.Plugins.PictureChooser.Droid.Crop
                 else
                 {
                     // This branch handles the case where the cropper returned only a bitmap. It is
-                    // written as a JPEG based on the source path, and imageUri is handed back.
+                    // written as a JPEG based on the source path, and the URI of that JPEG is handed back.
                     var tick = System.Environment.TickCount;
                     saveAsJpeg(result.Bitmap, imageUri.Path);
                     Console.Out.WriteLine("SAVE CROP :" + (System.Environment.TickCount - tick));
-                    uribitmap = imageUri;
+                    var jpgPath = System.IO.Path.ChangeExtension(imageUri.Path, "jpg")?.Replace("\\", "/");
+                    uribitmap = jpgPath == null ? imageUri : Android.Net.Uri.FromFile(new Java.IO.File(jpgPath));
                 }
 
                 SetResult(Result.Ok, new Intent().SetData(uribitmap));
@@ -409,7 +410,7 @@ namespace MvvmCross.Plugins.PictureChooser.Droid.Crop
             gray.Dispose();
             // maxArea starts at contour 0's area, so contour 0 can never be picked, and cMax 0
             // means no candidate was found.
-            var maxArea = CvInvoke.ContourArea(filteredResults[0]);
+            var maxArea = filteredResults.Size > 0 ? CvInvoke.ContourArea(filteredResults[0]) : 0;
 
             for (int r = 0; r < filteredResults.Size; r++)
             {
@@ -436,7 +437,7 @@ namespace MvvmCross.Plugins.PictureChooser.Droid.Crop
                 // margins.
                 if (bRect.Left == 0 || bRect.Right > image.Width - 10)
                 {
-                    bRect = new System.Drawing.Rectangle(50, bRect.Top, image.Width - 100, bRect.Bottom);
+                    bRect = new System.Drawing.Rectangle(50, bRect.Top, image.Width - 100, bRect.Height);
                 }
                 cropImageView.CropRect = new Android.Graphics.Rect(bRect.Left, bRect.Top, bRect.Right, bRect.Bottom);
                 image.ROI = bRect;
