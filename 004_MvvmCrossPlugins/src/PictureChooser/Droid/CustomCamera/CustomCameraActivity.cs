@@ -89,19 +89,15 @@ namespace MvvmCross.Plugins.PictureChooser.Droid.CustomCamera
 
         private void requestCameraPermission()
         {
-            var alert = showCameraPermissionAlertDialog();
-            if (!alert)
+            var checkCameraPermissionResult = ContextCompat.CheckSelfPermission(this, Manifest.Permission.Camera);
+            if (checkCameraPermissionResult != Permission.Granted)
             {
-                var checkCameraPermissionResult = ContextCompat.CheckSelfPermission(this, Manifest.Permission.Camera);
-                if (checkCameraPermissionResult != Permission.Granted)
-                {
-                    string[] permissions = { Manifest.Permission.Camera };
-                    ActivityCompat.RequestPermissions(this, permissions, CameraPermissionRequestCode);
-                }
-                else
-                {
-                    loadCamera();
-                }
+                string[] permissions = { Manifest.Permission.Camera };
+                ActivityCompat.RequestPermissions(this, permissions, CameraPermissionRequestCode);
+            }
+            else
+            {
+                loadCamera();
             }
         }
 
