@@ -86,10 +86,12 @@ namespace obsario.common.SmartScan
                 {
                     var visualImageEntries = await extractAndReadImage(source, jpeg, page);
                     // Si on ne trouve pas le texte
-                    if (visualImageEntries.Count < 5 && jpeg != null && jpeg.ImageFormat != PdfVisualImageFormat.Unknown)
+                    if ((visualImageEntries?.Count ?? 0) < 5 && jpeg != null && jpeg.ImageFormat != PdfVisualImageFormat.Unknown)
                         // On fait un rendu d'image de toute la page
                         visualImageEntries = await extractAndReadImage(source, null, page);
 
+                    if (visualImageEntries == null)
+                        return null;
                     result.AddRange(visualImageEntries);
                 } 
                 else
