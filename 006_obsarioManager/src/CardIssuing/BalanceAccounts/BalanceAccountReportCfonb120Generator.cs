@@ -116,7 +116,7 @@ namespace obsario.Manager.CardIssuing.BalanceAccounts
                 .Append(new string(' ', 2)) // Ref
                 .Append(balanceDate) // Operation date                      7
                 .Append(new string(' ', 50)) // Transaction information      57
-                .Append(_ConvertAmountToCustomFormat(balance.Amt.Value, balance.Amt.Value > 0))  //  Sign and amount                 71
+                .Append(_ConvertAmountToCustomFormat(balance.Amt.Value, balance.CdtDbtInd == CreditDebitCode.CRDT))  //  Sign and amount                 71
                 .Append(new string(' ', 16)) // Real sense                   87
                 .ToString();
         }
