@@ -105,8 +105,8 @@ namespace obsario.Manager.CardIssuing.BalanceAccounts
 			=> balanceAccountReportProvider.GetReportLinesCountAsync(balanceAccountId, options);
 
 		/// <summary>
-		/// The existence check accepts a path with or without a ".pdf" suffix, but the read always
-		/// uses the path without it.
+		/// The existence check accepts a path with or without a ".pdf" suffix, and the read uses
+		/// the suffixed path when only that one exists.
 		/// </summary>
 		public async Task<byte[]> GetBankStatementPdfReportBlob(int reportId)
 		{
@@ -123,6 +123,11 @@ namespace obsario.Manager.CardIssuing.BalanceAccounts
 			if (document == null || (!File.Exists(filename) && !File.Exists(filename + ".pdf")))
 			{
 				throw new obsarioException("Document not found");
+			}
+
+			if (!File.Exists(filename))
+			{
+				filename += ".pdf";
 			}
 
 			return fileSystemService.Read(filename, false);
