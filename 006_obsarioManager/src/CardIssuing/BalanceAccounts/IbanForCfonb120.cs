@@ -53,6 +53,11 @@ namespace obsario.Manager.CardIssuing.BalanceAccounts
 				return false; // unsupported country
 			}
 			
+			if (countryCode == "FR" && iban.Length < 25)
+			{
+				return false;
+			}
+			
 			if(!_TryExtractIbanFields(iban, countryCode, out var bankCode, out var branchCode, out var accountNumber))
 			{
 				return false;
@@ -87,8 +92,8 @@ namespace obsario.Manager.CardIssuing.BalanceAccounts
 			if (countryCode == "FR")
 			{
 				// FR positions skip the country code and check digits: bank code 4-8, branch code
-				// 9-13, account number 14-24. An FR string shorter than 25 characters throws
-				// instead of returning false.
+				// 9-13, account number 14-24. An FR string shorter than 25 characters is
+				// rejected by TryParse before this point.
 				branchCode = iban.Substring(9, 5);
 			}
 			else
