@@ -106,14 +106,14 @@ namespace obsario.Manager.CardIssuing.CardTransactions
 
         /// <summary>
         /// With no original currency in the event, the stored transaction's value is used. On a new
-        /// transaction, or one whose original currency id is unset, this throws; only an event that
-        /// carries an original currency avoids that.
+        /// transaction it falls back to 0; on one whose original currency id is unset, this throws;
+        /// only an event that carries an original currency avoids that.
         /// </summary>
         private long getOriginalDeviseId(TransactionEventReceived transactionEventReceived, CardTransactionModel cardTransaction)
         {
             if (string.IsNullOrEmpty(transactionEventReceived.OriginalCurrency))
             {
-                return cardTransaction.OriginalDeviseID.Value;
+                return cardTransaction == null ? 0 : cardTransaction.OriginalDeviseID.Value;
             }
             return getDeviseId(transactionEventReceived.OriginalCurrency);
         }
