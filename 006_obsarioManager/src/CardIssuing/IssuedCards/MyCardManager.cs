@@ -178,9 +178,13 @@ namespace obsario.Manager.CardIssuing.IssuedCards
                 Email = this.getCardHolderMail(connectedUser)
             };
             
-            // The issuer result is returned as is, and the local state below is updated even when
-            // it reports failure.
+            // The issuer result is returned as is, and the local state below is updated only when
+            // it reports success.
             result = await externalCardIssuerManager.ConfigureAuthMethod(partnerUpdateIssuedCardRequest);
+            if (!result.IsSuccess)
+            {
+                return result;
+            }
             issuedCard.ConfigureAuthentication();
             // Virtual cards are activated as soon as authentication is set up; other card types
             // keep their current status.
