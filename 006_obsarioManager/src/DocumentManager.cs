@@ -660,6 +660,7 @@ namespace obsario.Manager
 
                         physicalPath = physicalPath.Replace("..zip", string.Empty);
                         physicalPath = Path.ChangeExtension(physicalPath, ".zip");
+                        memoryStream.Seek(0, SeekOrigin.Begin);
                         fileSystem.WriteFile(physicalPath, memoryStream);
 
                         fileNamePath = fileNamePath.Replace("..zip", string.Empty);
@@ -683,6 +684,7 @@ namespace obsario.Manager
                     {
                         writer.Write(fileContent);
                         writer.Flush();
+                        memoryStream.Seek(0, SeekOrigin.Begin);
                         fileSystem.WriteFile(physicalPath, memoryStream);
                     }
                 }
@@ -726,7 +728,7 @@ namespace obsario.Manager
             DateTime now = clockService.GetUtcNow(DateTimeKind.Unspecified);
             baseName = $"BA_{accountId}_{companyId}_{balanceAccountId}_{date:yyyyMMdd}_{now:yyyyMMddHHmmss}";
             baseDir = Path.Combine(getCompanyDataDirectory(companyId), "Reports");
-            fileSystem.MakeDir(Path.GetDirectoryName(baseDir));
+            fileSystem.MakeDir(baseDir);
         }
 
         public DocumentModel AddBalanceAccountCamt053Report(Stream reportAsXml, DateTime date, int balanceAccountId)
@@ -1208,7 +1210,10 @@ namespace obsario.Manager
             if (document.Type == "Image")
             {
                 
-                isImageAIGenerated(originalFile ?? file, document);
+                if (!document.IsAIGenerated.HasValue)
+                {
+                    isImageAIGenerated(originalFile ?? file, document);
+                }
                 
                 imageService.SetExifOrientation(file);
                 var path = storeOnHotColdDrive ? receiptProvider.NativePath(document, false) : fileSystem.NativePath(document.Filename);
