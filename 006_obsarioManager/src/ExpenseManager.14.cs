@@ -152,16 +152,14 @@ namespace obsario.Manager
                     deltaTolere += ((ndp / taxe.Rate) + ndp);
                     // Gross amount recovered from the tax amount: Amount * (1 + Rate) / Rate.
                     // Example: tax 20 at rate 0.2 gives 20 * 1.2 / 0.2 = 120. Lines with a zero
-                    // rate or zero amount are skipped here but still counted in the average below.
+                    // rate or zero amount are skipped here.
                     decimal ttc = taxe.Amount * (1 + taxe.Rate) / taxe.Rate;
                     totTtc += ttc;
                 }
             }
                 );
-            // The summed gross is divided by the total number of tax lines, including skipped
-            // ones, then scaled by UserDeviseConvRate. An empty ExpenseTaxes list throws
-            // DivideByZeroException here, before hasTaxes is ever checked.
-            decimal weightedTotTtc = (decimal)(totTtc / expense.ExpenseTaxes.Count * expense.UserDeviseConvRate);
+            // The summed gross is scaled by UserDeviseConvRate.
+            decimal weightedTotTtc = (decimal)(totTtc * expense.UserDeviseConvRate);
 
             // A missing post-tax amount, or one above the reimbursable amount, is reset to zero
             // before it is weighted below.
