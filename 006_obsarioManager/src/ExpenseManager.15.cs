@@ -95,7 +95,7 @@ namespace obsario.Manager
                     if (template?.ExpensesAxesValeurs != null && template.ExpensesAxesValeurs.Any())
                     {
                         var paymentAxe = categ!.AxeStatus.FirstOrDefault(ast => ast.Axe.SpecificCode == "PaymentMethod");
-                        var paymentValue = template.ExpensesAxesValeurs.FirstOrDefault(v => v.AxeID == paymentAxe!.AxeID);
+                        var paymentValue = paymentAxe == null ? null : template.ExpensesAxesValeurs.FirstOrDefault(v => v.AxeID == paymentAxe.AxeID);
 
                         if (paymentValue != null)
                             accountAccount = await categoryAccountingAccountsProvider.GetAxeValueAccountingAccountAsync(categ!.ID, user.CompanyID.GetValueOrDefault(), paymentValue.AxeValeurID.GetValueOrDefault());
