@@ -165,7 +165,7 @@ namespace obsario.Manager
             // Storing potential former messages for this Expense
             if (options.Expense != null && options.Expense.Deleted == null)
             {
-                var report = expenseReportIds.First(r => r.ID == options.Expense.ExpenseReportID.GetValueOrDefault());
+                var report = expenseReportIds.FirstOrDefault(r => r.ID == options.Expense.ExpenseReportID.GetValueOrDefault());
                 // For a locked report, the stored messages are reloaded so the rules below start
                 // from the persisted state.
                 if (!this.canModifyExpense(report))
