@@ -161,7 +161,8 @@ public class ExpensePeriodManager : BaseManager, IExpensePeriodManager
         
         // The expense being edited is never removed by the filter above, because its own ID is
         // left out of paidExpensesIds. If its stored date is earlier than the new date, the copy
-        // is moved to the new date and the older expenses are valued by the rule below.
+        // is moved to the new date, the list is re-sorted as the provider sorts it (status, then
+        // date), and the older expenses are valued by the rule below.
         ExpenseProjection expenseToModify = periodExpenses.FirstOrDefault(e => e.ID == expenseToExclude.ID);
         if (expenseToModify != null)
         {
@@ -169,6 +170,7 @@ public class ExpensePeriodManager : BaseManager, IExpensePeriodManager
             {
                 dateChangeToFuture = true;
                 expenseToModify.ExpenseDate = expenseToExclude.ExpenseDate;
+                sortedPeriodExpense = periodExpenses.OrderByDescending(e => e.StatusCode).ThenBy(e => e.ExpenseDate).ThenBy(e => e.CreationDate);
             }
         }
 
@@ -190,8 +192,8 @@ public class ExpensePeriodManager : BaseManager, IExpensePeriodManager
             expenseLimitAmount = limits.First(l => !l.IsAlert && l.Period == "Expense").Amount;
         }
 
-        // TakeWhile stops at the first expense that fails the test, so the order the provider
-        // returns decides what is summed. In an edit the total stops at the edited expense. For a
+        // TakeWhile stops at the first expense that fails the test, so the list order decides
+        // what is summed. In an edit the total stops at the edited expense. For a
         // new expense it stops at the first one dated after it.
         periodInfo.TotalAmount = sortedPeriodExpense
             .TakeWhile(e => expenseToExclude.ID > 0
@@ -268,6 +270,14 @@ public class ExpensePeriodManager : BaseManager, IExpensePeriodManager
         bool isEdition = filterExpense.ID > 0;
         if (!isAverage)
         {
+            // As in getPeriodAmounts, an edited expense moved to a later date is counted from its
+            // new place.
+            ExpenseProjection expenseToModify = periodExpenses.FirstOrDefault(e => e.ID == filterExpense.ID);
+            if (expenseToModify != null && expenseToModify.ExpenseDate < filterExpense.ExpenseDate)
+            {
+                expenseToModify.ExpenseDate = filterExpense.ExpenseDate;
+                periodExpenses = periodExpenses.OrderByDescending(e => e.StatusCode).ThenBy(e => e.ExpenseDate).ThenBy(e => e.CreationDate).ToList();
+            }
             return periodExpenses.TakeWhile(e => isEdition ? e.ID != filterExpense.ID : e.ExpenseDate <= filterExpense.ExpenseDate).Count();
         }
         return periodExpenses.Count(e => e.ID != filterExpense.ID);
