@@ -116,11 +116,11 @@ namespace obsario.Manager
                         {
                             // Maintenance looks the rate up with -1 as the account and the axe
                             // vehicle, while fuel uses the account and the fuel vehicle.
-                            taxRecoverRate = expenseProvider.GetTaxRecoverRate(-1, expense.AxeVehiculeID.Value, companyCountry.ID);
+                            taxRecoverRate = expense.AxeVehiculeID.HasValue ? expenseProvider.GetTaxRecoverRate(-1, expense.AxeVehiculeID.Value, companyCountry.ID) : (decimal?)null;
                         }
                         else
                         {
-                            taxRecoverRate = expenseProvider.GetTaxRecoverRate(accountID, expense.FuelVehiculeID.Value, companyCountry.ID);
+                            taxRecoverRate = expense.FuelVehiculeID.HasValue ? expenseProvider.GetTaxRecoverRate(accountID, expense.FuelVehiculeID.Value, companyCountry.ID) : (decimal?)null;
                         }
                     }
                 }
@@ -214,7 +214,7 @@ namespace obsario.Manager
                     vehicleDocuments.Add(new VehicleDocumentInfo()
                     {
                         VehiculeDocument = vd,
-                        Path = fileSystem.NativePath(doc1.Filename, false),
+                        Path = fileSystem.NativePath(fileSystem.FileExists(doc1.Filename, false) ? doc1.Filename : doc1.Filename + ".pdf", false),
                         Size = getVehicleDocumentSize(vd.Type)
                     });
                 }
@@ -390,7 +390,7 @@ namespace obsario.Manager
             // The separator defaults to a semicolon and is taken from the report user's delimiter
             // parameter when one is set; only its first character is used.
             char separator = ';';
-            if (connectedUser.UserParameters != null)
+            if (user.UserParameters != null)
             {
                 UserParameterModel sep = user.UserParameters.FirstOrDefault(p => p.Key == UserParameters.CsvDelimiter.Key);
                 if (sep != null)
