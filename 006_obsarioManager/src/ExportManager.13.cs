@@ -198,7 +198,7 @@ namespace obsario.Manager
                     if (companyCurrency != ligne.Currency)
                         panelTTC.Items.Add(new PdfText("(" + ExtentionsService.Amount(userReport, this.dependencyResolver, ligne.Expense.AmountTTC * ligne.CompanyConvertionRate, companyCurrency) + ")") { Font = PdfHelper.GetFont(7), FontBrush = new PdfBrush(PdfRgbColor.DimGray), HorizontalAlign = PdfStringHorizontalAlign.Right });
 
-                    if (reportType.TaxActivated)
+                    if (taxActivated)
                     {
                         row.Cells(2).Element = panelHT;
                         row.Cells(3).Element = panelTaxe;
