@@ -71,7 +71,7 @@ namespace obsario.Manager
             // Expenses with category 0 get a pseudo category with ID 0, placed first and labelled
             // "without category". The insert goes into the list passed in, so the caller sees the
             // extra entry afterwards.
-            if (expenseList.Any(e => e.Expense.ExpenseCategoryID == 0))
+            if (expenseList.Any(e => (e.Expense.ExpenseCategoryID ?? 0) == 0))
             {
                 categs.Insert(0, new ExpenseCategoryModel { ID = 0 });
             }
@@ -93,7 +93,7 @@ namespace obsario.Manager
                 List<ExpensePdfModel> frais = new List<ExpensePdfModel>();
                 foreach (var e in expenseList)
                 {
-                    if (e.Expense.ExpenseCategoryID == c.ID)
+                    if ((e.Expense.ExpenseCategoryID ?? 0) == c.ID)
                     {
                         frais.Add(e);
                     }
@@ -340,7 +340,7 @@ namespace obsario.Manager
             // For fuel categories, the rate depends on the expense's vehicle and the company
             // country. It is looked up only when the expense has a vehicle and the user has a
             // company; otherwise it stays null.
-            if (expenseCategory.TaxRecoverRateIsSpecFuel)
+            if (expenseCategory?.TaxRecoverRateIsSpecFuel == true)
             {
                 ExpenseModel expenseObject = this.expenseManager.GetExpense(expense.Expense.ID);
                 if (expenseObject.FuelVehiculeID.HasValue && user.CompanyID.HasValue)
@@ -363,7 +363,7 @@ namespace obsario.Manager
                 ratio = (decimal)(expense.AmountReimbursedCalculated / expense.Expense.AmountTTC);
 
             decimal recoverableTaxAmount =
-                expense.AmountTaxe.Value * exchangeRate
+                (expense.AmountTaxe ?? 0) * exchangeRate
                 * ratio
                 * recoverableTaxPercentage.Value;
             return Math.Round(recoverableTaxAmount, 2);
