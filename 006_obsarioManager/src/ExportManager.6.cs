@@ -113,7 +113,7 @@ namespace obsario.Manager
             // Expenses are grouped by category, and each group takes its type, translation code
             // and accounting account from its first expense. Expenses with category 0 are left out
             // here and handled below.
-            var expenseCategories = report.Expenses.Where(e => e.Expense.ExpenseCategoryID != 0)
+            var expenseCategories = report.Expenses.Where(e => (e.Expense.ExpenseCategoryID ?? 0) != 0)
                       .GroupBy(e => e.Expense.ExpenseCategoryID)
                       .Select(e => new ExpenseCategoryModel
                       {
@@ -125,7 +125,7 @@ namespace obsario.Manager
 
             // Uncategorised expenses get a single "without category" row, placed first in the
             // table.
-            if (report.Expenses.Any(e => e.Expense.ExpenseCategoryID == 0))
+            if (report.Expenses.Any(e => (e.Expense.ExpenseCategoryID ?? 0) == 0))
             {
                 expenseCategories.Insert(0, new ExpenseCategoryModel { ID = 0 });
             }
@@ -144,7 +144,7 @@ namespace obsario.Manager
                 List<ExpensePdfModel> expensesByCategory = new List<ExpensePdfModel>();
                 foreach (var exp in report.Expenses)
                 {
-                    if (exp.Expense.ExpenseCategoryID == category.ID) 
+                    if ((exp.Expense.ExpenseCategoryID ?? 0) == category.ID) 
                     {
                         expensesByCategory.Add(exp);
                     }
