@@ -264,9 +264,9 @@ namespace obsario.Manager
                 }
             }
 
-            // Expenses with no taxes, or only zero-rate taxes, are collected into a single 0% row
+            // Expenses with no taxes, or only zero-rate or zero-amount taxes, are collected into a single 0% row
             // at their converted gross amount. A 0% row is always added, even when its sum is 0.
-            var expensesWithoutTax = report.Expenses.Where(e => e.Taxes == null || !e.Taxes.Any() || e.Taxes.All(t => t.Rate == 0));
+            var expensesWithoutTax = report.Expenses.Where(e => e.Taxes == null || !e.Taxes.Any() || e.Taxes.All(t => t.Rate == 0 || t.Amount == 0));
             lstTaxes.Add(new ExpenseTaxeModel()
             {
                 Amount = expensesWithoutTax.Sum(e => (e.Expense.AmountTTC??0)* e.CompanyConvertionRate),
