@@ -195,10 +195,10 @@ namespace obsario.Manager
                         HorizontalAlign = PdfStringHorizontalAlign.Right
                     });
                 }
-                // The amount cells depend on the report type's TaxActivated flag, while the column
-                // layout depends on the method's taxActivated argument.
+                // The amount cells follow the column layout, which depends on the method's
+                // taxActivated argument.
                 row.Cells(1).Element = desc;
-                if (reportType.TaxActivated)
+                if (taxActivated)
                 {
                     row.Cells(2).Element = amount;
                     row.Cells(3).Element = amountTax;
