@@ -596,6 +596,7 @@ namespace obsario.Manager
             catch (Exception ex)
             {
                 traceService.Error(ex, connectedUser.Mail, new TraceAccount(connectedUser.AccountID, connectedUser.DbName));
+                throw;
             }
 
             return invoicePaymentDisplayModel;
