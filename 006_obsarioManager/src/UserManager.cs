@@ -185,10 +185,11 @@ namespace obsario.Manager
                 throw new obsario.Exceptions.AccountException(obsario.Exceptions.obsarioErrorCode.UserDisabled);
             }
 
-            // The local hash comparison runs only when external auth is off, the user is past
-            // validation, and the caller has not asked to skip the password. This check reads
-            // GlobalSettings.Instance, while the block above reads the injected globalSettings.
-            if (!GlobalSettings.Instance.Features.UseGalratixAuth && user_.State != UserModel.States.WaitingValidation && doNotCheckPassword == false)
+            // The local hash comparison runs only when external auth is off or no password was
+            // given, the user is past validation, and the caller has not asked to skip the
+            // password. This check reads GlobalSettings.Instance, while the block above reads
+            // the injected globalSettings.
+            if ((!GlobalSettings.Instance.Features.UseGalratixAuth || string.IsNullOrEmpty(password)) && user_.State != UserModel.States.WaitingValidation && doNotCheckPassword == false)
             {
                 // An account with identity providers and a user with no stored password can only
                 // sign in through SSO. That case is reported as its own error instead of as a bad
@@ -377,9 +378,9 @@ namespace obsario.Manager
 
 
             insert.ProbatingArchiving = account.ProbatingArchiving ?? false;
-            // insert.Company is set only when CompanyID > 0. With ProbatingArchiving on and no
-            // company, the next line would dereference null.
-            if (insert.ProbatingArchiving)
+            // insert.Company is set only when CompanyID > 0. With no company, no archiving
+            // module is loaded.
+            if (insert.ProbatingArchiving && insert.Company != null)
             {
                 insert.ProbatingArchivingModule = documentProvider.GetArchivingModule(account.ID, insert.Company.CountryID, insert.Company.ID);
             }
