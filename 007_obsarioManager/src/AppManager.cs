@@ -327,7 +327,7 @@ namespace obsario.Manager
 				{
 					ret = tradCache[connectedUser.AccountID].FirstOrDefault(t => t.TradCode == tradCode)?.Value;
 				}
-				else
+				else if (connectedUser != null)
 				{
 				    ret = tradProvider.GetUserTranslation(tradCode, culture, connectedUser.AccountID);
 				}
