@@ -129,10 +129,10 @@ namespace obsario.Manager
             ExpenseCategoryModel categ = expenseProvider.GetCategory(model.CategoryID);
 
             EstimatedDistancerRequest r = null;
-            // Unlike Add, ep is never null. With ExpensePeople null its sub-category keeps the new
+            // Unlike Add, ep is never null. With ExpensePeople null or empty its sub-category keeps the new
             // model's default value.
             ExpensePeopleModel ep = new ExpensePeopleModel();
-            if (model.ExpensePeople != null)
+            if (model.ExpensePeople != null && model.ExpensePeople.Any())
                 ep.SubCategorieID = ((List<ExpensePeopleModel>)model.ExpensePeople).LastOrDefault().SubCategorieID;
             if (categ.Type == (int)ExpenseCategoryTypeEnum.Road)
             {
