@@ -39,22 +39,26 @@ namespace obsario.Manager
 
             ExpenseCategoryModel categ = null;
             // A missing category is fetched through cacheService and added to the shared categs
-            // list, so later expenses with the same ID reuse it. This list is filled outside the
+            // list, so later expenses with the same ID reuse it. This list is filled under the same
             // lock used for reports.
             if (e.ExpenseCategoryID != null && e.ExpenseCategoryID > 0)
             {
-                if (categs.Any(c => c.ID == e.ExpenseCategoryID) == false)
+                lock (locker)
                 {
-                    categs.Add(cacheService.Get(e.ExpenseCategoryID.Value, () =>
+                    if (categs.Any(c => c.ID == e.ExpenseCategoryID) == false)
                     {
-                        return this.expenseProvider.GetCategory(e.ExpenseCategoryID.Value);
-                    }));
+                        categs.Add(cacheService.Get(e.ExpenseCategoryID.Value, () =>
+                        {
+                            return this.expenseProvider.GetCategory(e.ExpenseCategoryID.Value);
+                        }));
+                    }
+                    categ = categs.First(c => c.ID == e.ExpenseCategoryID);
                 }
-                categ = categs.First(c => c.ID == e.ExpenseCategoryID);
             }
 
             // The lock guards the check-then-add on the shared reports dictionary. Without it, two
             // concurrent conversions could both add the same key and throw.
+            ExpenseReportModel report;
             lock (locker)
             {
                 // Detail rows carry their report in DetailExpenseReportID. It is copied onto the
@@ -67,9 +71,9 @@ namespace obsario.Manager
                 {
                     reports.Add(e.ExpenseReportID.Value, reportProvider.Get(e.ExpenseReportID.Value));
                 }
+                // The read happens inside the lock, after the entry is guaranteed to exist.
+                report = reports[e.ExpenseReportID.Value];
             }
-            // The read happens outside the lock, after the entry is guaranteed to exist.
-            ExpenseReportModel report = reports[e.ExpenseReportID.Value];
 
             ExpenseDisplayModel m = new ExpenseDisplayModel();
             m.ID = e.ID;
@@ -344,16 +348,19 @@ namespace obsario.Manager
                 PaymentMethodModel pm = null;
                 // Payment methods are cached per axis value. A null lookup is not cached, so it is
                 // retried on the next expense.
-                if (pmCache.ContainsKey(payment.AxeValeurID.Value))
+                lock (locker)
                 {
-                    pm = pmCache[payment.AxeValeurID.Value];
-                }
-                if (pm == null)
-                {
-                    pm = this.axeProvider.GetAxeValeur<PaymentMethodModel>(payment.AxeValeurID.Value);
-                    if (pm != null)
+                    if (pmCache.ContainsKey(payment.AxeValeurID.Value))
                     {
-                        pmCache.Add(payment.AxeValeurID.Value, pm);
+                        pm = pmCache[payment.AxeValeurID.Value];
+                    }
+                    if (pm == null)
+                    {
+                        pm = this.axeProvider.GetAxeValeur<PaymentMethodModel>(payment.AxeValeurID.Value);
+                        if (pm != null)
+                        {
+                            pmCache.Add(payment.AxeValeurID.Value, pm);
+                        }
                     }
                 }
 
