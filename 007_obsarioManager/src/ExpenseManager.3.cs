@@ -204,6 +204,7 @@ namespace obsario.Manager
 					e.AmountReimbursableCalculated = e.AmountTTC;
 					e.AmountReimbursableEffective = e.AmountTTC;
 					e.PlafondIsRaised = false;
+					e.DeductionAmountApplied = null;
 				}
 			}
 
@@ -282,6 +283,15 @@ namespace obsario.Manager
 					else if (e.AmountTTC.HasValue)
 					{
 						decimal calcRule = decimal.One;
+
+						// A deduction left by an earlier rule or run is given back first, so the
+						// flat-rate deduction is taken only once.
+						if (e.DeductionAmountApplied.HasValue && canModifyExpense(report, expense, e))
+						{
+							e.AmountReimbursableCalculated = e.AmountReimbursableCalculated + e.DeductionAmountApplied;
+							e.AmountReimbursableEffective = e.AmountReimbursableCalculated;
+							e.DeductionAmountApplied = null;
+						}
 						
 						// Proportional mode: each non-"Max" rule's cap becomes the expense amount
 						// times the percent, rounded to cents. Example: 80.00 × 0.5 = 40.00. In
