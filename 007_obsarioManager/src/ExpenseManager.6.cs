@@ -402,7 +402,9 @@ namespace obsario.Manager
                              st.Axe.SpecificCode != AppSpecificCodes.AmountTTC.ToString() &&
 
                              st.Axe.CategTypeSpecificCode != CategTypeSpecific.AxeCatSpeRoadVehicule.ToString() &&
-                             st.Axe.CategTypeSpecificCode == CategTypeSpecific.AxeCatSpeRestoMealType.ToString() &&
+                             (st.Axe.CategTypeSpecificCode == CategTypeSpecific.AxeCatSpeRestoMealType.ToString() ||
+                              st.Axe.CategTypeSpecificCode == CategTypeSpecific.AxeCatSpeFuelVehicule.ToString() ||
+                              st.Axe.CategTypeSpecificCode == CategTypeSpecific.AxeCatSpeVehicule.ToString()) &&
                              st.Axe.CompanyID == user.CompanyID).OrderBy(st => st.Axe.RankOrder).ToList();
 
             foreach (var item in items)
