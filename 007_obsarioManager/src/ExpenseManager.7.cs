@@ -30,13 +30,16 @@ namespace obsario.Manager
                         // First throws if the configured tax type is missing from the tax
                         // definition.
                         var taxe = fullTax.TaxTypes.First(tt => tt.ID == categ.TaxAutoCalculationID.Value);
+                        // No tax line is added when no rate has started yet on the expense date.
+                        var taxeRate = taxe.Rates.Where(rate => rate.AppliesFrom <= expense.ExpenseDate).OrderByDescending(rate => rate.AppliesFrom).FirstOrDefault();
 
-                        expense.ExpenseTaxes.Add(new ExpenseTaxeModel
-                        {
-                            Rate = taxe.Rates.Where(rate => rate.AppliesFrom <= expense.ExpenseDate).OrderByDescending(rate => rate.AppliesFrom).FirstOrDefault().Rate,
-                            Amount = 0,
-                            AmountTTC = 0
-                        });
+                        if (taxeRate != null)
+                            expense.ExpenseTaxes.Add(new ExpenseTaxeModel
+                            {
+                                Rate = taxeRate.Rate,
+                                Amount = 0,
+                                AmountTTC = 0
+                            });
                     }
 
                     foreach (ExpenseTaxeModel tax in expense.ExpenseTaxes)
@@ -268,9 +271,11 @@ namespace obsario.Manager
                         previousDistance = previousDistance + (vehicle.VehiculePersoNbKmInit ?? 0);
                     previousDistance = CommonHelper.Fix(previousDistance, 1);
 
-                    // FindIndex returns -1 when no bracket covers the previous distance, and the
-                    // loop then reads currentBarem at that index.
+                    // When no bracket covers the previous distance, the next bracket above it is
+                    // used; beyond the last bracket nothing more is counted.
                     int i = currentBarem.FindIndex(ba => ba.Kmstart <= previousDistance && ba.KmEnd >= previousDistance);
+                    if (i < 0)
+                        i = currentBarem.FindIndex(ba => ba.Kmstart > previousDistance);
 
                     decimal totalAmountKm = 0;
                     decimal? nbKmToConsume = kmlength;
@@ -278,7 +283,7 @@ namespace obsario.Manager
                     // that holds the distance already driven. Example: 4800 km done and a 400 km
                     // trip with brackets 0-5000 and 5001-20000 gives 200 km at the first rate,
                     // then the rest at the second.
-                    while (nbKmToConsume > 0)
+                    while (nbKmToConsume > 0 && i >= 0 && i < currentBarem.Count)
                     {
                         VehiculeBaremKmValuesModel kmRange = currentBarem[i];
 
