@@ -394,7 +394,7 @@ namespace obsario.Manager
 
                         // A first expense without a date makes start equal DateTime.MinValue,
                         // which skips the subtitle text.
-                        if (start != DateTime.MinValue && end != DateTime.MinValue)
+                        if (start != DateTime.MinValue && end != DateTime.MinValue && report.Expenses[report.Expenses.Count - 1].Expense.ExpenseDate.HasValue)
                         {
                             reportSubTitle = string.Format(translationProvider.GetAppTranslation("PDF_EXPENSE_REPORT_SUBTITLE", culture), start.ToString(dateFormat.Format), end.ToString(dateFormat.Format));
                         }
