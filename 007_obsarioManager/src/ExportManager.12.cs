@@ -158,10 +158,10 @@ namespace obsario.Manager
 					{
 						var doc2 = justif.Document;
 						// A receipt is accepted if the file exists with or without a ".pdf"
-						// suffix, but the stored path never has the suffix.
+						// suffix, and the stored path is the name that exists.
 						if (doc2 != null && (context.FileSystem.FileExists(doc2.Filename) || context.FileSystem.FileExists(doc2.Filename + ".pdf")))
 						{
-							paths.Add(new JustificatifInfo { Id = i, Justif = justif, Frais = frais, Path = context.FileSystem.NativePath(doc2.Filename), DisplayModel = fraisInfo });
+							paths.Add(new JustificatifInfo { Id = i, Justif = justif, Frais = frais, Path = context.FileSystem.NativePath(context.FileSystem.FileExists(doc2.Filename) ? doc2.Filename : doc2.Filename + ".pdf"), DisplayModel = fraisInfo });
 							i++;
 						}
 					}
@@ -229,7 +229,7 @@ namespace obsario.Manager
 						var doc2 = justif.Document;
 						if (doc2 != null && (context.FileSystem.FileExists(doc2.Filename) || context.FileSystem.FileExists(doc2.Filename + ".pdf")))
 						{
-							paths.Add(new JustificatifPDFInfo { Id = i, Justif = justif, Path = context.FileSystem.NativePath(doc2.Filename), DisplayModel = fraisInfo });
+							paths.Add(new JustificatifPDFInfo { Id = i, Justif = justif, Path = context.FileSystem.NativePath(context.FileSystem.FileExists(doc2.Filename) ? doc2.Filename : doc2.Filename + ".pdf"), DisplayModel = fraisInfo });
 							i++;
 						}
 					}
