@@ -205,10 +205,9 @@ namespace obsario.Manager
                     dateMarie.Items.Add(new PdfText("(" + ExtentionsService.Amount(user, DC, ligne.AmountTTC * ligne.CompanyConvertionRate,companyCurrency) + ")") { Font = new PdfStandardFont(PdfStandardFontFace.Helvetica, FontSizeSmall), FontBrush = new PdfBrush(PdfRgbColor.DimGray), HorizontalAlign = PdfStringHorizontalAlign.Right });
 
 
-                // The layout per line follows the line's own report type, but the columns were
-                // built from taxActivated; when they disagree, a tax line writes cells 2 to 4 into
-                // a three-column table or a non-tax line leaves cells 3 and 4 empty.
-                if (reportType.TaxActivated)
+                // The layout per line follows taxActivated, the same setting the columns were
+                // built from, so every line fills exactly the table's columns.
+                if (taxActivated)
                 {
                     var m = new PdfPanel();
                     m.Items.Add(new PdfText(ExtentionsService.Amount(user, DC, ligne.AmountHT, ligne.Currency)) { HorizontalAlign = PdfStringHorizontalAlign.Right });
