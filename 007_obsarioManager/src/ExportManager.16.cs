@@ -192,7 +192,7 @@ namespace obsario.Manager
                     vehicleDocuments.Add(new VehicleDocumentInfo()
                     {
                         VehiculeDocument = d,
-                        Path = context.FileSystem.NativePath(dcmt.Filename, false),
+                        Path = context.FileSystem.NativePath(context.FileSystem.FileExists(dcmt.Filename, false) ? dcmt.Filename : dcmt.Filename + ".pdf", false),
                         Size = getVehicleDocumentSize(d.Type)
                     });
                 }
