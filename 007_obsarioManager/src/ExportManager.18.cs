@@ -217,10 +217,9 @@ namespace obsario.Manager
                             HorizontalAlign = PdfStringHorizontalAlign.Right
                         });
                     }
-                    // The per-line report type decides the column layout, independently of the
-                    // table-wide taxActivated flag that chose the column count; panels built for
-                    // the tax case are only attached here.
-                    if (reportType.TaxActivated)
+                    // The table-wide taxActivated flag that chose the column count decides the
+                    // layout, so every line fills exactly the table's columns.
+                    if (taxActivated)
                     {
                         row.Cells(2).Element = panel_Amounts_Inv;
                         row.Cells(3).Element = panel_Amounts_Tax;
@@ -246,10 +245,13 @@ namespace obsario.Manager
                     });
                     // The same rebilling-price panel is placed in both the tax-excluded and
                     // tax-included cells; with tax columns off the table has only three columns,
-                    // so cells 3 and 4 fall outside it.
+                    // so cells 3 and 4 are only written when tax columns are on.
                     row.Cells(2).Element = panel_Amounts_ttc;
-                    row.Cells(3).Element = panel_Amounts_Tax;
-                    row.Cells(4).Element = panel_Amounts_ttc;
+                    if (taxActivated)
+                    {
+                        row.Cells(3).Element = panel_Amounts_Tax;
+                        row.Cells(4).Element = panel_Amounts_ttc;
+                    }
                 }
 
                 expenseListTable.AddRow(row);
