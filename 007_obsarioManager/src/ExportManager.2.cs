@@ -249,6 +249,8 @@ namespace obsario.Manager
 
                 count++;
             }
+            if (r != null)
+                r.AutoSize(0);
             return tb;
         }
     }
