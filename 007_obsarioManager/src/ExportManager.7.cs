@@ -99,8 +99,7 @@ namespace obsario.Manager
 
 			//column order
 			List<int?> distinctCatIds = expenseList
-				.Where(e => e.Childs.Count == 0)
-				.Select(e => (int?)e.CategoryID)
+				.SelectMany(e => e.Childs.Count == 0 ? new List<int?> { (int?)e.CategoryID } : e.Childs.Select(c => (int?)c.CategoryID).ToList())
 				.Distinct().ToList();
 			// Only categories not yet cached are fetched, and they are then stored. Rows come out
 			// as freshly fetched categories first, then cached ones.
