@@ -96,8 +96,8 @@ namespace obsario.Manager
             // Categories are grouped by ID, and type, translation code and accounting account come
             // from the first expense of each group. Expenses with ID 0 are excluded here and
             // handled just below.
-            var exprenseCategories = new List<ExpenseCategoryModel>(report.Expenses.Where(e => e.Expense.ExpenseCategoryID != 0).GroupBy(e => e.Expense.ExpenseCategoryID).Select(e => new ExpenseCategoryModel { ID = e.Key.GetValueOrDefault(), Type = e.FirstOrDefault()?.CategoryType, TradCode = e.FirstOrDefault()?.CategoryTradCode, AccountingAccount= e.FirstOrDefault()?.CategoryAccountingAccount }));
-            if (report.Expenses.Any(e => e.Expense.ExpenseCategoryID == 0))
+            var exprenseCategories = new List<ExpenseCategoryModel>(report.Expenses.Where(e => e.Expense.ExpenseCategoryID.GetValueOrDefault() != 0).GroupBy(e => e.Expense.ExpenseCategoryID).Select(e => new ExpenseCategoryModel { ID = e.Key.GetValueOrDefault(), Type = e.FirstOrDefault()?.CategoryType, TradCode = e.FirstOrDefault()?.CategoryTradCode, AccountingAccount= e.FirstOrDefault()?.CategoryAccountingAccount }));
+            if (report.Expenses.Any(e => e.Expense.ExpenseCategoryID.GetValueOrDefault() == 0))
             {
                 // The "without category" group is always listed first, and only when at least one
                 // expense has category 0.
@@ -117,7 +117,7 @@ namespace obsario.Manager
                 var expensesByCategory = new List<ExpensePDFModel>();
                 foreach (var e in report.Expenses)
                 {
-                    if (e.Expense.ExpenseCategoryID == category.ID)
+                    if (e.Expense.ExpenseCategoryID.GetValueOrDefault() == category.ID)
                         expensesByCategory.Add(e);
                 }
                 if (category.ID == 0)
