@@ -13,7 +13,7 @@ using obsario.common.Services;
 
 namespace obsario.Manager
 {
-    public class ExportManager : BaseManager, IExportManager, In2fManager
+    public partial class ExportManager : BaseManager, IExportManager, In2fManager
     {
 
         public static int FontSizeLarge { get; }
