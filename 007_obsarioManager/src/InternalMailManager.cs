@@ -183,9 +183,8 @@ namespace obsario.Manager
         {
             var statuses = internalMailProvider.GetReportsConversationsStatuses(reportIDs);
 
-            // Every report receives a summary built from the statuses of all requested reports,
-            // not only its own, so a list of several ids gives identical summaries.
-            return reportIDs.ToDictionary(id => id, id => InternalMailConversationsSummaryModel.FromConversationsStatuses(statuses));
+            // Each report receives a summary built only from the statuses of its own conversations.
+            return reportIDs.ToDictionary(id => id, id => InternalMailConversationsSummaryModel.FromConversationsStatuses(reportIDs.Count == 1 ? statuses : internalMailProvider.GetReportsConversationsStatuses(new List<int> { id })));
         }
 
         /// <summary>
