@@ -748,7 +748,7 @@ namespace obsario.Manager
             // ApproveBeforeCheck false, Check sorts at 1, Approval at 10 and Payment at 100.
             int approvalMultiplier = 1;
             int checkMultiplier = 10;
-            if(workflow.ApproveBeforeCheck != true)
+            if(workflow.ApproveBeforeCheck == false)
             {
                 approvalMultiplier = 10;
                 checkMultiplier = 1;
