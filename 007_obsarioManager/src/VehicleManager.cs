@@ -101,10 +101,10 @@ namespace obsario.Manager
             List<VehiculeModel> vehicles = this.vehicleProvider.Get(connectedUser.CompanyID.GetValueOrDefault(), true, 0);
 
             // Personal vehicles come first, then ascending by brand, model and plate, ignoring
-            // case. Marque and Modele are not null-guarded here, unlike in GetGrantedVehicles.
+            // case. Marque and Modele are null-guarded here, as in GetGrantedVehicles.
             return (from v in vehicles
-                    orderby v.IsVehiculePerso descending, v.Marque.ToUpper(),
-                    v.Modele.ToUpper(),
+                    orderby v.IsVehiculePerso descending, v.Marque?.ToUpper(),
+                    v.Modele?.ToUpper(),
                     v.Immatriculation?.ToUpper()
                     select v).ToList();
         }
