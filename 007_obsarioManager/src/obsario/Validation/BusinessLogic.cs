@@ -351,7 +351,7 @@ namespace obsario.Validation
             IAppManager appManager = DC.Resolve<IAppManager>();
             AccountModel account = appManager.GetAccount(connectedUser.AccountID);
 
-            if (status > StatusCode.NotValidatedYet && account.Type == "AdvancedCorporate")
+            if (status > StatusCode.NotValidatedYet && account?.Type == "AdvancedCorporate")
             {
                 // A limit of NotValidatedYet means a submitted report of this type can never be
                 // recalled.
