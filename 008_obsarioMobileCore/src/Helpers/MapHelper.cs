@@ -347,10 +347,10 @@ namespace obsario.Mobile.Core.Helpers {
                 return lastRoute;
             }
 
-            // A failed or empty lookup leaves lastPlaces unchanged but resets lastRoute to an
-            // empty list. A repeat call with the same points as the last success then returns this
-            // empty list from the cache.
+            // A failed or empty lookup resets lastRoute to an empty list and drops lastPlaces, so
+            // the next call always makes a new request.
             lastRoute = new List<Route>();
+            lastPlaces = null;
 
             // ZeroResults means the service answered but found no route, so it gets a warning
             // colour. Every other failure, including a null response, gets the danger colour.
