@@ -278,12 +278,13 @@ namespace obsario.Mobile.Core.Helpers
                 s =>
                 {
                     // A non-MemoryStream result is copied so that callers always get a
-                    // MemoryStream. The copy leaves its position at the end.
+                    // MemoryStream. The copy is rewound to its start.
                     var ms = s as MemoryStream;
                     if (ms == null)
                     {
                         ms = new MemoryStream();
                         s.CopyTo(ms);
+                        ms.Position = 0;
                     }
 
                     task.TrySetResult(ms);
