@@ -154,8 +154,8 @@ namespace obsario.Mobile.Core.Helpers
 			if (doc.Type == "Pdf")
 			{
 				var filename = doc.Filename;
-				// The filename is picked before the download below runs. If neither file exists
-				// yet, the original Filename is what gets shared.
+				// The filename is picked before the download below runs, and is checked again
+				// once the download has finished.
 				if (!fs.FileExists(doc.Filename) && fs.FileExists($"Temp/{doc.ID}.pdf"))
 					filename = $"Temp/{doc.ID}.pdf";
 
@@ -172,6 +172,8 @@ namespace obsario.Mobile.Core.Helpers
 				{
 					try
 					{
+						if (!fs.FileExists(filename) && fs.FileExists($"Temp/{doc.ID}.pdf"))
+							filename = $"Temp/{doc.ID}.pdf";
 						if (!DC.Resolve<IShareService>().SharePDF(filename))
 							UserDialogs.Instance.Alert(CoreHelper.MobileStrings("FAILED_TO_OPEN_PDF"));
 					}
