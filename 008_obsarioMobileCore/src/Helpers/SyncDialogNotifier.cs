@@ -67,6 +67,8 @@ namespace obsario.Mobile.Core.Helpers
 				if (!string.IsNullOrEmpty(msg))
 					msg += "...";
 
+				vm = BaseViewModel.CurrentViewModel;
+
 				pDlg = UserDialogs.Instance.Progress(new ProgressDialogConfig()
 				{
 					AutoShow = true,
