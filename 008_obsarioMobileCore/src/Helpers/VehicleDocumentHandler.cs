@@ -97,8 +97,8 @@ namespace obsario.Mobile.Core.Helpers
             {
                 var nativePath = doc.Filename;
 
-                // The temp copy is used only when it already exists; otherwise nativePath stays
-                // the original file name, even if GetAsync later downloads into Temp.
+                // The temp copy is used only when it already exists; the share path is checked
+                // again once GetAsync has downloaded into Temp.
                 if (!fs.FileExists(doc.Filename) && fs.FileExists("Temp/" + doc.ID + ".pdf"))
                 {
                     nativePath = "Temp/" + doc.ID + ".pdf";
@@ -113,7 +113,8 @@ namespace obsario.Mobile.Core.Helpers
                 // finishes, even when GetAsync fails.
                 GetAsync(doc, false).ContinueWith(t =>
                 {
-                    var sharePDFSuccess = DC.Resolve<IShareService>().SharePDF(nativePath);
+                    var sharePath = !fs.FileExists(doc.Filename) && fs.FileExists("Temp/" + doc.ID + ".pdf") ? "Temp/" + doc.ID + ".pdf" : nativePath;
+                    var sharePDFSuccess = DC.Resolve<IShareService>().SharePDF(sharePath);
                     if (!sharePDFSuccess)
                     {
                         Acr.UserDialogs.UserDialogs.Instance.Alert(CoreHelper.MobileStrings("FAILED_TO_OPEN_PDF"));
