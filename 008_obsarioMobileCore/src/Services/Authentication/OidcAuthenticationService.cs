@@ -104,9 +104,9 @@ namespace obsario.Mobile.Core.Services.Authentication
                 return false;
             }
 
-            // All three tokens are overwritten with whatever the refresh returns, including null,
-            // before the info is saved again.
-            authInfo.RefreshToken = refreshTokenResult.RefreshToken;
+            // The access and identity tokens are overwritten with whatever the refresh returns, including null,
+            // and the refresh token is kept when none is returned, before the info is saved again.
+            authInfo.RefreshToken = refreshTokenResult.RefreshToken ?? authInfo.RefreshToken;
             authInfo.AccessToken = refreshTokenResult.AccessToken;
             authInfo.IdentityToken = refreshTokenResult.IdentityToken;
             await oidcAuthStorageService.SaveAsync(authInfo);
