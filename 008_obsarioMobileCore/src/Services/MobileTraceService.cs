@@ -17,15 +17,18 @@ namespace obsario.Mobile.Core.Services
         public IDCContainer DC { get; set; }
 
         /// <summary>
-        /// This reads traces without taking the lock that writers hold. It also calls PadRight on
+        /// This reads traces under the same lock that writers hold. It also calls PadRight on
         /// Type, so an entry with a null Type would throw here.
         /// </summary>
         internal string GetTraces()
         {
-            return string.Join(
-                "\r\n",
-                traces.Select(t => $"{t.TimeUtc.ToString("dd/MM/yyyy HH:mm:ss")} [{t.Type.PadRight(10)}] ({t.Username}) {t.Message}" + (string.IsNullOrEmpty(t.Data) ? "" : " /// DATA : " + t.Data))
-            );
+            lock (traces)
+            {
+                return string.Join(
+                    "\r\n",
+                    traces.Select(t => $"{t.TimeUtc.ToString("dd/MM/yyyy HH:mm:ss")} [{t.Type.PadRight(10)}] ({t.Username}) {t.Message}" + (string.IsNullOrEmpty(t.Data) ? "" : " /// DATA : " + t.Data))
+                );
+            }
         }
 
         /// <summary>
