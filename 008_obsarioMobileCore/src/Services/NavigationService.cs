@@ -51,10 +51,14 @@ namespace obsario.Mobile.Core.Services
 			request.ViewModelInstance = viewModel;
 
 			var resultSender = viewModel as IResultSender;
-			// The hub delivers by message type, so any ViewModelResultMessage<TResult> published
-			// by any sender fires this callback, and the first one unsubscribes it.
+			// The hub delivers by message type, so the filter limits this callback to results
+			// sent by this view model, and the first one unsubscribes it.
 			var token = messengerHub.Subscribe<ViewModelResultMessage<TResult>>(message =>
 			{
+				if (!ReferenceEquals(message.Sender, viewModel))
+				{
+					return;
+				}
 				ClearNavigationSubscription(resultSender);
 				resultCallback?.Invoke(message.Result);
 			});
@@ -76,6 +80,10 @@ namespace obsario.Mobile.Core.Services
 			var resultSender = viewModel as IResultSender;
 			var token = messengerHub.Subscribe<ViewModelResultMessage<TResult>>(message =>
 			{
+				if (!ReferenceEquals(message.Sender, viewModel))
+				{
+					return;
+				}
 				ClearNavigationSubscription(resultSender);
 				resultCallback?.Invoke(message.Result);
 			});
