@@ -116,7 +116,7 @@ namespace obsario.Mobile.Core.ViewModels.Authentication
         protected override void StartSafeAsync()
         {
             this.Title = appManager.Translate("ACCOUNT_AUTHENTIFICATION");
-            // This call is not awaited. Exceptions in requestMfaAsync are not observed.
+            // This call is not awaited. Exceptions are handled inside requestMfaAsync.
             requestMfaAsync();
         }
 
@@ -139,6 +139,12 @@ namespace obsario.Mobile.Core.ViewModels.Authentication
 
                 ShowActionButtons = true;
 
+            }
+            catch (Exception e)
+            {
+                tracer.Error("mfa request error", e);
+                ErrorMfaMessageText = e.Message;
+                ShowActionButtons = true;
             }
             finally
             {
