@@ -46,15 +46,16 @@ namespace obsario.Mobile.Core.ViewModels
 
 		public override void ViewDestroy(bool viewFinishing = true)
 		{
-			// If the screen is destroyed before a result was set, the pending close task is
+			// If the screen is finishing before a result was set, the pending close task is
 			// cancelled so whoever awaits it does not hang.
-			if (this.CloseCompletionSource != null && !this.CloseCompletionSource.Task.IsCompleted && !this.CloseCompletionSource.Task.IsFaulted)
+			if (viewFinishing && this.CloseCompletionSource != null && !this.CloseCompletionSource.Task.IsCompleted && !this.CloseCompletionSource.Task.IsFaulted)
 			{
 				this.CloseCompletionSource?.TrySetCanceled();
 			}
-			// The navigation subscription is cleared on every destroy, including one where the
-			// view is not finishing.
-			this.navigationService.ClearNavigationSubscription(this);
+			// The navigation subscription is cleared only when the view is finishing, so a
+			// recreated view still hands its result back.
+			if (viewFinishing)
+				this.navigationService.ClearNavigationSubscription(this);
 			base.ViewDestroy(viewFinishing);
 		}
 	}
@@ -83,7 +84,8 @@ namespace obsario.Mobile.Core.ViewModels
 
 		public override void ViewDestroy(bool viewFinishing = true)
 		{
-			this.navigationService.ClearNavigationSubscription(this);
+			if (viewFinishing)
+				this.navigationService.ClearNavigationSubscription(this);
 			base.ViewDestroy(viewFinishing);
 		}
 
