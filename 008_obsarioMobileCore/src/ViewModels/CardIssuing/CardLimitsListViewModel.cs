@@ -127,9 +127,19 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
         public IMvxCommand ReloadView => new MvxAsyncCommand(async () => await loadElements());
         /// <summary>
         /// The async handler runs inside a synchronous command, so the caller does not await it and
-        /// its exceptions are not caught here.
+        /// its exceptions go to the global handler here.
         /// </summary>
-        public virtual System.Windows.Input.ICommand RequestItemSelected => new MvxCommand<CardLimitsRequestItem>(async (requestItem) => await onRequestItemSelected(requestItem));
+        public virtual System.Windows.Input.ICommand RequestItemSelected => new MvxCommand<CardLimitsRequestItem>(async (requestItem) =>
+        {
+            try
+            {
+                await onRequestItemSelected(requestItem);
+            }
+            catch (Exception ex)
+            {
+                ex.HandleException(true);
+            }
+        });
         #endregion Commands
 
 
