@@ -297,7 +297,16 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
 				IsDeterministic = false
 			}))
 			{
-				var result = await issuedCardLimitIncreaseApi.RefuseIncreaseLimitRequestAsync(request);
+				var result = false;
+				try
+				{
+					result = await issuedCardLimitIncreaseApi.RefuseIncreaseLimitRequestAsync(request);
+				}
+				catch (Exception)
+				{
+					// A failed call is treated as not refused and shows the error toast below.
+					result = false;
+				}
 				if (result)
 				{
 					var navResult = new CardLimitsRequestApprovalViewModel.NavigationResult()
@@ -365,7 +374,16 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
 				IsDeterministic = false
 			}))
 			{
-				var result = await issuedCardLimitIncreaseApi.ApproveIncreaseLimitRequestAsync(request);
+				var result = false;
+				try
+				{
+					result = await issuedCardLimitIncreaseApi.ApproveIncreaseLimitRequestAsync(request);
+				}
+				catch (Exception)
+				{
+					// A failed call is treated as not approved and shows the error toast below.
+					result = false;
+				}
 				if (result)
 				{
 					var navResult = new CardLimitsRequestApprovalViewModel.NavigationResult()
