@@ -64,7 +64,7 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
 		/// Physical cards on first activation hide the authentication info, while reconfigurations
 		/// show it.
 		/// </summary>
-		public bool DisplayAuthenticationInfos => CurrentCard.Type != "Physical" && !IsReconfiguration;
+		public bool DisplayAuthenticationInfos => CurrentCard.Type != "Physical" || IsReconfiguration;
 
 		public virtual ICommand Save => new MvxAsyncCommand(onSaveAsync);
 
