@@ -81,17 +81,23 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
         /// </summary>
         protected async Task<bool> ConfirmPhysicalCardActivationAsync(int id, string paymentInstrumentId)
         {
-            // Disposed manually rather than with using, so an exception from RevealPinAsync leaves
-            // this dialog open until the caller's handling runs.
+            // Disposed in a finally block, so the dialog also closes when RevealPinAsync throws.
             var progress = userDialogs.Progress(new ProgressDialogConfig
             {
                 Title = string.Empty,
                 AutoShow = true,
                 IsDeterministic = false,
             });
-            var cardPin = await adyenSecureHandler.RevealPinAsync(id, paymentInstrumentId);
-            // The progress dialog must be gone before the confirm dialog below is shown.
-            progress.Dispose();  // Close the progress dialog
+            string cardPin;
+            try
+            {
+                cardPin = await adyenSecureHandler.RevealPinAsync(id, paymentInstrumentId);
+            }
+            finally
+            {
+                // The progress dialog must be gone before the confirm dialog below is shown.
+                progress.Dispose();  // Close the progress dialog
+            }
 
             // The translated message is expected to hold a {{pin}} placeholder; without it the PIN
             // is never shown.
