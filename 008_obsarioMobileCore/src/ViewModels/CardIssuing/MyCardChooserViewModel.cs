@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using ZendaNoFramework;
 using MvvmCross.Commands;
 using obsario.common.Helpers;
+using obsario.Mobile.Core.Helpers;
 using obsario.Manager;
 using obsario.Model;
 using obsario.Model.Manager;
@@ -222,12 +223,21 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
 
         private async Task loadMyCardsAsync()
         {
-            await getMycardsAsync();
-
-            await InvokeOnMainThreadAsync(() =>
+            try
             {
-                Loading = false;
-            });
+                await getMycardsAsync();
+            }
+            catch (Exception ex)
+            {
+                CoreHelper.HandleException(ex);
+            }
+            finally
+            {
+                await InvokeOnMainThreadAsync(() =>
+                {
+                    Loading = false;
+                });
+            }
         }
 
         private async Task getMycardsAsync()
