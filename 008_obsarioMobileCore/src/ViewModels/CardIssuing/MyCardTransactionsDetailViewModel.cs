@@ -661,14 +661,16 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
             await InvokeOnMainThreadAsync(async () =>
             {
                 var syncHandler = DC.Resolve<SyncHandler>();
-                // The handler is added on every call and never removed, so each sync that finishes
-                // afterwards triggers another reload from this view model.
-                syncHandler.SyncDone += (s, e) =>
+                // The handler removes itself the first time it runs, so only the next sync that
+                // finishes triggers a reload from this view model.
+                void onSyncDone(object s, EventArgs e)
                 {
+                    syncHandler.SyncDone -= onSyncDone;
                     // The task is not awaited. If no transaction is found after the sync, the
                     // screen closes with NotFound.
                     refreshTransactionDetailsAsync();
-                };
+                }
+                syncHandler.SyncDone += onSyncDone;
                 await syncHandler.RequestManualSync();
             });
         }
