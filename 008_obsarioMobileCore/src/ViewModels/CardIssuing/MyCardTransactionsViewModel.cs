@@ -285,7 +285,7 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
         /// </summary>
         async Task OnCardFilterSelected()
         {
-            var parameter = new MyCardChooserViewModel.NavigationParameter { ShowEmptyItem = SelectedCard.ID > 0 };
+            var parameter = new MyCardChooserViewModel.NavigationParameter { ShowEmptyItem = SelectedCard?.ID > 0 };
             await this.ShowViewModelForResult<MyCardChooserViewModel, MyCardChooserViewModel.NavigationParameter, MyCardChooserViewModel.NavigationResult>(parameter, onCardSelected);
         }
 
@@ -624,8 +624,15 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
                 return;
 
             Loading = true;
-            var transactions = await getTransactionsAsync(currentPage + 1);
-            Loading = false;
+            IEnumerable<TransactionItem> transactions;
+            try
+            {
+                transactions = await getTransactionsAsync(currentPage + 1);
+            }
+            finally
+            {
+                Loading = false;
+            }
 
             if (transactions == null || !transactions.Any())
                 return;
