@@ -138,8 +138,8 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
             {
                 currentCard = value;
                 // Id is 0 for the placeholder card set in Init, so no balance lookup runs before
-                // real cards arrive. When no matching balance account is found, BalanceAvailable
-                // and ShowAccountBalance keep their previous values.
+                // real cards arrive. When no matching balance account is found, the balance is
+                // cleared and hidden.
                 if ((currentCard.Id > 0) && (AccountBalances != null))
                 {
                     var accountBalance = AccountBalances.FirstOrDefault(x => x.Id == currentCard.BalanceAccountId);
@@ -147,6 +147,11 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
                     {
                         BalanceAvailable = context.FormatAmount(connectedUser, accountBalance.Balance, currentCard.CurrencySymbol);
                         ShowAccountBalance = true;
+                    }
+                    else
+                    {
+                        BalanceAvailable = "--";
+                        ShowAccountBalance = false;
                     }
                 }
                 // Limits are fetched lazily the first time a card is shown and cached on the item;
@@ -804,7 +809,7 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
         async Task setCardLimitsAsync(MyCardItem card)
         {
             var limitsResult = await getMyIssuedCardLimitsAsync(card);
-            CurrentCard.Limits = new MyCardLimitsViewModel(limitsResult);
+            card.Limits = new MyCardLimitsViewModel(limitsResult);
             await RaisePropertyChanged(() => CurrentCard);
         }
 
