@@ -50,7 +50,7 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
                 if (paymentReceived is null) { return null; }
                 // The time part uses literal 'h', so 14:05 renders as "14h05", with the localized
                 // "at" word placed before it.
-                return Resources.obsarioApp.DESCRIPTION_ME + ' ' + paymentReceived.ValueDate.ToString($"dddd dd MMMM yyyy {Resources.obsarioApp.AT} H'h'mm").CapitalizeFirstLetter();
+                return Resources.obsarioApp.DESCRIPTION_ME + ' ' + (paymentReceived.ValueDate.ToString("dddd dd MMMM yyyy") + " " + Resources.obsarioApp.AT + " " + paymentReceived.ValueDate.ToString("H'h'mm")).CapitalizeFirstLetter();
             }
         }
 
@@ -163,15 +163,14 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
         }
         protected void loadLastThreeOpenedReports()
         {
-            // Only reports from the last 36 months are queried, at most three.
+            // Only reports from the last 36 months are queried, and at most three open ones are kept.
             var peridsFilter = new PeriodsFilter(CoreHelper.MobileStrings("REPORTS_PERIOD_FILTER_3_YEAR"), DateTime.Now.AddMonths(-36));
             var queryOptions = new ExpenseReportQueryOptions()
             {
                 IncludeDeleted = false,
                 UserID = connectedUser.ID,
                 DateMin = peridsFilter.MinDate,
-                ReportMasterType = ExpenseReportReportMasterType.Reports.ToString(),
-                Limit = 3
+                ReportMasterType = ExpenseReportReportMasterType.Reports.ToString()
             };
 
             // recuperer les dernieres notes de frais
