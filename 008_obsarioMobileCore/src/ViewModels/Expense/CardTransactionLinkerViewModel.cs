@@ -281,12 +281,13 @@ namespace obsario.Mobile.Core.ViewModels.Expense
         #region Filter
         /// <summary>
         /// This is async void and runs fire-and-forget from property setters. Overlapping calls can
-        /// finish out of order, so the last one to complete sets Transactions, whichever query it
-        /// belongs to.
+        /// finish out of order, so only the most recently started call sets Transactions.
         /// </summary>
         private async void filterQueryChangedAsync()
         {
+            var requestId = ++filterRequestId;
             var transaction = await OnFilterAsync();
+            if (requestId != filterRequestId) return;
             // A null result, meaning no cached items yet, leaves the current list in place. An
             // empty list still replaces it.
             if (transaction != null)
@@ -417,6 +418,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
         private List<CardTransactionItem> currentTransactionItems = null;
         private bool initialized = false;
         private bool lotOfData = false;
+        private int filterRequestId = 0;
 
         [GeneratedRegex(@"^-?\d+[.,]?\d*$")]
         private static partial Regex _IsNumberRegex();
