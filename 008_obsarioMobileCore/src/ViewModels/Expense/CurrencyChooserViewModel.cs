@@ -77,7 +77,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
             _FilterQuery = string.Empty;
             Title = appManager.Translate("CURRENCIES");
             
-            // Loading runs on a thread-pool thread, so the first filter() fills Devises off the UI
+            // Loading runs on a thread-pool thread, so the first filter() is sent back to the UI
             // thread.
             System.Threading.Tasks.Task.Run(() =>
             {
@@ -94,14 +94,19 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                 }).ToList();
                 
                 devises = devises.OrderBy(c => c.Libelle).ToList();
-                filter();
+                InvokeOnMainThread(filter);
             });
 		}
 
         private void filter()
         {
             // Matches the query, without regard to case, against label, symbol or code. Until the
-            // background load has set devises, a query change here would hit a null list.
+            // background load has set devises, a query change here does nothing; the load applies it.
+            if (devises == null)
+            {
+                return;
+            }
+
             var fct = devises.Where(c => c.Libelle.ToUpper().Contains(_FilterQuery.ToUpper())
                                       || c.Sigle.ToUpper().Contains(_FilterQuery.ToUpper())
                                       || c.Code.ToUpper().Contains(_FilterQuery.ToUpper()));
