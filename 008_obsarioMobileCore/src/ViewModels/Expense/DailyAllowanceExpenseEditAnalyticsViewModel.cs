@@ -446,10 +446,10 @@ namespace obsario.Mobile.Core.ViewModels.Expense
             // ImpactRebillableRankOrder. A missing order counts as 999, so axes with an explicit
             // order go first.
             var am = axeImpactRebillable.OrderBy(a => a.Item1.AxeStatus.Axe.RankOrder).ThenBy(a => a.Item1.AxeStatus.Axe.ImpactRebillableRankOrder ?? 999).FirstOrDefault();
-            // When no selected value impacts rebillability, isRebillable keeps its last value and
-            // is not reset.
+            // When no selected value impacts rebillability, isRebillable is reset to false.
             if (am == null)
             {
+                isRebillable = false;
                 return;
             }
 
