@@ -169,6 +169,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                             To = toStep,
                             Date = date,
                             PlaceID = last?.PlaceID,
+                            Location = last?.Location,
                             PlaceLabel = last?.PlaceLabel,
                             UtcOffset = last?.UtcOffset ?? 0,
                             AddressComponents = last?.AddressComponents,
@@ -451,6 +452,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                         PlaceID = toStep.PlaceID,
                         PlaceLabel = toStep.PlaceLabel,
                         UtcOffset = toStep.UtcOffset,
+                        Location = new CoordinateEx((double)toStep.Latitude, (double)toStep.Longitude),
                         UpdateCurrentLocation = this.UpdateCurrentLocation,
                         CanDelete = this.Trips.Count() > 1,
                     };
