@@ -230,9 +230,20 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                     }
                 }
 
-                // Each updated line is recalculated with the standard formula, whatever its
-                // per-diem type.
-                result.calculateNewAmount();
+                // Each updated line is recalculated with the formula of its per-diem type.
+                if (result.IsCalendarDayRulePerDiem)
+                {
+                    foreach (var group in result.OptionalGroupedVariables.Where((g) => g.Title == e.Title))
+                    {
+                        group.IsActivated = e.IsActivated;
+                    }
+
+                    result.calculateCalendarDayRuleNewAmount();
+                }
+                else
+                {
+                    result.calculateNewAmount();
+                }
             }
         }
 
@@ -527,6 +538,17 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 
             internal void calculateNewAmount()
             {
+                if (!IsNotTwentyFourHoursRulePerDiem)
+                {
+                    var option = OptionalVariables.FirstOrDefault();
+                    if (option != null)
+                    {
+                        calculateNewTwentyFourHoursPerdiemAmount(option);
+                    }
+
+                    return;
+                }
+
                 var rateAmount = ExpensePerDiemExpense.Rates.First().PerDiemAmount.Amount;
                 var deductionsSum = OptionalVariables.Where((d) => d.IsActivated && d.ExpensePerDiemVariableAmount.PerDiemVariable.Type == "Deduction").Sum((d) => d.ExpensePerDiemVariableAmount.PerDiemAmount?.Amount);
                 decimal? amountResult = rateAmount - deductionsSum;
