@@ -118,8 +118,8 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 
                 // Rate from desired amount: 150 / 100 gives 1.5. The field is written directly, so
                 // the UserConvRate setter and its recomputation do not run again. A null or
-                // unparsable input gives "0". An AmountTTC of zero throws DivideByZeroException.
-                userConvRate = (value.ToDecimal() / expense.AmountTTC)?.ToString("0.############") ?? '0'.ToString(); ;
+                // unparsable input gives "0". An AmountTTC of zero also gives "0".
+                userConvRate = (expense.AmountTTC == 0 ? null : value.ToDecimal() / expense.AmountTTC)?.ToString("0.############") ?? '0'.ToString(); ;
 
                 RaisePropertyChanged(() => UserDesiredAmount);
                 RaisePropertyChanged(() => UserConvRate);
@@ -189,7 +189,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                 // This goes through the CompanyConvRate setter, which recomputes and rounds
                 // companyDesiredAmount from the new rate, so the typed amount can be replaced by
                 // the rounded product. It keeps 8 decimals, against 12 on the user side.
-                CompanyConvRate = (value.ToDecimal() / expense.AmountTTC)?.ToString("0.########") ?? '0'.ToString();
+                CompanyConvRate = (expense.AmountTTC == 0 ? null : value.ToDecimal() / expense.AmountTTC)?.ToString("0.########") ?? '0'.ToString();
 
                 RaisePropertyChanged(() => CompanyDesiredAmount);
                 RaisePropertyChanged(() => CompanyConvRate);
