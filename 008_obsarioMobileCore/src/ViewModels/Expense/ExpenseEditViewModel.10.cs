@@ -122,7 +122,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
             }
 
             // We update the compta account with the one from the payment method, if any. The accounting accounts are not settable from the expense criteria.
-            var accountingAccountsExist = categoryAccountingAccounts.Any();
+            var accountingAccountsExist = categoryAccountingAccounts?.Any() == true;
 
             // Do it only when needed (if we just changed the method in this screen).
             if ((OldPaymentMethod != null && OldPaymentMethod != _SelectedPaymentMethod) && accountingAccountsExist)
@@ -472,6 +472,11 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 
                 // Update expense from the ViewModel, and save to DB.
                 var expenses = updateModelAndSave(expense);
+                if (expenses == null)
+                {
+                    // Nothing was saved; the error has already been shown to the user.
+                    return;
+                }
 
                 // A sync is requested here and again inside updateModelAndSave.
                 RequestSync();
