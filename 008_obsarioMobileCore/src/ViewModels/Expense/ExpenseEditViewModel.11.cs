@@ -291,7 +291,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 				{
 					Title = appManager.Translate("EXPENSE_CLONE_TITLE"),
 					Cancel = new ActionSheetOption(appManager.Translate("CANCEL")),
-					Options = editableReports.Select(r => new ActionSheetOption($"{r.Name} - {context.FormatAmount(connectedUser, r.AmountTTC, r.Currency)} ({r.ExpensesCount})", () => { cloneExpense((int)r.ID); })).ToList()
+					Options = editableReports.Select(r => new ActionSheetOption($"{r.Name} - {context.FormatAmount(connectedUser, r.AmountTTC, r.Currency)} ({r.ExpensesCount})", async () => { try { await cloneExpense((int)r.ID); } catch (Exception e) { e.HandleException(); } })).ToList()
 				}
 			);
 
