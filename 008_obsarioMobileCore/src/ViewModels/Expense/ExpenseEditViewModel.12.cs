@@ -581,6 +581,12 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                         decimal? remains = distance;
                         while (remains > 0)
                         {
+                            // No band covers the remaining distance, so it adds nothing.
+                            if (baremIndex < 0 || baremIndex >= this.barems.Count)
+                            {
+                                break;
+                            }
+
                             VehiculeBaremKmValuesModel barem = this.barems[baremIndex];
 
                             // The first band is entered partway, at the distance already done.
