@@ -415,7 +415,7 @@ public sealed partial class ExpenseEditViewModel : BaseViewModel<ExpenseEditView
     {
         if (categ == null)
             return;
-        categoryAccountingAccounts.Clear();
+        categoryAccountingAccounts?.Clear();
         // The list is replaced by the manager's result, so it may be null afterwards; the lookup
         // below handles that.
         categoryAccountingAccounts =
