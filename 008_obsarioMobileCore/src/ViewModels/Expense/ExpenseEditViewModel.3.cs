@@ -165,12 +165,11 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                 {
                     // A deduction only applies when its selected place is the host place, or when
                     // any "Professional" variable exists in the list.
-                    if (!deduction.SelectedPlace.IsInHostPlace && !PerDiemOptionalGroupedVariables.Any(d => d.ExpensePerDiemVariableAmounts.Any(z => z.PerDiemVariable.Type == "Professional")))
+                    if (deduction.SelectedPlace?.IsInHostPlace != true && !PerDiemOptionalGroupedVariables.Any(d => d.ExpensePerDiemVariableAmounts.Any(z => z.PerDiemVariable.Type == "Professional")))
                         continue;
 
-                    // First throws when no amount in the group is activated; the following ?. does
-                    // not prevent that.
-                    decimal? deductionAmount = deduction.ExpensePerDiemVariableAmounts.First(d => d.Activated ?? false)?.AmountCalculated;
+                    // When no amount in the group is activated, the deduction counts as zero.
+                    decimal? deductionAmount = deduction.ExpensePerDiemVariableAmounts.FirstOrDefault(d => d.Activated ?? false)?.AmountCalculated;
                     rateCalculatedAmount -= (deductionAmount ?? 0).Fix();
                 }
 
