@@ -406,7 +406,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                     Currency = Devises.FirstOrDefault(d => d.Code == pending.Currency)?.Code,
                     Description = pending.Description,
                     Taxes = taxes,
-                    DocumentID = pending.Document.ID,
+                    DocumentID = pending.Document?.ID,
                     HotelTaxAmount = pending.HotelTaxAmount,
                     TipAmount = pending.TipAmount,
                     HotelNights = pending.HotelNights,
@@ -419,7 +419,10 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 				if (ocrTask != null)
 				{
 					CoreHelper.CurrentOcrTask?.ContinueWith(task => {
-						applyOcrResult(result, true);
+						if (context.Platform == obsarioPlatform.Android)
+							InvokeOnMainThread(() => { applyOcrResult(result, true); });
+						else
+							applyOcrResult(result, true);
 					}, ocrCancellaction.Token);
 					return;
 				}
