@@ -235,7 +235,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                 {
                     SelectedDevise = Devises.FirstOrDefault(d => d.ID == companyDevise.ID);
                 }
-                else
+                else if (ocrResult.Currency != userDevise.Sigle && ocrResult.Currency != userDevise.Code)
                 {
                     // Symbols are compared in upper case, while codes must match exactly as read.
                     var devisesUsed = Devises
