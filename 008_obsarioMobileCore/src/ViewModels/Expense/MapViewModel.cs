@@ -310,6 +310,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
             ((StepItem)sender).Clear();
             // Any change to the stops makes the old route distance stale, so it resets to 0.
             Distance = "0";
+            PlaceStepIds[Steps.GetPosition((StepItem)sender)] = null;
             RaisePropertyChanged(() => PlaceStepIds);
         }
 
