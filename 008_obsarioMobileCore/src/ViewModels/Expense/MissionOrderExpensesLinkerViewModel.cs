@@ -71,9 +71,9 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                 result.IconGlyph                           = r.IconGlyph;
                 result.IconTextColor                       = r.IconTextColor;
                 result.PreApprovedExpensesCount            = r.PreApprovedExpensesCount;
-                // Stays false when the category flag is null or false, or when the expense has no
-                // period. Only then is the mission period tested.
-                result.OutOfOdmRange                       = categPreventOorExpenseLinking.GetValueOrDefault(false) && expensePeriod != null && !missionPeriod.IsInRange(expensePeriod);
+                // Stays false when the category flag is null or false, or when the expense or the
+                // mission has no period. Only then is the mission period tested.
+                result.OutOfOdmRange                       = categPreventOorExpenseLinking.GetValueOrDefault(false) && expensePeriod != null && missionPeriod != null && !missionPeriod.IsInRange(expensePeriod);
 
                 return result;
             }
