@@ -279,7 +279,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                 await Task.Delay(700);
                 if (!t.IsCancellationRequested)
                 {
-                    var autoCompleteList = (await OnQueryChange(FilterQuery));
+                    var autoCompleteList = (await OnQueryChange(FilterQuery)) ?? new List<MapHelper.MapPrediction>();
                     if (!t.IsCancellationRequested)
                     {
                         // Results are kept only if the text is unchanged since this search began,
@@ -292,7 +292,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                 }
             }, t.Token);
 
-            await myTask;
+            try { await myTask; } catch (OperationCanceledException) { }
 
             // If the task was cancelled before it started, the previous results are shown again.
             if (myTask.IsCanceled)
