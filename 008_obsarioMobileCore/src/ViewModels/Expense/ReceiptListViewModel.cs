@@ -180,7 +180,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 
                 // Images are fetched one at a time in list order; one failing receipt only sets
                 // its own Error flag and the loop goes on.
-                foreach (var item in Receipts)
+                foreach (var item in Receipts.ToList())
                 {
                     // add button
                     if (item.AddAction)
