@@ -25,8 +25,14 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 
             DC.Resolve<ReceiptHandler>().GetAsync(document, false).ContinueWith(t => InvokeOnMainThread(() =>
 				{
-					// t.Result throws inside the continuation if the fetch failed, so Image is
-					// then never set.
+					// If the fetch failed or was cancelled, t.Result is not read and Image
+					// stays unset; a failure is shown to the user.
+					if (t.IsFaulted || t.IsCanceled)
+					{
+						if (t.IsFaulted)
+							Acr.UserDialogs.UserDialogs.Instance.Alert(t.Exception.GetBaseException().Message);
+						return;
+					}
 					Image = t.Result;
 					RaisePropertyChanged(() => Image);
 				})
