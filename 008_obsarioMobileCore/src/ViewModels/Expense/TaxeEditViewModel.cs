@@ -195,6 +195,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 				set
 				{
 					_Rate = value;
+					rateChanged();
 					RaisePropertyChanged(() => Rate);
 				}
 			}
@@ -209,6 +210,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 				set
 				{
 					_Taxe = value;
+					taxeChanged();
 					RaisePropertyChanged(() => Taxe);
 				}
 			}
@@ -284,6 +286,9 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 
 			private void taxeChanged()
 			{
+				if (_Rate.ToDecimal().GetValueOrDefault() == 0)
+					return;
+
 				_TTC = ((_Taxe.ToDecimal() / _Rate.ToDecimal().ToFraction()) * (1 + _Rate.ToDecimal().ToFraction()))?.Fix(2)
 					.ToString();
 				_HT = (_TTC.ToDecimal() - _Taxe.ToDecimal())?.Fix(2).ToString();
@@ -497,7 +502,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 				AddValidationFor(tax, vm => vm.Rate).WithErrorProperty(tax, vm => vm.RateErrors).Positive().Max(100);
 			}
 
-			InvokeOnMainThread(() => _Taxes = taxes);
+			InvokeOnMainThread(() => Taxes = taxes);
 
 			// The validation state is saved before validation is turned on, so the values loaded
 			// here become the baseline.
