@@ -288,7 +288,7 @@ namespace obsario.Mobile.Core.ViewModels.InternalMail
                        var real = userManager.GetUser((int)m.RealSender.ID);
                        if(real != null)
                        {
-                            var realAvatarBytes = await downloadAvatarAsync(real.AvatarID);
+                            var realAvatarBytes = !string.IsNullOrEmpty(real.AvatarID) ? await downloadAvatarAsync(real.AvatarID) : null;
                             avatar = realAvatarBytes;
                        }
                     }
@@ -335,7 +335,7 @@ namespace obsario.Mobile.Core.ViewModels.InternalMail
             if (real == null) { return; }
             realUser = userManager.GetUser(real.UserID);
             // The real user's avatar is downloaded at most once per view model.
-            if (realUser != null && realUserAvatar == null)
+            if (realUser != null && realUserAvatar == null && !string.IsNullOrEmpty(realUser.AvatarID))
             {
                 realUserAvatar = await downloadAvatarAsync(realUser.AvatarID);
             }
