@@ -102,49 +102,54 @@ namespace obsario.Mobile.Core.ViewModels.InternalMail
             var dateFormat = this.appManager.DateFormats.FirstOrDefault(d => d.ID == this.connectedUser.DateFormatID);
 
             this.Title = this.appManager.Translate("INTERNAL_MAIL");
-            // If the request or summarizing throws, ShowLoader is never reset to false.
+            // ShowLoader is reset to false even if the request or summarizing throws.
             ShowLoader = true;
 
-            var recentConversations = await internalMailApiClient.GetRecentConversations();
+            try
+            {
+                var recentConversations = await internalMailApiClient.GetRecentConversations();
 
-            var helper = new InternalMailHelper(this.connectedUser, this.tradProvider, this.appManager);
+                var helper = new InternalMailHelper(this.connectedUser, this.tradProvider, this.appManager);
 
-            var results = recentConversations
-                .SelectMany(ec => ec.Conversations.Select(c =>
-                {
-                    var exp = ec.Expense;
-                    var messageDate = c.LastMessage.CreationDate;
-                    (var txtExpenseClosure, var txtReport, var txtExpense) = helper.Summarize(c, exp, dateFormat);
-
-                    return new ConversationBubble
+                var results = recentConversations
+                    .SelectMany(ec => ec.Conversations.Select(c =>
                     {
-                        Model = ec,
-                        ConversationModel = c,
-                        LastMessageDateTime = messageDate,
-                        ReportTitle = txtReport,
-                        LastMessageTime = messageDate.ToString("HH:mm"),
-                        ExpenseTitle = txtExpense,
-                        ExpenseClosureText = txtExpenseClosure
-                    };
-                }))
-                .GroupBy(s => s.LastMessageDateTime.Date)
-                .OrderByDescending(g => g.Key)
-                .SelectMany(g =>
-                {
-                    var date = new ConversationDate()
+                        var exp = ec.Expense;
+                        var messageDate = c.LastMessage.CreationDate;
+                        (var txtExpenseClosure, var txtReport, var txtExpense) = helper.Summarize(c, exp, dateFormat);
+
+                        return new ConversationBubble
+                        {
+                            Model = ec,
+                            ConversationModel = c,
+                            LastMessageDateTime = messageDate,
+                            ReportTitle = txtReport,
+                            LastMessageTime = messageDate.ToString("HH:mm"),
+                            ExpenseTitle = txtExpense,
+                            ExpenseClosureText = txtExpenseClosure
+                        };
+                    }))
+                    .GroupBy(s => s.LastMessageDateTime.Date)
+                    .OrderByDescending(g => g.Key)
+                    .SelectMany(g =>
                     {
-                        DateDisplay = helper.PresentDate(g.Key, dateFormat.FormatLong)
-                    };
-                    // Each day group yields its date header first, then its bubbles newest first.
-                    // The sort is on the "HH:mm" string, which orders correctly only because the
-                    // hours are zero-padded in 24-hour form, e.g. "09:05" before "18:40".
-                    return Enumerable.Repeat<ConversationItem>(date, 1).Concat(g.OrderByDescending(s => s.LastMessageTime));
-                })
-                .ToList();
+                        var date = new ConversationDate()
+                        {
+                            DateDisplay = helper.PresentDate(g.Key, dateFormat.FormatLong)
+                        };
+                        // Each day group yields its date header first, then its bubbles newest first.
+                        // The sort is on the "HH:mm" string, which orders correctly only because the
+                        // hours are zero-padded in 24-hour form, e.g. "09:05" before "18:40".
+                        return Enumerable.Repeat<ConversationItem>(date, 1).Concat(g.OrderByDescending(s => s.LastMessageTime));
+                    })
+                    .ToList();
 
-            this.Conversations = new ObservableCollection<ConversationItem>(results);
-
-            ShowLoader = false;
+                this.Conversations = new ObservableCollection<ConversationItem>(results);
+            }
+            finally
+            {
+                ShowLoader = false;
+            }
         }
 
 
