@@ -195,7 +195,14 @@ namespace obsario.Mobile.Core.ViewModels.Main
                     };
                     await this.ShowViewModelForResult<ContactSupportViewModel, ContactSupportViewModel.NavigationParameter, ContactSupportViewModel.NavigationResult>(parameter, async result =>
                     {
-                        await CoreHelper.SendHelpEmail(result.Object, result.Message, CoreHelper.MobileStrings("SEND_HELP_MAIL_OK"));
+                        try
+                        {
+                            await CoreHelper.SendHelpEmail(result.Object, result.Message, CoreHelper.MobileStrings("SEND_HELP_MAIL_OK"));
+                        }
+                        catch (Exception ex)
+                        {
+                            ex.HandleException();
+                        }
                     });
                 });
             }
@@ -374,8 +381,8 @@ namespace obsario.Mobile.Core.ViewModels.Main
             this.Title = CoreHelper.MobileStrings("ABOUT");
 
             // Loading runs off the UI thread. Only AppVersion goes through its setter. The other
-            // values are written straight to their fields, so bindings are not notified by these
-            // writes.
+            // values are written straight to their fields, and bindings are then notified of all
+            // properties at once.
             Task.Run(() =>
             {
                 AppVersion = DC.Resolve<IPlatformInfoService>().GetAppVersion() + " (db " + DC.Resolve<MobileManager>().GetDbVersion().ToString() + ")";
@@ -388,6 +395,7 @@ namespace obsario.Mobile.Core.ViewModels.Main
                 this._CloudOcrEnabled = AppSettings.OcrCloudEnabled;
                 this._ThemeOverlayEnabled = AppSettings.ThemeOverlayEnabled;
                 this._CameraMode = connectedUser.GetParameter(UserParameters.CameraMode);
+                RaiseAllPropertiesChanged();
                 // Assumes the connected user has a CompanyID. Value throws if it is null, and the
                 // exception stays inside the background task.
                 CompanyModel companyModel = appManager.GetCompany(connectedUser.CompanyID.Value, null);
@@ -395,6 +403,7 @@ namespace obsario.Mobile.Core.ViewModels.Main
                 // null, and ShowDocumentation treats both cases the same.
                 this._DocumentationName = companyModel.ExternalDocumentationName ?? string.Empty;
                 this._DocumentationUrl = companyModel.ExternalDocumentationUrl;
+                RaiseAllPropertiesChanged();
             });
         }
 
