@@ -52,11 +52,14 @@ namespace obsario.Mobile.Core.ViewModels.Main
 
         protected override void StartSafeAsync()
         {
-            // Preferences are built only on first start or when the signed-in user changes,
-            // because loadPreferences adds a new category to the group each time it runs.
+            // Preferences are built only on first start, because loadPreferences adds a new
+            // category to the group each time it runs; a user change only updates currentUserID.
             if (!Initialized || connectedUser.ID != currentUserID)
             {
-                loadPreferences();
+                if (!Initialized)
+                {
+                    loadPreferences();
+                }
                 currentUserID = connectedUser.ID;
                 Initialized = true;
             }
