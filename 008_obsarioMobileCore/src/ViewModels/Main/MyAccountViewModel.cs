@@ -488,6 +488,8 @@ namespace obsario.Mobile.Core.ViewModels.Main
 
         private UserSession previousUserSession { get; set; }
 
+        private int previousRealUserId;
+
         /// <summary>
         /// Undoes clearCurrentUserSession field by field and then drops the snapshot, so it can run
         /// only once per clear.
@@ -499,6 +501,7 @@ namespace obsario.Mobile.Core.ViewModels.Main
             AppSettings.UserID = previousUserSession.UserId;
             AppSettings.GalratixID = previousUserSession.GalratixId;
             AppSettings.AuthUsingOidc = previousUserSession.AuthUsingOidc;
+            AppSettings.RealUserID = previousRealUserId;
             await oidcAuthenticationStorageService.SaveAsync(previousUserSession.OidcAuthenticationInfo);
             previousUserSession = null;
         }
@@ -513,6 +516,7 @@ namespace obsario.Mobile.Core.ViewModels.Main
         {
             var oidcInfo = await oidcAuthenticationStorageService.GetAsync();
             previousUserSession = new UserSession(AppSettings.UserID, AppSettings.GalratixID, AppSettings.AuthToken, AppSettings.AuthTokenExpirationDatev2, AppSettings.AuthUsingOidc, oidcInfo);
+            previousRealUserId = AppSettings.RealUserID;
             AppSettings.RealUserID = 0;
             AppSettings.AuthToken = string.Empty;
             // Expiration is set one day in the past so the emptied token is already treated as
