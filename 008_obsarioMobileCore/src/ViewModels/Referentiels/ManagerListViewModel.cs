@@ -110,6 +110,7 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
         }
 
         private bool lotOfData;
+        private int filterRequestId = 0;
         public bool BigDataMode
         {
             get { return lotOfData; }
@@ -151,21 +152,26 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
                 Title = string.Empty
             });
 
-            var result = await GetManagersAsync(this.Param.ReportMasterType);
-
-            // The dialog is disposed only after a successful call. If GetManagersAsync throws, it
-            // is not closed here.
-            pDlg.Dispose();
+            List<UserModel> result;
+            try
+            {
+                result = await GetManagersAsync(this.Param.ReportMasterType);
+            }
+            finally
+            {
+                // The dialog is disposed whether or not GetManagersAsync succeeds.
+                pDlg.Dispose();
+            }
 
             // dans le cas ou la liste est trop grande on ne précharge pas la liste et on fait des requete à la volé en ajoutant aux résultats
-            if (result.Count >= 100)
+            if (result != null && result.Count >= 100)
             {
                 this.lotOfData = true;
                 this.allValues = new List<UserModel> { };
             }
             else
             {
-                this.allValues = result;
+                this.allValues = result ?? new List<UserModel>();
             }
 
             // The backing field is reset directly so the initial filter always runs, whatever the
@@ -185,7 +191,9 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
 
         private async Task filterQueryChangedAsync()
         {
+            var requestId = ++filterRequestId;
             var newlist = await onFilterAsync();
+            if (requestId != filterRequestId) return;
             if (newlist != null)
                 this.Managers = new System.Collections.ObjectModel.ObservableCollection<UserModel>(newlist);
             this.refreshAllEmptyPanel();
