@@ -96,12 +96,11 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
                 // checks.
                 if (vehicle.VehiculeDocuments == null) vehicle.VehiculeDocuments = new List<VehiculeDocumentModel>();
 
-                // Null entries are skipped, but each entry's Document is dereferenced for the sort
-                // key, so an entry with a null Document throws here and the outer catch leaves the
-                // list empty.
+                // Null entries are skipped; an entry with a null Document has no upload date and
+                // sorts after the dated ones.
                 foreach (var vd in vehicle.VehiculeDocuments
                                               .Where(r => r != null)
-                                              .OrderByDescending(r => r.Document.UploadDate))
+                                              .OrderByDescending(r => r.Document?.UploadDate))
                 {
                     // Looked up per document with First, which throws if no date format matches
                     // the user's ID.
