@@ -51,6 +51,12 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
                 // marshalled to the main thread before the bound view reads it.
                 this.InvokeOnMainThread(() =>
                 {
+                    if (t.IsFaulted)
+                    {
+                        UserDialogs.Instance.Alert(t.Exception.GetBaseException().Message);
+                        return;
+                    }
+
                     this.Image = t.Result;
                     // The Image setter raises no notification, so the view only refreshes because
                     // of this explicit call.
