@@ -738,7 +738,8 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
                     // Fields are set directly, bypassing the setter, so onVehiclePersoChanged does
                     // not run during load: the Personal permission check, the removal of "Aucun"
                     // and the personal defaults are not re-applied to an existing vehicle here.
-                    // They run once at line 776 instead.
+                    // They run once at line 776 instead, where the permission check is skipped
+                    // for a vehicle that is already personal.
                     _SelectedTypeVehicle = TypesVehicle.First(t => t.UniqueID == "Personal");
                 }
                 else if (vehicle.IsVehiculeLoan ?? false)
@@ -802,10 +803,10 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
                 _SelectedUsableVehicle = null;
             }
 
-            // Uses CompanyID.Value, which throws when the connected user has no company. Elsewhere
-            // the same ID is read with "?? 0". It must be loaded before onVehiclePersoChanged,
-            // because creation-mode personal defaults and the Is*Editable flags read it.
-            companyPersonnalVehicleParameter = companyProvider.GetVehicleSettings(connectedUser.CompanyID.Value, "Personal");
+            // A connected user with no company reads as ID 0, as elsewhere. It must be loaded
+            // before onVehiclePersoChanged, because creation-mode personal defaults and the
+            // Is*Editable flags read it.
+            companyPersonnalVehicleParameter = companyProvider.GetVehicleSettings(connectedUser.CompanyID ?? 0, "Personal");
 
             InitialDistanceLabel = appManager.Translate("VEHICLE_KM_INIT").Replace("{{unit}}", _DistanceUnit).Replace("{{year}}", vehicle.VehiculePersoPeriodeInit.ToString());
 
@@ -869,7 +870,7 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
         private void onVehiclePersoChanged() {
             if (SelectedTypeVehicle.UniqueID == "Personal")
             {
-                if (CanCreateVehicleRestriction != "OnlyPersonal" && CanCreateVehicleRestriction != "All" &&
+                if (!vehicle.IsVehiculePerso && CanCreateVehicleRestriction != "OnlyPersonal" && CanCreateVehicleRestriction != "All" &&
                     !connectedUser.UserRole.CanDefineSettings)
                 {
                     UserDialogs.Instance.Alert(new AlertConfig()
@@ -916,8 +917,9 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
             else if (SelectedTypeVehicle.UniqueID == "Company" || SelectedTypeVehicle.UniqueID == "Loan" || SelectedTypeVehicle.UniqueID == "Rental")
             {
                 // The same permission rule as for Personal, but with "OnlyCompany" covering
-                // Company, Loan and Rental together.
-                if (CanCreateVehicleRestriction != "OnlyCompany" && CanCreateVehicleRestriction != "All" &&
+                // Company, Loan and Rental together; an existing vehicle that is already one of
+                // them is not checked again.
+                if ((creationMode || vehicle.IsVehiculePerso) && CanCreateVehicleRestriction != "OnlyCompany" && CanCreateVehicleRestriction != "All" &&
                     !connectedUser.UserRole.CanDefineSettings)
                 {
                     UserDialogs.Instance.Alert(new AlertConfig()
