@@ -169,7 +169,7 @@ namespace obsario.Mobile.Core.ViewModels.Referentiels
             // add, whatever the setting says.
             this.ShowAddButton = this.canCreateVehicle != "No" || connectedUser.UserRole.CanDefineSettings;
 
-            var result = GetVehicles();
+            var result = GetVehicles() ?? new List<VehiculeModel>();
             // dans le cas ou la liste est trop grande on ne précharge pas la liste et on fait des requete à la volé en ajoutant aux résultats
             if (result.Count >= 100)
             {
