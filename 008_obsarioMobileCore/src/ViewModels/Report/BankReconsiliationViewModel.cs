@@ -119,10 +119,10 @@ namespace obsario.Mobile.Core.ViewModels.Report
             var expenses = expenseManager.GetExpenses(new ExpenseQueryOptions { ReportID = report.ID });
             var dtReportMin = report.CreationDate;
             var dtReportMax = report.CreationDate;
-            if (expenses.Any())
+            if (expenses.Any(e => e.ExpenseDate != null))
             {
-                // Any() counts expenses whose ExpenseDate is null, so if every expense lacks a
-                // date, Min and Max run on an empty sequence and throw.
+                // Only expenses with an ExpenseDate are counted, so Min and Max always have a
+                // value to work on.
                 dtReportMin = expenses.Where(e => e.ExpenseDate != null).Min(e => e.ExpenseDate.Value);
                 dtReportMax = expenses.Where(e => e.ExpenseDate != null).Max(e => e.ExpenseDate.Value);
             }
