@@ -356,7 +356,7 @@ namespace obsario.Mobile.Core.ViewModels.Report
                         RequestUserID = connectedUser.ID,
                         RequestDate = DateTime.Now,
                         ExpenseReportID = Param.ExpenseReportID,
-                        DeviseID = Currency.ID
+                        DeviseID = Currency?.ID ?? advancePaymentRequest?.DeviseID ?? connectedUser.DeviseID
                     };
 
                     // The report status is sent as its integer value.
@@ -383,7 +383,7 @@ namespace obsario.Mobile.Core.ViewModels.Report
                         RequestUserID = connectedUser.ID,
                         RequestDate = DateTime.Now,
                         ExpenseReportID = Param.ExpenseReportID,
-                        DeviseID = Currency.ID
+                        DeviseID = Currency?.ID ?? advancePaymentRequest?.DeviseID ?? connectedUser.DeviseID
                     };
 
                     advancePaymentManager.RequestAdvancePayment(advanceRequest, Param.ActualReportStatus);
