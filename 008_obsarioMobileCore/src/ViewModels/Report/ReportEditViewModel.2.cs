@@ -419,6 +419,7 @@ namespace obsario.Mobile.Core.ViewModels.Report
                     // entries.
                     if (perdiemsTwentyFourHours.Count + _hasClassicRulePerdiem + perdiemsCalendarDayRule.Count > 1)
                     {
+                        if (_hasClassicRulePerdiem > 0)
                         options.Add(new ActionSheetOption(appManager.Translate("DAILY_ALLOWANCE_CLASSIC_RULE"), () =>
                         {
 
