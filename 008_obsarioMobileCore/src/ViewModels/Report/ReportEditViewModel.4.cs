@@ -44,11 +44,18 @@ namespace obsario.Mobile.Core.ViewModels.Report
                 Title = string.Empty
             }))
             {
-                await CoreHelper.SendHelpEmail(
-                                   string.Format("[Remarque client] - [{0}]", connectedUser.Mail),
-                                   obj.Message,
-                                   CoreHelper.MobileStrings("REVIEW_APP_V2_CHOICE_NO_VALIDATION_MESSAGE")
-                               );
+                try
+                {
+                    await CoreHelper.SendHelpEmail(
+                                       string.Format("[Remarque client] - [{0}]", connectedUser.Mail),
+                                       obj.Message,
+                                       CoreHelper.MobileStrings("REVIEW_APP_V2_CHOICE_NO_VALIDATION_MESSAGE")
+                                   );
+                }
+                catch (Exception ex)
+                {
+                    ex.HandleException();
+                }
             }
         }
 
@@ -113,7 +120,7 @@ namespace obsario.Mobile.Core.ViewModels.Report
 			// report is loaded.
 			if (Param == null || Param.ID == 0)
 			{
-                report = reportManager.CreateReport(connectedUser.ID, availableAccountService.GetRealUser()?.UserID, connectedUser.CompanyID ?? 0, Param.ReportTypeID, false);
+                report = reportManager.CreateReport(connectedUser.ID, availableAccountService.GetRealUser()?.UserID, connectedUser.CompanyID ?? 0, (Param == null ? 0 : Param.ReportTypeID), false);
 				categs = new List<ExpenseCategoryModel>();
 			}
 			else
@@ -140,7 +147,7 @@ namespace obsario.Mobile.Core.ViewModels.Report
 
 			// GetReportTypes(true) may not include the report's own type, so that type is fetched
 			// and added so it can still be selected.
-			var type = this._ReportTypes.FirstOrDefault(s => s.ID == Param.ReportTypeID);
+			var type = this._ReportTypes.FirstOrDefault(s => s.ID == report.ExpenseReportTypeID);
 			if (type == null)
 			{
 				type = this.reportManager.GetReportType(report.ExpenseReportTypeID
@@ -408,7 +415,7 @@ namespace obsario.Mobile.Core.ViewModels.Report
 								ExpensePendings.Remove(item);
 								RaisePropertyChanged(() => ExpensePendings);
 								ExpensePendingCount = ExpensePendings.Count;
-								if (ExpensePendings.Any())
+								if (!ExpensePendings.Any())
 								{
 									ShowNewMenu = false;
 								}
