@@ -237,11 +237,21 @@ namespace obsario.Mobile.Core.ViewModels.Report
             {
                 Title = appManager.Translate("EXPENSE_CLONE_TITLE"),
                 Cancel = new ActionSheetOption(appManager.Translate("CANCEL")),
-                Options = reports.Select(r => new ActionSheetOption($"{r.Name} - {context.FormatAmount(connectedUser, r.AmountTTC, r.Currency, false)} ({r.ExpensesCount})", () =>
+                Options = reports.Select(r => new ActionSheetOption($"{r.Name} - {context.FormatAmount(connectedUser, r.AmountTTC, r.Currency, false)} ({r.ExpensesCount})", async () =>
                 {
-                    // cloneExpense is async, but its Task is not awaited here. Any exception it
-                    // raises after the first await is not seen by this callback.
-                    cloneExpense(expense, (int)r.ID);
+                    // cloneExpense is awaited here so that any exception it raises is reported to the user.
+                    try
+                    {
+                        await cloneExpense(expense, (int)r.ID);
+                    }
+                    catch (Exception ex)
+                    {
+                        if (!(ex is obsarioException))
+                        {
+                            LogSelf();
+                        }
+                        CoreHelper.HandleException(ex);
+                    }
                 })).ToList(),
             });
         }
