@@ -115,10 +115,10 @@ namespace obsario.Mobile.Core.ViewModels
         {
             var ipin = DC.Resolve<IPlatformInfoService>();
             var screenRatio = (decimal)ipin.ScreenWidth / ipin.ScreenHeight;
-            // Sorting is descending, so the first entry is the resolution whose ratio is furthest
-            // from the screen ratio: with a 0.5 screen, 16:9 (1.78, off by 1.28) comes before 4:3
-            // (1.33, off by 0.83). An empty list throws.
-            return availableResolutions.OrderByDescending(r =>
+            // Sorting is ascending, so the first entry is the resolution whose ratio is closest
+            // to the screen ratio: with a 0.5 screen, 4:3 (1.33, off by 0.83) comes before 16:9
+            // (1.78, off by 1.28). An empty list throws.
+            return availableResolutions.OrderBy(r =>
                             Math.Abs(screenRatio - ((decimal)r.Width / r.Height))
                         ).ToList().First();
         }
