@@ -210,12 +210,27 @@ namespace obsario.Mobile.Core.ViewModels.Validation
                 return;
             }
 
-            // The dialog stays up until the transfer call returns. If Transfer throws, Dispose and
-            // ReturnResult are skipped, so the dialog stays open and the screen returns nothing.
+            // The dialog stays up until the transfer call returns. If Transfer throws, the dialog is
+            // closed, the error is shown and the screen stays open so the user can retry or cancel.
             var pDlg = UserDialogs.Instance.Progress(new ProgressDialogConfig() { AutoShow = true, IsDeterministic = false, Title = string.Empty });
 
-            await this.expenseReportApi.Transfer(this.Param.reportId, SelectedManager.ID, this.Reason);
-            pDlg.Dispose();
+            try
+            {
+                await this.expenseReportApi.Transfer(this.Param.reportId, SelectedManager.ID, this.Reason);
+            }
+            catch (Exception ex)
+            {
+                UserDialogs.Instance.Toast(new ToastConfig(ex.Message)
+                {
+                    BackgroundColor = (System.Drawing.Color?)CoreHelper.FromHex(CoreHelper.ColorDanger),
+                    Duration = ToastConfig.DefaultDuration
+                });
+                return;
+            }
+            finally
+            {
+                pDlg.Dispose();
+            }
             // The caller gets the chosen manager's display name only on success. Cancel leaves
             // TransferUserName null.
             this.ReturnResult(new NavigationResult()
