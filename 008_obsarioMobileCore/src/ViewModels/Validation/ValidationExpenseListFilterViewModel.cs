@@ -93,8 +93,8 @@ namespace obsario.Mobile.Core.ViewModels.Validation
             ClearAllValidation();
 
             MvxPreferenceCategory categoryApprovalFilters = new MvxPreferenceCategory { Title = CoreHelper.MobileStrings(nameof(obsario.Resources.obsarioApp.APPROVAL_FILTERS)) };
-            // Each rebuild adds another category to the same group. The group is only replaced in
-            // Init.
+            // Each rebuild starts from a new group that holds only this category.
+            this.preferences = new MvxPreferenceGroup();
             this.preferences.AddPreference(categoryApprovalFilters);
 
 
