@@ -234,8 +234,8 @@ namespace obsario.Mobile.Core.ViewModels.Validation
             }
             else
             {
-                // The call is not awaited, so save returns before the API finishes and any
-                // exception stays on the unobserved task.
+                // The call is not awaited, so save returns before the API finishes; a failure is
+                // reported to the user by returnAndRefuseExpense.
                 returnAndRefuseExpense(Param.ExpenseId, reportId, _ExpenseRefusalReason);
             }
         }
@@ -283,18 +283,29 @@ namespace obsario.Mobile.Core.ViewModels.Validation
         {
             // The progress dialog stays up until the refusal call ends, and ReturnResult runs
             // inside it only when the call succeeds.
-            using (userDialogs.Progress(new ProgressDialogConfig
-                   {
-                       Title = string.Empty,
-                       AutoShow = true,
-                       IsDeterministic = false
-                   }))
+            try
             {
-                await expenseApi.RefuseExpense(expenseId, reportId, refusalReason);
-                
-                ReturnResult(new NavigationResult
+                using (userDialogs.Progress(new ProgressDialogConfig
+                       {
+                           Title = string.Empty,
+                           AutoShow = true,
+                           IsDeterministic = false
+                       }))
                 {
-                    result = ViewModelResult.Ok
+                    await expenseApi.RefuseExpense(expenseId, reportId, refusalReason);
+                    
+                    ReturnResult(new NavigationResult
+                    {
+                        result = ViewModelResult.Ok
+                    });
+                }
+            }
+            catch (Exception e)
+            {
+                userDialogs.Alert(new AlertConfig
+                {
+                    Message = e.Message,
+                    OkText = appManager.Translate("OK")
                 });
             }
         }
