@@ -101,8 +101,8 @@ namespace obsario.Mobile.Core.ViewModels.Validation
             string strExpenseRequestCount_Plural = r.ReportMasterType == "MissionOrders" ? "COUNT_EXPENSE_REQUESTS" : "COUNT_EXPENSES";
 
             // ExpensesCount uses the plural key only above 1, so 0 and 1 both take the singular
-            // key, with {{count}} replaced by the number. SubmittedSince calls .Value, so it
-            // throws when ValidationDate is null; for example, submitted three days ago gives the
+            // key, with {{count}} replaced by the number. SubmittedSince is left empty when
+            // ValidationDate is null; for example, submitted three days ago gives the
             // translated prefix followed by "3 days". SubmittedColor turns to the danger colour
             // once submission is more than 7 days old; a null date compares false and stays at the
             // info colour.
@@ -116,8 +116,10 @@ namespace obsario.Mobile.Core.ViewModels.Validation
                 OrderDate = r.MaxDate,
                 ReportTypeID = r.ExpenseReportTypeID,
                 UserName = string.IsNullOrEmpty(r.AffectedUserName) ? r.AffectedUserMail : r.AffectedUserName,
-                SubmittedSince = appManager.Translate("REPORT_SUBMITTED_SINCE") + " " + (DateTime.Now - r.ValidationDate)
-                    .Value.Humanize(),
+                SubmittedSince = r.ValidationDate.HasValue
+                    ? appManager.Translate("REPORT_SUBMITTED_SINCE") + " " + (DateTime.Now - r.ValidationDate)
+                        .Value.Humanize()
+                    : string.Empty,
                 SubmittedColor = CoreHelper.GetColor(r.ValidationDate < DateTime.Now.AddDays(-7)
                     ? CoreHelper.ColorDanger
                     : CoreHelper.ColorInfo),
