@@ -42,8 +42,8 @@ namespace obsario.Mobile.Core.ViewModels.Validation
         private IFileSystemService fs;
 
         /// <summary>
-        /// Full unfiltered result of the last load. It stays null until a load returns at least one
-        /// element, so filterElement must not run before that.
+        /// Full unfiltered result of the last load. It stays null until the first load returns, so
+        /// filterElement must not run before that.
         /// </summary>
         private List<ValidationItem> allElements;
 
@@ -264,8 +264,9 @@ namespace obsario.Mobile.Core.ViewModels.Validation
                 }
                 else
                 {
-                    // allElements keeps its previous contents here, so a later filter change can
-                    // bring back approved items from an earlier load.
+                    // Both lists are emptied so no item from an earlier load stays shown.
+                    allElements = new List<ValidationItem>();
+                    Elements = new ObservableCollection<ValidationItem>();
                     ShowEmptyView = true;
                 }
             }
@@ -707,10 +708,8 @@ namespace obsario.Mobile.Core.ViewModels.Validation
             }
             else
             {
-                // On other platforms the action runs on a thread-pool continuation after 250 ms,
-                // so UI work inside it relies on the main-thread dispatch of property changes and
-                // of filterElement.
-                Task.Delay(250).ContinueWith(t => action.Invoke());
+                // On other platforms the action is dispatched to the main thread after 250 ms.
+                Task.Delay(250).ContinueWith(t => InvokeOnMainThread(action));
             }
         }
 
