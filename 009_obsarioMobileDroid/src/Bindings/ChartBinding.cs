@@ -15,7 +15,7 @@ namespace obsario.Mobile.Droid.Bindings
 		/// <summary>
 		/// The value is cast to a Chart in SetValue, so the source must supply a Chart object.
 		/// </summary>
-		public override System.Type TargetValueType => typeof(int);
+		public override System.Type TargetValueType => typeof(Microcharts.Chart);
 
         public override void SetValue(object value)
         {
