@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using Android.Graphics;
 using obsario.Model;
@@ -17,6 +18,7 @@ namespace obsario.Mobile.Droid.Services
     [Android.Runtime.Preserve(AllMembers = true)]
     public class AndroidBarCode : IBarCodeService
     {
+        private static readonly NumberFormatInfo QrNumberFormat = new NumberFormatInfo { NumberDecimalSeparator = ",", NumberGroupSeparator = "." };
         /// <summary>
         /// The text must hold at least nine underscore-separated fields; any exception is
         /// swallowed, so the caller sees only a partly filled result.
@@ -44,7 +46,7 @@ namespace obsario.Mobile.Droid.Services
                 {
                     // Factor 1/6 equals 20/120 and gives the VAT inside a tax-inclusive amount:
                     // 12,00 paid yields 2,00 of tax.
-                    decimal taxAmount = decimal.Parse(qrCodeData[5]) * 0.1666666666666666666666666667M;
+                    decimal taxAmount = decimal.Parse(qrCodeData[5], QrNumberFormat) * 0.1666666666666666666666666667M;
                     decimal round = System.Math.Round(taxAmount, 2);
                     var tax = new OcrTaxe()
                     {
@@ -52,13 +54,13 @@ namespace obsario.Mobile.Droid.Services
                         Amount = round
                     };
                     taxes.Add(tax);
-                    ttcAmount += decimal.Parse(qrCodeData[5]);
+                    ttcAmount += decimal.Parse(qrCodeData[5], QrNumberFormat);
                 }
                 if (qrCodeData[6] != "0,00")
                 {
                     // Factor 13/113 extracts 13% VAT from a tax-inclusive amount: 113,00 paid
                     // yields 13,00 of tax.
-                    decimal taxAmount = decimal.Parse(qrCodeData[6]) * 0.1150442477876106194690265487M;
+                    decimal taxAmount = decimal.Parse(qrCodeData[6], QrNumberFormat) * 0.1150442477876106194690265487M;
                     decimal round = System.Math.Round(taxAmount, 2);
                     var tax = new OcrTaxe()
                     {
@@ -66,12 +68,12 @@ namespace obsario.Mobile.Droid.Services
                         Amount = round
                     };
                     taxes.Add(tax);
-                    ttcAmount += decimal.Parse(qrCodeData[6]);
+                    ttcAmount += decimal.Parse(qrCodeData[6], QrNumberFormat);
                 }
                 if (qrCodeData[7] != "0,00")
                 {
                     // Factor 10/110 extracts 10% VAT: 11,00 paid yields 1,00 of tax.
-                    decimal taxAmount = decimal.Parse(qrCodeData[7]) * 0.0909090909090909090909090909M;
+                    decimal taxAmount = decimal.Parse(qrCodeData[7], QrNumberFormat) * 0.0909090909090909090909090909M;
                     decimal round = System.Math.Round(taxAmount, 2);
                     var tax = new OcrTaxe()
                     {
@@ -79,7 +81,7 @@ namespace obsario.Mobile.Droid.Services
                         Amount = round
                     };
                     taxes.Add(tax);
-                    ttcAmount += decimal.Parse(qrCodeData[7]);
+                    ttcAmount += decimal.Parse(qrCodeData[7], QrNumberFormat);
                 }
                 // Zero-rated amounts still add a 0% tax line so that they count toward the total.
                 if (qrCodeData[8] != "0,00")
@@ -90,7 +92,7 @@ namespace obsario.Mobile.Droid.Services
                         Amount = decimal.Zero
                     };
                     taxes.Add(tax);
-                    ttcAmount += decimal.Parse(qrCodeData[8]);
+                    ttcAmount += decimal.Parse(qrCodeData[8], QrNumberFormat);
                 }
 
                 // Taxes and total are written only when every field parses; a short string or a
