@@ -69,8 +69,8 @@ namespace obsario.Mobile.Droid.Services
 
         static void _MoveDirectory(string source, string target)
         {
-            var sourcePath = source.TrimEnd('\\', ' ');
-            var targetPath = target.TrimEnd('\\', ' ');
+            var sourcePath = source.TrimEnd('\\', '/', ' ');
+            var targetPath = target.TrimEnd('\\', '/', ' ');
             var files = Directory.EnumerateFiles(sourcePath, "*", SearchOption.AllDirectories)
                                  .GroupBy(s => Path.GetDirectoryName(s));
             foreach (var folder in files)
