@@ -80,6 +80,7 @@ namespace obsario.Mobile.Droid.Services
             decodeOption.InInputShareable = true;
             using (var image = BitmapFactory.DecodeFile(filePath, decodeOption))
             {
+                if (image == null) return null;
                 var ms = new MemoryStream();
                 image.Compress(Bitmap.CompressFormat.Jpeg, 100, ms);
                 var thumbnail = ms.ToArray();
