@@ -194,6 +194,6 @@ namespace obsario.Mobile.Droid.Services
         public string TextColorLight => GetColorFromTheme(ResourceConstant.Styleable.OBSARIOTheme_Base_midTextColor, "#eeeeee");
         public string TextColorLightInverse => GetColorFromTheme(ResourceConstant.Styleable.OBSARIOTheme_Base_midTextColorInverse, "#eeeeee");
         public string MiddleBarColor => GetColorFromTheme(ResourceConstant.Styleable.OBSARIOTheme_Base_midColor, "#ff232323");
-        public string WindowBackgroundColor => GetColorFromTheme(ResourceConstant.Styleable.OBSARIOTheme_Base_windowBackgroundColor, "#fff");
+        public string WindowBackgroundColor => GetColorFromTheme(ResourceConstant.Styleable.OBSARIOTheme_Base_windowBackgroundColor, "#ffffff");
     }
 }
