@@ -200,12 +200,19 @@ namespace obsario.Mobile.Droid.Services
             var message = v.FindViewById<TextInputLayout>(Resource.Id.message);
             title.Hint = currentActivity.Activity.GetString(Resource.String.help_mail_title);
             message.Hint = currentActivity.Activity.GetString(Resource.String.help_mail_message);
-            // The dialog is dismissed only after the help mail is sent; an exception from
-            // SendHelpEmail leaves it open.
+            // The dialog is dismissed after the help mail is sent; an exception from
+            // SendHelpEmail is logged rather than thrown.
             dialog.SetButton(currentActivity.Activity.GetString(Resource.String.mission_menu_send), async (sender, args) =>
             {
-                await CoreHelper.SendHelpEmail(title.EditText.Text, message.EditText.Text, CoreHelper.MobileStrings("SEND_HELP_MAIL_OK"));
-                dialog.Dismiss();
+                try
+                {
+                    await CoreHelper.SendHelpEmail(title.EditText.Text, message.EditText.Text, CoreHelper.MobileStrings("SEND_HELP_MAIL_OK"));
+                    dialog.Dismiss();
+                }
+                catch (Exception ex)
+                {
+                    CoreHelper.Tracer.Error("Help mail sending failed", ex);
+                }
             });
             dialog.SetButton2(currentActivity.Activity.GetString(Resource.String.action_cancel), (sender, args) =>
             {
