@@ -243,10 +243,13 @@ namespace obsario.Mobile.Droid
 						textInputlayout = view.Parent.Parent as TextInputLayout;
 					}
 					// The original background is kept in Tag so it can be restored when errors are
-					// cleared; Tag is overwritten on each error, so repeated errors keep replacing
-					// it with the current background.
+					// cleared; Tag is set only on the first error, so repeated errors keep the
+					// original background.
 					var saveDrawble = textInputlayout.Background;
-					textInputlayout.Tag = saveDrawble;
+					if (textInputlayout.Tag == null)
+					{
+						textInputlayout.Tag = saveDrawble;
+					}
 					// The drawable is copied and mutated before tinting, because tinting the
 					// shared constant state would also tint other views using the same background.
 					var background = textInputlayout.Background.GetConstantState().NewDrawable().Mutate();
