@@ -148,7 +148,7 @@ namespace obsario.Mobile.Droid.Views.Authentication
                 {
                     onPasteDetected?.Invoke(currentText!);
                 }
-                else if (count == 1) // Normal typing
+                else if (count == 1 || before > 0) // Normal typing or deletion
                 {
                     onTextChanged?.Invoke(currentText, index);
                 }
