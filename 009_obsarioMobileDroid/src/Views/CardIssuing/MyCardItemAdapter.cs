@@ -274,7 +274,12 @@ namespace obsario.Mobile.Droid.Views.CardIssuing
                 // The number is revealed only if the view model's RevealPan command sets
                 // HasRevealPan; otherwise the card stays on its front.
                 await CurrentCard.RevealPan.ExecuteAsync();
-                if (!CurrentCard.HasRevealPan) return;
+                if (!CurrentCard.HasRevealPan)
+                {
+                    _frontView = null;
+                    _backView = null;
+                    return;
+                }
             }
             else
             {
