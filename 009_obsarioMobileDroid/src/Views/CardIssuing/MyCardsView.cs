@@ -64,8 +64,8 @@ namespace obsario.Mobile.Droid.Views.CardIssuing
                 pager.LayoutParameters.Height = (int)desiredHeight + 125;
                 pager.SetAdapter(adapter);
 
-                // Every scroll event flips any revealed card back and reports the first visible
-                // card as current, which can be a partly scrolled neighbour.
+                // Scroll events flip any revealed card back and report the first completely
+                // visible card as current, so a partly scrolled neighbour is not reported.
                 pager.AddOnScrollListener(new MyCardScrollListener(adapter, (currentCard) =>
                 {
                     ViewModel.CurrentCard = currentCard;
@@ -155,8 +155,8 @@ namespace obsario.Mobile.Droid.Views.CardIssuing
             var layoutManager = recyclerView.GetLayoutManager() as LinearLayoutManager;
             if (layoutManager is null) return;
 
-            var position = layoutManager.FindFirstVisibleItemPosition();
-            // -1 means no item is visible, for example while the list is empty.
+            var position = layoutManager.FindFirstCompletelyVisibleItemPosition();
+            // -1 means no item is completely visible, for example while the list is empty.
             if(position == -1) return;
 
             _ = _adapter.FlipCardAsync(isFrontShowing: false);
