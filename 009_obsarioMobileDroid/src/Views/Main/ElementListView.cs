@@ -212,12 +212,15 @@ namespace obsario.Mobile.Droid.Views.Main
 		private void applyToolbarBottomRightCornerEffect(int ressourceId)
 		{
 			ImageView toolbarEffect = View.FindViewById<ImageView>(ressourceId);
-			// A handler is added on every global layout pass and never removed, so each layout
-			// change runs the effect once per handler added so far.
-			toolbarEffect.LayoutChange += (s, e) =>
-			{
-				ApplyEmptyViewEffect(toolbarEffect);
-			};
+			// The handler is removed before being added again, so each global layout pass keeps a
+			// single handler on the view.
+			toolbarEffect.LayoutChange -= ToolbarEffect_LayoutChange;
+			toolbarEffect.LayoutChange += ToolbarEffect_LayoutChange;
+		}
+
+		private void ToolbarEffect_LayoutChange(object sender, View.LayoutChangeEventArgs e)
+		{
+			ApplyEmptyViewEffect((ImageView)sender);
 		}
 
 		public override bool OnOptionsItemSelected(IMenuItem item)
