@@ -127,6 +127,7 @@ namespace obsario.Mobile.Droid.Views.Main
         }
         public override void OnStop()
         {
+            ViewModel.OnNotificationOptinsTutorialRequest -= showNotificationOptinsTutorial;
             // Stopping the page tells the view model its preference views are going away.
             ViewModel.OnPreferenceViewDestroy();
             base.OnStop();
