@@ -155,9 +155,10 @@ namespace obsario.Mobile.Droid.Views.MyCardTransactionsView
             // already triggers a load.
             allTransacButton.CheckedChange += B_CheckedChange;
             // Exactly one of the three radio buttons is expected to start checked;
-            // all-transactions is checked whenever the not-justified filter is off, even if search
-            // is also active.
-            allTransacButton.Checked = !ViewModel.IsOnlyNotJustified;
+            // all-transactions is checked only when neither the not-justified filter nor search
+            // is active.
+            var isSearchActivated = ViewModel.IsSearchActivated;
+            allTransacButton.Checked = !ViewModel.IsOnlyNotJustified && !isSearchActivated;
 
             var latestNotJustifiedButton = view.FindViewById<RadioButton>(Resource.Id.rb_latest_not_justified);
             latestNotJustifiedButton.Tag = "fal-camera-slash";
@@ -171,7 +172,7 @@ namespace obsario.Mobile.Droid.Views.MyCardTransactionsView
             searchButton.SetCompoundDrawables(new IconDrawable(Context, "fal-search").Color(offColor).SizeDp(20), null, null, null);
 			searchButton.CompoundDrawablePadding= 4.ToPixel(Context);
             searchButton.CheckedChange += B_CheckedChange;
-			searchButton.Checked = ViewModel.IsSearchActivated;
+			searchButton.Checked = isSearchActivated;
 
             // The event may arrive off the UI thread, so the avatar is rebuilt through
             // RunOnUiThread.
@@ -183,9 +184,8 @@ namespace obsario.Mobile.Droid.Views.MyCardTransactionsView
                 }
             };
 
-			// Binding setup runs on a thread-pool task, so the update panel may get its binding
-			// after the view is returned.
-			Task.Run(() =>
+			// Binding setup runs on the UI thread, so views are only touched from that thread.
+			Activity.RunOnUiThread(() =>
 			{
                 var set = this.CreateBindingSet<MyCardTransactionsView, MyCardTransactionsViewModel>();
                 pnMaj = view.FindViewById<LinearLayout>(Resource.Id.pn_maj);
