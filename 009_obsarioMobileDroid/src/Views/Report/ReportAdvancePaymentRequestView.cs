@@ -69,12 +69,12 @@ namespace obsario.Mobile.Droid.Views.Report
             LinearLayout content = FindViewById<LinearLayout>(Resource.Id.Content);
             ProgressBar pBar = FindViewById<ProgressBar>(Resource.Id.progressBar);
 
-            // Binding and view lookup run on a pool thread so the activity can show its progress
-            // bar first; only the reveal below is posted back to the UI thread, since views may be
-            // changed only there.
+            // Binding and view lookup are posted from a pool thread so the activity can show its
+            // progress bar first; both they and the reveal below run on the UI thread, since views
+            // may be changed only there.
             Task.Run(() =>
             {
-                loadActivity();
+                RunOnUiThread(loadActivity);
 
                 RunOnUiThread(() =>
                 {
