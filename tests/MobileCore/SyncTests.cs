@@ -72,7 +72,7 @@ public class SyncTests
                     StatusID = db.ExecuteScalar<int>("select ID from Status where Code = ?", (int)obsario.Model.StatusCode.WaitingApproval) });
             }
         list.NewExpense.Execute(1L);
-        await Screens.Until(() => ServerAppHost.Activity is obsario.Mobile.Core.ViewModels.Report.ReportEditViewModel editor && editor.IsViewModelStarted);
+        await Screens.Until(() => ServerAppHost.Activity is obsario.Mobile.Core.ViewModels.Report.ReportEditViewModel editor && editor.IsViewModelStarted && obsario.Mobile.Core.ViewModels.BaseViewModel.CurrentViewModel == editor);
         Android.App.ActivityThread.Current.PerformBackPressed();
         await Screens.Until(() => obsario.Mobile.Core.ViewModels.BaseViewModel.CurrentViewModel == list);
 

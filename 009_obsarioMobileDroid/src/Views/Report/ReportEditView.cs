@@ -120,9 +120,9 @@ namespace obsario.Mobile.Droid.Views.Report
 
             armView = this.FindViewById<ImageView>(Resource.Id.emptyViewArm);
             armView.LayoutChange += ArmView_LayoutChange;
-            // The binding set is created on a pool thread, so OnCreate returns without waiting for
-            // it.
-            Task.Run(() => createBinding());
+            // The binding set is created on the UI thread, since it looks up views and sets their
+            // visibility.
+            createBinding();
         }
 
         private void ArmView_LayoutChange(object sender, View.LayoutChangeEventArgs e)
@@ -311,12 +311,15 @@ namespace obsario.Mobile.Droid.Views.Report
         {
             base.OnGlobalLayout();
 
-            // A new handler is attached on every global layout pass.
+            // The handler is removed before it is attached, so only one stays across layout passes.
             ImageView emptyView = this.FindViewById<ImageView>(Resource.Id.emptyViewArrow);
-            emptyView.LayoutChange += (s, e) =>
-            {
-                ApplyEmptyViewEffect(emptyView);
-            };
+            emptyView.LayoutChange -= EmptyViewArrow_LayoutChange;
+            emptyView.LayoutChange += EmptyViewArrow_LayoutChange;
+        }
+
+        private void EmptyViewArrow_LayoutChange(object sender, View.LayoutChangeEventArgs e)
+        {
+            ApplyEmptyViewEffect((ImageView)sender);
         }
 
         /// <summary>
