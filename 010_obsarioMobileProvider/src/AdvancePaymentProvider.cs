@@ -97,9 +97,8 @@ namespace obsario.Mobile.Provider
             if (options == null || !options.Accounted.GetValueOrDefault())
                 requete += " and l.Deleted is null";
 
-            // This dereferences options even though the lines around it test it for null, so a
-            // null options argument fails here.
-            parameters.Add(options.UserID);
+            // A null options argument falls back to the connected user.
+            parameters.Add(options != null ? options.UserID : this.connectedUser.ID);
 			var additionalFilters = new List<string>();
 			if (options != null)
 			{
