@@ -42,9 +42,9 @@ public class AnalyticsProvider : SqlBaseProvider
           })
           .ToList();
         List<AnalyticValue> values = new List<AnalyticValue>();
-        // One entry per month, stepping from the day of from; for example, 15 Jan to 20 Mar gives
+        // One entry per month, stepping from the first day of the month of from; for example, 15 Jan to 20 Mar gives
         // Jan, Feb and Mar.
-        DateTime dt = from;
+        DateTime dt = new DateTime(from.Year, from.Month, 1);
         while (dt <= to)
         {
             // Months without expenses sum to 0, so every month in the range still gets an entry.
