@@ -92,8 +92,8 @@ namespace obsario.Mobile.Provider
                 {
                     // Five seconds. A timeout throws and ends in the catch below, giving -1.
                     http.Timeout = TimeSpan.FromMilliseconds(5000);
-                    var response = await http.GetAsync(string.Format(GlobalSettings.Instance.Urls.ObsarioApp + url, From, To, rateDate.ToString("dd-MM-yyyy"), userID));
-                    var rateJSON = await response.Content.ReadAsStringAsync();
+                    var response = await http.GetAsync(string.Format(GlobalSettings.Instance.Urls.ObsarioApp + url, From, To, rateDate.ToString("dd-MM-yyyy"), userID)).ConfigureAwait(false);
+                    var rateJSON = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                     // The body must be a bare JSON number. Any other content throws and results in
                     // -1.
                     var rate = JsonConvert.DeserializeObject<decimal>(rateJSON);
