@@ -66,7 +66,7 @@ namespace obsario.Mobile.Provider
             perDiemModel.AdditionalReimbursments = new List<PerDiemVariableModel>();
 
             var listDbValue = db.Table<PerDiemVariable>().Where(p => p.PerDiemID == dbValue.ID);
-            var list = DefaultMapper.Mapper.MapToPerDiemVariableModel(listDbValue.Where(v => v.Deleted == null).ToList());
+            var list = DefaultMapper.Mapper.MapToPerDiemVariableModel(listDbValue.Where(v => v.Deleted == null).ToList()).ToList();
 
             HashSet<string> placeTypes = new HashSet<string>() { PerDiemType.CalendarDayRule.ToString(), PerDiemType.TwentyFourHoursRule.ToString() };
             // mapAll reloads the host place for both place based rule types, but only when
@@ -77,14 +77,15 @@ namespace obsario.Mobile.Provider
                 perDiemModel.HostPlace = DefaultMapper.Mapper.MapToPerDiemPlaceModel(dbPlace);
             }
             // Ordering by RatesAndDeductionPerDiemVariableID puts variables with no parent (null
-            // sorts first) ahead of their children, so a parent's UniqueIDLink is usually assigned
-            // before a child copies it; if a link target has not been visited yet its UniqueIDLink
-            // is still unset when read.
+            // sorts first) ahead of their children; every UniqueIDLink is assigned before the loop
+            // so any link target can be read whatever its position.
+            foreach (var linkModel in list)
+                linkModel.UniqueIDLink = Guid.NewGuid().ToString();
             foreach (var model in list.OrderBy(v => v.RatesAndDeductionPerDiemVariableID))
             {
                 // UniqueIDLink is a fresh GUID on every load, so links between variables hold only
                 // within this one returned model and cannot be compared across calls.
-                model.UniqueIDLink = Guid.NewGuid().ToString();
+                model.UniqueIDLink = model.UniqueIDLink ?? Guid.NewGuid().ToString();
 
                 // First throws if the referenced parent variable is soft deleted, because the list
                 // holds only rows with Deleted null.
