@@ -248,9 +248,8 @@ namespace obsario.Mobile.Provider
 
             foreach (var accountParam in accountParams)
             {
-                // Only the first setting of an account receives its company list, even if the
-                // account has several countries.
-                var setting = settings.Find(s => s.AccountID == accountParam.AccountID);
+                // Every setting of an account receives its company list, whatever its country.
+                foreach (var setting in settings.FindAll(s => s.AccountID == accountParam.AccountID))
                 if (setting != null && !string.IsNullOrWhiteSpace(accountParam.Value))
                 {
                     try
