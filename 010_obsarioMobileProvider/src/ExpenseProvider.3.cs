@@ -97,9 +97,9 @@ namespace obsario.Mobile.Provider
                         // duplicated.
                         if (!expense.ExpensePerDiemExpense.Overnights.Any(v => v.PerDiemVariableID == overnight.ID))
                         {
-                            // All is true on an empty list, so variables without amounts, or whose
-                            // amounts are all for the rate's place, are not added here.
-                            if (!overnight.PerDiemAmounts.All(v => v.PerDiemPlaceID == rate.PerDiemAmount.PerDiemPlaceID))
+                            // Only variables with at least one amount for the rate's place are
+                            // added here.
+                            if (overnight.PerDiemAmounts.Any(v => v.PerDiemPlaceID == rate.PerDiemAmount.PerDiemPlaceID))
                             {
                                 var overnightAmount = new ExpensePerDiemVariableAmountModel
                                 {
@@ -127,7 +127,7 @@ namespace obsario.Mobile.Provider
                     {
                         if (!expense.ExpensePerDiemExpense.Deductions.Any(v => v.PerDiemVariableID == deduction.ID))
                         {
-                            if (!deduction.PerDiemAmounts.All(v => v.PerDiemPlaceID == rate.PerDiemAmount.PerDiemPlaceID))
+                            if (deduction.PerDiemAmounts.Any(v => v.PerDiemPlaceID == rate.PerDiemAmount.PerDiemPlaceID))
                             {
                                 var dedcutionAmount = new ExpensePerDiemVariableAmountModel
                                 {
