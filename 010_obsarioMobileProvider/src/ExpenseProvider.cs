@@ -72,7 +72,7 @@ public partial class ExpenseProvider : SqlBaseProvider, IExpenseProvider {
 
     public List<ExpenseModel> GetExpenses(ExpenseQueryOptions options) {
         var con = this.dbProvider.Get();
-        var tableExpense = "select * from Expenses";
+        var tableExpense = "select Expenses.* from Expenses";
         var where = string.Empty;
         var join = string.Empty;
         var parameters = new List<object>();
@@ -125,28 +125,28 @@ public partial class ExpenseProvider : SqlBaseProvider, IExpenseProvider {
                 // When the minimum and maximum are equal, this is an exact-day match. If both were
                 // null, this branch would not be reached, because of the outer check.
                 case "creation" when options.DateMin == options.DateMax:
-                    where += $" and DATE(datetime(CreationDate, 'localtime')) = date('{options.DateMin.Value:yyyy-MM-dd}')";
+                    where += $" and DATE(datetime(Expenses.CreationDate, 'localtime')) = date('{options.DateMin.Value:yyyy-MM-dd}')";
                     break;
                 case "creation":
                     if (options.DateMin != null) {
-                        where += $" and DATE(datetime(CreationDate, 'localtime')) >= date('{options.DateMin.Value:yyyy-MM-dd}')";
+                        where += $" and DATE(datetime(Expenses.CreationDate, 'localtime')) >= date('{options.DateMin.Value:yyyy-MM-dd}')";
                     }
 
                     if (options.DateMax != null) {
-                        where += $" and DATE(datetime(CreationDate, 'localtime')) <= date('{options.DateMax.Value:yyyy-MM-dd}')";
+                        where += $" and DATE(datetime(Expenses.CreationDate, 'localtime')) <= date('{options.DateMax.Value:yyyy-MM-dd}')";
                     }
 
                     break;
                 case "modification" when options.DateMin == options.DateMax:
-                    where += $" and DATE(datetime(LastModificationDate, 'localtime')) = date('{options.DateMin.Value:yyyy-MM-dd}')";
+                    where += $" and DATE(datetime(Expenses.LastModificationDate, 'localtime')) = date('{options.DateMin.Value:yyyy-MM-dd}')";
                     break;
                 case "modification":
                     if (options.DateMin != null) {
-                        where += $" and DATE(datetime(LastModificationDate, 'localtime')) >= date('{options.DateMin.Value:yyyy-MM-dd}')";
+                        where += $" and DATE(datetime(Expenses.LastModificationDate, 'localtime')) >= date('{options.DateMin.Value:yyyy-MM-dd}')";
                     }
 
                     if (options.DateMax != null) {
-                        where += $" and DATE(datetime(LastModificationDate, 'localtime')) <= date('{options.DateMax.Value:yyyy-MM-dd}')";
+                        where += $" and DATE(datetime(Expenses.LastModificationDate, 'localtime')) <= date('{options.DateMax.Value:yyyy-MM-dd}')";
                     }
 
                     break;
@@ -227,11 +227,11 @@ public partial class ExpenseProvider : SqlBaseProvider, IExpenseProvider {
         // A list of several IDs becomes a chain of "or" conditions, while a single ID uses an
         // equals condition. An empty list adds no filter.
         if (options.IDs != null && options.IDs.Count > 1) {
-            where += $" and (ID = {string.Join(" or ID = ", options.IDs)})";
+            where += $" and (Expenses.ID = {string.Join(" or Expenses.ID = ", options.IDs)})";
         }
 
         if (options.IDs != null && options.IDs.Count > 0 && options.IDs.Count == 1) {
-            where += $" and ID = {options.IDs[0]}";
+            where += $" and Expenses.ID = {options.IDs[0]}";
         }
 
         if (options.NotSubmitted != null) {
