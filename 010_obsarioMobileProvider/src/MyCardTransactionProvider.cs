@@ -172,6 +172,7 @@ END AS LastFour"
                                                 t.ReceivedDate,
                                                 t.Amount,
                                                 t.RefusalReason,
+                                                t.MCC,
                                                 ic.Id IssuedCardID,
                                                 ABS(t.OriginalAmount) AS OriginalAmount,
                                                 d.Sigle AS OriginalDeviseSigle,
