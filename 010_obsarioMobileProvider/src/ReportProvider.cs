@@ -164,14 +164,17 @@ namespace obsario.Mobile.Provider
                 }
             }
 
-            // reportType is dereferenced here without the null check used above. When a rule is
+            // reportType is read here only when it exists, as with the check above. When a rule is
             // unset it defaults to allowing the action, and recall is allowed up to Approved.
-            result.ReportTypeAllowDelete = reportType.CanDeleteReport.GetValueOrDefault(true);
-            result.ReportTypeAllowExpenseCreation = reportType.CanCreateExpense.GetValueOrDefault(true);
-            result.ReportTypeAllowExpenseDelete = reportType.CanDeleteExpense.GetValueOrDefault(true);
-            result.ReportTypeAllowExpenseModification = StringHelper.GetValueOrDefault(reportType.CanModifyExpense, "YesBoth");
-            result.ReportTypeCanRecallUntilStatus = reportType.CanRecallUntilStatus.GetValueOrDefault(StatusCode.Approved);
-            result.ReportMasterType = reportType.MasterType;
+            if (reportType != null)
+            {
+                result.ReportTypeAllowDelete = reportType.CanDeleteReport.GetValueOrDefault(true);
+                result.ReportTypeAllowExpenseCreation = reportType.CanCreateExpense.GetValueOrDefault(true);
+                result.ReportTypeAllowExpenseDelete = reportType.CanDeleteExpense.GetValueOrDefault(true);
+                result.ReportTypeAllowExpenseModification = StringHelper.GetValueOrDefault(reportType.CanModifyExpense, "YesBoth");
+                result.ReportTypeCanRecallUntilStatus = reportType.CanRecallUntilStatus.GetValueOrDefault(StatusCode.Approved);
+                result.ReportMasterType = reportType.MasterType;
+            }
 
             return result;
         }
@@ -287,7 +290,7 @@ namespace obsario.Mobile.Provider
             query.Append("        sum(PlafondIsRaised) as PlafondIsRaised, \n");
             query.Append("        (select sum(case Type when 'Blocking' then 1 else 0 end) from ExpenseValidationMessages evm1 inner join Expenses ex2 on ex2.ID = evm1.ExpenseID and ex2.ExpenseReportID = ex.ExpenseReportID and ex2.Deleted is null) as BlockingAlert, \n");
             query.Append("        (select sum(case Type when 'Alert' then 1 else 0 end) from ExpenseValidationMessages evm2 inner join Expenses ex3 on ex3.ID = evm2.ExpenseID and ex3.ExpenseReportID = ex.ExpenseReportID and ex3.Deleted is null) as WarningAlert, \n");
-            query.Append("        (select sum(metadatas.ExpenseID) from ExpenseMetadatas metadatas inner join Expenses ex4 on ex4.ID = metadatas.ExpenseID and ex4.ExpenseReportID = ex.ExpenseReportID and ex4.Deleted is null where metadatas.[Key] = 'RejectDate') as RefusedExpensesCount \n");
+            query.Append("        (select count(distinct metadatas.ExpenseID) from ExpenseMetadatas metadatas inner join Expenses ex4 on ex4.ID = metadatas.ExpenseID and ex4.ExpenseReportID = ex.ExpenseReportID and ex4.Deleted is null where metadatas.[Key] = 'RejectDate') as RefusedExpensesCount \n");
             query.Append(" from expenses ex \n");
             query.Append(" where deleted is null \n");
             query.Append(" group by ExpenseReportID \n");
