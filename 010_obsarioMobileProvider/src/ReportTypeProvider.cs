@@ -194,14 +194,14 @@ namespace obsario.Mobile.Provider
                 {
                     // The message points to next month's period; in December AddMonths gives
                     // January, month 1. If that month has no period row,
-                    // GetSubmissionPeriodAllowed returns null and building the values throws
-                    // NullReferenceException.
+                    // GetSubmissionPeriodAllowed returns null and the from and to values are
+                    // left null.
                     var nextMonth = today.AddMonths(1).Month;
                     var nexSubmissionPeriodAllowed = this.GetSubmissionPeriodAllowed(expenseReportTypeID, nextMonth);
                     replacementValues = new Dictionary<string, string>
                     {
-                        { "from", nexSubmissionPeriodAllowed.SubmissionPeriodStartDayIncluded.ToString() },
-                        { "to", nexSubmissionPeriodAllowed.SubmissionPeriodEndDayIncluded.ToString() },
+                        { "from", nexSubmissionPeriodAllowed?.SubmissionPeriodStartDayIncluded.ToString() },
+                        { "to", nexSubmissionPeriodAllowed?.SubmissionPeriodEndDayIncluded.ToString() },
                         { "month", nextMonth.ToString("d2") }
                     };
                 }
