@@ -15,7 +15,7 @@ namespace obsario.Mobile.Provider
         readonly Func<string> databasePath;
         readonly object locker = new object();
         internal bool inTransaction;
-        readonly bool serialized;
+        static bool serialized;
 
         /// <summary>
         /// Static, so Lock on any instance makes GetConnection on every instance wait.
@@ -42,9 +42,9 @@ namespace obsario.Mobile.Provider
         public SQLiteDbProvider(Func<string> databasePath)
         {
           
-            // serialized is always false at this point in a new instance, so every construction
-            // shuts SQLite down and configures it again.
-            if (!this.serialized)
+            // serialized is shared by all instances, so SQLite is shut down and configured
+            // only on the first construction.
+            if (!serialized)
             {
                 SQLitePCL.Batteries.Init();
                 SQLitePCL.raw.sqlite3_shutdown();
@@ -54,7 +54,7 @@ namespace obsario.Mobile.Provider
                 //https://www.sqlite.org/c3ref/c_config_covering_index_scan.html
                 SQLitePCL.raw.sqlite3_config(3);
                 SQLitePCL.raw.sqlite3_initialize();
-                this.serialized = true;
+                serialized = true;
             }
             this.databasePath = databasePath;
         }
@@ -205,15 +205,26 @@ namespace obsario.Mobile.Provider
 
         public SQLiteTransaction(SQLiteConnection db, SQLiteDbProvider sqlProvider)
         {
-            var waitOk = waitHandle.WaitOne(1000);
-            if (!waitOk)
+            lock (waitHandle)
             {
-                throw new SqliteTransactionException();
+                var waitOk = waitHandle.WaitOne(1000);
+                if (!waitOk)
+                {
+                    throw new SqliteTransactionException();
+                }
+                waitHandle.Reset();
             }
-            waitHandle.Reset();
             this._sqlProvider = sqlProvider;
             this._db = db;
-            this._db.BeginTransaction();
+            try
+            {
+                this._db.BeginTransaction();
+            }
+            catch
+            {
+                waitHandle.Set();
+                throw;
+            }
         }
 
         public void Commit()
