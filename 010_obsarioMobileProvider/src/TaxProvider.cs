@@ -36,8 +36,8 @@ namespace obsario.Mobile.Provider
             {
                 return tradProvider.GetAppTranslation("TAXES", connectedUser.Culture);
             }
-            // With no matching expense types the list is empty and this indexing throws.
-            return taxName[0];
+            // With no matching expense types the list is empty and null is returned.
+            return taxName.FirstOrDefault();
         }
 
         /// <summary>
