@@ -99,9 +99,9 @@ namespace obsario.Mobile.Provider
     {
       var db = dbProvider.Get();
       var axesPreFill = db.Table<DbEntities.AxePreFill>().Where(ap => ap.UserID == userID).ToList();
-      // Reads the user through the Entities table so the default cost center can filter child axis
+      // Reads the user row so the default cost center can filter child axis
       // values. It stays null when the user row is missing.
-      var defaultCostCenterID = db.Table<DbEntities.Entity>().OfType<DbEntities.User>().FirstOrDefault(u => u.ID == userID)?.DefaultCostCenterID;
+      var defaultCostCenterID = db.Find<DbEntities.User>(userID)?.DefaultCostCenterID;
 
       return getAxePreFillModels(axesPreFill, defaultCostCenterID);
     }
@@ -245,7 +245,7 @@ namespace obsario.Mobile.Provider
       var db = dbProvider.Get();
       // The match ignores case and excludes the user being edited. The accountID argument is not
       // used in the filter.
-      return db.Table<DbEntities.User>().Any(u => u.Mail.ToLower() == mail.ToLower() && u.ID != id);
+      return !db.Table<DbEntities.User>().Any(u => u.Mail.ToLower() == mail.ToLower() && u.ID != id);
     }
 
     public async Task Save(UserModel value)
