@@ -97,9 +97,8 @@ namespace obsario.Mobile.Provider
 
             //Step 2 : récupérer tous les steps (WorkflowStepModel) associés au WorkflowID
             List<WorkflowStepModel> steps = new List<WorkflowStepModel>();
-            // Unlike getDbSteps, this query has no OrderBy, so the steps come back in whatever
-            // order SQLite returns them.
-            var dWorkflowSteps = dbProvider.Get().Table<WorkflowStep>().Where(ws => ws.WorkflowID == wID);
+            // Like getDbSteps, this query sorts by Order so the approval chain is walked in sequence.
+            var dWorkflowSteps = dbProvider.Get().Table<WorkflowStep>().Where(ws => ws.WorkflowID == wID).OrderBy(ws => ws.Order);
             // Enumerating the table query runs it against the database; each row is mapped one at
             // a time into the list.
             foreach (var dWorkflowStep in dWorkflowSteps)
