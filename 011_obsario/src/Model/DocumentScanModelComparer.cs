@@ -21,11 +21,12 @@ namespace obsario.Model
             get
             {
                 var sb = new StringBuilder();
-                foreach (var doc in DocumentScanLists.OrderBy(d => d.ID))
+                var sorted = DocumentScanLists.OrderBy(d => d.ID).ToList();
+                foreach (var doc in sorted)
                 {
                     sb.Append(doc.Name);
 
-                    if (DocumentScanLists[DocumentScanLists.Count - 1] != doc) sb.Append("\n");
+                    if (sorted[sorted.Count - 1] != doc) sb.Append("\n");
                 }
                 return sb.ToString();
             } 
