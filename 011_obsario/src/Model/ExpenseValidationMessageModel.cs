@@ -37,12 +37,12 @@ namespace obsario.Model
     }
 
     /// <summary>
-    /// This scope does not exclude invoice header or line expenses, so values may sync for messages
-    /// whose parent message is not synced.
+    /// This scope excludes invoice header and line expenses, matching the scope of the parent
+    /// message.
     /// </summary>
     [SkipTypeScriptResourceGeneration]
     [SyncEntity]
-    [SyncInitialCondition("exists (select * from [Expenses] inner join [ExpenseValidationMessages] on [ExpenseValidationMessages].[ExpenseID] = [Expenses].[ID] inner join [ExpenseReports] on [ExpenseReports].[ID] = [Expenses].[ExpenseReportID] or Expenses.DetailExpenseReportID = ExpenseReports.ID where [ExpenseValidationMessages].[ID] = [ExpenseValidationMessageValues].[ExpenseValidationMessageID] and [Expenses].AffectedUserID = {UserID} and [Expenses].[Deleted] is null and [ExpenseReports].[Deleted] is null)")]
+    [SyncInitialCondition("exists (select * from [Expenses] inner join [ExpenseValidationMessages] on [ExpenseValidationMessages].[ExpenseID] = [Expenses].[ID] inner join [ExpenseReports] on [ExpenseReports].[ID] = [Expenses].[ExpenseReportID] or Expenses.DetailExpenseReportID = ExpenseReports.ID where [ExpenseValidationMessages].[ID] = [ExpenseValidationMessageValues].[ExpenseValidationMessageID] and [Expenses].AffectedUserID = {UserID} and [Expenses].[Deleted] is null and [Expenses].ExpenseType NOT IN ('InvoiceHeader', 'InvoiceLine') and [ExpenseReports].[Deleted] is null)")]
     public class ExpenseValidationMessageValueModel : obsarioModel
     {
         [SyncEntityField]
