@@ -16,12 +16,17 @@ namespace obsario.Model.Models
         /// <summary>
         /// Returns the first date strictly after today that matches the schedule, so a schedule
         /// falling on today yields its next occurrence instead. An unrecognised Frequence never
-        /// matches and the loop does not end.
+        /// matches and an InvalidOperationException is thrown.
         /// </summary>
         public DateTime GetCalculateNextTreamentDate()
         {
             DateTime toDate = DateTime.Today;
-            while (!this.isNextTreamentDate(toDate = toDate.AddDays(1)));
+            DateTime lastCandidate = toDate.AddYears(1).AddDays(1);
+            while (!this.isNextTreamentDate(toDate = toDate.AddDays(1)))
+            {
+                if (toDate >= lastCandidate)
+                    throw new InvalidOperationException("The schedule does not match any date.");
+            }
 
             return toDate;
         }
