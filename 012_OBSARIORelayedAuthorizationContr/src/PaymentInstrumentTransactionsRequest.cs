@@ -10,16 +10,16 @@ namespace OBSARIO.RelayedAuthorization.Contracts
     public class PaymentInstrumentTransactionsRequest
     {
         private string _payemntInstrumentId = string.Empty;
-        public string PaymentInstrumentId { set => _payemntInstrumentId = value; }
+        public string PaymentInstrumentId { get => _payemntInstrumentId; set => _payemntInstrumentId = value; }
 
         private Guid _referenceAccountId;
-        public Guid ReferenceAccountId { set => _referenceAccountId = value; }
+        public Guid ReferenceAccountId { get => _referenceAccountId; set => _referenceAccountId = value; }
 
         /// <summary>
         /// Starts empty, so a request without transactions carries an empty list.
         /// </summary>
         private List<RelayedTransactions> _transactions = new();
-        public List<RelayedTransactions> Transactions { set => _transactions = value; }
+        public List<RelayedTransactions> Transactions { get => _transactions; set => _transactions = value; }
 
 
     }
