@@ -50,9 +50,10 @@ namespace telveTor.MvvmCross.Preference
 
                 _Value = value;
                 RaisePropertyChanged(() => Value);
-                // Only the typed OnValueChanged is invoked; the interface OnValueChanged is stored
-                // separately and never called here.
+                // The typed OnValueChanged is invoked, then the interface OnValueChanged, which is
+                // stored separately.
                 OnValueChanged?.Invoke(this, Value);
+                ((IMvxEditablePreference)this).OnValueChanged?.Invoke(this, Value);
             }
         }
 
