@@ -15,12 +15,13 @@ namespace telveTor.MvvmCross.Validator
             {
                 return DefaultMessage.Replace(
                     "{{max}}",
-                    maxFunc != null ? maxFunc().ToString() : maxValue.ToString()
+                    maxFunc != null ? maxFunc().ToString() : isDateRule ? maxDateValue.ToString() : maxValue.ToString()
                     );
             }
         }
 
         private DateTime maxDateValue { get; set; }
+        private bool isDateRule;
         private decimal maxValue { get; set; }
         private Func<decimal> maxFunc { get; set; }
 
@@ -32,6 +33,7 @@ namespace telveTor.MvvmCross.Validator
         public MaxRule(DateTime value)
         {
             maxDateValue = value;
+            isDateRule = true;
         }
 
         public MaxRule(Func<decimal> func)
