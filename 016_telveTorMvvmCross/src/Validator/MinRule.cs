@@ -14,7 +14,7 @@ namespace telveTor.MvvmCross.Validator
         {
             get
             {
-                return DefaultMessage.Replace("{{min}}", minValue.ToString());
+                return DefaultMessage.Replace("{{min}}", minDateValue != DateTime.MinValue ? minDateValue.ToString() : minValue.ToString());
             }
         }
 
