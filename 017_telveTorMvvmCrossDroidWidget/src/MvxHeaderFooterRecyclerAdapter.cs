@@ -136,7 +136,8 @@ namespace telveTor.MvvmCross.Droid.Widget
                 // at position 7 has type 1007 and index 1007 - 1000 - 5 - 2 = 0.
                 FooterInfo info = footerViews[viewType - typeFooterBase - base.ItemCount - HeaderCount];
                 var bindingContext = new MvxAndroidBindingContext(parent.Context, BindingContext.LayoutInflaterHolder);
-                return new FooterViewHolder(contextOwner.BindingInflate(info.ResourceID, parent, false), bindingContext);
+                info.FooterView = contextOwner.BindingInflate(info.ResourceID, parent, false);
+                return new FooterViewHolder(info.FooterView, bindingContext);
             }
             else
             {
