@@ -16,7 +16,10 @@ namespace telveTor.MvvmCross.MvxPlugins.Capability.Droid
 
         public bool CropAvailable()
         {
-            return isIntentTypeAvailable("com.android.camera.action.CROP");
+            var intent = new Intent("com.android.camera.action.CROP");
+            intent.SetType("image/*");
+            var list = Application.Context.PackageManager.QueryIntentActivities(intent, PackageInfoFlags.MatchDefaultOnly);
+            return list.Count > 0;
         }
 
 
