@@ -96,8 +96,8 @@ public sealed class PdfImageFlowable : PdfFlowable
             {
                 // After rotation, width and height swap roles, so the ratio is inverted.
                 rasio = origW / (double)origH;
-                ret = Width;
-                ret2 = ret * rasio;
+                ret2 = Width;
+                ret = ret2 * rasio;
             }
             else
             {
