@@ -96,7 +96,7 @@ namespace telveTor.Pdf.Pcl
             if (this.Height > 0)
                 op.Height = this.Height;
             else if (option.HasFlag(PdfFlowableDrawOption.Draw))
-                op.Height = this.OnDraw(document, 0, 0, PdfFlowableDrawOption.Measure);
+                op.Height = this.OnDraw(document, x, y, PdfFlowableDrawOption.Measure);
 
             if (this.Width > 0)
                 op.Width = this.Width;
