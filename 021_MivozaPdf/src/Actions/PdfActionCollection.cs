@@ -23,7 +23,7 @@ namespace Mivoza.Pdf.Actions
                     PdfAction action = PdfAction.CreateAction(cosAction);
                     // Calls the base method directly so the override does not write the dictionary
                     // back into the array it was read from.
-                    base.InsertItem(i, action);
+                    base.InsertItem(this.Count, action);
                 }
             }
         }
@@ -50,7 +50,17 @@ namespace Mivoza.Pdf.Actions
         /// <param name="action">The new value for the element at the specified index. The value can be null for reference types.</param>
         protected override void SetItem(int index, PdfAction action)
         {
+            PdfAction oldAction = this[index];
             base.SetItem(index, action);
+            int cosIndex = oldAction != null ? this.cosArray.IndexOf(oldAction.CosAction) : -1;
+            if (cosIndex != -1)
+            {
+                this.cosArray.Remove(oldAction.CosAction);
+                if (action != null)
+                {
+                    this.cosArray.Insert(cosIndex, action.CosAction);
+                }
+            }
         }
 
         /// <summary>
