@@ -43,11 +43,11 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
             lastNode.Nodes = new PdfOptionalContentDisplayTreeNodeCollection(cosChildren, groups);
             continue;
           }
-          // When an array has no preceding node, only its first node is kept at the top level.
+          // When an array has no preceding node, its nodes are kept at the top level.
           PdfOptionalContentDisplayTreeNodeCollection childNodes = new PdfOptionalContentDisplayTreeNodeCollection(cosChildren, groups);
-          if (childNodes.Count > 0)
+          for (int j = 0; j < childNodes.Count; j++)
           {
-            this.nodes.Add(childNodes[0]);
+            this.nodes.Add(childNodes[j]);
           }
         }
       }
