@@ -9,9 +9,9 @@ namespace OBSARIO.RelayedAuthorization.Contracts
     public class RelayedTransactions
     {
         private string _externalTransactionId = string.Empty;
-        public string ExternalTransactionId { set => _externalTransactionId= value; }
+        public string ExternalTransactionId { get => _externalTransactionId; set => _externalTransactionId= value; }
 
         private DateTime _transactionDate;
-        public DateTime TransactionDate { set => _transactionDate = value; }
+        public DateTime TransactionDate { get => _transactionDate; set => _transactionDate = value; }
     }
 }
