@@ -9,9 +9,9 @@ namespace OBSARIO.RelayedAuthorization.Contracts
         /// Both values default to zero when not set.
         /// </summary>
         private int _nbrDays = 0;
-        public int NbrDays { set => _nbrDays = value; }
+        public int NbrDays { get => _nbrDays; set => _nbrDays = value; }
 
         private int _nbrTransactions = 0;
-        public int NbrTransactions { set => _nbrTransactions = value; }
+        public int NbrTransactions { get => _nbrTransactions; set => _nbrTransactions = value; }
     }
 }
