@@ -71,6 +71,34 @@ public class DailyAllowanceTests
         Assert.Single(report.Expenses);
     }
 
+    /// <summary>
+    /// A day trip whose start time is after its end time: each time's error names the other time as
+    /// its limit, not a number.
+    /// </summary>
+    [Fact]
+    public async Task DayTripStartingAfterItsEndNamesTheOtherTimeAsTheLimit()
+    {
+        using var host = Screens.Open();
+        var report = host.Db.Resolve<IReportManager>().CreateReport(ManagerDb.UserID, null, ManagerDb.CompanyID, ManagerDb.ReportTypeID);
+        host.Db.Resolve<IReportManager>().Save(report);
+
+        await Screens.Navigation.NavigateAsync<DailyAllowanceExpenseEditDayViewModel, DailyAllowanceExpenseEditViewModel.NavigationParameter, DailyAllowanceExpenseEditViewModel.NavigationResult>(
+            new DailyAllowanceExpenseEditViewModel.NavigationParameter { CategoryID = 1, ReportID = report.ID, ReportUniqueID = report.UniqueID });
+        var day = await Screens.Started<DailyAllowanceExpenseEditDayViewModel>();
+        await Screens.Until(() => day.Trips?.Count == 1);
+        var trip = day.Trips[0];
+        trip.Date = DateTime.Today;
+        trip.From.Time = DateTime.Today.AddHours(18);
+        trip.To.Time = DateTime.Today.AddHours(9);
+        day.Validate.Execute(null);
+
+        await Screens.Until(() => trip.From.TimeErrors != null);
+        var max = Assert.IsType<telveTor.MvvmCross.Validator.MaxRule>(Assert.Single(trip.From.TimeErrors));
+        Assert.Contains(DateTime.Today.AddHours(9).ToString(), max.Message);
+        var min = Assert.IsType<telveTor.MvvmCross.Validator.MinRule>(Assert.Single(trip.To.TimeErrors));
+        Assert.Contains(DateTime.Today.AddHours(18).ToString(), min.Message);
+    }
+
     [Fact]
     public void DeletedPerDiemExpensesComeBackAsDeleted()
     {
