@@ -62,11 +62,10 @@ namespace obsario.Manager
 
             //Batch creation
             var delimiter = ';';
-            // The check reads the connected user's parameters but the delimiter is looked up on
-            // the report's affected user, so the two may differ when exporting another user's
-            // report. The delimiter is the first character of the stored value, and it stays ';'
-            // when the user has parameters but no delimiter entry.
-            if (connectedUser.UserParameters != null)
+            // The delimiter is looked up on the report's affected user. It is the first
+            // character of the stored value, and it stays ';' when the user has parameters but
+            // no delimiter entry.
+            if (user.UserParameters != null)
             {
                 var userdel = user.UserParameters.FirstOrDefault(p => p.Key == UserParameters.CsvDelimiter.Key);
                 if (userdel != null)
