@@ -81,6 +81,23 @@ public class ManagerTests
     }
 
     [Fact]
+    public async Task Blocking_limit_applies_to_a_detail_expense_that_saving_takes_out_of_its_report()
+    {
+        using var m = new ManagerDb();
+        m.Seed(c => { c.Type = "Detail"; c.LimitOrForfeitOrNone = "Limit"; });
+        m.Db.Insert(new obsario.Mobile.Provider.DbEntities.ExpenseCategoryLimit { ID = 1, ExpenseCategoryID = 1, Period = "Expense", Amount = 100m, IsAlert = false, UniqueID = "DetailMax" });
+        var report = newReport(m);
+        var expenses = m.Resolve<IExpenseManager>();
+
+        var expense = await expenses.CreateExpense(ManagerDb.UserID, report.ID, 1, new CreateExpenseTemplate { ExpenseType = "Expense", DeviseID = ManagerDb.Euro, AmountTTC = 130m, ExpenseDate = DateTime.Today });
+        var saved = expenses.Save(expense)[0];
+
+        Assert.Null(saved.ExpenseReportID);
+        Assert.Equal(report.ID, saved.DetailExpenseReportID);
+        Assert.Equal(100m, saved.AmountReimbursableCalculated);
+    }
+
+    [Fact]
     public async Task Forfeit_category_sets_the_amount_from_its_unit_price_and_quantity_in_company_currency()
     {
         using var m = new ManagerDb();
