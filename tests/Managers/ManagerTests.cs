@@ -98,6 +98,28 @@ public class ManagerTests
     }
 
     [Fact]
+    public async Task Monthly_total_before_an_expense_moved_later_in_its_month_counts_the_expenses_it_moved_past()
+    {
+        using var m = new ManagerDb();
+        m.Seed();
+        var report = newReport(m);
+        var expenses = m.Resolve<IExpenseManager>();
+        async Task<ExpenseModel> add(int day, decimal amount) => expenses.Save(await expenses.CreateExpense(ManagerDb.UserID, report.ID, 1, new CreateExpenseTemplate
+        {
+            ExpenseType = "Expense", DeviseID = ManagerDb.Euro, AmountTTC = amount, IsReimbursable = true, ExpenseDate = new DateTime(2024, 3, day, 12, 0, 0),
+        }))[0];
+        var moved = await add(1, 40m);
+        await add(10, 30m);
+        await add(20, 20m);
+        var categ = new ExpenseCategoryModel { ID = 1, Limits = new List<ExpenseCategoryLimitModel> { new ExpenseCategoryLimitModel { Period = "Monthly", Amount = 500m } } };
+
+        moved.ExpenseDate = new DateTime(2024, 3, 15, 12, 0, 0);
+        var info = m.Resolve<IExpensePeriodManager>().GetPeriodAmounts(categ, moved);
+
+        Assert.Equal(30m, info.MonthAmount);
+    }
+
+    [Fact]
     public async Task Forfeit_category_sets_the_amount_from_its_unit_price_and_quantity_in_company_currency()
     {
         using var m = new ManagerDb();
