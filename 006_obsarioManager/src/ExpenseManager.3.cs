@@ -27,15 +27,19 @@ namespace obsario.Manager
             ExpenseCategoryModel categ = null;
             if (e.ExpenseCategoryID != null && e.ExpenseCategoryID > 0)
             {
-                if (!categs.Any(c => c.ID == e.ExpenseCategoryID))
+                lock (locker)
                 {
-                    // Categories are cached per manager instance, behind the shared cacheService.
-                    // This check-then-add on categs is not done under the lock.
-                    categs.Add(cacheService.Get(e.ExpenseCategoryID.Value, () => categoryProvider.GetCategory(e.ExpenseCategoryID.Value, null)));
+                    if (!categs.Any(c => c.ID == e.ExpenseCategoryID))
+                    {
+                        // Categories are cached per manager instance, behind the shared cacheService.
+                        // This check-then-add on categs is done under the lock.
+                        categs.Add(cacheService.Get(e.ExpenseCategoryID.Value, () => categoryProvider.GetCategory(e.ExpenseCategoryID.Value, null)));
+                    }
+                    categ = categs.First(c => c.ID == e.ExpenseCategoryID);
                 }
-                categ = categs.First(c => c.ID == e.ExpenseCategoryID);
             }
 
+            ExpenseReportModel report;
             lock (locker)
             {
                 // A missing report ID falls back to DetailExpenseReportID. If that is also null,
@@ -49,9 +53,8 @@ namespace obsario.Manager
                         reports.Add(e.ExpenseReportID.Value, e.Report);
                     else
                         reports.Add(e.ExpenseReportID.Value, reportProvider.Get(e.ExpenseReportID.Value));
+                report = reports[e.ExpenseReportID.Value];
             }
-
-            ExpenseReportModel report = reports[e.ExpenseReportID.Value];
 
             ExpenseDisplayModel m = new ExpenseDisplayModel();
             m.ID = e.ID;
@@ -333,14 +336,17 @@ namespace obsario.Manager
                     PaymentMethodModel pm = null;
                     // Only non-null payment methods are cached, so a missing value is looked up
                     // again for every row.
-                    if (pmCache.ContainsKey(axe.AxeValeurID.Value))
-                        pm = pmCache[axe.AxeValeurID.Value];
-
-                    if (pm == null)
+                    lock (locker)
                     {
-                        pm = axeProvider.GetAxeValeur<PaymentMethodModel>(axe.AxeValeurID.Value);
-                        if (pm != null)
-                            pmCache.Add(axe.AxeValeurID.Value, pm);
+                        if (pmCache.ContainsKey(axe.AxeValeurID.Value))
+                            pm = pmCache[axe.AxeValeurID.Value];
+
+                        if (pm == null)
+                        {
+                            pm = axeProvider.GetAxeValeur<PaymentMethodModel>(axe.AxeValeurID.Value);
+                            if (pm != null)
+                                pmCache.Add(axe.AxeValeurID.Value, pm);
+                        }
                     }
 
                     if (pm != null)
