@@ -111,9 +111,11 @@ namespace obsario.Manager
 						previousDistance = DecimalHelper.Fix(previousDistance, 1);
 
 						// This finds the step that holds the km already driven this year. If no
-						// step covers that value, FindIndex returns -1 and the steps[index] read
-						// in the loop throws.
+						// step covers that value, the next step above it is used; beyond the last
+						// step nothing more is counted.
 						int index = steps.FindIndex(ba => ba.Kmstart <= previousDistance && ba.KmEnd >= previousDistance);
+						if (index < 0)
+							index = steps.FindIndex(ba => ba.Kmstart > previousDistance);
 						decimal amount = 0m;
 						decimal? remaining = distance;
 
@@ -122,7 +124,7 @@ namespace obsario.Manager
 						// step. Example: previousDistance 4990, distance 20, steps 0-5000 and
 						// 5000-20000: pass 1 charges 10 km and leaves 10; pass 2 charges 20 km and
 						// leaves -10. The loop stops when remaining reaches zero or below.
-						while (remaining > 0m)
+						while (remaining > 0m && index >= 0 && index < steps.Count)
 						{
 							VehiculeBaremKmValuesModel step = steps[index];
 							decimal start = Math.Max(step.Kmstart, previousDistance);
