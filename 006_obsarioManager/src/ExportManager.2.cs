@@ -410,8 +410,8 @@ namespace obsario.Manager
             PdfRow dataRow = null;
 
             // Two fields go in each row: even positions use columns 0 and 1, odd positions use
-            // columns 2 and 3. Each row is auto-sized when the next one starts; the last row is
-            // not.
+            // columns 2 and 3. Each row is auto-sized when the next one starts, and the last row
+            // after the loop.
             int index = 0;
             foreach (ExpensesAxesValeurModel value in values)
             {
@@ -457,6 +457,8 @@ namespace obsario.Manager
 
                 index++;
             }
+            if (dataRow != null)
+                dataRow.AutoSize();
 
             return dataTable;
         }
