@@ -110,7 +110,7 @@ namespace obsario.Manager
         public List<VehiculeModel> GetPrivateVehicles()
         {
             var vehicles = vehicleProvider.Get(new VehicleQueryOptions() { CompanyID = connectedUser.CompanyID.GetValueOrDefault(), OnlyPrivate = true });
-            return vehicles.OrderByDescending(v => v.IsVehiculePerso).ThenBy(v => v.Marque.ToUpper()).ThenBy(v => v.Modele.ToUpper()).ThenBy(v => v.Immatriculation?.ToUpper()).ToList();
+            return vehicles.OrderByDescending(v => v.IsVehiculePerso).ThenBy(v => v.Marque?.ToUpper()).ThenBy(v => v.Modele?.ToUpper()).ThenBy(v => v.Immatriculation?.ToUpper()).ToList();
         }
 
         public List<VehiculeModel> GetGrantedVehicles(VehicleQueryOptions options)
