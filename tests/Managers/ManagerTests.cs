@@ -134,6 +134,23 @@ public class ManagerTests
     }
 
     [Fact]
+    public async Task Mileage_trip_running_past_the_last_step_of_the_scale_counts_the_km_inside_it()
+    {
+        using var m = new ManagerDb();
+        m.Seed(c => c.Type = "Km");
+        // A scale of two steps ending at 20000 km, and a car that has done 19950 km this year.
+        m.Db.Insert(new obsario.Mobile.Provider.DbEntities.VehiculeBaremKmValues { ID = 1, VehiculeBaremKmID = 77, VehiculeTypeID = 1, NbCvFrom = 5, NbCvUntil = 5, Kmstart = 0, KmEnd = 5000, Amount = 0.636m, DeviseID = ManagerDb.Euro, AppliesFrom = new DateTime(2000, 1, 1) });
+        m.Db.Insert(new obsario.Mobile.Provider.DbEntities.VehiculeBaremKmValues { ID = 2, VehiculeBaremKmID = 77, VehiculeTypeID = 1, NbCvFrom = 5, NbCvUntil = 5, Kmstart = 5000, KmEnd = 20000, Amount = 0.357m, DeviseID = ManagerDb.Euro, AppliesFrom = new DateTime(2000, 1, 1) });
+        m.Db.Insert(new obsario.Mobile.Provider.DbEntities.Vehicule { ID = 1, UniqueID = "car-1", Marque = "Car", Modele = "One", NbChevaux = 5, VehiculeTypeID = 1, VehiculeFuelID = 1, VehiculeBaremKmID = 77, IsVehiculePerso = true, VehiculePersoPeriodeInit = (short)DateTime.Today.Year, VehiculePersoNbKmInit = 19950, CompanyID = ManagerDb.CompanyID, CreationDate = DateTime.Now });
+        var report = newReport(m);
+
+        var expense = await m.Resolve<IExpenseManager>().CreateExpense(ManagerDb.UserID, report.ID, 1, new CreateExpenseTemplate { ExpenseType = "Road", DeviseID = ManagerDb.Euro, ExpenseDate = DateTime.Today, MileageVehiculeID = 1, MileageDistance = 100m });
+
+        // 50 km are left in the last step at 0.357; the scale has nothing beyond it.
+        Assert.Equal(17.85m, expense.AmountTTC);
+    }
+
+    [Fact]
     public async Task Submitting_a_report_moves_it_to_submitted_and_logs_the_call_for_the_next_sync()
     {
         using var m = new ManagerDb();
