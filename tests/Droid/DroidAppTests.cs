@@ -76,6 +76,25 @@ public class DroidAppTests : IDisposable
     }
 
     [Fact]
+    public void ReceiptQrCodeGivesTheSameAmountsOnADeviceWithADotDecimalSeparator()
+    {
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("en-US");
+        try
+        {
+            var result = new SmartScanResult();
+            new AndroidBarCode().Parse("A_B_C_D_15/03/2024_12,00_0,00_11,00_5,00", result);
+
+            Assert.Equal(28.00m, result.AmountTTC);
+            Assert.Equal(new[] { (20m, 2.00m), (10m, 1.00m), (0m, 0m) }, result.Taxes.Select(t => (t.Rate, t.Amount)));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+    }
+
+    [Fact]
     public void SecureFilesGoToTheAppsPrivateFolderOthersToItsExternalOne()
     {
         var fileSystem = new AndroidFileSystem();
