@@ -103,6 +103,23 @@ public class DroidAppTests : IDisposable
         Assert.Equal(Path.Combine(data, "external") + "/exports/report.pdf", fileSystem.NativePath("exports/report.pdf"));
     }
 
+    [Fact]
+    public async Task LaunchingMovesTheOldPublicFolderIntoTheAppsExternalFolder()
+    {
+        var old = Path.Combine(data, "sdcard", "obsario.Mobile");
+        Directory.CreateDirectory(Path.Combine(old, "Receipts"));
+        File.WriteAllText(Path.Combine(old, "notes.txt"), "root");
+        File.WriteAllText(Path.Combine(old, "Receipts", "1.jpg"), "receipt");
+
+        var splash = (SplashScreen)ActivityThread.LaunchMain(typeof(Setup).Assembly);
+        await splash.AppStartTask;
+
+        var external = Path.Combine(data, "external");
+        Assert.Equal("root", File.ReadAllText(Path.Combine(external, "notes.txt")));
+        Assert.Equal("receipt", File.ReadAllText(Path.Combine(external, "Receipts", "1.jpg")));
+        Assert.False(Directory.Exists(old));
+    }
+
     /// <summary>What Setup and DCRegistration register, once the launcher has started the app.</summary>
     [Fact]
     public async Task EveryServiceTheAppRegistersCanBeBuilt()
