@@ -106,6 +106,32 @@ public class ProviderTests
     }
 
     [Fact]
+    public void Expenses_filtered_by_category_type_and_id_keep_their_own_ids()
+    {
+        using var p = new ProviderDb();
+        p.Db.Insert(new E.ExpenseCategory { ID = 5, Type = "Fuel" });
+        var expenses = p.Container.Resolve<IExpenseProvider>();
+        var saved = new List<ExpenseModel>();
+        foreach (var amount in new[] { 40m, 55m })
+        {
+            var expense = new ExpenseModel
+            {
+                UniqueID = Guid.NewGuid().ToString(), AffectedUserID = ProviderDb.UserID, CreationUserID = ProviderDb.UserID, CreationDate = DateTime.Now,
+                ExpenseDate = DateTime.Today, AmountTTC = amount, DeviseID = 1, UserDeviseID = 1, ImputCompanyDeviseID = 1, ExpenseReportTypeID = 1, ExpenseCategoryID = 5, Description = "Fuel",
+            };
+            expenses.Save(expense);
+            saved.Add(expense);
+        }
+
+        var all = expenses.GetExpenses(new ExpenseQueryOptions { UserID = ProviderDb.UserID, CategoryType = "Fuel" });
+        var second = expenses.GetExpenses(new ExpenseQueryOptions { UserID = ProviderDb.UserID, CategoryType = "Fuel", IDs = new List<long> { saved[1].ID } });
+
+        Assert.Equal(saved.Select(e => e.ID), all.Select(e => e.ID).OrderBy(id => id));
+        Assert.Equal(55m, Assert.Single(second).AmountTTC);
+        Assert.Equal(saved[1].ID, second[0].ID);
+    }
+
+    [Fact]
     public void Saving_an_expense_that_is_not_stored_fails()
     {
         using var p = new ProviderDb();
