@@ -92,4 +92,29 @@ public class ExpenseEditTests
         Assert.Empty(vm.CategValidationMessages);
         Assert.Equal(string.Empty, vm.ReimbursableMessage);
     }
+
+    /// <summary>
+    /// A new expense of 0 in dollars for a user in euros: on its exchange-rate screen, a desired
+    /// amount typed in euros gives a rate of 0.
+    /// </summary>
+    [Fact]
+    public async Task ZeroAmountExpenseTakesATypedDesiredAmountOnItsRateScreen()
+    {
+        using var host = Screens.Open();
+        seedAxes(host.Db);
+        var reportManager = host.Db.Resolve<IReportManager>();
+        var report = reportManager.CreateReport(ManagerDb.UserID, null, ManagerDb.CompanyID, ManagerDb.ReportTypeID, false);
+        reportManager.Save(report);
+
+        var vm = await openNewExpense(host, report.ID);
+        vm.SelectedDevise = new ExpenseEditViewModel.ExpenseDeviseModel(host.Db.Resolve<IAppManager>().Devises.First(d => d.ID == 2));
+        vm.AmountTTC = "0";
+        vm.EditExchangeRate.Execute(null);
+        var rate = await Screens.Started<ExchangeRateEditViewModel>();
+        Assert.True(rate.ShowUser);
+
+        rate.UserDesiredAmount = "25";
+
+        Assert.Equal(("25", "0"), (rate.UserDesiredAmount, rate.UserConvRate));
+    }
 }
