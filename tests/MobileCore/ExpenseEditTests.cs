@@ -67,6 +67,35 @@ public class ExpenseEditTests
     }
 
     /// <summary>
+    /// A tax line of 120 at 20 % holds 20 of tax; changing its rate to 10 % takes the tax and the net amount
+    /// out of the same 120 again, and typing a tax of 12 gives the gross and net amounts of that tax.
+    /// </summary>
+    [Fact]
+    public async Task TaxLineIsRecalculatedWhenItsRateOrTaxIsTyped()
+    {
+        using var host = new MobileCoreHost();
+        seedAxes(host.Db);
+        var reportManager = host.Db.Resolve<IReportManager>();
+        var report = reportManager.CreateReport(ManagerDb.UserID, null, ManagerDb.CompanyID, ManagerDb.ReportTypeID, false);
+        reportManager.Save(report);
+
+        var vm = await openNewExpense(host, report.ID);
+        vm.AmountTTC = "120";
+        vm.EditTaxe.Execute(null);
+        var taxes = await Screens.Started<TaxeEditViewModel>();
+        var line = taxes.Taxes[0];
+        line.Rate = "20";
+        line.TTC = "120";
+        Assert.Equal<(decimal?, decimal?)>((20m, 100m), (line.Taxe.ToDecimal(), line.HT.ToDecimal()));
+
+        line.Rate = "10";
+        Assert.Equal<(decimal?, decimal?, decimal?)>((10.91m, 109.09m, 120m), (line.Taxe.ToDecimal(), line.HT.ToDecimal(), line.TTC.ToDecimal()));
+
+        line.Taxe = "12";
+        Assert.Equal<(decimal?, decimal?)>((132m, 120m), (line.TTC.ToDecimal(), line.HT.ToDecimal()));
+    }
+
+    /// <summary>
     /// A blocking per-expense limit of 100: 150 typed gives the blocking message and 100 to be
     /// reimbursed; 80 clears both.
     /// </summary>
