@@ -49,6 +49,26 @@ public class ApprovalJobTests
     }
 
     /// <summary>
+    /// The report waiting for the manager is approved elsewhere: pulling the approval list to
+    /// refresh it leaves it empty, with the empty view.
+    /// </summary>
+    [Fact]
+    public async Task RefreshEmptiesTheApprovalListOnceItsLastReportIsHandledElsewhere()
+    {
+        await using var backend = await Backend.StartAsync();
+        using var host = Screens.Open();
+        var (approvals, _) = await openAnnasReport(backend, host);
+        using (var owner = backend.Db(101))
+            owner.Execute("update ExpenseReportValidationSteps set StatusID = ? where ExpenseReportID = 1",
+                owner.ExecuteScalar<int>("select ID from Status where Code = ?", (int)StatusCode.Validated));
+
+        approvals.ReloadCommand.Execute(null);
+        await Screens.Until(() => !approvals.IsRefreshing && approvals.ShowEmptyView);
+
+        Assert.Empty(approvals.Elements);
+    }
+
+    /// <summary>
     /// Refusing an expense of the report opens the refusal screen, with the reports the expense
     /// can go to (a new one first, chosen).
     /// </summary>
