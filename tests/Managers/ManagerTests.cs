@@ -8,7 +8,7 @@ namespace obsario.Tests.Managers;
 [Collection("ZendaNo.DefaultContainer")]
 public class ManagerTests
 {
-    static ExpenseReportModel newReport(ManagerDb m)
+    internal static ExpenseReportModel newReport(ManagerDb m)
     {
         var reports = m.Resolve<IReportManager>();
         var report = reports.CreateReport(ManagerDb.UserID, null, ManagerDb.CompanyID, ManagerDb.ReportTypeID);

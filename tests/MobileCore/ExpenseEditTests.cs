@@ -44,9 +44,7 @@ public class ExpenseEditTests
     {
         using var host = new MobileCoreHost();
         seedAxes(host.Db);
-        var reportManager = host.Db.Resolve<IReportManager>();
-        var report = reportManager.CreateReport(ManagerDb.UserID, null, ManagerDb.CompanyID, ManagerDb.ReportTypeID, false);
-        reportManager.Save(report);
+        var report = ManagerTests.newReport(host.Db);
 
         var vm = await openNewExpense(host, report.ID);
         vm.AmountTTC = "120,50";
@@ -75,9 +73,7 @@ public class ExpenseEditTests
     {
         using var host = new MobileCoreHost();
         seedAxes(host.Db);
-        var reportManager = host.Db.Resolve<IReportManager>();
-        var report = reportManager.CreateReport(ManagerDb.UserID, null, ManagerDb.CompanyID, ManagerDb.ReportTypeID, false);
-        reportManager.Save(report);
+        var report = ManagerTests.newReport(host.Db);
 
         var vm = await openNewExpense(host, report.ID);
         vm.AmountTTC = "120";
@@ -106,9 +102,7 @@ public class ExpenseEditTests
         seedAxes(host.Db);
         host.Db.Db.Execute("update ExpenseCategories set LimitOrForfeitOrNone = ? where ID = 1", "Limit");
         host.Db.Db.Insert(new E.ExpenseCategoryLimit { ID = 1, ExpenseCategoryID = 1, Period = "Expense", Amount = 100, IsAlert = false, UniqueID = Guid.NewGuid().ToString() });
-        var reportManager = host.Db.Resolve<IReportManager>();
-        var report = reportManager.CreateReport(ManagerDb.UserID, null, ManagerDb.CompanyID, ManagerDb.ReportTypeID, false);
-        reportManager.Save(report);
+        var report = ManagerTests.newReport(host.Db);
 
         var vm = await openNewExpense(host, report.ID);
         vm.AmountTTC = "150";
@@ -131,9 +125,7 @@ public class ExpenseEditTests
     {
         using var host = Screens.Open();
         seedAxes(host.Db);
-        var reportManager = host.Db.Resolve<IReportManager>();
-        var report = reportManager.CreateReport(ManagerDb.UserID, null, ManagerDb.CompanyID, ManagerDb.ReportTypeID, false);
-        reportManager.Save(report);
+        var report = ManagerTests.newReport(host.Db);
 
         var vm = await openNewExpense(host, report.ID);
         vm.SelectedDevise = new ExpenseEditViewModel.ExpenseDeviseModel(host.Db.Resolve<IAppManager>().Devises.First(d => d.ID == 2));
