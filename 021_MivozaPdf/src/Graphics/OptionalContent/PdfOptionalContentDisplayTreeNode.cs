@@ -82,7 +82,7 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
 
     /// <summary>
     /// Serializes for /Order. A group gives the group followed by its child array. A label with
-    /// children gives one array that starts with the string. A bare label gives the string alone.
+    /// children gives one array that starts with the string. A bare label gives an array holding only the string.
     /// The caller flattens the result.
     /// </summary>
     internal PdfCosArray NavigateClient()
@@ -111,7 +111,9 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
       }
       else
       {
-        cosArray.Add(new PdfCosString(label));
+        PdfCosArray labeledArray = new PdfCosArray();
+        labeledArray.Add(new PdfCosString(label));
+        cosArray.Add(labeledArray);
       }
       return cosArray;
     }
