@@ -41,7 +41,15 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
           }
         }
         PdfCosArray cosChildren = cosOrderArray[i] as PdfCosArray;
-        if ((cosChildren != null) && (lastNode != null))
+        if ((cosChildren != null) && (cosChildren.Length > 0) && (cosChildren[0] is PdfCosString))
+        {
+          // A labeled array is a sibling subtree, not the children of the previous node.
+          foreach (PdfOptionalContentDisplayTreeNode labeledNode in new PdfOptionalContentDisplayTreeNodeCollection(cosChildren, groups))
+          {
+            target.Add(labeledNode);
+          }
+        }
+        else if ((cosChildren != null) && (lastNode != null))
         {
           lastNode.Nodes = new PdfOptionalContentDisplayTreeNodeCollection(cosChildren, groups);
         }
