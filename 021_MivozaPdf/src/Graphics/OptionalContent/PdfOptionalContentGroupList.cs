@@ -74,15 +74,15 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
 
     protected override void SetItem(int index, PdfOptionalContentGroup newItem)
     {
+      // The array can hold entries the list skips, so the group is found by its dictionary.
+      cosOCGArray[cosOCGArray.IndexOf(this[index].OrderDrive)] = newItem.OrderDrive;
       base.SetItem(index, newItem);
-      // Uses the same index in both, which assumes the list and the array are in the same order.
-      cosOCGArray[index] = newItem.OrderDrive;
     }
 
     protected override void RemoveItem(int index)
     {
+      cosOCGArray.RemoveAt(cosOCGArray.IndexOf(this[index].OrderDrive));
       base.RemoveItem(index);
-      cosOCGArray.RemoveAt(index);
     }
 
     protected override void ClearItems()
@@ -94,12 +94,15 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
     internal PdfOptionalContentGroup GetOptionalContentGroupForCosObject(PdfCosObject cosOCG)
     {
       PdfOptionalContentGroup retValue = null;
-      // Looks up by position in the array and reads the list at that index. It returns null when
-      // the object is not in the array.
-      int index = cosOCGArray.IndexOf(cosOCG);
-      if (index != -1)
+      // Looks up the group whose dictionary is the given object. It returns null when no group in
+      // the list has it.
+      foreach (PdfOptionalContentGroup item in this)
       {
-        retValue = this[index];
+        if (object.Equals(item.OrderDrive, cosOCG))
+        {
+          retValue = item;
+          break;
+        }
       }
       return retValue;
     }
