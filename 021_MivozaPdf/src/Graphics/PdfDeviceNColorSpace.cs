@@ -112,20 +112,23 @@ namespace Mivoza.Pdf.Graphics
 		{
 			// A single-component color is memoized by its tint value; multi-component colors
 			// always go through the tint transform, since the cache is keyed on one double only.
-			if (color.Length > 1)
+			if (this.ColorComponentCount > 1)
 			{
 				// Calculate maps the colorant values to the alternate space's components, which
 				// are then converted from offset 0 of the returned array.
-				double[] alternateColor = this.m_tintTransform.Calculate(color);
+				double[] components = new double[this.ColorComponentCount];
+				Array.Copy(color, colorOffset, components, 0, components.Length);
+				double[] alternateColor = this.m_tintTransform.Calculate(components);
 				this.m_alternateColorSpace.ConvertToRgb(alternateColor, 0, rgb, rgbOffset);
 			}
 			else
 			{
+				double tint = color[colorOffset];
 				// The cache key is the exact double, so tints that differ in the last bit are
 				// cached separately and the cache grows with every distinct tint seen.
-				if (this.m_rgbCache.ContainsKey(color[0]))
+				if (this.m_rgbCache.ContainsKey(tint))
 				{
-					byte[] rgba = this.m_rgbCache[color[0]];
+					byte[] rgba = this.m_rgbCache[tint];
 					for (int j = 0; j < 3; j++)
 					{
 						rgb[rgbOffset + j] = rgba[j];
@@ -136,7 +139,7 @@ namespace Mivoza.Pdf.Graphics
 					// On a miss the result is written straight into the caller's buffer first,
 					// then copied out, so the cache holds its own three bytes rather than a
 					// reference to the caller's array.
-					double[] alternateColor = this.m_tintTransform.Calculate(color);
+					double[] alternateColor = this.m_tintTransform.Calculate(new double[] { tint });
 
 					this.m_alternateColorSpace.ConvertToRgb(alternateColor, 0, rgb, rgbOffset);
 
@@ -145,7 +148,7 @@ namespace Mivoza.Pdf.Graphics
 					{
 						rgba[j] = rgb[rgbOffset + j];
 					}
-					this.m_rgbCache[color[0]] = rgba;
+					this.m_rgbCache[tint] = rgba;
 				}
 			}
 		}
