@@ -36,9 +36,9 @@ namespace Mivoza.Pdf.Graphics
 			set
 			{
 				var indexedCs = this.ColorSpace as PdfIndexedColorSpace;
-				// The check tests the current index, not the incoming value, so the new value is
-				// stored without a range check.
-				if (this.m_colorIndex < 0 || this.m_colorIndex >= indexedCs.ColorCount)
+				// The check tests the incoming value before it is
+				// stored.
+				if (value < 0 || value >= indexedCs.ColorCount)
 				{
 					throw new ArgumentOutOfRangeException("ColorIndex", "ColorIndex cannot be less than 0 or greater than number of colors defined in the colorspace.");
 				}
