@@ -287,7 +287,7 @@ namespace Mivoza.Pdf.Graphics
 									defaultCsColor[k] = colorTable[j * defaultCsColorComponentCount + k] / 255.0;
 								}
 
-								this.m_defaultCs.ConvertToDeviceColor(defaultCsColor, 0, this.m_indexedColors, j * defaultCsColorComponentCount);
+								this.m_defaultCs.ConvertToDeviceColor(defaultCsColor, 0, this.m_indexedColors, j * alternateCsColorComponentCount);
 							}
 
 							break;
@@ -321,7 +321,9 @@ namespace Mivoza.Pdf.Graphics
 		internal override void ConvertToDeviceColor(double[] pdfColor, int alpha, double[] colorComponents, int k)
 		{
 			var colorIndex = (int)pdfColor[alpha];
-			var colorComponentCount = this.m_defaultCs.ColorComponentCount;
+			// Init writes a Separation or DeviceN base's entries in its alternate's components.
+			var alternateCs = (this.m_defaultCs as PdfSeparationColorSpace)?.AlternateColorSpace ?? (this.m_defaultCs as PdfDeviceNColorSpace)?.AlternateColorSpace;
+			var colorComponentCount = (alternateCs ?? this.m_defaultCs).ColorComponentCount;
 			// The long product guards against int overflow. Out-of-range indexes write nothing.
 			if (colorIndex < 0 || (long)colorComponentCount * colorIndex + colorComponentCount > this.m_indexedColors.Length)
 			{
