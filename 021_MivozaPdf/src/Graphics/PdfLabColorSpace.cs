@@ -74,10 +74,10 @@ namespace Mivoza.Pdf.Graphics
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public override void ConvertToRgb(double[] color, int colorOffset, byte[] rgb, int rgbOffset)
 		{
-			// Components are read from index 0, not colorOffset.
-			var L = color[0];
-			var a = color[1];
-			var b = color[2];
+			// Components are read starting at colorOffset.
+			var L = color[colorOffset];
+			var a = color[colorOffset + 1];
+			var b = color[colorOffset + 2];
 
 			// Lab to XYZ: the cube applies above 6/29 (0.2069), and the linear segment 3(6/29)^2 *
 			// (t - 4/29) applies below it.
@@ -104,9 +104,9 @@ namespace Mivoza.Pdf.Graphics
 		{
 			// This mirrors ConvertToRgb but keeps doubles in [0, 1]; any change to one must be
 			// made to both.
-			var L = pdfColor[0];
-			var a = pdfColor[1];
-			var b = pdfColor[2];
+			var L = pdfColor[alpha];
+			var a = pdfColor[alpha + 1];
+			var b = pdfColor[alpha + 2];
 
 			var expr = (L + 16.0) / 116.0;
 			var m = expr + a / 500.0;
