@@ -24,7 +24,7 @@ namespace Mivoza.Pdf.Graphics
 			// values.
 			Function = new Mivoza.Pdf.PdfFunctions.PdfExponentialFunction() { Domain = new double[] { 0, 1 }, Exponent = 1 };
 			StartColor = new PdfRgbColor(0, 0, 0);
-			EndColor = new PdfRgbColor(1, 1, 1);
+			EndColor = new PdfRgbColor(255, 255, 255);
 			// The six-element Coords array is created last, so the point and radius setters only
 			// work after the constructor has finished.
 			ChangeToolbar[PdfNames.Coords] = new PdfCosArray(new double[6]);
