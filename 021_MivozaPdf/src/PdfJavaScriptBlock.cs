@@ -104,6 +104,10 @@ namespace Mivoza.Pdf
 					blockStream = (PdfBlockStream)OptionsToken.CheckQueue(blockStream);
 					js[PdfNames.Filter] = PdfNames.FlateDecode;
 				}
+				else
+				{
+					js[PdfNames.Filter] = null;
+				}
 				js.InternalStream = blockStream;
 			}
 		}
