@@ -129,7 +129,14 @@ namespace Mivoza.Pdf
 		protected override void SetItem(int index, PdfJavaScriptBlock newItem)
 		{
 			base.SetItem(index, newItem);
-			this.namesArray[index * 2] = newItem.NavigateClient;
+			if (String.IsNullOrEmpty(newItem.Name))
+			{
+				this.namesArray[index * 2] = new PdfCosString(DateTime.Now.Ticks.ToString() + index.ToString());
+			}
+			else
+			{
+				this.namesArray[index * 2] = newItem.NavigateClient;
+			}
 			this.namesArray[index * 2 + 1] = newItem.PrintServer;
 		}
 
