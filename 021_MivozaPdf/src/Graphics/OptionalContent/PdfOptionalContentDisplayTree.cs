@@ -9,8 +9,8 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
   {
     /// <summary>
     /// Reads a PDF /Order array. A group or a string starts a node, and a following array becomes
-    /// that node's children. Groups not found in the list are skipped, so a later array attaches to
-    /// the previous node instead.
+    /// that node's children, unless it starts with a string: that labeled array is a sibling node.
+    /// Groups not found in the list are skipped, so a later array attaches to the previous node instead.
     /// </summary>
     internal PdfOptionalContentDisplayTree(PdfCosArray cosOrderArray, PdfOptionalContentGroupList groups)
       : this()
@@ -37,13 +37,13 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
         PdfCosArray cosChildren = cosOrderArray[i] as PdfCosArray;
         if (cosChildren != null)
         {
-          if (lastNode != null)
+          if ((lastNode != null) && !((cosChildren.Length > 0) && (cosChildren[0] is PdfCosString)))
           {
             // Replaces the node's children; a second array in a row overwrites the first.
             lastNode.Nodes = new PdfOptionalContentDisplayTreeNodeCollection(cosChildren, groups);
             continue;
           }
-          // When an array has no preceding node, its nodes are kept at the top level.
+          // When an array has no preceding node, or is labeled, its nodes are kept at the top level.
           PdfOptionalContentDisplayTreeNodeCollection childNodes = new PdfOptionalContentDisplayTreeNodeCollection(cosChildren, groups);
           for (int j = 0; j < childNodes.Count; j++)
           {
