@@ -24,7 +24,7 @@ namespace Mivoza.Pdf.Graphics
 			// C1 into it and throw if it is not an exponential function.
 			Function = new Mivoza.Pdf.PdfFunctions.PdfExponentialFunction() { Domain = new double[] { 0, 1 }, Exponent = 1 };
 			StartColor = new PdfRgbColor(0, 0, 0);
-			EndColor = new PdfRgbColor(1, 1, 1);
+			EndColor = new PdfRgbColor(255, 255, 255);
 			// Coords is written last, so StartPoint and EndPoint must not be set before this line
 			// runs.
 			ChangeToolbar[PdfNames.Coords] = new PdfCosArray(new double[4]);
