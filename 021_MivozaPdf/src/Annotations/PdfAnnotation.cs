@@ -432,12 +432,12 @@ namespace Mivoza.Pdf.Annotations
             PdfCosDictionary appearanceDictionary = this.cosDictionary[PdfNames.AP] as PdfCosDictionary;
             if (appearanceDictionary != null)
             {
-                PdfCosStream appearnaceStream = appearanceDictionary[PdfNames.N] as PdfCosStream;
-                if (appearnaceStream != null)
+                PdfCosStream appearanceStream = appearanceDictionary[PdfNames.N] as PdfCosStream;
+                if (appearanceStream != null)
                 {
-                    this.appearance = new PdfAnnotationAppearance(appearnaceStream);
+                    this.appearance = new PdfAnnotationAppearance(appearanceStream);
 
-                    appearnaceStream.FreeXmlFile = false;
+                    appearanceStream.FreeXmlFile = false;
                 }
             }
         }

@@ -12,11 +12,11 @@ namespace Mivoza.Pdf.Annotations
 	{
         #region Private fields
 
-		private PdfCosDictionary activeValues;
+		private PdfCosDictionary dictionary;
 
-		private PdfRichMediaActivation lastUri;
+		private PdfRichMediaActivation activation;
 
-		private PdfRichMediaDeactivation activeGenerator; 
+		private PdfRichMediaDeactivation deactivation; 
 	    #endregion
 
         #region Constructors
@@ -25,10 +25,10 @@ namespace Mivoza.Pdf.Annotations
 		/// </summary>
 		public PdfRichMediaSettings()
 		{
-			activeValues = new PdfCosDictionaryContainer();
+			dictionary = new PdfCosDictionaryContainer();
 
 			// The type entry is written only here, never by the reading constructor.
-			activeValues[PdfNames.Type] = PdfNames.RichMediaSettings;
+			dictionary[PdfNames.Type] = PdfNames.RichMediaSettings;
 
 			MediaActivation = new PdfRichMediaActivation();
 
@@ -38,18 +38,18 @@ namespace Mivoza.Pdf.Annotations
 		/// <summary>
 		/// Creates rich media settings with initial set of values.
 		/// </summary>
-		/// <param name="activeValues">Initial rich media settings</param>
-		internal PdfRichMediaSettings(PdfCosDictionary activeValues)
+		/// <param name="dictionary">Initial rich media settings</param>
+		internal PdfRichMediaSettings(PdfCosDictionary dictionary)
 		{
-			this.activeValues = activeValues;
+			this.dictionary = dictionary;
 
 			// When the entry already holds an activation dictionary, only the field is set, so the
 			// stored dictionary is wrapped as it is and not replaced; a missing entry goes through
 			// the setter so the default is written back.
-			var lastUri = activeValues[PdfNames.Activation] as PdfCosDictionary;
-			if (lastUri != null)
+			var activationDictionary = dictionary[PdfNames.Activation] as PdfCosDictionary;
+			if (activationDictionary != null)
 			{
-				this.lastUri = new PdfRichMediaActivation(lastUri);
+				this.activation = new PdfRichMediaActivation(activationDictionary);
 			}
 			else
 			{
@@ -57,10 +57,10 @@ namespace Mivoza.Pdf.Annotations
 			}
 
 			// Deactivation follows the same rule as activation above.
-			var activeGenerator = activeValues[PdfNames.Deactivation] as PdfCosDictionary;
-			if (activeGenerator != null)
+			var deactivationDictionary = dictionary[PdfNames.Deactivation] as PdfCosDictionary;
+			if (deactivationDictionary != null)
 			{
-				this.activeGenerator = new PdfRichMediaDeactivation(activeGenerator);
+				this.deactivation = new PdfRichMediaDeactivation(deactivationDictionary);
 			}
 			else
 			{
@@ -73,16 +73,16 @@ namespace Mivoza.Pdf.Annotations
 		/// <summary>
 		/// Reference to client dictionary.
 		/// </summary>
-		internal PdfCosDictionary NavigateClient { get { return activeValues; } }
+		internal PdfCosDictionary NavigateClient { get { return dictionary; } }
 
 		internal PdfRichMediaActivation MediaActivation 
 		{
 			set
 			{ 
-				this.lastUri = value; 
+				this.activation = value; 
 				// The field and the dictionary entry are kept in step; a null value stores null
 				// under the key.
-				this.activeValues[PdfNames.Activation] = this.lastUri == null ? null : this.lastUri.PrintServer;
+				this.dictionary[PdfNames.Activation] = this.activation == null ? null : this.activation.PrintServer;
 			}
 		}
 
@@ -90,8 +90,8 @@ namespace Mivoza.Pdf.Annotations
 		{
 			set
 			{ 
-				this.activeGenerator = value; 
-				this.activeValues[PdfNames.Deactivation] = this.activeGenerator == null ? null : this.activeGenerator.SplitPage;
+				this.deactivation = value; 
+				this.dictionary[PdfNames.Deactivation] = this.deactivation == null ? null : this.deactivation.SplitPage;
 			}
 		}
 	}

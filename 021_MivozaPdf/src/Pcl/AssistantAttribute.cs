@@ -47,16 +47,16 @@ namespace Mivoza.Pdf.Pcl
 
 			byte[] output = new byte[outputLength];
 
-			int flaggedEntity = 0;
+			int bytesWritten = 0;
 
-			flaggedEntity = filter.InsertActivity(output, 0);
+			bytesWritten = filter.InsertActivity(output, 0);
 			// The flush may write fewer bytes than reserved; for example 16 reserved and 10
 			// written returns a 10-byte copy.
-			if (flaggedEntity != output.Length)
+			if (bytesWritten != output.Length)
 			{
-				byte[] taskInfo = new byte[flaggedEntity];
-				Array.Copy(output, 0, taskInfo, 0, flaggedEntity);
-				return taskInfo;
+				byte[] trimmed = new byte[bytesWritten];
+				Array.Copy(output, 0, trimmed, 0, bytesWritten);
+				return trimmed;
 			}
 
 			return output;

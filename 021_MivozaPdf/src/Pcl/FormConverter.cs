@@ -7,14 +7,14 @@ namespace Mivoza.Pdf.Pcl
 {
     internal class FormConverter
     {
-        private PdfCosDictionaryContainer base83FormDictionaryContainer;
+        private PdfCosDictionaryContainer dictionaryContainer;
 
         /// <summary>
         /// Stores the given container reference as is, without a null check or copy.
         /// </summary>
         internal FormConverter(PdfCosDictionaryContainer dictionaryContainer)
         {
-            this.base83FormDictionaryContainer = dictionaryContainer;
+            this.dictionaryContainer = dictionaryContainer;
         }
     }
 }

@@ -17,12 +17,12 @@ namespace Mivoza.Pdf.Pcl
 		private long position;
 		private bool isProtected;
 
-		internal StoreManager(int objectNumber, Stream pdfStream, PdfSecurityHandler securityHandler, bool cos)
+		internal StoreManager(int objectNumber, Stream pdfStream, PdfSecurityHandler securityHandler, bool isProtected)
 		{
 			this.objectNumber = objectNumber;
 			this.pdfStream = pdfStream;
-			// The cos flag is kept as IsProtected and never changes after construction.
-			this.isProtected = cos;
+			// The flag is kept as IsProtected and never changes after construction.
+			this.isProtected = isProtected;
 			this.securityHandler = securityHandler;
 		}
 

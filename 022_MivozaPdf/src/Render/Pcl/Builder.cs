@@ -5,14 +5,14 @@ namespace Mivoza.Pdf.Render.Pcl
 {
 	internal class Builder	
 	{
-		internal static double[] SplitPage(PdfCosArray activeValues)
+		internal static double[] SplitPage(PdfCosArray array)
 		{
-			if (activeValues != null)
+			if (array != null)
 			{
-				double[] result = new double[activeValues.Length];
+				double[] result = new double[array.Length];
 				for (int i = 0; i < result.Length; i++)
 				{
-					PdfCosNumber value = activeValues[i] as PdfCosNumber;
+					PdfCosNumber value = array[i] as PdfCosNumber;
 					// Every element must be a PdfCosNumber; a non-numeric entry makes the cast
 					// yield null and this dereference throws.
 					result[i] = value.Value;

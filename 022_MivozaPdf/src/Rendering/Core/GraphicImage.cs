@@ -65,12 +65,12 @@ namespace Mivoza.Pdf.Rendering.Core
             // The original surface is left untouched; the transformed result is wrapped in a new
             // element.
             var image = ImageTransformer.Build(img, m, x, y, dx, dy, true);
-            var outulet = new GraphicImage(image);
+            var result = new GraphicImage(image);
 
             // The new element would otherwise take interpolation only from the transformed
             // surface, so the caller's current setting is copied over.
-            outulet.Interpolate = Interpolate;
-            return outulet;
+            result.Interpolate = Interpolate;
+            return result;
         }
     }
 }
