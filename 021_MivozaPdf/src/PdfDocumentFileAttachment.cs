@@ -27,13 +27,13 @@ namespace Mivoza.Pdf
 		}
 
 		/// <exclude />
-		internal TreeNodeOptions PrintServer
+		internal TreeNodeOptions FileSpecification
 		{
 			get { return this.fileSpecification; }
 		}
 
 		/// <exclude />
-		internal PdfCosString NavigateClient
+		internal PdfCosString Key
 		{
 			get { return this.name; }
 			set { this.name = value; }
@@ -56,17 +56,17 @@ namespace Mivoza.Pdf
 					this.fileSpecification = new TreeNodeOptions ();
 				}
 
-				if (this.fileSpecification.ChangeToolbar == null)
+				if (this.fileSpecification.EmbeddedFiles == null)
 				{
-					this.fileSpecification.ChangeToolbar = new SolutionList ();
+					this.fileSpecification.EmbeddedFiles = new SolutionList ();
 				}
 
-				if (this.fileSpecification.ChangeToolbar.NavigateClient == null)
+				if (this.fileSpecification.EmbeddedFiles.EmbeddedFile == null)
 				{
-					this.fileSpecification.ChangeToolbar.NavigateClient = new AssemblyHelper ();
+					this.fileSpecification.EmbeddedFiles.EmbeddedFile = new AssemblyHelper ();
 				}
 
-				this.fileSpecification.ChangeToolbar.NavigateClient.OrderDrive = value;
+				this.fileSpecification.EmbeddedFiles.EmbeddedFile.CreationDate = value;
 			}
 		}
 
@@ -86,17 +86,17 @@ namespace Mivoza.Pdf
 					this.fileSpecification = new TreeNodeOptions ();
 				}
 
-				if (this.fileSpecification.ChangeToolbar == null)
+				if (this.fileSpecification.EmbeddedFiles == null)
 				{
-					this.fileSpecification.ChangeToolbar = new SolutionList ();
+					this.fileSpecification.EmbeddedFiles = new SolutionList ();
 				}
 
-				if (this.fileSpecification.ChangeToolbar.NavigateClient == null)
+				if (this.fileSpecification.EmbeddedFiles.EmbeddedFile == null)
 				{
-					this.fileSpecification.ChangeToolbar.NavigateClient = new AssemblyHelper ();
+					this.fileSpecification.EmbeddedFiles.EmbeddedFile = new AssemblyHelper ();
 				}
 
-				this.fileSpecification.ChangeToolbar.NavigateClient.ChangeToolbar = value;
+				this.fileSpecification.EmbeddedFiles.EmbeddedFile.ModifyDate = value;
 			}
 		}
 	}

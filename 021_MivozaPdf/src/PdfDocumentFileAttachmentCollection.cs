@@ -43,7 +43,7 @@ namespace Mivoza.Pdf
 			{
 				PdfCosDictionary namesValue = this.namesArray[i + 1] as PdfCosDictionary;
 				PdfDocumentFileAttachment newItem = new PdfDocumentFileAttachment (namesValue);
-				newItem.NavigateClient = this.namesArray[i] as PdfCosString;
+				newItem.Key = this.namesArray[i] as PdfCosString;
 				// Pairs come two at a time, so pair i is the item at index i/2; for example
 				// positions 4 and 5 become item 2.
 				base.InsertItem (i / 2, newItem);
@@ -51,7 +51,7 @@ namespace Mivoza.Pdf
 		}
 
 		/// <exclude />
-		internal PdfCosArray PrintServer
+		internal PdfCosArray NamesArray
 		{
 			get { return this.namesArray; }
 		}
@@ -124,19 +124,19 @@ namespace Mivoza.Pdf
 				base.InsertItem (index, newItem);
 				// An empty name is replaced with the current ticks followed by the count, which
 				// keeps keys apart within one call.
-				if (String.IsNullOrEmpty (newItem.NavigateClient.Value))
+				if (String.IsNullOrEmpty (newItem.Key.Value))
 				{
-					newItem.NavigateClient.Value = DateTime.Now.Ticks.ToString () + this.Count.ToString ();
+					newItem.Key.Value = DateTime.Now.Ticks.ToString () + this.Count.ToString ();
 				}
 				// The key must go in before its value. Both are inserted at 2*index, so the value
 				// goes at 2*index+1.
-				this.namesArray.Insert (index * 2, newItem.NavigateClient);
-				this.namesArray.Insert (index * 2 + 1, newItem.PrintServer.PrintServer);
+				this.namesArray.Insert (index * 2, newItem.Key);
+				this.namesArray.Insert (index * 2 + 1, newItem.FileSpecification.CosDictionary);
 
 
-				if (this.associatedFiles != null && this.associatedFiles.IndexOf (newItem.PrintServer.PrintServer) == -1)
+				if (this.associatedFiles != null && this.associatedFiles.IndexOf (newItem.FileSpecification.CosDictionary) == -1)
 				{
-					this.associatedFiles.Add (newItem.PrintServer.PrintServer);
+					this.associatedFiles.Add (newItem.FileSpecification.CosDictionary);
 				}
 			}
 		}
@@ -145,12 +145,12 @@ namespace Mivoza.Pdf
 		protected override void SetItem (int index, PdfDocumentFileAttachment newItem)
 		{
 			base.SetItem (index, newItem);
-			this.namesArray[index * 2] = newItem.NavigateClient;
-			this.namesArray[index * 2 + 1] = newItem.PrintServer.PrintServer;
+			this.namesArray[index * 2] = newItem.Key;
+			this.namesArray[index * 2 + 1] = newItem.FileSpecification.CosDictionary;
 
-			if (this.associatedFiles != null && this.associatedFiles.IndexOf (newItem.PrintServer.PrintServer) == -1)
+			if (this.associatedFiles != null && this.associatedFiles.IndexOf (newItem.FileSpecification.CosDictionary) == -1)
 			{
-				this.associatedFiles.Add (newItem.PrintServer.PrintServer);
+				this.associatedFiles.Add (newItem.FileSpecification.CosDictionary);
 			}
 		}
 
@@ -163,9 +163,9 @@ namespace Mivoza.Pdf
 			// position.
 			this.namesArray.RemoveAt (index * 2 + 1);
 			this.namesArray.RemoveAt (index * 2);
-			if (this.associatedFiles != null && this.associatedFiles.IndexOf (item.PrintServer.PrintServer) != -1)
+			if (this.associatedFiles != null && this.associatedFiles.IndexOf (item.FileSpecification.CosDictionary) != -1)
 			{
-				this.associatedFiles.Remove (item.PrintServer.PrintServer);
+				this.associatedFiles.Remove (item.FileSpecification.CosDictionary);
 			}
 		}
 
@@ -191,7 +191,7 @@ namespace Mivoza.Pdf
 			{
 				// Each name is encoded and then decoded once more before sorting, so that every
 				// comparison runs on the same form of the name.
-				this[i].NavigateClient.Value = viewDesigner.RegisterXmlFile (viewDesigner.OrderProcess (this[i].NavigateClient.Value));
+				this[i].Key.Value = viewDesigner.RegisterXmlFile (viewDesigner.OrderProcess (this[i].Key.Value));
 			}
 
 			// This is a bubble sort by ordinal order. Each swap goes through SetItem, so the names
@@ -201,7 +201,7 @@ namespace Mivoza.Pdf
 				flag = true;
 				for (int i = 0; i < this.Count - 1; i++)
 				{
-					if (String.CompareOrdinal (this[i].NavigateClient.Value, this[i + 1].NavigateClient.Value) > 0)
+					if (String.CompareOrdinal (this[i].Key.Value, this[i + 1].Key.Value) > 0)
 					{
 						var temp = this[i];
 						this[i] = this[i + 1];

@@ -51,13 +51,13 @@ namespace Mivoza.Pdf
 		}
 
 		/// <exclude />
-		internal PdfCosDictionary PrintServer
+		internal PdfCosDictionary ActionDictionary
 		{
 			get { return this.actionDictionary; }
 		}
 
 		/// <exclude />
-		internal PdfCosString NavigateClient
+		internal PdfCosString Key
 		{
 			get { return this.name; }
 			set { this.name = value; }

@@ -36,13 +36,13 @@ namespace Mivoza.Pdf
 				PdfCosDictionary namesValue = this.namesArray[i + 1] as PdfCosDictionary;
 
 				PdfJavaScriptBlock newItem = new PdfJavaScriptBlock(namesValue);
-				newItem.NavigateClient = this.namesArray[i] as PdfCosString;
+				newItem.Key = this.namesArray[i] as PdfCosString;
 				base.InsertItem(i / 2, newItem);
 			}
 		}
 
 		/// <exclude />
-		internal PdfCosArray SplitPage
+		internal PdfCosArray NamesArray
 		{
 			get { return this.namesArray; }
 		}
@@ -119,9 +119,9 @@ namespace Mivoza.Pdf
 				}
 				else
 				{
-					this.namesArray.Insert(index * 2, newItem.NavigateClient);
+					this.namesArray.Insert(index * 2, newItem.Key);
 				}
-				this.namesArray.Insert(index * 2 + 1, newItem.PrintServer);
+				this.namesArray.Insert(index * 2 + 1, newItem.ActionDictionary);
 			}
 		}
 
@@ -135,9 +135,9 @@ namespace Mivoza.Pdf
 			}
 			else
 			{
-				this.namesArray[index * 2] = newItem.NavigateClient;
+				this.namesArray[index * 2] = newItem.Key;
 			}
-			this.namesArray[index * 2 + 1] = newItem.PrintServer;
+			this.namesArray[index * 2 + 1] = newItem.ActionDictionary;
 		}
 
 		/// <exclude />
@@ -157,7 +157,7 @@ namespace Mivoza.Pdf
 		}
 
 		/// <exclude />
-		internal void OrderDrive()
+		internal void SortByName()
 		{
 			bool flag = false;
 			// This is a bubble sort by culture-aware CompareTo. Swaps go through SetItem, which

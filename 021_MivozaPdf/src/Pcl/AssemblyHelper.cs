@@ -22,12 +22,12 @@ namespace Mivoza.Pdf.Pcl
 		}
 
 		/// <exclude />
-		internal PdfCosStream SplitPage
+		internal PdfCosStream CosStream
 		{
 			get { return this.fileStream; }
 		}
 
-		internal DateTime OrderDrive
+		internal DateTime CreationDate
 		{
 			set
 			{
@@ -44,7 +44,7 @@ namespace Mivoza.Pdf.Pcl
 			}
 		}
 
-		public DateTime ChangeToolbar
+		public DateTime ModifyDate
 		{
 			set
 			{

@@ -21,7 +21,7 @@ namespace Mivoza.Pdf.Pcl
 		internal SolutionList(PdfCosDictionary dictionary)
 		{
 			this.dictionary = dictionary;
-			// The embedded file is read only from F. When F is not a stream, NavigateClient stays
+			// The embedded file is read only from F. When F is not a stream, EmbeddedFile stays
 			// null.
 			PdfCosStream embeddedFileStream = dictionary[PdfNames.F] as PdfCosStream;
 			if (embeddedFileStream != null)
@@ -31,13 +31,13 @@ namespace Mivoza.Pdf.Pcl
 		}
 
 		/// <exclude />
-		internal PdfCosDictionary PrintServer
+		internal PdfCosDictionary CosDictionary
 		{
 			get { return this.dictionary; }
 		}
 
 		/// <exclude />
-		internal AssemblyHelper NavigateClient
+		internal AssemblyHelper EmbeddedFile
 		{
 			get { return this.embeddedFile; }
 			set
@@ -46,7 +46,7 @@ namespace Mivoza.Pdf.Pcl
 				if (this.embeddedFile != null)
 				{
 					// Setting the value to null also writes null under the F key.
-					this.dictionary[PdfNames.F] = this.embeddedFile.SplitPage;
+					this.dictionary[PdfNames.F] = this.embeddedFile.CosStream;
 				}
 				else
 				{

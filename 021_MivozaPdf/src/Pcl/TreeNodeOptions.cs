@@ -34,13 +34,13 @@ namespace Mivoza.Pdf.Pcl
 		}
 
 		/// <exclude />
-		internal PdfCosDictionary PrintServer
+		internal PdfCosDictionary CosDictionary
 		{
 			get { return this.dictionary; }
 		}
 
 		/// <exclude />
-		internal string NavigateClient
+		internal string FileName
 		{
 			get
 			{
@@ -65,7 +65,7 @@ namespace Mivoza.Pdf.Pcl
 			}
 		}
 
-		internal SolutionList ChangeToolbar
+		internal SolutionList EmbeddedFiles
 		{
 			get { return this.embeddedFiles; }
 			set
@@ -73,7 +73,7 @@ namespace Mivoza.Pdf.Pcl
 				this.embeddedFiles = value;
 				if (this.embeddedFiles != null)
 				{
-					this.dictionary[PdfNames.EF] = this.embeddedFiles.PrintServer;
+					this.dictionary[PdfNames.EF] = this.embeddedFiles.CosDictionary;
 				}
 				else
 				{
