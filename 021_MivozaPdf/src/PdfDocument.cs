@@ -24,7 +24,7 @@ namespace Mivoza.Pdf
 			this.pdfFile = new PdfFile ();			
 		}
 
-		internal PdfFile DisablePciture 
+		internal PdfFile PdfFile 
 		{
 			get { return this.pdfFile; }
 		}

@@ -17,7 +17,7 @@ namespace Mivoza.Pdf.Annotations
         /// <summary>
         /// Exposes the wrapped dictionary so collections can match items against array entries.
         /// </summary>
-        internal PdfCosDictionary SplitPage
+        internal PdfCosDictionary CosDictionary
         {
             get
             {

@@ -49,10 +49,10 @@ namespace Mivoza.Pdf.Annotations
             }
             // Items whose dictionary is already in the array are ignored entirely, not added to
             // the collection.
-            if (collection.IndexOf(newItem.SplitPage) == -1)
+            if (collection.IndexOf(newItem.CosDictionary) == -1)
             {
                 base.InsertItem(index, newItem);
-                collection.Insert(index, newItem.SplitPage);
+                collection.Insert(index, newItem.CosDictionary);
             }
         }
 
@@ -72,7 +72,7 @@ namespace Mivoza.Pdf.Annotations
             base.SetItem(index, newItem);
             // Assumes the array index matches the collection index; skipped non-dictionary entries
             // break that match.
-            collection[index] = newItem.SplitPage;
+            collection[index] = newItem.CosDictionary;
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace Mivoza.Pdf.Annotations
             PdfCosArray collection = this.cosDictionary[PdfNames.SA] as PdfCosArray;
             if (collection != null)
             {
-                collection.Remove(removedItem.SplitPage);
+                collection.Remove(removedItem.CosDictionary);
                 if (collection.Length == 0)
                 {
                     // An empty /SA array is removed rather than left empty.

@@ -17,7 +17,7 @@ namespace Mivoza.Pdf.Annotations
         /// <summary>
         /// Exposes the wrapped dictionary so the node's entry can be located.
         /// </summary>
-        internal PdfCosDictionary SplitPage
+        internal PdfCosDictionary CosDictionary
         {
             get
             {

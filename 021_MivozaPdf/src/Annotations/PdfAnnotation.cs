@@ -250,7 +250,7 @@ namespace Mivoza.Pdf.Annotations
                     value.URY = temp;
                 }
 
-                this.cosDictionary[PdfNames.Rect] = value.SplitPage;
+                this.cosDictionary[PdfNames.Rect] = value.CosArray;
             }
         }
 

@@ -73,7 +73,7 @@ namespace Mivoza.Pdf.Annotations
 		/// <summary>
 		/// Reference to client dictionary.
 		/// </summary>
-		internal PdfCosDictionary NavigateClient { get { return dictionary; } }
+		internal PdfCosDictionary CosDictionary { get { return dictionary; } }
 
 		internal PdfRichMediaActivation MediaActivation 
 		{

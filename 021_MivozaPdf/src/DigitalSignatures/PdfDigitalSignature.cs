@@ -22,7 +22,7 @@ namespace Mivoza.Pdf.DigitalSignatures
 			this.signatureDictionary.FreeXmlFile = false;
 		}
 
-		internal ToolbarEditor SearchDatabase
+		internal ToolbarEditor SignatureDictionary
 		{
 			get { return this.signatureDictionary; }
 		}

@@ -20,7 +20,7 @@ namespace Mivoza.Pdf.DigitalSignatures
 			this.itemStream = itemStream;
 		}
 
-		internal PdfCosStream SplitPage
+		internal PdfCosStream CosStream
 		{
 			get { return this.itemStream; }
 		}

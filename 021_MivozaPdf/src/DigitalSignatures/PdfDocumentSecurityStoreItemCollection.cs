@@ -35,7 +35,7 @@ namespace Mivoza.Pdf.DigitalSignatures
 			if (this.IndexOf (newItem) == -1)
 			{
 				base.InsertItem (index, newItem);
-				itemsArray.Insert (index, newItem.SplitPage);
+				itemsArray.Insert (index, newItem.CosStream);
 			}
 		}
 
@@ -43,7 +43,7 @@ namespace Mivoza.Pdf.DigitalSignatures
 		protected override void SetItem (int index, PdfDocumentSecurityStoreItem newItem)
 		{
 			base.SetItem (index, newItem);
-			this.itemsArray[index] = newItem.SplitPage;
+			this.itemsArray[index] = newItem.CosStream;
 		}
 
 		/// <exclude />

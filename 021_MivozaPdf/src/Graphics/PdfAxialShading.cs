@@ -19,7 +19,7 @@ namespace Mivoza.Pdf.Graphics
 		public PdfAxialShading()
 		{
 			// Type 2 marks an axial shading; Coords holds x0, y0, x1, y1 and starts as all zeros.
-			ChangeToolbar[PdfNames.ShadingType] = new PdfCosNumber(2);
+			CosDictionary[PdfNames.ShadingType] = new PdfCosNumber(2);
 			// The function must be set before the colours, because the colour setters write C0 and
 			// C1 into it and throw if it is not an exponential function.
 			Function = new Mivoza.Pdf.PdfFunctions.PdfExponentialFunction() { Domain = new double[] { 0, 1 }, Exponent = 1 };
@@ -27,7 +27,7 @@ namespace Mivoza.Pdf.Graphics
 			EndColor = new PdfRgbColor(255, 255, 255);
 			// Coords is written last, so StartPoint and EndPoint must not be set before this line
 			// runs.
-			ChangeToolbar[PdfNames.Coords] = new PdfCosArray(new double[4]);
+			CosDictionary[PdfNames.Coords] = new PdfCosArray(new double[4]);
 		}
 
 		///<summary>
@@ -42,7 +42,7 @@ namespace Mivoza.Pdf.Graphics
 				shadingFunction = value;
 				// The dictionary entry is replaced together with the field, so the two always
 				// refer to the same function.
-				ChangeToolbar[PdfNames.Function] = shadingFunction.ChangeToolbar;
+				CosDictionary[PdfNames.Function] = shadingFunction.ChangeToolbar;
 			}
 		}
 
@@ -54,7 +54,7 @@ namespace Mivoza.Pdf.Graphics
 			set
 			{
 				if (value == null) { throw new ArgumentNullException("StartPoint cannot be null."); }
-				PdfCosArray coords = ChangeToolbar[PdfNames.Coords] as PdfCosArray;
+				PdfCosArray coords = CosDictionary[PdfNames.Coords] as PdfCosArray;
 				coords[0] = new PdfCosNumber(value.X);
 				coords[1] = new PdfCosNumber(value.Y);
 			}
@@ -68,7 +68,7 @@ namespace Mivoza.Pdf.Graphics
 			set
 			{
 				if (value == null) { throw new ArgumentNullException("EndPoint cannot be null."); }
-				PdfCosArray coords = ChangeToolbar[PdfNames.Coords] as PdfCosArray;
+				PdfCosArray coords = CosDictionary[PdfNames.Coords] as PdfCosArray;
 				coords[2] = new PdfCosNumber(value.X);
 				coords[3] = new PdfCosNumber(value.Y);
 			}
@@ -125,14 +125,14 @@ namespace Mivoza.Pdf.Graphics
 			{
 				// Extend holds two booleans, start then end; if it is missing it is created as
 				// false and false.
-				PdfCosArray extend = ChangeToolbar[Mivoza.Pdf.Core.PdfNames.Extend] as PdfCosArray;
+				PdfCosArray extend = CosDictionary[Mivoza.Pdf.Core.PdfNames.Extend] as PdfCosArray;
 
 				if (extend == null)
 				{
 					extend = new PdfCosArray();
 					extend.Add(new PdfCosBoolean(false));
 					extend.Add(new PdfCosBoolean(false));
-					ChangeToolbar[Mivoza.Pdf.Core.PdfNames.Extend] = extend;
+					CosDictionary[Mivoza.Pdf.Core.PdfNames.Extend] = extend;
 				}
 
 				// A one-element array is padded so that both indexes exist before the write.
@@ -148,14 +148,14 @@ namespace Mivoza.Pdf.Graphics
 		{
 			set
 			{
-				PdfCosArray extend = ChangeToolbar[PdfNames.Extend] as PdfCosArray;
+				PdfCosArray extend = CosDictionary[PdfNames.Extend] as PdfCosArray;
 
 				if (extend == null)
 				{
 					extend = new PdfCosArray();
 					extend.Add(new PdfCosBoolean(false));
 					extend.Add(new PdfCosBoolean(false));
-					ChangeToolbar[PdfNames.Extend] = extend;
+					CosDictionary[PdfNames.Extend] = extend;
 				}
 
 				if (extend.Length == 1) { extend.Add(new PdfCosBoolean(false)); }

@@ -19,7 +19,7 @@ namespace Mivoza.Pdf.Graphics
 		public PdfRadialShading()
 		{
 			// Type 3 marks a radial shading; Coords holds x0, y0, r0, x1, y1, r1.
-			ChangeToolbar[PdfNames.ShadingType] = new PdfCosNumber(3);
+			CosDictionary[PdfNames.ShadingType] = new PdfCosNumber(3);
 			// The function is set first because StartColor and EndColor write its C0 and C1
 			// values.
 			Function = new Mivoza.Pdf.PdfFunctions.PdfExponentialFunction() { Domain = new double[] { 0, 1 }, Exponent = 1 };
@@ -27,7 +27,7 @@ namespace Mivoza.Pdf.Graphics
 			EndColor = new PdfRgbColor(255, 255, 255);
 			// The six-element Coords array is created last, so the point and radius setters only
 			// work after the constructor has finished.
-			ChangeToolbar[PdfNames.Coords] = new PdfCosArray(new double[6]);
+			CosDictionary[PdfNames.Coords] = new PdfCosArray(new double[6]);
 		}
 
 		///<summary>
@@ -40,7 +40,7 @@ namespace Mivoza.Pdf.Graphics
 			{
 				if (value == null) { throw new ArgumentNullException("Function", "Function cannot be null."); }
 				shadingFunction = value;
-				ChangeToolbar[PdfNames.Function] = shadingFunction.ChangeToolbar;
+				CosDictionary[PdfNames.Function] = shadingFunction.ChangeToolbar;
 			}
 		}
 
@@ -52,7 +52,7 @@ namespace Mivoza.Pdf.Graphics
 			set
 			{
 				if (value == null) { throw new ArgumentNullException("StartCircleCenter cannot be null."); }
-				PdfCosArray coords = ChangeToolbar[PdfNames.Coords] as PdfCosArray;
+				PdfCosArray coords = CosDictionary[PdfNames.Coords] as PdfCosArray;
 				coords[0] = new PdfCosNumber(value.X);
 				coords[1] = new PdfCosNumber(value.Y);
 			}
@@ -68,7 +68,7 @@ namespace Mivoza.Pdf.Graphics
 				// A negative radius is silently clamped to zero rather than rejected; for example
 				// -2 becomes 0.
 				if (value < 0.0) { value = 0.0; }
-				PdfCosArray coords = ChangeToolbar[PdfNames.Coords] as PdfCosArray;
+				PdfCosArray coords = CosDictionary[PdfNames.Coords] as PdfCosArray;
 				coords[2] = new PdfCosNumber(value);
 			}
 		}
@@ -81,7 +81,7 @@ namespace Mivoza.Pdf.Graphics
 			set
 			{
 				if (value == null) { throw new ArgumentNullException("EndCircleCenter cannot be null."); }
-				PdfCosArray coords = ChangeToolbar[PdfNames.Coords] as PdfCosArray;
+				PdfCosArray coords = CosDictionary[PdfNames.Coords] as PdfCosArray;
 				coords[3] = new PdfCosNumber(value.X);
 				coords[4] = new PdfCosNumber(value.Y);
 			}
@@ -97,7 +97,7 @@ namespace Mivoza.Pdf.Graphics
 				// The end radius is clamped the same way, so both radii in Coords stay
 				// non-negative.
 				if (value < 0.0) { value = 0.0; }
-				PdfCosArray coords = ChangeToolbar[PdfNames.Coords] as PdfCosArray;
+				PdfCosArray coords = CosDictionary[PdfNames.Coords] as PdfCosArray;
 				coords[5] = new PdfCosNumber(value);
 			}
 		}
@@ -152,14 +152,14 @@ namespace Mivoza.Pdf.Graphics
 			{
 				// Index 0 of Extend covers the start circle; a missing array starts as two false
 				// values.
-				PdfCosArray extend = ChangeToolbar[PdfNames.Extend] as PdfCosArray;
+				PdfCosArray extend = CosDictionary[PdfNames.Extend] as PdfCosArray;
 
 				if (extend == null)
 				{
 					extend = new PdfCosArray();
 					extend.Add(new PdfCosBoolean(false));
 					extend.Add(new PdfCosBoolean(false));
-					ChangeToolbar[PdfNames.Extend] = extend;
+					CosDictionary[PdfNames.Extend] = extend;
 				}
 
 				if (extend.Length == 1) { extend.Add(new PdfCosBoolean(false)); }
@@ -177,14 +177,14 @@ namespace Mivoza.Pdf.Graphics
 			{
 				// Index 1 of Extend covers the end circle, and the missing or one-element cases
 				// are handled as for ExtendStart.
-				PdfCosArray extend = ChangeToolbar[PdfNames.Extend] as PdfCosArray;
+				PdfCosArray extend = CosDictionary[PdfNames.Extend] as PdfCosArray;
 
 				if (extend == null)
 				{
 					extend = new PdfCosArray();
 					extend.Add(new PdfCosBoolean(false));
 					extend.Add(new PdfCosBoolean(false));
-					ChangeToolbar[PdfNames.Extend] = extend;
+					CosDictionary[PdfNames.Extend] = extend;
 				}
 
 				if (extend.Length == 1) { extend.Add(new PdfCosBoolean(false)); }

@@ -35,7 +35,7 @@ namespace Mivoza.Pdf.Graphics
 		#region Properties
 
 		[ExcludeFromCodeCoverage]
-		internal PdfCosDictionaryContainer ChangeToolbar
+		internal PdfCosDictionaryContainer CosDictionary
 		{
 			get { return dictionary; }
 		}

@@ -28,7 +28,7 @@ namespace Mivoza.Pdf.Graphics
 		public PdfStandardRectangle()
 		{
 			// All four corners start at zero, so a new rectangle reports itself as empty through
-			// NavigateClient.
+			// IsEmpty.
 			coordinates = new PdfCosArray(new double[4]);
 		}
 
@@ -105,7 +105,7 @@ namespace Mivoza.Pdf.Graphics
 		/// Exposes the backing array itself, so writes through it bypass the corner ordering done
 		/// by the constructors.
 		/// </summary>
-		internal PdfCosArray SplitPage
+		internal PdfCosArray CosArray
 		{
 			[ExcludeFromCodeCoverage]
 			get { return coordinates; }
@@ -240,7 +240,7 @@ namespace Mivoza.Pdf.Graphics
 			return x >= LLX && x <= URX && y >= LLY && y <= URY;
 		}
 
-		internal double[] PrintServer()
+		internal double[] ToArray()
 		{
 			return coordinates.SplitPciture();
 		}
@@ -249,7 +249,7 @@ namespace Mivoza.Pdf.Graphics
 
 		#region internal properties
 
-		internal bool NavigateClient
+		internal bool IsEmpty
 		{
 			// True for a missing array or when all four corners are zero; a zero-size rectangle
 			// away from the origin does not count.

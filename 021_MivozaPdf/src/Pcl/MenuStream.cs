@@ -9,7 +9,7 @@ namespace Mivoza.Pdf.Pcl
         /// <summary>
         /// Stays null when /R is absent or not a dictionary container.
         /// </summary>
-        protected FormConverter nextMessage;
+        protected FormConverter rendition;
 
         internal MenuStream(PdfCosDictionary cosDictionary)
             : base(cosDictionary)
@@ -17,12 +17,12 @@ namespace Mivoza.Pdf.Pcl
             PdfCosDictionaryContainer r = cosDictionary[PdfNames.R] as PdfCosDictionaryContainer;
             if (r != null)
             {
-                this.nextMessage = new FormConverter(r);
+                this.rendition = new FormConverter(r);
             }
         }
 
         // The screen annotation associated with this action.
-        internal Mivoza.Pdf.Annotations.PdfScreenAnnotation RegisterXmlFile
+        internal Mivoza.Pdf.Annotations.PdfScreenAnnotation ScreenAnnotation
         {
             set
             {

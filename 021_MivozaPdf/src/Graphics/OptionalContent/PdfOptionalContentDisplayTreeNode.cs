@@ -90,7 +90,7 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
       PdfCosArray cosArray = new PdfCosArray();
       if (group != null)
       {
-        cosArray.Add(group.OrderDrive);
+        cosArray.Add(group.CosDictionary);
         if (nodes.Count > 0)
         {
           // The children go in as a single nested array after the group, which is the form the

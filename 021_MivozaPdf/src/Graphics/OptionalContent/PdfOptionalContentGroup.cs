@@ -16,7 +16,7 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
       defaultState = PdfOptionalContentGroupDefaultState.None;
     }
 
-    internal PdfCosDictionary OrderDrive
+    internal PdfCosDictionary CosDictionary
     {
       get
       {

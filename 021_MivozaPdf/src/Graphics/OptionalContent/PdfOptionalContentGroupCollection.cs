@@ -9,7 +9,7 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
   public class PdfOptionalContentGroupCollection : Collection<PdfOptionalContentGroup>
   {
     /// <summary>
-    /// Inserting and replacing are refused until SplitPage is set to true. Removing and clearing
+    /// Inserting and replacing are refused until AllowInsert is set to true. Removing and clearing
     /// always throw.
     /// </summary>
     internal PdfOptionalContentGroupCollection()
@@ -17,7 +17,7 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
       allowInsert = false;
     }
 
-    internal bool SplitPage
+    internal bool AllowInsert
     {
       set
       {

@@ -59,15 +59,15 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
         base.InsertItem(index, newItem);
       }
       // Keeps the array in step with the list. An index past its end appends instead.
-      if (cosOCGArray.IndexOf(newItem.OrderDrive) == -1)
+      if (cosOCGArray.IndexOf(newItem.CosDictionary) == -1)
       {
         if (index > cosOCGArray.Length)
         {
-          cosOCGArray.Add(newItem.OrderDrive);
+          cosOCGArray.Add(newItem.CosDictionary);
         }
         else
         {
-          cosOCGArray.Insert(index, newItem.OrderDrive);
+          cosOCGArray.Insert(index, newItem.CosDictionary);
         }
       }
     }
@@ -75,13 +75,13 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
     protected override void SetItem(int index, PdfOptionalContentGroup newItem)
     {
       // The array can hold entries the list skips, so the group is found by its dictionary.
-      cosOCGArray[cosOCGArray.IndexOf(this[index].OrderDrive)] = newItem.OrderDrive;
+      cosOCGArray[cosOCGArray.IndexOf(this[index].CosDictionary)] = newItem.CosDictionary;
       base.SetItem(index, newItem);
     }
 
     protected override void RemoveItem(int index)
     {
-      cosOCGArray.RemoveAt(cosOCGArray.IndexOf(this[index].OrderDrive));
+      cosOCGArray.RemoveAt(cosOCGArray.IndexOf(this[index].CosDictionary));
       base.RemoveItem(index);
     }
 
@@ -98,7 +98,7 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
       // the list has it.
       foreach (PdfOptionalContentGroup item in this)
       {
-        if (object.Equals(item.OrderDrive, cosOCG))
+        if (object.Equals(item.CosDictionary, cosOCG))
         {
           retValue = item;
           break;
