@@ -19,7 +19,7 @@ namespace Mivoza.Pdf.Graphics
 			subpathStart = new PdfPoint();
 			lastControlPoint = null;
 			// The bounds start inverted so the first UpdateBounds call sets all four edges. Until
-			// a point is added, InsertActivity has negative width and height.
+			// a point is added, BoundingBox has negative width and height.
 			minX = minY = Double.MaxValue;
 			maxX = maxY = Double.MinValue;
 		}
@@ -27,17 +27,17 @@ namespace Mivoza.Pdf.Graphics
 		/// <summary>
 		/// Gets the block stream that represents this path.
 		/// </summary>
-		internal PdfBlockStream OrderProcess { get { return pathStream; } }
+		internal PdfBlockStream PathStream { get { return pathStream; } }
 
 		/// <summary>
 		/// Gets the current point in path.
 		/// </summary>
-		internal PdfPoint RegisterXmlFile { get { return currentPoint; } }
+		internal PdfPoint CurrentPoint { get { return currentPoint; } }
 
 		/// <summary>
 		/// Gets the bounding box of the path.
 		/// </summary>
-		internal PdfVisualRectangle InsertActivity
+		internal PdfVisualRectangle BoundingBox
 		{
 			// The width and height come from the extremes. For example, points (1,2) and (4,6)
 			// give a box at (1,2) that is 3 wide and 4 high.
@@ -90,7 +90,7 @@ namespace Mivoza.Pdf.Graphics
     /// This is the relative form of StartSubpath: the offsets are added to the current point, which
     /// then also becomes the subpath start.
     /// </summary>
-    internal void SelectConfig(double dx, double dy)
+    internal void StartSubpathRelative(double dx, double dy)
     {
       currentPoint.X += dx;
       currentPoint.Y += dy;
@@ -119,7 +119,7 @@ namespace Mivoza.Pdf.Graphics
     /// This is the relative form of AddLineTo: the offsets are added to the current point before
     /// the segment is written.
     /// </summary>
-    internal void HidePage(double dx, double dy)
+    internal void AddLineToRelative(double dx, double dy)
     {
       currentPoint.X += dx;
       currentPoint.Y += dy;
@@ -186,7 +186,7 @@ namespace Mivoza.Pdf.Graphics
 			UpdateBounds(x3, y3);
 		}
 
-    internal void ToggleDrive(double dx1, double dy1, double dx2, double dy2, double dx3, double dy3)
+    internal void AddBezierToRelative(double dx1, double dy1, double dx2, double dy2, double dx3, double dy3)
     {
       // All three points are offsets from the current point as it was before the call.
       AddBezierTo(currentPoint.X + dx1, currentPoint.Y + dy1, currentPoint.X + dx2, currentPoint.Y + dy2, currentPoint.X + dx3, currentPoint.Y + dy3);
@@ -196,7 +196,7 @@ namespace Mivoza.Pdf.Graphics
     /// A smooth cubic curve. Its first control point is the reflection of the previous curve's last
     /// control point, or the current point when the previous segment was not a curve.
     /// </summary>
-    internal void OpenDialog(double x2, double y2, double x3, double y3)
+    internal void AddSmoothBezierTo(double x2, double y2, double x3, double y3)
     {
       if (lastControlPoint != null)
       {
@@ -215,10 +215,10 @@ namespace Mivoza.Pdf.Graphics
       lastControlPoint = new PdfPoint(x3 + (x3 - x2), y3 + (y3 - y2));
     }
 
-    internal void CleanStub(double dx2, double dy2, double dx3, double dy3)
+    internal void AddSmoothBezierToRelative(double dx2, double dy2, double dx3, double dy3)
     {
       // Both points are offsets from the current point.
-      OpenDialog(currentPoint.X + dx2, currentPoint.Y + dy2, currentPoint.X + dx3, currentPoint.Y + dy3);
+      AddSmoothBezierTo(currentPoint.X + dx2, currentPoint.Y + dy2, currentPoint.X + dx3, currentPoint.Y + dy3);
     }
 
     /// <summary>
@@ -226,7 +226,7 @@ namespace Mivoza.Pdf.Graphics
     /// way from an end point toward the quadratic control point. For example, current 0, control 3
     /// and end 6 give controls 2 and 4.
     /// </summary>
-    internal void LoadSolution(double controlX, double controlY, double x, double y)
+    internal void AddQuadraticBezierTo(double controlX, double controlY, double x, double y)
     {
       double control1X = controlX * 2.0 / 3.0 + currentPoint.X * 1.0 / 3.0;
       double control1Y = controlY * 2.0 / 3.0 + currentPoint.Y * 1.0 / 3.0;
@@ -246,30 +246,30 @@ namespace Mivoza.Pdf.Graphics
     /// <summary>
     /// The control point and end point are both offsets from the current point.
     /// </summary>
-    internal void NavigateTreeNode(double dControlX, double dControlY, double dx, double dy)
+    internal void AddQuadraticBezierToRelative(double dControlX, double dControlY, double dx, double dy)
     {
-      LoadSolution(currentPoint.X + dControlX, currentPoint.Y + dControlY, currentPoint.X + dx, currentPoint.Y + dy);
+      AddQuadraticBezierTo(currentPoint.X + dControlX, currentPoint.Y + dControlY, currentPoint.X + dx, currentPoint.Y + dy);
     }
 
     /// <summary>
     /// A smooth quadratic curve. The reflected point may also have come from a cubic curve, because
     /// both kinds of curve set the same field.
     /// </summary>
-    internal void RegisterBookmark(double x, double y)
+    internal void AddSmoothQuadraticBezierTo(double x, double y)
     {
       if (lastControlPoint != null)
       {
-        LoadSolution(lastControlPoint.X, lastControlPoint.Y, x, y);
+        AddQuadraticBezierTo(lastControlPoint.X, lastControlPoint.Y, x, y);
       }
       else
       {
-        LoadSolution(currentPoint.X, currentPoint.Y, x, y);
+        AddQuadraticBezierTo(currentPoint.X, currentPoint.Y, x, y);
       }
     }
 
-    internal void PublishNode(double dx, double dy)
+    internal void AddSmoothQuadraticBezierToRelative(double dx, double dy)
     {
-      RegisterBookmark(currentPoint.X + dx, currentPoint.Y + dy);
+      AddSmoothQuadraticBezierTo(currentPoint.X + dx, currentPoint.Y + dy);
     }
     
     /// <summary>
