@@ -6,7 +6,7 @@ namespace Mivoza.Pdf.Pcl
     {
         static readonly int HangulNCount = 21 * 28;
         static readonly int HangulSCount = 19 * HangulNCount;
-        internal static string RegisterXmlFile(string text)
+        internal static string Normalize(string text)
         {
             StringBuilder result = new StringBuilder();
             for (int i = 0; i < text.Length; i++)

@@ -13,7 +13,7 @@ namespace Mivoza.Pdf.Graphics.Operators
     /// gives 0x636D. The cast gives a named member only when the enum value equals this packing.
     /// Beyond four bytes, the int arithmetic wraps.
     /// </summary>
-    internal static PdfContentStreamOperatorType CopyNetwork(byte[] bytes, int length)
+    internal static PdfContentStreamOperatorType GetOperatorType(byte[] bytes, int length)
     {
       int result = 0;
       int multiplier = 1;

@@ -85,7 +85,7 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
     /// children gives one array that starts with the string. A bare label gives an array holding only the string.
     /// The caller flattens the result.
     /// </summary>
-    internal PdfCosArray NavigateClient()
+    internal PdfCosArray ToCosArray()
     {
       PdfCosArray cosArray = new PdfCosArray();
       if (group != null)

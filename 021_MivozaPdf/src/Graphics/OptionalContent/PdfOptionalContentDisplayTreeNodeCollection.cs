@@ -10,7 +10,7 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
   public class PdfOptionalContentDisplayTreeNodeCollection : Collection<PdfOptionalContentDisplayTreeNode>
   {
     /// <summary>
-    /// A string at index 0 marks a labeled array. It is the form NavigateClient writes, so the
+    /// A string at index 0 marks a labeled array. It is the form ToCosArray writes, so the
     /// following items are redirected into that label node's children.
     /// </summary>
     internal PdfOptionalContentDisplayTreeNodeCollection(PdfCosArray cosOrderArray, PdfOptionalContentGroupList groups)
@@ -97,7 +97,7 @@ namespace Mivoza.Pdf.Graphics.OptionalContent
       PdfCosArray cosOCDArray = new PdfCosArray();
       for (int i = 0; i < Count; i++)
       {
-        PdfCosArray array = this[i].NavigateClient();
+        PdfCosArray array = this[i].ToCosArray();
         for (int j = 0; j < array.Length; j++)
         {
           cosOCDArray.Add(array[j]);

@@ -5,7 +5,7 @@ namespace Mivoza.Pdf.Render.Pcl
 {
 	internal class Builder	
 	{
-		internal static double[] SplitPage(PdfCosArray array)
+		internal static double[] ToDoubleArray(PdfCosArray array)
 		{
 			if (array != null)
 			{
