@@ -99,8 +99,7 @@ namespace Mivoza.Pdf.Graphics
 				colorComponents = new double[1];
 			}
 
-			var gray = new PdfGrayColor(colorComponents[0]);
-			return gray;
+			return new PdfGrayColor(colorComponents[0]);
 		}
 	}
 }

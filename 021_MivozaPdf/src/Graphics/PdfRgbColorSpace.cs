@@ -91,8 +91,7 @@ namespace Mivoza.Pdf.Graphics
 		internal override PdfColor SetColorComponents(double[] colorComponents)
 		{
 			// Only exactly three components are accepted; any other length, or null, yields black.
-			var rgb = (colorComponents != null && colorComponents.Length == 3) ? new PdfRgbColor((byte)((255 * colorComponents[0]) + 0.5), (byte)((255 * colorComponents[1]) + 0.5), (byte)((255 * colorComponents[2]) + 0.5)) : new PdfRgbColor();
-			return rgb;
+			return (colorComponents != null && colorComponents.Length == 3) ? new PdfRgbColor((byte)((255 * colorComponents[0]) + 0.5), (byte)((255 * colorComponents[1]) + 0.5), (byte)((255 * colorComponents[2]) + 0.5)) : new PdfRgbColor();
 		}
 	}
 }
