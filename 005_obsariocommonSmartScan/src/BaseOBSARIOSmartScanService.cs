@@ -664,13 +664,13 @@ namespace obsario.common.SmartScan
         {
             if (inputTaxes != null && inputTaxes.Any() && amountTtc > 0)
             {
-                decimal[] hoursators = { 0.077M, 0.037M, 0.025M };
+                decimal[] coarseStepRates = { 0.077M, 0.037M, 0.025M };
                 var amounts = new List<decimal>();
                 var amounts2 = new List<decimal>();
                 var TaxRate = new List<decimal>();
                 var TaxAmount = new List<decimal>();
-                var hoursatorTest = new List<decimal>();
-                var hoursatorTest2 = new List<decimal>();
+                var roundingSteps = new List<decimal>();
+                var tolerances = new List<decimal>();
                 if (inputTaxes[0].Rate != 0)
                 {
                     foreach (var inputTaxe in inputTaxes)
@@ -683,27 +683,27 @@ namespace obsario.common.SmartScan
                     // the others. The rate is compared as a fraction, so 7.7% is 0.077.
                     foreach (var rate in TaxRate)
                     {
-                        if (hoursators.Any(r => r == rate))
+                        if (coarseStepRates.Any(r => r == rate))
                         {
-                            hoursatorTest.Add(0.025M);
+                            roundingSteps.Add(0.025M);
                         }
                         else
                         {
-                            hoursatorTest.Add(0.005M);
+                            roundingSteps.Add(0.005M);
                         }
                     }
 
-                    for (int i = 0; i < hoursatorTest.Count(); i++)
+                    for (int i = 0; i < roundingSteps.Count(); i++)
                     {
                         // A step e on the tax amount moves the base by e/rate, so the error is
                         // e/rate + e. At 20%, 0.005/0.2 + 0.005 = 0.030.
-                        hoursatorTest2.Add(Math.Round(hoursatorTest[i] / TaxRate[i] + hoursatorTest[i], 3));
+                        tolerances.Add(Math.Round(roundingSteps[i] / TaxRate[i] + roundingSteps[i], 3));
                     }
 
                     // The tolerances are summed, 0.001 is added, and the result is rounded to 2
                     // places. A single 20% rate gives 0.03.
-                    var hoursatorResultTest = hoursatorTest2.Sum() + 0.001M;
-                    hoursatorResultTest = Math.Round(hoursatorResultTest, 2);
+                    var tolerance = tolerances.Sum() + 0.001M;
+                    tolerance = Math.Round(tolerance, 2);
 
                     for (int i = 0; i < TaxAmount.Count(); i++)
                     {
@@ -716,7 +716,7 @@ namespace obsario.common.SmartScan
                     // amountTtc strictly between 59.97 and 60.03 matches.
                     var amount2 = amounts2.Sum();
 
-                    return (amount2 - hoursatorResultTest) < amountTtc && amountTtc < (amount2 + hoursatorResultTest);
+                    return (amount2 - tolerance) < amountTtc && amountTtc < (amount2 + tolerance);
                 }
             }
             return false;
