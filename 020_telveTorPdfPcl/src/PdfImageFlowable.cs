@@ -59,20 +59,20 @@ public sealed class PdfImageFlowable : PdfFlowable
         var origH = img.Height;
         // Fits the image inside a Width x Height box while keeping its aspect ratio. For example,
         // a 200x100 image in a 100x100 box gives ratio 0.5 and draws at 100x50.
-        double rasio = origH / (double)origW;
-        var ret = Width;
-        var ret2 = ret * rasio;
-        if (ret2 > Height)
+        double ratio = origH / (double)origW;
+        var drawWidth = Width;
+        var drawHeight = drawWidth * ratio;
+        if (drawHeight > Height)
         {
-            ret2 = Height;
-            ret = ret2 / rasio;
+            drawHeight = Height;
+            drawWidth = drawHeight / ratio;
         }
-        var x1 = (Width - ret) / 2 + x;
+        var x1 = (Width - drawWidth) / 2 + x;
         // Centred vertically in the box by default; horizontal alignment may then override x1.
-        var y1 = (Height - ret2) / 2 + y;
+        var y1 = (Height - drawHeight) / 2 + y;
         if (HorizontalAlign == PdfStringHorizontalAlign.Right)
         {
-            x1 = (Width - ret) + x;
+            x1 = (Width - drawWidth) + x;
         }
         else if (HorizontalAlign == PdfStringHorizontalAlign.Left)
         {
@@ -95,29 +95,29 @@ public sealed class PdfImageFlowable : PdfFlowable
             if (Orientation == PdfImageOrientation.Landscape)
             {
                 // After rotation, width and height swap roles, so the ratio is inverted.
-                rasio = origW / (double)origH;
-                ret2 = Width;
-                ret = ret2 * rasio;
+                ratio = origW / (double)origH;
+                drawHeight = Width;
+                drawWidth = drawHeight * ratio;
             }
             else
             {
-                rasio = origW / (double)origH;
-                ret2 = Width;
-                ret = Height * rasio;
+                ratio = origW / (double)origH;
+                drawHeight = Width;
+                drawWidth = Height * ratio;
             }
-            if (ret > Height)
+            if (drawWidth > Height)
             {
-                ret = Height;
-                ret2 = ret / rasio;
+                drawWidth = Height;
+                drawHeight = drawWidth / ratio;
             }
-            x1 = (Width - ret2) / 2 + x;
-            y1 = (Height - ret) / 2 + y;
+            x1 = (Width - drawHeight) / 2 + x;
+            y1 = (Height - drawWidth) / 2 + y;
             // The rotated image is anchored at its lower edge, so y1 moves down by the drawn
             // length.
-            y1 += ret;
+            y1 += drawWidth;
         }
         var page = document.CurrentPage;
-        page.Graphics.DrawImage(img, x1, y1, ret, ret2, rotation);
+        page.Graphics.DrawImage(img, x1, y1, drawWidth, drawHeight, rotation);
         // Always reports the full box height, whatever size the image was drawn at.
         return y + Height;
     }

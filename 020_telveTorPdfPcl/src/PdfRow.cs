@@ -73,8 +73,8 @@ public class PdfRow : PdfEntity
                 // skipped: a span of 2 skips the next cell.
                 skip = pdfCell.CalculateWidth(table, columns, col);
                 var doc = table.Document;
-                var ret = pdfCell.OnDraw(doc, 0, 0, PdfFlowableDrawOption.Measure);
-                if (ret > h) h = ret;
+                var cellHeight = pdfCell.OnDraw(doc, 0, 0, PdfFlowableDrawOption.Measure);
+                if (cellHeight > h) h = cellHeight;
             }
             col++;
         }
