@@ -52,9 +52,9 @@ namespace ZendaNoFramework
             base.onTypeRegistered(setting);
         }
 
-        public override void onInstall(ZendaNoFramework.Collections.Concurrent.ConcurrentStack<IDCSettings> __settings)
+        public override void onInstall(ZendaNoFramework.Collections.Concurrent.ConcurrentStack<IDCSettings> settings)
         {
-            base.onInstall(__settings);
+            base.onInstall(settings);
         }
     }
 }

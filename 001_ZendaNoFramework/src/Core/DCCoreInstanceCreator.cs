@@ -64,9 +64,9 @@ namespace ZendaNoFramework
             ZendaNo.Trace("Registered " + setting.ServiceType.FullName);
         }
 
-        public virtual void onInstall(ZendaNoFramework.Collections.Concurrent.ConcurrentStack<IDCSettings> __settings)
+        public virtual void onInstall(ZendaNoFramework.Collections.Concurrent.ConcurrentStack<IDCSettings> settings)
         {
-            ZendaNo.Trace("Installed " + GetType().Name + " with " + __settings.Count + " registrations");
+            ZendaNo.Trace("Installed " + GetType().Name + " with " + settings.Count + " registrations");
         }
     }
 }

@@ -210,7 +210,7 @@ namespace MvvmCross.Plugins.PictureChooser.Droid.Crop
             Finish();
         }
 
-        public void OnSetImageUriComplete(CropImageView p0, Android.Net.Uri p1, Java.Lang.Exception p2)
+        public void OnSetImageUriComplete(CropImageView view, Android.Net.Uri uri, Java.Lang.Exception error)
         {
         }
 
