@@ -12,14 +12,14 @@ public abstract class PdfEntity : IDisposable
     {
         // Falls back to the parent chain when no font is set, so the document's default font is
         // inherited.
-        get { var fnt = font; return fnt ?? Parent?.Font; }
+        get { return font ?? Parent?.Font; }
         set => font = value;
     }
     private PdfBrush fontBrush;
     public PdfBrush FontBrush
     {
         // Inherits the brush from the parent in the same way as Font.
-        get { var f = fontBrush; return f ?? Parent?.FontBrush; }
+        get { return fontBrush ?? Parent?.FontBrush; }
         set => fontBrush = value;
     }
     public virtual void Dispose() {}

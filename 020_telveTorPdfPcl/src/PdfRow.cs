@@ -72,8 +72,7 @@ public class PdfRow : PdfEntity
                 // CalculateWidth returns the number of following cells this one covers, which are
                 // skipped: a span of 2 skips the next cell.
                 skip = pdfCell.CalculateWidth(table, columns, col);
-                var doc = table.Document;
-                var cellHeight = pdfCell.OnDraw(doc, 0, 0, PdfFlowableDrawOption.Measure);
+                var cellHeight = pdfCell.OnDraw(table.Document, 0, 0, PdfFlowableDrawOption.Measure);
                 if (cellHeight > h) h = cellHeight;
             }
             col++;

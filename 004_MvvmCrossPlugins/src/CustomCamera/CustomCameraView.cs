@@ -888,8 +888,7 @@ namespace MvvmCross.Plugins.CustomCamera
 
                 if (param.SupportedFocusModes != null && param.SupportedFocusModes.Contains("continuous-picture"))
                 {
-                    var focusMode = "continuous-picture";
-                    param.FocusMode = focusMode;
+                    param.FocusMode = "continuous-picture";
                     camera.SetParameters(param);
                 }
                 else

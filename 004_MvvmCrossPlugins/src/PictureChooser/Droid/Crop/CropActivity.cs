@@ -50,11 +50,10 @@ namespace MvvmCross.Plugins.PictureChooser.Droid.Crop
             {
                 cropLayout = FindViewById<LinearLayout>(Resource.Id.cropLayout);
                 imgWaiting = FindViewById<ImageView>(Resource.Id.imgWaiting);
-                ImageView imgWaitingView = imgWaiting;
                 // The spinner turns once every 1250 ms and repeats indefinitely (RepeatCount -1)
                 // until the finally block hides it.
                 RotateAnimation rotateAnimation = new RotateAnimation(0, 360, Dimension.RelativeToSelf, 0.5f, Dimension.RelativeToSelf, 0.5f) { Duration = 1250, RepeatMode = RepeatMode.Restart, RepeatCount = -1, Interpolator = new AccelerateDecelerateInterpolator() };
-                imgWaitingView.StartAnimation(rotateAnimation);
+                imgWaiting.StartAnimation(rotateAnimation);
 
                 var display = WindowManager.DefaultDisplay;
 #pragma warning disable CS0618 // Le type ou le membre est obsolète

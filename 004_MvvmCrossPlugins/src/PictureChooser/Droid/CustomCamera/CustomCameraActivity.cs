@@ -258,7 +258,6 @@ namespace MvvmCross.Plugins.PictureChooser.Droid.CustomCamera
                 flashButton.Visibility = ViewStates.Gone;
                 captureButton.Enabled = true;
 
-                var view = imgWaiting;
                 // Spins endlessly around the view's own centre (0.5, 0.5); RepeatCount -1 means
                 // infinite. Each turn takes 1250 ms.
                 var anim = new RotateAnimation(0f, 360f, Dimension.RelativeToSelf, 0.5f, Dimension.RelativeToSelf, 0.5f);
@@ -266,7 +265,7 @@ namespace MvvmCross.Plugins.PictureChooser.Droid.CustomCamera
                 anim.RepeatMode = RepeatMode.Restart;
                 anim.RepeatCount = -1;
                 anim.Interpolator = new AccelerateDecelerateInterpolator();
-                view.StartAnimation(anim);
+                imgWaiting.StartAnimation(anim);
             });
         }
 
