@@ -237,15 +237,15 @@ namespace MvvmCross.Plugins.PictureChooser.Droid.CustomCamera
                     return;
                 }
 
-                // 7633 is the request code matched in OnActivityResult to pick up the cropped
-                // image.
+                // RequestCodeCropActivity is the request code matched in OnActivityResult to pick
+                // up the cropped image.
                 var pictureCropperIntent = new Intent(BaseContext, typeof(MvvmCross.Plugins.PictureChooser.Droid.Crop.CropActivity));
                 using (var file = new Java.IO.File(path))
                 {
                     var uri = Android.Net.Uri.FromFile(file);
                     pictureCropperIntent.SetData(uri);
                 }
-                StartActivityForResult(pictureCropperIntent, 7633);
+                StartActivityForResult(pictureCropperIntent, MvvmCross.Plugins.PictureChooser.Droid.Crop.CropActivity.RequestCodeCropActivity);
             },
             () =>
             {
@@ -275,7 +275,7 @@ namespace MvvmCross.Plugins.PictureChooser.Droid.CustomCamera
 
             // Only a successful crop returns to the caller. A cancelled crop, or any other code,
             // falls through to onBack and a fresh capture.
-            if (requestCode == 7633 && resultCode == Result.Ok)
+            if (requestCode == MvvmCross.Plugins.PictureChooser.Droid.Crop.CropActivity.RequestCodeCropActivity && resultCode == Result.Ok)
             {
                 var uri = data.Data;
                 // The cropped image URI is passed back through the result intent's data.
