@@ -1,6 +1,0 @@
-namespace obsario.Manager
-{
-    public partial class ExportManager : BaseManager, IExportManager, In2fManager
-    {
-    }
-}
