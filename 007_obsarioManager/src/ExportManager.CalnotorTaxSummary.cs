@@ -108,12 +108,12 @@ namespace obsario.Manager
 
             // Expenses that have no taxes, or only zero-rate taxes, go into a single zero-rate row
             // at their full converted amount. This row is always added, even when its amount is 0.
-            var test = expenseList.Where(e => e.Taxes == null || !e.Taxes.Any() || e.Taxes.All(t => t.Rate == 0));
-            taxeList.Add(new ExpenseTaxeModel() { Amount = test.Sum(e => e.AmountTTC * e.CompanyConvertionRate) ?? 0, Rate = 0 });
+            var untaxedExpenses = expenseList.Where(e => e.Taxes == null || !e.Taxes.Any() || e.Taxes.All(t => t.Rate == 0));
+            taxeList.Add(new ExpenseTaxeModel() { Amount = untaxedExpenses.Sum(e => e.AmountTTC * e.CompanyConvertionRate) ?? 0, Rate = 0 });
 
-            decimal ttht = 0;
-            decimal ttht2 = 0;
-            decimal ttht3 = 0;
+            decimal totalBase = 0;
+            decimal totalTax = 0;
+            decimal totalGross = 0;
 
             // Rows are listed from the highest rate down, so the zero-rate row always comes last.
             foreach (ExpenseTaxeModel taxe in taxeList.OrderByDescending(t => t.Rate))
@@ -129,22 +129,22 @@ namespace obsario.Manager
                 // A rate of 0.19 is shown as "19%", and a rate of 0.075 as "7.5%".
                 rowHeaders.Cells(0).Text = string.Format("{0:0.##%}", rate);
                 rowHeaders.Cells(1).Text = ExtentionsService.Amount(user, DC, rateValue, symbole);
-                // ttht sums the bases, ttht2 the VAT and ttht3 the gross amounts. These three
-                // totals fill the final row.
-                ttht += rateValue;
+                // totalBase sums the bases, totalTax the VAT and totalGross the gross amounts. These
+                // three totals fill the final row.
+                totalBase += rateValue;
                 if (rate == 0)
                 {
                     // A zero-rate row shows no VAT, and its gross amount equals its base.
                     rowHeaders.Cells(2).Text = "-";
                     rowHeaders.Cells(3).Text = ExtentionsService.Amount(user, DC, rateValue, symbole);
-                    ttht3 += rateValue;
+                    totalGross += rateValue;
                 }
                 else
                 {
                     rowHeaders.Cells(2).Text = ExtentionsService.Amount(user, DC, taxeAmount, symbole);
-                    ttht2 += taxeAmount;
+                    totalTax += taxeAmount;
                     rowHeaders.Cells(3).Text = ExtentionsService.Amount(user, DC, rateValue + taxeAmount, symbole);
-                    ttht3 += rateValue + taxeAmount;
+                    totalGross += rateValue + taxeAmount;
                 }
 
 
@@ -156,11 +156,11 @@ namespace obsario.Manager
             rowHeaders = content.CreateRow();
             rowHeaders.Font = fg;
             rowHeaders.Backcolor = PdfRgbColor.LightGray;
-            rowHeaders.Cells(1).Text = ExtentionsService.Amount(user, DC, ttht, symbole);
+            rowHeaders.Cells(1).Text = ExtentionsService.Amount(user, DC, totalBase, symbole);
             rowHeaders.Cells(1).Font = new Mivoza.Pdf.Graphics.PdfStandardFont(PdfStandardFontFace.HelveticaBold, FontSizeLarge + 1);
-            rowHeaders.Cells(2).Text = ExtentionsService.Amount(user, DC, ttht2, symbole);
+            rowHeaders.Cells(2).Text = ExtentionsService.Amount(user, DC, totalTax, symbole);
             rowHeaders.Cells(2).Font = new Mivoza.Pdf.Graphics.PdfStandardFont(PdfStandardFontFace.HelveticaBold, FontSizeLarge + 1);
-            rowHeaders.Cells(3).Text = ExtentionsService.Amount(user, DC, ttht3, symbole);
+            rowHeaders.Cells(3).Text = ExtentionsService.Amount(user, DC, totalGross, symbole);
             rowHeaders.Cells(3).Font = new Mivoza.Pdf.Graphics.PdfStandardFont(PdfStandardFontFace.HelveticaBold, FontSizeLarge + 1);
 
             content.AddRow(rowHeaders);

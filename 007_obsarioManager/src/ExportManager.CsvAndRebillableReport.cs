@@ -255,10 +255,9 @@ namespace obsario.Manager
             {
                 document.Font = new PdfStandardFont(PdfStandardFontFace.Helvetica, FontSizeNormal);
 
-                // The cash-advance column is shown when at least one report type among the
-                // expenses has tax activated; a report type that is not found counts as not
-                // activated.
-                var displayCashedAdvance = expenses.Select(e => e.ReportTypeID).Distinct().Select(s => DC.Resolve<IReportTypeProvider>().Get(s)?.TaxActivated).Any(ta => ta == true);
+                // The tax columns are shown when at least one report type among the expenses has
+                // tax activated; a report type that is not found counts as not activated.
+                var taxActivated = expenses.Select(e => e.ReportTypeID).Distinct().Select(s => DC.Resolve<IReportTypeProvider>().Get(s)?.TaxActivated).Any(ta => ta == true);
 
                 //Filtering and ordering
                 expenses = expenses.Where(e => e.CategoryType != "Km" || e.MileageRebillablePrice != 0).OrderBy(e => e.Date).ToList();
@@ -279,7 +278,7 @@ namespace obsario.Manager
                 document.Draw(new PdfSpace(20));
 
                 document.Draw(getPDFRebillableExpenseList(document, connectedUser.Culture, currency,
-                    expenses, df, displayCashedAdvance));
+                    expenses, df, taxActivated));
 
                 document.Draw(new PdfSpace(20));
 
@@ -298,7 +297,7 @@ namespace obsario.Manager
                 var stack2 = new PdfPanel();
                 stack2.Items.Add(new PdfText(translationProvider.GetAppTranslation("PDF_CATEGORY_SUMMARIZE", connectedUser.Culture)) { Font = new PdfStandardFont(PdfStandardFontFace.HelveticaBold, FontSizeLarge) });
                 stack2.Items.Add(new PdfSpace(2));
-                stack2.Items.Add(getPDFRebillableSyntheseCategorie(document, connectedUser.Culture, currency, expenses, connectedUser.AccountID, connectedUser, displayCashedAdvance));
+                stack2.Items.Add(getPDFRebillableSyntheseCategorie(document, connectedUser.Culture, currency, expenses, connectedUser.AccountID, connectedUser, taxActivated));
                 cadreRight.Items.Add(stack2);
                 cadreRight.Items.Add(new PdfSpace(20));
                 row = t.CreateRow();

@@ -132,7 +132,7 @@ namespace obsario.Manager
             // amounts.
             int iGroup = 0;
             string totalTTC = null;
-            string totalPeriodEMampourdableTTC = null;
+            string reimbursedTTC = null;
             string rebillableTTC = null;
             string hotelTaxOrTipTotal = null;
             int counter = 0;
@@ -172,7 +172,7 @@ namespace obsario.Manager
                 // places, away from zero, before summing. For example, 10.005 becomes 10.01. A
                 // missing AmountReimbursed counts as 0.
                 totalMethodOrOther = grp.Where(el => el.Expense.IsReimbursable).Sum(el => Math.Round(el.Expense.AmountReimbursed.GetValueOrDefault() * el.Expense.UserConvertionRate, 2, MidpointRounding.AwayFromZero));
-                totalPeriodEMampourdableTTC = ExtentionsService.Amount(user, DC, totalMethodOrOther, symb);
+                reimbursedTTC = ExtentionsService.Amount(user, DC, totalMethodOrOther, symb);
                 reimbursable += totalMethodOrOther;
                 nonReimbursable += grp.Where(o => o.PaymentMethod != pmNull).Where(el => !el.Expense.IsReimbursable).Sum(el => Math.Round(el.Expense.AmountReimbursed.GetValueOrDefault() * el.Expense.UserConvertionRate, 2, MidpointRounding.AwayFromZero));
                 // For rebillable expenses, a mileage rebillable price takes the place of the user
@@ -218,7 +218,7 @@ namespace obsario.Manager
                     row.Cells(iRow).Text = totalTTC;
                     row.Cells(iRow++).HorizontalAlign = PdfStringHorizontalAlign.Right;
 
-                    row.Cells(iRow).Text = totalPeriodEMampourdableTTC;
+                    row.Cells(iRow).Text = reimbursedTTC;
                     row.Cells(iRow++).HorizontalAlign = PdfStringHorizontalAlign.Right;
 
                     row.Cells(iRow).Text = rebillableTTC;
@@ -236,7 +236,7 @@ namespace obsario.Manager
                     row.Cells(iRow).Text = totalTTC;
                     row.Cells(iRow++).HorizontalAlign = PdfStringHorizontalAlign.Right;
 
-                    row.Cells(iRow).Text = totalPeriodEMampourdableTTC;
+                    row.Cells(iRow).Text = reimbursedTTC;
                     row.Cells(iRow++).HorizontalAlign = PdfStringHorizontalAlign.Right;
 
                     row.Cells(iRow).Text = rebillableTTC;
@@ -257,7 +257,7 @@ namespace obsario.Manager
                     row.Font = font;
 
                     totalTTC = ExtentionsService.Amount(user, DC, totalMethod, symb);
-                    totalPeriodEMampourdableTTC = ExtentionsService.Amount(user, DC, reimbursable, symb);
+                    reimbursedTTC = ExtentionsService.Amount(user, DC, reimbursable, symb);
                     rebillableTTC = ExtentionsService.Amount(user, DC, rebillable, symb);
                     // Rebillable and tip/hotel-tax totals are cleared as soon as they are
                     // formatted. ht and tva are cleared just after use below, and counter after
@@ -287,7 +287,7 @@ namespace obsario.Manager
                         }
                         row.Cells(iRow).Text = totalTTC;
                         row.Cells(iRow++).HorizontalAlign = PdfStringHorizontalAlign.Right;
-                        row.Cells(iRow).Text = totalPeriodEMampourdableTTC;
+                        row.Cells(iRow).Text = reimbursedTTC;
                         row.Cells(iRow++).HorizontalAlign = PdfStringHorizontalAlign.Right;
                         row.Cells(iRow).Text = rebillableTTC;
                         row.Cells(iRow).HorizontalAlign = PdfStringHorizontalAlign.Right;
@@ -301,7 +301,7 @@ namespace obsario.Manager
                         }
                         row.Cells(iRow).Text = totalTTC;
                         row.Cells(iRow++).HorizontalAlign = PdfStringHorizontalAlign.Right;
-                        row.Cells(iRow).Text = totalPeriodEMampourdableTTC;
+                        row.Cells(iRow).Text = reimbursedTTC;
                         row.Cells(iRow++).HorizontalAlign = PdfStringHorizontalAlign.Right;
                         row.Cells(iRow).Text = rebillableTTC;
                         row.Cells(iRow).HorizontalAlign = PdfStringHorizontalAlign.Right;
@@ -330,39 +330,39 @@ namespace obsario.Manager
                         footer.AutoSize(0);
                     });
 
-                    // rrr and rrrnr hold the spent amounts of the current side, summed over all
-                    // its groups, for reimbursable expenses and for non-reimbursable ones with a
-                    // payment method. They are compared with the reimbursed totals gathered for
-                    // that side.
-                    decimal rrr = default(decimal);
-                    decimal rrrnr = default(decimal);
+                    // spentReimbursable and spentNonReimbursable hold the spent amounts of the
+                    // current side, summed over all its groups, for reimbursable expenses and for
+                    // non-reimbursable ones with a payment method. They are compared with the
+                    // reimbursed totals gathered for that side.
+                    decimal spentReimbursable = default(decimal);
+                    decimal spentNonReimbursable = default(decimal);
                     /* Span footer */
                     if (typePaiement == paymentMethodPERSO)
                     {
                         foreach (var sg in group.Where(o => !o.Key.IsPro))
                         {
-                            rrr += sg.Where(o => o.Expense.IsReimbursable).Sum(o => o.Expense.UserAmount);
-                            rrrnr += sg.Where(o => o.PaymentMethod != pmNull).Where(o => !o.Expense.IsReimbursable).Sum(o => o.Expense.UserAmount);
+                            spentReimbursable += sg.Where(o => o.Expense.IsReimbursable).Sum(o => o.Expense.UserAmount);
+                            spentNonReimbursable += sg.Where(o => o.PaymentMethod != pmNull).Where(o => !o.Expense.IsReimbursable).Sum(o => o.Expense.UserAmount);
                         }
                     }
                     else
                     {
                         foreach (var sg in group.Where(o => o.Key.IsPro))
                         {
-                            rrr += sg.Where(o => o.Expense.IsReimbursable).Sum(o => o.Expense.UserAmount);
-                            rrrnr += sg.Where(o => o.PaymentMethod != pmNull).Where(o => !o.Expense.IsReimbursable).Sum(o => o.Expense.UserAmount);
+                            spentReimbursable += sg.Where(o => o.Expense.IsReimbursable).Sum(o => o.Expense.UserAmount);
+                            spentNonReimbursable += sg.Where(o => o.PaymentMethod != pmNull).Where(o => !o.Expense.IsReimbursable).Sum(o => o.Expense.UserAmount);
                         }
                     }
                     // Rounding the difference to 2 places stops sub-cent gaps from producing a
                     // warning. For example, spent 120.00 and reimbursed 100.00 gives a warning
                     // showing 20.00. A negative or zero difference gives no row.
-                    if (Math.Round(rrr - reimbursable, 2) > 0)
+                    if (Math.Round(spentReimbursable - reimbursable, 2) > 0)
                     {
-                        addFooter.Invoke(string.Format(pdfLimitReimbursable, ExtentionsService.Amount(user, DC, rrr - reimbursable, symb)));
+                        addFooter.Invoke(string.Format(pdfLimitReimbursable, ExtentionsService.Amount(user, DC, spentReimbursable - reimbursable, symb)));
                     }
-                    if (Math.Round(rrrnr - nonReimbursable, 2) > 0)
+                    if (Math.Round(spentNonReimbursable - nonReimbursable, 2) > 0)
                     {
-                        addFooter.Invoke(string.Format(pdfLimitNonReimbursable, ExtentionsService.Amount(user, DC, rrrnr - nonReimbursable, symb)));
+                        addFooter.Invoke(string.Format(pdfLimitNonReimbursable, ExtentionsService.Amount(user, DC, spentNonReimbursable - nonReimbursable, symb)));
                     }
                     // These totals may only be cleared after the warning comparisons above,
                     // because both comparisons read reimbursable and nonReimbursable.

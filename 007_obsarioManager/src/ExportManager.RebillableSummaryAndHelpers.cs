@@ -127,7 +127,7 @@ namespace obsario.Manager
                     // total is a sum of rounded lines.
                     row.Cells(2).Text = ExtentionsService.Amount(user, DC, frais.Sum(e => e.MileageRebillablePrice ?? Math.Round((e.AmountHT ?? 0) * e.CompanyConvertionRate, 2)), companyCurrency);
 
-                    var taxIDs = new List<ExpenseTaxeModel>();
+                    var taxesByRate = new List<ExpenseTaxeModel>();
                     var taxes = new List<ExpenseTaxeModel>();
                     // Mileage lines and zero rates are left out. Contains relies on
                     // ExpenseTaxeModel equality to skip duplicates.
@@ -137,7 +137,7 @@ namespace obsario.Manager
                     }
                     foreach (ExpenseTaxeModel taxe in taxes)
                     {
-                        ExpenseTaxeModel taxeRow = taxIDs.FirstOrDefault(t => t.Rate == taxe.Rate);
+                        ExpenseTaxeModel taxeRow = taxesByRate.FirstOrDefault(t => t.Rate == taxe.Rate);
                         // Looks up the conversion rate of the expense that owns this tax. If no
                         // match is found, FirstOrDefault yields 0 and the tax adds nothing.
                         decimal companyConvertionRate = frais.Where(el => el.ID == taxe.ExpenseID && el.MileageRebillablePrice == null).Select(e => e.CompanyConvertionRate).FirstOrDefault();
@@ -145,7 +145,7 @@ namespace obsario.Manager
                         // Taxes are merged by rate only; for example two 20% taxes of 10 and 5
                         // make one 20% entry of 15.
                         if (taxeRow == null)
-                            taxIDs.Add(new ExpenseTaxeModel { Amount = amountTaxe, Rate = taxe.Rate });
+                            taxesByRate.Add(new ExpenseTaxeModel { Amount = amountTaxe, Rate = taxe.Rate });
                         else
                             taxeRow.Amount = taxeRow.Amount + amountTaxe;
                     }
@@ -158,31 +158,31 @@ namespace obsario.Manager
 
                     // With several rates, the main row leaves the rate cell empty and each rate
                     // gets its own smaller grey sub-row.
-                    if (taxIDs.Count() > 1)
+                    if (taxesByRate.Count() > 1)
                     {
                         tbl.AddRow(row);
                         row.AutoSize(0);
-                        foreach (var taxID in taxIDs)
+                        foreach (var taxByRate in taxesByRate)
                         {
                             row = tbl.CreateRow();
                             if (even) row.Backcolor = PdfRgbColor.WhiteSmoke;
                             row.VerticalAlign = PdfStringVerticalAlign.Middle;
-                            row.Cells(3).Element = new PdfText(taxID.Rate.ToString("0.##%")) { Font = new PdfStandardFont(PdfStandardFontFace.Helvetica, FontSizeSmall), FontBrush = new PdfBrush(PdfRgbColor.DimGray), HorizontalAlign = PdfStringHorizontalAlign.Right };
-                            row.Cells(4).Element = new PdfText(ExtentionsService.Amount(user, DC, Math.Round(taxID.Amount, 2, MidpointRounding.AwayFromZero), companyCurrency)) { Font = new PdfStandardFont(PdfStandardFontFace.Helvetica, FontSizeSmall), FontBrush = new PdfBrush(PdfRgbColor.DimGray), HorizontalAlign = PdfStringHorizontalAlign.Right };
+                            row.Cells(3).Element = new PdfText(taxByRate.Rate.ToString("0.##%")) { Font = new PdfStandardFont(PdfStandardFontFace.Helvetica, FontSizeSmall), FontBrush = new PdfBrush(PdfRgbColor.DimGray), HorizontalAlign = PdfStringHorizontalAlign.Right };
+                            row.Cells(4).Element = new PdfText(ExtentionsService.Amount(user, DC, Math.Round(taxByRate.Amount, 2, MidpointRounding.AwayFromZero), companyCurrency)) { Font = new PdfStandardFont(PdfStandardFontFace.Helvetica, FontSizeSmall), FontBrush = new PdfBrush(PdfRgbColor.DimGray), HorizontalAlign = PdfStringHorizontalAlign.Right };
                             // The last sub-row is not added here; it falls through to the shared
                             // AddRow after the tax block, so it must stay last.
-                            if (taxIDs.IndexOf(taxID) < taxIDs.Count - 1)
+                            if (taxesByRate.IndexOf(taxByRate) < taxesByRate.Count - 1)
                             {
                                 tbl.AddRow(row);
                                 row.AutoSize(0);
                             }
                         }
                     }
-                    else if (taxIDs.Count() == 1)
+                    else if (taxesByRate.Count() == 1)
                     {
                         // A single rate is shown inline on the main row. With no rates the cell
                         // stays empty.
-                        row.Cells(3).Text = taxIDs.First().Rate.ToString("0.##%");
+                        row.Cells(3).Text = taxesByRate.First().Rate.ToString("0.##%");
                     }
                 }
                 else

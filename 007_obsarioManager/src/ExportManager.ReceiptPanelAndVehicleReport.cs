@@ -72,12 +72,12 @@ namespace obsario.Manager
             // and that receipt's table comes back empty or partly filled.
             try
             {
-                var _iamgeService = DC.Resolve<IImageService>();
+                var imageService = DC.Resolve<IImageService>();
                 if (nfo.Justif.Document.Type == "Image")
                 {
                     // The image is read from memory and the stream is disposed as soon as the
                     // flowable is built.
-                    using (var m = new MemoryStream(_iamgeService.LoadImage(nfo.Path)))
+                    using (var m = new MemoryStream(imageService.LoadImage(nfo.Path)))
                     {
                         panelDetail.Items.Add(new PdfImageFlowable(m, maxWidth, maxHeigth));
                     }
@@ -299,22 +299,22 @@ namespace obsario.Manager
 
         private PdfTable getPDFVehicleHeader(PdfFlowDocument doc, string culture, List<ExpenseDisplayModel> expenseList, obsario.Model.VehiculeModel vehicle, DateFormatModel dateFormat)
         {
-            var tSeg = vehicle.Marque + " " + vehicle.Modele;
+            var headerText = vehicle.Marque + " " + vehicle.Modele;
             var tImmat = vehicle.Immatriculation;
 
             var company = companyProvider.Get(vehicle.CompanyID);
 
-            tSeg = tSeg + " - " + company.Name;
+            headerText = headerText + " - " + company.Name;
 
             if (!string.IsNullOrEmpty(tImmat))
             {
-                tSeg = tSeg + " (" + tImmat + ")";
+                headerText = headerText + " (" + tImmat + ")";
             }
 
             var table = new PdfTable(doc, new PdfColumn[] { new PdfColumn { Width = 0.6 }, new PdfColumn { Width = 0.4 } });
 
             PdfPanel panel = new PdfPanel();
-            panel.Items.Add(new PdfText(tSeg) { Font = new PdfStandardFont(PdfStandardFontFace.HelveticaBold, FontSizeNormal) });
+            panel.Items.Add(new PdfText(headerText) { Font = new PdfStandardFont(PdfStandardFontFace.HelveticaBold, FontSizeNormal) });
 
             string mileage = translationProvider.GetAppTranslation("NONE", culture);
             // The last mileage comes from the most recent fuel expense with a mileage value.

@@ -280,32 +280,32 @@ namespace obsario.Manager
 						tbl.AddRow(rowlimit);
 						rowlimit.AutoSize(0);
 					};
-					decimal tmpTotalPro = decimal.Zero;
-					decimal tmpTotalPerso = decimal.Zero;
+					decimal spentReimbursable = decimal.Zero;
+					decimal spentNonReimbursable = decimal.Zero;
 					if (perso == paymentShortName)
 					{
 						foreach (var group in grouped.Where(o => !o.Key.IsPro))
 						{
-							tmpTotalPro += group.Select(o => o.Expense).Where(o => o.Expense.IsReimbursable == true).Sum(o => o.UserAmount);
-							tmpTotalPerso += group.Where(o => o.PaymentMethod != pmNull).Select(o => o.Expense).Where(o => o.Expense.IsReimbursable != true).Sum(o => o.UserAmount);
+							spentReimbursable += group.Select(o => o.Expense).Where(o => o.Expense.IsReimbursable == true).Sum(o => o.UserAmount);
+							spentNonReimbursable += group.Where(o => o.PaymentMethod != pmNull).Select(o => o.Expense).Where(o => o.Expense.IsReimbursable != true).Sum(o => o.UserAmount);
 						}
 					}
 					else
 					{
 						foreach (var group in grouped.Where(o => o.Key.IsPro))
 						{
-							tmpTotalPro += group.Select(o => o.Expense).Where(o => o.Expense.IsReimbursable == true).Sum(o => o.UserAmount);
-							tmpTotalPerso += group.Where(o => o.PaymentMethod != pmNull).Select(o => o.Expense).Where(o => o.Expense.IsReimbursable != true).Sum(o => o.UserAmount);
+							spentReimbursable += group.Select(o => o.Expense).Where(o => o.Expense.IsReimbursable == true).Sum(o => o.UserAmount);
+							spentNonReimbursable += group.Where(o => o.PaymentMethod != pmNull).Select(o => o.Expense).Where(o => o.Expense.IsReimbursable != true).Sum(o => o.UserAmount);
 						}
 					}
-					if (Math.Round(tmpTotalPro - totalReimbursed, 2) > 0)
+					if (Math.Round(spentReimbursable - totalReimbursed, 2) > 0)
 					{
-						string text = string.Format(perso_limit, ExtentionsService.Amount(user, DC, tmpTotalPro - totalReimbursed, devise));
+						string text = string.Format(perso_limit, ExtentionsService.Amount(user, DC, spentReimbursable - totalReimbursed, devise));
 						addrow(text);
 					}
-					if (Math.Round(tmpTotalPerso - totalNonReimbursable, 2) > 0)
+					if (Math.Round(spentNonReimbursable - totalNonReimbursable, 2) > 0)
 					{
-						string text = string.Format(perso_limit_pro, ExtentionsService.Amount(user, DC, tmpTotalPerso - totalNonReimbursable, devise));
+						string text = string.Format(perso_limit_pro, ExtentionsService.Amount(user, DC, spentNonReimbursable - totalNonReimbursable, devise));
 						addrow(text);
 					}
 					// raz

@@ -201,19 +201,19 @@ namespace obsario.Manager
 
                             row.VerticalAlign = PdfStringVerticalAlign.Middle;
 
-                            PdfCell pcell2 = row.Cells(3);
+                            PdfCell rateCell = row.Cells(3);
                             // The rate is stored as a fraction, and the percent format multiplies
                             // it by 100. For example, 0.2 gives "20%" and 0.055 gives "5.5%".
-                            pcell2.Element = new PdfText(taxe.Rate.ToString("0.##%"))
+                            rateCell.Element = new PdfText(taxe.Rate.ToString("0.##%"))
                             {
                                 Font = new PdfStandardFont(PdfStandardFontFace.Helvetica, FontSizeSmall),
                                 FontBrush = new PdfBrush(PdfRgbColor.DimGray),
                                 HorizontalAlign = PdfStringHorizontalAlign.Center
                             };
 
-                            PdfCell pcell3 = row.Cells(4);
+                            PdfCell taxCell = row.Cells(4);
                             // Midpoints round away from zero, for example 2.345 becomes 2.35.
-                            pcell3.Element = new PdfText(ExtentionsService.Amount(connectedUser, DC, Math.Round(taxe.Amount, 2, MidpointRounding.AwayFromZero), companyCurrency))
+                            taxCell.Element = new PdfText(ExtentionsService.Amount(connectedUser, DC, Math.Round(taxe.Amount, 2, MidpointRounding.AwayFromZero), companyCurrency))
                             {
                                 Font = new PdfStandardFont(PdfStandardFontFace.Helvetica, FontSizeSmall),
                                 FontBrush = new PdfBrush(PdfRgbColor.DimGray),

@@ -195,30 +195,30 @@ namespace obsario.Manager
                 }
 
 
-                var dateMarie = new PdfPanel();
+                var panelTTC = new PdfPanel();
                 // A leading asterisk marks lines paid by professional means.
-                dateMarie.Items.Add(new PdfText((ligne.IsProPayment ? "*" : "") + ExtentionsService.Amount(user, DC, ligne.AmountTTC, ligne.Currency)) { HorizontalAlign = PdfStringHorizontalAlign.Right });
+                panelTTC.Items.Add(new PdfText((ligne.IsProPayment ? "*" : "") + ExtentionsService.Amount(user, DC, ligne.AmountTTC, ligne.Currency)) { HorizontalAlign = PdfStringHorizontalAlign.Right });
                 // The company-currency amount is shown only when the line currency differs; it is
                 // AmountTTC times CompanyConvertionRate, e.g. 100 at rate 1.1 shows (110) in
                 // company currency.
                 if(companyCurrency != ligne.Currency)
-                    dateMarie.Items.Add(new PdfText("(" + ExtentionsService.Amount(user, DC, ligne.AmountTTC * ligne.CompanyConvertionRate,companyCurrency) + ")") { Font = new PdfStandardFont(PdfStandardFontFace.Helvetica, FontSizeSmall), FontBrush = new PdfBrush(PdfRgbColor.DimGray), HorizontalAlign = PdfStringHorizontalAlign.Right });
+                    panelTTC.Items.Add(new PdfText("(" + ExtentionsService.Amount(user, DC, ligne.AmountTTC * ligne.CompanyConvertionRate,companyCurrency) + ")") { Font = new PdfStandardFont(PdfStandardFontFace.Helvetica, FontSizeSmall), FontBrush = new PdfBrush(PdfRgbColor.DimGray), HorizontalAlign = PdfStringHorizontalAlign.Right });
 
 
                 // The layout per line follows taxActivated, the same setting the columns were
                 // built from, so every line fills exactly the table's columns.
                 if (taxActivated)
                 {
-                    var m = new PdfPanel();
-                    m.Items.Add(new PdfText(ExtentionsService.Amount(user, DC, ligne.AmountHT, ligne.Currency)) { HorizontalAlign = PdfStringHorizontalAlign.Right });
-                    var m2 = new PdfPanel();
-                    m2.Items.Add(new PdfText(ExtentionsService.Amount(user, DC, ligne.AmountTaxe, ligne.Currency)) { HorizontalAlign = PdfStringHorizontalAlign.Right });
+                    var panelHT = new PdfPanel();
+                    panelHT.Items.Add(new PdfText(ExtentionsService.Amount(user, DC, ligne.AmountHT, ligne.Currency)) { HorizontalAlign = PdfStringHorizontalAlign.Right });
+                    var panelTVA = new PdfPanel();
+                    panelTVA.Items.Add(new PdfText(ExtentionsService.Amount(user, DC, ligne.AmountTaxe, ligne.Currency)) { HorizontalAlign = PdfStringHorizontalAlign.Right });
 
                     // The per-rate breakdown appears only with two or more taxes; a single tax is
                     // already the AmountTaxe figure above.
                     if (ligne.Taxes != null && ligne.Taxes.Count > 1)
                     {
-                        m2.Items.Add(new PdfHorizontalLine() { Pen = new PdfPen(PdfRgbColor.DimGray, .25) { DashPattern = new double[] { .5, 2 } }, Margin = 0.5 });
+                        panelTVA.Items.Add(new PdfHorizontalLine() { Pen = new PdfPen(PdfRgbColor.DimGray, .25) { DashPattern = new double[] { .5, 2 } }, Margin = 0.5 });
                         var tableTaxes = new PdfTable(doc, new PdfColumn[]{
                                        new PdfColumn{Width=0.3},
                                         new PdfColumn{Width=0.7}
@@ -239,18 +239,18 @@ namespace obsario.Manager
                             rowt.AutoSize(0);
                         }
                         tableTaxes.AutoSizeRows(0);
-                        m2.Items.Add(tableTaxes);
+                        panelTVA.Items.Add(tableTaxes);
                     }
 
                     row.Cells(1).Element = cd;
-                    row.Cells(2).Element = m;
-                    row.Cells(3).Element = m2;
-                    row.Cells(4).Element = dateMarie;
+                    row.Cells(2).Element = panelHT;
+                    row.Cells(3).Element = panelTVA;
+                    row.Cells(4).Element = panelTTC;
                 }
                 else
                 {
                     row.Cells(1).Element = cd;
-                    row.Cells(2).Element = dateMarie;
+                    row.Cells(2).Element = panelTTC;
                 }
 
                 table.AddRow(row);

@@ -17,7 +17,7 @@ namespace obsario.Manager
     {
         private PdfTable getPDFVehicleSyntheseTaxe(PdfFlowDocument doc, string culture, List<ExpenseDisplayModel> expenseList, int accountID, int companyID, string companyCurrency)
         {
-            var calleeFromPayslip = companyProvider.GetCompanyCountry(companyID);
+            var companyCountry = companyProvider.GetCompanyCountry(companyID);
 
             var syntheseTable = new PdfTable(doc,
                               new PdfColumn() { Width = 0.4 },
@@ -102,8 +102,8 @@ namespace obsario.Manager
                     // A fleet fuel rate needs both a fuel vehicle on the expense and a country for
                     // the company. If either is missing, the rate stays null and is treated as
                     // zero below.
-                    if (e.FuelVehiculeID.HasValue && calleeFromPayslip != null)
-                        taxRecoverRate = expenseProvider.GetTaxRecoverRate(accountID, e.FuelVehiculeID.Value, calleeFromPayslip.ID);
+                    if (e.FuelVehiculeID.HasValue && companyCountry != null)
+                        taxRecoverRate = expenseProvider.GetTaxRecoverRate(accountID, e.FuelVehiculeID.Value, companyCountry.ID);
 
                 }
                 else if(category != null)

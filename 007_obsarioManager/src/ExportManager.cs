@@ -142,8 +142,8 @@ namespace obsario.Manager
 
 					// This is a single-column table that stacks the payment-method and category
 					// summaries as rows. When neither is enabled, an empty table is drawn.
-					PdfTable mainTld = new PdfTable(doc, new PdfColumn() { Width = 1.0 });
-					mainTld.CellPadding = new PdfPadding(0);
+					PdfTable mainTable = new PdfTable(doc, new PdfColumn() { Width = 1.0 });
+					mainTable.CellPadding = new PdfPadding(0);
 					
 					if (reportPDF.MasterType == "Reports" && user.GetParameter(UserParameters.ShowSynthesisPaymentMethods) == "true")
 					{
@@ -156,10 +156,10 @@ namespace obsario.Manager
 						panelSynthese.Items.Add(panel);
 						panelSynthese.Items.Add(new PdfSpace(20));
 
-						PdfRow row = mainTld.CreateRow();
+						PdfRow row = mainTable.CreateRow();
 						row.Cells(0).Element = panelSynthese;
 						row.AutoSize();
-						mainTld.AddRow(row);
+						mainTable.AddRow(row);
 					}
 
 					if (user.GetParameter(UserParameters.ShowSynthesisCategories) == "true")
@@ -172,13 +172,13 @@ namespace obsario.Manager
 						panelSynthese.Items.Add(panel);
 						panelSynthese.Items.Add(new PdfSpace(20));
 
-						PdfRow row = mainTld.CreateRow();
+						PdfRow row = mainTable.CreateRow();
 						row.Cells(0).Element = panelSynthese;
 						row.AutoSize();
-						mainTld.AddRow(row);
+						mainTable.AddRow(row);
 					}
 
-					doc.Draw(mainTld);
+					doc.Draw(mainTable);
 
 					if (reportPDF.MasterType == "Reports")
 					{
