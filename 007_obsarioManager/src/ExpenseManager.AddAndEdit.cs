@@ -97,8 +97,8 @@ namespace obsario.Manager
 
             // Validate runs first, so an expense that fails validation never reaches the queue.
             // Wake starts the queued edit without waiting for it.
-            LateTaskCall<EditExpenseParamater> elate = new LateTaskCall<EditExpenseParamater>(this.queueManager.EditExpenseAsync, edit);
-            elate.Wake();
+            LateTaskCall<EditExpenseParamater> late = new LateTaskCall<EditExpenseParamater>(this.queueManager.EditExpenseAsync, edit);
+            late.Wake();
 
             Expense2(cmodel, edit);
             return "";

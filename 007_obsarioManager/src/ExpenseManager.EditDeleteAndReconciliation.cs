@@ -451,12 +451,12 @@ namespace obsario.Manager
         {
             // The tolerance is approx percent of nb1. For example, nb1 = 100 and approx = 2 give a
             // limit of 2, so nb2 = 98.5 (difference 1.5) matches and nb2 = 97.9 does not. If nb1
-            // is null, max is null, the lifted comparison is false, and nothing matches.
+            // is null, tolerance is null, the lifted comparison is false, and nothing matches.
             int m = 100;
-            var min = Math.Abs(nb1.GetValueOrDefault() - nb2.GetValueOrDefault());
-            var max = ((nb1 * approx) / m);
+            var difference = Math.Abs(nb1.GetValueOrDefault() - nb2.GetValueOrDefault());
+            var tolerance = ((nb1 * approx) / m);
 
-            return min < max;
+            return difference < tolerance;
         }
 
         private void applyLink(BankReconsiliationModel data, List<ReconsiliationPair> result, Func<ExpenseLight, BankTransactionModel, bool> predicate, string status)

@@ -135,8 +135,8 @@ namespace obsario.Manager
 
             // A ventilation header is a primary expense with children. Its amounts are the parent
             // plus all children, and it shows a count instead of a second line.
-            bool venillationHeader = e.Childs != null && e.Childs.Count > 0 && primary;
-            if (venillationHeader)
+            bool ventilationHeader = e.Childs != null && e.Childs.Count > 0 && primary;
+            if (ventilationHeader)
             {
                 // Only the parent AmountTTC is defaulted to 0 here. If AmountReimbursableEffective
                 // is null, the reimbursed totals come out null.
@@ -154,7 +154,7 @@ namespace obsario.Manager
 
 
             // Expenses that have children but are not primary get no icon from the category.
-            if (((e.Childs == null || e.Childs.Count == 0) || venillationHeader) && categ != null)
+            if (((e.Childs == null || e.Childs.Count == 0) || ventilationHeader) && categ != null)
             {
                 m.IconBgColor = categ.IconBgColor;
                 m.IconTextColor = categ.IconTextColor;
@@ -293,10 +293,10 @@ namespace obsario.Manager
                     bool isEqualsSum = false;
                     // Hotel tax and tip are removed from TTC and the result is clamped at zero at
                     // each step, so the expected sum is never negative.
-                    var test = (m.AmountTTC.Value - m.HotelTaxAmount.GetValueOrDefault()) > 0 ? (m.AmountTTC.Value - m.HotelTaxAmount.GetValueOrDefault()) : 0;
-                    waitingSum = (test) > 0 ? test : 0;
-                    var test2 = (waitingSum - m.TipAmount.GetValueOrDefault()) > 0 ? (waitingSum - m.TipAmount.GetValueOrDefault()) : 0;
-                    waitingSum = test2;
+                    var amountWithoutHotelTax = (m.AmountTTC.Value - m.HotelTaxAmount.GetValueOrDefault()) > 0 ? (m.AmountTTC.Value - m.HotelTaxAmount.GetValueOrDefault()) : 0;
+                    waitingSum = (amountWithoutHotelTax) > 0 ? amountWithoutHotelTax : 0;
+                    var amountWithoutHotelTaxAndTip = (waitingSum - m.TipAmount.GetValueOrDefault()) > 0 ? (waitingSum - m.TipAmount.GetValueOrDefault()) : 0;
+                    waitingSum = amountWithoutHotelTaxAndTip;
                     // On controle si le montant de la taxe est "Hors taxe HOTELIERE AND TIP"
                     if (m.Taxes.Count == 1 && m.Taxes[0].Rate > 0 && Math.Abs(Math.Round(((waitingSum * m.Taxes[0].Rate) / (1 + m.Taxes[0].Rate)), 2, MidpointRounding.AwayFromZero) - m.Taxes[0].Amount) == 0)
                     {
@@ -383,7 +383,7 @@ namespace obsario.Manager
             m.Line1 = (primary ? e.Reference : "→ ");
 
             // Venillation header only display nb of venillations
-            if (venillationHeader)
+            if (ventilationHeader)
             {
                 // The count includes the parent, hence children + 1.
                 m.Line1 += String.Concat(" - ", translationProvider.GetAppTranslation("EXPENSE_MULTIPLE", culture).Replace("{{count}}", (e.Childs.Count + 1).ToString()));
@@ -405,7 +405,7 @@ namespace obsario.Manager
                 m.Line1 = m.Description;
             }
 
-            if (!venillationHeader)
+            if (!ventilationHeader)
             {
                 m.Line2 = getLine2(e, categ?.Type, culture, m.MileageRebillablePrice, isRebillableExport);
             }

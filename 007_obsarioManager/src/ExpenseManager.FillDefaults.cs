@@ -278,7 +278,7 @@ namespace obsario.Manager
         {
             var airs = new List<Tuple<AxeStatusInCategModel, AxeValeurModel>>();
 
-            var items = categ.AxeStatus.Where(aag => aag.Axe.CategTypeSpecific == null).OrderBy(aag => aag.Axe.RankOrder).ToList();
+            var items = categ.AxeStatus.Where(st => st.Axe.CategTypeSpecific == null).OrderBy(st => st.Axe.RankOrder).ToList();
 
             foreach (var item in items)
             {

@@ -255,17 +255,17 @@ namespace obsario.Manager
 
                             totTtc = Decimal.Zero;
 
-                            var isSpecificTaxeFuel = false;
+                            var isEqualsSum = false;
                             // A single tax line whose amount exactly matches the gross figure
                             // split at its rate counts as consistent, and the tolerance check is
                             // skipped. For example, 120.00 at 0.20 gives 120 * 0.2 / 1.2 = 20.00.
                             if (expense.ExpenseTaxes.Count == 1 && expense.ExpenseTaxes[0].Rate > Decimal.Zero && expense.ExpenseTaxes[0].Amount > Decimal.Zero &&
                                     Math.Abs(CommonHelper.Fix(amounTtcWithHotelTaxeWithTip.Value * expense.ExpenseTaxes[0].Rate / (Decimal.One + expense.ExpenseTaxes[0].Rate), 2) - expense.ExpenseTaxes[0].Amount) == 0)
                             {
-                                isSpecificTaxeFuel = true;
+                                isEqualsSum = true;
                             }
 
-                            if (!isSpecificTaxeFuel)
+                            if (!isEqualsSum)
                             {
                                 decimal deltaTolere = Decimal.Zero;
                                 DeviseModel currency = appManager.GetDevise(expense.DeviseID);
@@ -500,10 +500,10 @@ namespace obsario.Manager
                     modifiedExps.AddRange(calculateRules(exp, exp.ExpenseDate, oldExph.ExpenseCategoryID));
                 }
                 res.AddRange(calculateRules(exp, exp.ExpenseDate, exp.ExpenseCategoryID));
-                modifiedExps.ForEach(id =>
+                modifiedExps.ForEach(modifiedExp =>
                 {
-                    if (!res.Contains(id))
-                        res.Add(id);
+                    if (!res.Contains(modifiedExp))
+                        res.Add(modifiedExp);
                 });
                 if (res.All(e => e.ID != exp.ID))
                 {
