@@ -249,7 +249,7 @@ namespace obsario.Manager
                 {
                     if (e.MileageVehiculeID != null)
                     {
-                        m.MileageIsVehiculePro = getVehicle(e.MileageVehiculeID.GetValueOrDefault());
+                        m.MileageIsVehiculePro = isVehiclePro(e.MileageVehiculeID.GetValueOrDefault());
                         // Si vehicule perso ou montant synchronisé > 0 alors on ne recalcul pas le montant remboursable !
                         // Si vehicule pro alors on remplace le montant remboursable du frais km par le tarif client UNIQUEMENT SI le montant actuel est 0 !!!!!!!!
                         if (m.MileageIsVehiculePro && m.AmountTTC.GetValueOrDefault() == 0)

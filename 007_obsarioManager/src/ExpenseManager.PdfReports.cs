@@ -171,7 +171,7 @@ namespace obsario.Manager
                         {
                             if (expense.MileageVehiculeID.HasValue)
                             {
-                                pdfExpense.MileageIsVehiculePro = this.getVehicle(expense.MileageVehiculeID.GetValueOrDefault());
+                                pdfExpense.MileageIsVehiculePro = this.isVehiclePro(expense.MileageVehiculeID.GetValueOrDefault());
                                 // Under the employee-rate method a rebillable price is set only
                                 // for a pro vehicle with a zero total. It then uses the company
                                 // default price, which counts as 0 when absent.

@@ -323,7 +323,7 @@ namespace obsario.Manager
         /// Returns true when the vehicle is professional. An unknown vehicle returns false without
         /// being cached.
         /// </summary>
-        bool getVehicle(int vehicleID)
+        bool isVehiclePro(int vehicleID)
         {
             if (!vehiculesIsPro.ContainsKey(vehicleID))
             {
