@@ -315,7 +315,7 @@ namespace obsario.Manager
                                 // positive rate then adds 0.005/rate + 0.005, so rate 0.20 allows
                                 // 0.03 of drift on the rebuilt TTC.
                                 var arrondith = (d.VatDecimalRound / 0.01m * 0.005m);
-                                addTaxDiff += (decimal)arrondith / taxe.Rate + (decimal)arrondith;
+                                addTaxDiff += arrondith / taxe.Rate + arrondith;
                                 // Rebuilds the TTC implied by one tax line, tax*(1+rate)/rate.
                                 // Example: 20 at 0.20 gives 120. Zero rates are skipped because
                                 // they would divide by zero.
