@@ -605,12 +605,12 @@ namespace obsario.Manager
 									// the variable is recorded for each.
 									foreach (PerDiemVariableModel overnight in perDiem.Overnights)
 									{
-										ExpensePerDiemVariableAmountModel abc = new ExpensePerDiemVariableAmountModel()
+										ExpensePerDiemVariableAmountModel variableAmount = new ExpensePerDiemVariableAmountModel()
 										{
 											PerDiemVariable = overnight,
 											UniqueID = context.NewGuid()
 										};
-										newExpense.Overnights.Add(abc);
+										newExpense.Overnights.Add(variableAmount);
 									}
 
 									// A deduction tied to a rate variable is attached only when
@@ -618,12 +618,12 @@ namespace obsario.Manager
 									// is always attached.
 									foreach (PerDiemVariableModel deduction in perDiem.Deductions.Where(d => d.DeductionApplyIfApplyPerDiemVariableID == null || d.DeductionApplyIfApplyPerDiemVariableID == newExpense.Rate.PerDiemVariable.ID))
 									{
-										ExpensePerDiemVariableAmountModel abc = new ExpensePerDiemVariableAmountModel()
+										ExpensePerDiemVariableAmountModel variableAmount = new ExpensePerDiemVariableAmountModel()
 										{
 											PerDiemVariable = deduction,
 											UniqueID = context.NewGuid()
 										};
-										newExpense.Deductions.Add(abc);
+										newExpense.Deductions.Add(variableAmount);
 									}
 
 									// The total passed here equals the rate amount, since nothing

@@ -311,7 +311,7 @@ namespace obsario.Validation
             // With no connected user, the error is thrown without the status value.
             if (user != null)
             {
-                var tranlationProvider = DC.Resolve<ITranslationProvider>();
+                var translationProvider = DC.Resolve<ITranslationProvider>();
 
                 // The status label is taken from the report's own steps first, then from the
                 // global status list.
@@ -321,7 +321,7 @@ namespace obsario.Validation
                     tradCode = DC.Resolve<IApplicationProvider>().GetStatus().FirstOrDefault(s => s.Code == report.ReportTypeCanRecallUntilStatus)?.TradCode;
                 }
 
-                string status = tranlationProvider.GetUserTranslation(tradCode, user.Culture, user.AccountID);
+                string status = translationProvider.GetUserTranslation(tradCode, user.Culture, user.AccountID);
                 dic.Add("status", status);
             }
 
