@@ -20,15 +20,15 @@ public class AnalyticsProvider : SqlBaseProvider
     /// Returns null when there are no expenses. Deleted expenses are also counted.
     /// </summary>
     public DateTime? GetFirstExpenseDate()
-      => this.dbProvider.Get().Table<Expense>().Min<Expense, DateTime?>((Func<Expense, DateTime?>) (e => e.ExpenseDate));
+      => this.dbProvider.Get().Table<Expense>().Min<Expense, DateTime?>(e => e.ExpenseDate);
 
     public List<AnalyticValue> QueryExpenseAmountPerMonth(DateTime from, DateTime to)
     {
         SQLiteConnection connection = this.dbProvider.Get();
         // Only IDs of report types whose MasterType is "Reports" are kept.
         List<int> rts = this.rtProvider.GetList(true, new int?())
-          .Where<ExpenseReportTypeModel>((Func<ExpenseReportTypeModel, bool>) (rt => rt.MasterType == "Reports"))
-          .Select<ExpenseReportTypeModel, int>((Func<ExpenseReportTypeModel, int>) (rt => rt.ID))
+          .Where<ExpenseReportTypeModel>(rt => rt.MasterType == "Reports")
+          .Select<ExpenseReportTypeModel, int>(rt => rt.ID)
           .ToList<int>();
         // sqlite-net translates only the Where filter (including rts.Contains) to SQL, so grouping
         // and summing run in memory on the rows it returns.
@@ -64,8 +64,8 @@ public class AnalyticsProvider : SqlBaseProvider
     {
         SQLiteConnection connection = this.dbProvider.Get();
         List<int> rts = this.rtProvider.GetList(true, new int?())
-          .Where<ExpenseReportTypeModel>((Func<ExpenseReportTypeModel, bool>) (rt => rt.MasterType == "Reports"))
-          .Select<ExpenseReportTypeModel, int>((Func<ExpenseReportTypeModel, int>) (rt => rt.ID))
+          .Where<ExpenseReportTypeModel>(rt => rt.MasterType == "Reports")
+          .Select<ExpenseReportTypeModel, int>(rt => rt.ID)
           .ToList<int>();
         // Category types are loaded once so that each category ID can be mapped to its type in
         // memory.

@@ -87,7 +87,7 @@ namespace obsario.Mobile.Provider
                 {
                     var dbType = db.Table<DbEntities.ExpenseReportType>()
                         .FirstOrDefault(d => d.ID == dbExp.ExpenseReportTypeID);
-                    tradCache.Add(tmpTradCode, DC.Resolve<ITranslationProvider>().GetUserTranslation(tmpTradCode, ((UserModel)connectedUser).Culture, dbType.AccountID));
+                    tradCache.Add(tmpTradCode, DC.Resolve<ITranslationProvider>().GetUserTranslation(tmpTradCode, connectedUser.Culture, dbType.AccountID));
                 }
                 dbExp.CategoryName = tradCache[tmpTradCode];
             }
@@ -96,7 +96,7 @@ namespace obsario.Mobile.Provider
                 var dbType = db.Table<DbEntities.ExpenseReportType>()
                         .FirstOrDefault(d => d.ID == dbExp.ExpenseReportTypeID);
 
-                dbExp.CategoryName = DC.Resolve<ITranslationProvider>().GetUserTranslation(tmpTradCode, ((UserModel)connectedUser).Culture, dbType.AccountID);
+                dbExp.CategoryName = DC.Resolve<ITranslationProvider>().GetUserTranslation(tmpTradCode, connectedUser.Culture, dbType.AccountID);
             }
 
             var preapprovedExpForMis = db.Table<DbEntities.Expense>().Where(d => d.ExpensePreApprovedByExpenseID == expensePreApprovedID && d.Deleted == null);

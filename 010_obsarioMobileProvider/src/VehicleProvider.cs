@@ -50,7 +50,7 @@ namespace obsario.Mobile.Provider
             {
                 // Each linked document is read by the link's own ID. A missing document leaves
                 // vd.Document null, so the entry is dropped by the filter below.
-                Document dbDocument = (Document)db.FindWithQuery<Document>("select * from Documents where EXISTS (select * from VehiculeDocuments where VehiculeDocuments.Document_ID = Documents.ID and VehiculeDocuments.ID = " + vd.ID.ToString() + ")");
+                Document dbDocument = db.FindWithQuery<Document>("select * from Documents where EXISTS (select * from VehiculeDocuments where VehiculeDocuments.Document_ID = Documents.ID and VehiculeDocuments.ID = " + vd.ID.ToString() + ")");
 
                 if (dbDocument != null)
                     vd.Document = DefaultMapper.Mapper.MapToDocumentModel(dbDocument);
