@@ -110,7 +110,7 @@ namespace obsario.Mobile.Provider
                 // ExpensesAxesValeurs. Distinct runs after the date sort and Take(15) after Distinct, so the
                 // result is up to 15 different values, newest first. Only the first matching axis
                 // value of each expense is kept.
-                var res = elt
+                return elt
                 .Select(e => new { Expense = e, ExpensesAxesValeurs = db.Table<DbEntities.ExpensesAxesValeur>().Where(eav => eav.ExpenseID == e.ID && eav.AxeID == axeID).ToList().Where(eav => eav.Value != null && eav.Value.ToLower().Contains(predicate.ToLower())).ToList() })
                 .Where(e => e.ExpensesAxesValeurs != null && e.ExpensesAxesValeurs.Any())
                 .OrderByDescending(e => e.Expense.ExpenseDate)
@@ -118,7 +118,6 @@ namespace obsario.Mobile.Provider
                 .Distinct()
                 .Take(15)
                 .ToList();
-                return res;
             }
             // An unknown field name falls through to here rather than throwing.
             return new List<string>();

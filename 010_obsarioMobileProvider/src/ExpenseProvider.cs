@@ -66,8 +66,7 @@ public partial class ExpenseProvider : SqlBaseProvider, IExpenseProvider {
         // The parameters bind in the order of the "?" marks: the cutoff date, then the year as
         // text (compared with strftime('%Y')), then the vehicle. The query sums a nullable column
         // but reads it as a non-null decimal, so the result is always a value, never null.
-        var res = conn.ExecuteScalar<decimal>(sql, dt.ToString("yyyy-MM-dd hh:mm:ss"), dt.Year.ToString(), vehicleID);
-        return res;
+        return conn.ExecuteScalar<decimal>(sql, dt.ToString("yyyy-MM-dd hh:mm:ss"), dt.Year.ToString(), vehicleID);
     }
 
     public List<ExpenseModel> GetExpenses(ExpenseQueryOptions options) {

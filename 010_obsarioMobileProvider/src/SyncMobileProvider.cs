@@ -278,8 +278,7 @@ namespace obsario.Mobile.Provider
             var cnx = dbProvider.Get();
             // With several users this returns the first row's ID as SQLite yields it; an empty
             // table gives 0.
-            int userid = cnx.ExecuteScalar<int>("select ID from Entities_User");
-            return userid;
+            return cnx.ExecuteScalar<int>("select ID from Entities_User");
         }
 
         /// <summary>
