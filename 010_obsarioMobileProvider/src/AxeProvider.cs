@@ -54,8 +54,8 @@ namespace obsario.Mobile.Provider
                             // Same visibility rule as in GetAxeValeurs, applied to the connected
                             // user, so ValuesCount counts only non-deleted values this user may
                             // pick.
-                            var restreinteinteady = $" and ((RestreintGrantings is null or RestreintGrantings = 0) or (RestreintGrantings = 1 and (exists (select * from AxeValeurGrantings avg where avg.AxeValeurID = AxeValeurs.ID and EntityID = {connectedUser.ID})) or exists (select * from UserMemberships inner join AxeValeurGrantings avg on avg.EntityID = UserMemberships.Parents_ID where avg.AxeValeurID = AxeValeurs.ID and UserMemberships.UserID = {connectedUser.ID})))";
-                            axe.ValuesCount = connection.Query<DbEntities.AxeValeur>("select * from AxeValeurs where Deleted is null and AxeID = " + axe.ID + restreinteinteady).Count;
+                            var grantingCondition = $" and ((RestreintGrantings is null or RestreintGrantings = 0) or (RestreintGrantings = 1 and (exists (select * from AxeValeurGrantings avg where avg.AxeValeurID = AxeValeurs.ID and EntityID = {connectedUser.ID})) or exists (select * from UserMemberships inner join AxeValeurGrantings avg on avg.EntityID = UserMemberships.Parents_ID where avg.AxeValeurID = AxeValeurs.ID and UserMemberships.UserID = {connectedUser.ID})))";
+                            axe.ValuesCount = connection.Query<DbEntities.AxeValeur>("select * from AxeValeurs where Deleted is null and AxeID = " + axe.ID + grantingCondition).Count;
                         }
                     }
 

@@ -93,8 +93,8 @@ namespace obsario.Mobile.Provider
 
             // Only categories read from the database get their limits loaded. They are not written
             // to the cache, unlike in GetCategory.
-            List<ExpenseCategoryModel> cetos = DefaultMapper.Mapper.MapToExpenseCategoryModel(categories).ToList();
-            foreach (ExpenseCategoryModel category in cetos)
+            List<ExpenseCategoryModel> categoryModels = DefaultMapper.Mapper.MapToExpenseCategoryModel(categories).ToList();
+            foreach (ExpenseCategoryModel category in categoryModels)
             {
                 var limitsTuple = getCategoryLimits(db, category.ID, true);
                 var limits = limitsTuple.Item1;
@@ -104,9 +104,9 @@ namespace obsario.Mobile.Provider
                 category.AxeLimits = axeLimits;
             }
 
-            cetos.AddRange(result);
+            categoryModels.AddRange(result);
 
-            return cetos;
+            return categoryModels;
         }
 
         public ExpenseCategoryModel GetCategory(int id, ExpenseCategoryLoadOptions options = null)

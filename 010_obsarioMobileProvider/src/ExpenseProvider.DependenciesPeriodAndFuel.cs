@@ -91,8 +91,8 @@ namespace obsario.Mobile.Provider
             // Both bounds are sent as midnight and compared with date(), so the whole "to" day is
             // included. ExpenseDate is stored in UTC and turned to local time before taking the
             // day.
-            var tmp = db.Query<Expense>(sql, categID, expenseToExcludeID, userID, from.ToString("yyyy-MM-dd 00:00:00"), to.ToString("yyyy-MM-dd 00:00:00"));          
-            var tmp2 = tmp.Select(e => new ExpenseCountProjection()
+            var expenses = db.Query<Expense>(sql, categID, expenseToExcludeID, userID, from.ToString("yyyy-MM-dd 00:00:00"), to.ToString("yyyy-MM-dd 00:00:00"));          
+            var projections = expenses.Select(e => new ExpenseCountProjection()
             {
                 ActualValidationStep = this.getLastValidationStepForExpense(db, e),
                 Expense = e,
@@ -100,7 +100,7 @@ namespace obsario.Mobile.Provider
 
             // Higher status values come first, then older expense dates. Ties are broken by the
             // creation date of the last validation step, and a null step sorts first.
-            return tmp2
+            return projections
                 .OrderByDescending(e => status.FirstOrDefault(s => s.ID == e.ActualValidationStep?.StatusID)?.Code)
                 .ThenBy(e => e.Expense.ExpenseDate)
                 .ThenBy(e => e.ActualValidationStep?.CreationDate)

@@ -78,25 +78,25 @@ namespace obsario.Mobile.Provider
             dbExp.IconGlyph = dbCategory?.IconGlyph;
             dbExp.IconTextColor = dbCategory?.IconTextColor;
 
-            var tmpTradCode = dbCategory?.TradCode;
+            var tradCode = dbCategory?.TradCode;
             if (tradCache != null)
             {
                 // The translation needs the account of the expense report type, so that type is
                 // only read when the code is not cached yet.
-                if (!tradCache.ContainsKey(tmpTradCode))
+                if (!tradCache.ContainsKey(tradCode))
                 {
                     var dbType = db.Table<DbEntities.ExpenseReportType>()
                         .FirstOrDefault(d => d.ID == dbExp.ExpenseReportTypeID);
-                    tradCache.Add(tmpTradCode, DC.Resolve<ITranslationProvider>().GetUserTranslation(tmpTradCode, connectedUser.Culture, dbType.AccountID));
+                    tradCache.Add(tradCode, DC.Resolve<ITranslationProvider>().GetUserTranslation(tradCode, connectedUser.Culture, dbType.AccountID));
                 }
-                dbExp.CategoryName = tradCache[tmpTradCode];
+                dbExp.CategoryName = tradCache[tradCode];
             }
             else
             {
                 var dbType = db.Table<DbEntities.ExpenseReportType>()
                         .FirstOrDefault(d => d.ID == dbExp.ExpenseReportTypeID);
 
-                dbExp.CategoryName = DC.Resolve<ITranslationProvider>().GetUserTranslation(tmpTradCode, connectedUser.Culture, dbType.AccountID);
+                dbExp.CategoryName = DC.Resolve<ITranslationProvider>().GetUserTranslation(tradCode, connectedUser.Culture, dbType.AccountID);
             }
 
             var preapprovedExpForMis = db.Table<DbEntities.Expense>().Where(d => d.ExpensePreApprovedByExpenseID == expensePreApprovedID && d.Deleted == null);
