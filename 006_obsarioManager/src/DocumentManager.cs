@@ -1406,9 +1406,9 @@ namespace obsario.Manager
                         for (int i = 0; i < textLines.Length; i++)
                         {
                             PdfBox drawBox = new PdfBox(
-                                box.Left * (decimal)ratio,
+                                box.Left * ratio,
                                 (box.Top + i * ((box.Bottom - box.Top) / textLines.Length)) * ratio,
-                                box.Right * (decimal)ratio,
+                                box.Right * ratio,
                                 (box.Top + (i + 1) * ((box.Bottom - box.Top) / textLines.Length)) * ratio,
                                 string.Empty,
                                 textLines[i].Trim(),

@@ -138,13 +138,13 @@ namespace obsario.Manager
             }
             else if (categ.Type == "Fuel")
             {
-                result.FuelVolume = (string?)(template?.FuelVolume?.ToString()) ?? result.FuelVolume;
-                result.FuelMileage = (string?)(template?.FuelMileage?.ToString()) ?? result.FuelMileage;
+                result.FuelVolume = template?.FuelVolume?.ToString() ?? result.FuelVolume;
+                result.FuelMileage = template?.FuelMileage?.ToString() ?? result.FuelMileage;
                 result.FuelVehiculeID = template?.FuelVehiculeID != null ? template?.FuelVehiculeID : result.FuelVehiculeID;
             }
             else if (categ.Type == "CarMaintenance")
             {
-                result.AxeVehiculeMileage = (string?)(template?.AxeVehiculeMileage?.ToString()) ?? result.AxeVehiculeMileage;
+                result.AxeVehiculeMileage = template?.AxeVehiculeMileage?.ToString() ?? result.AxeVehiculeMileage;
             }
             else if (categ.Type == "CarRent")
             {
@@ -193,7 +193,7 @@ namespace obsario.Manager
             else if (categ.Type == "Hotel")
             {
                 result.HotelTaxAmount = template?.HotelTaxAmount ?? result.HotelTaxAmount;
-                result.HotelNights = (string?)(template?.HotelNights?.ToString()) ?? result.HotelNights;
+                result.HotelNights = template?.HotelNights?.ToString() ?? result.HotelNights;
                 result.HotelCheckInDate = template?.HotelCheckInDate ?? result.HotelCheckInDate;
             }
             else if (categ.Type == "Parking" || categ.Type == "Toll")

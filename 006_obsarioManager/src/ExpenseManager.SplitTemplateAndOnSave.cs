@@ -22,7 +22,7 @@ namespace obsario.Manager
         /// </summary>
         private CreateExpenseTemplate feedTemplateFromSourceExpense(ExpenseModel sourceExpense, ExpenseSplitSliceModel slice, ExpenseCategoryModel sourceCategory, ExpenseCategoryModel targetCategory)
         {
-            UserModel volunteerUser = userProvider.GetUser((int)sourceExpense.AffectedUserID);
+            UserModel volunteerUser = userProvider.GetUser(sourceExpense.AffectedUserID);
             CreateExpenseTemplate ret = new CreateExpenseTemplate();
             ret.Description = sourceExpense.Description;
             ret.DeviseID = sourceExpense.DeviseID;

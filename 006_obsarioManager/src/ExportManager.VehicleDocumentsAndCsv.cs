@@ -280,18 +280,18 @@ namespace obsario.Manager
             .Replace("{{comment}}", vd.VehiculeDocument.Comment);
             panel.Items.Add(new PdfText(comment) { Font = obsario.common.Helpers.PdfHelper.GetFont(10, true, false, false) });
             panel.Items.Add(new PdfHorizontalLine(0) { Margin = (double)3 });
-            int width = (int)doc.Settings.AvailableWidh;
-            int height = (int)doc.Settings.AvailableHeight - 30;
+            int width = doc.Settings.AvailableWidh;
+            int height = doc.Settings.AvailableHeight - 30;
 
             switch (vd.Size)
             {
                 case "Half":
                     // Half size leaves 30 points for the caption and line above the image.
-                    height = (int)doc.Settings.AvailableHeight / 2 - 30;
+                    height = doc.Settings.AvailableHeight / 2 - 30;
                     break;
                 case "Quarter":
-                    height = (int)doc.Settings.AvailableHeight / 2 - 30;
-                    width = (int)doc.Settings.AvailableWidh / 2 - 30;
+                    height = doc.Settings.AvailableHeight / 2 - 30;
+                    width = doc.Settings.AvailableWidh / 2 - 30;
                     break;
                 case "Full":
                 default:
