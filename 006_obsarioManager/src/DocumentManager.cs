@@ -148,36 +148,28 @@ namespace obsario.Manager
         {
             EnsureUserDirsExists();
 
-            string currentDirectory = connectedUser.AccountID.ToString("000000") + @"\" + connectedUser.ID.ToString("00000") + @"\";
-
-            return currentDirectory;
+            return connectedUser.AccountID.ToString("000000") + @"\" + connectedUser.ID.ToString("00000") + @"\";
         }
 
         private string getUserReceiptDataDirectory()
         {
             EnsureUserDirsExists();
 
-            string currentDirectory = connectedUser.AccountID.ToString("000000") + @"\" + connectedUser.ID.ToString("00000") + @"\Receipts\";
-
-            return currentDirectory;
+            return connectedUser.AccountID.ToString("000000") + @"\" + connectedUser.ID.ToString("00000") + @"\Receipts\";
         }
 
         private string getUserInvoiceAttachmentDirectory()
         {
             EnsureUserDirsExists();
 
-            string currentDirectory = connectedUser.AccountID.ToString("000000") + @"\" + connectedUser.ID.ToString("00000") + @"\" + InvoiceAttachmentsDirectory + @"\";
-
-            return currentDirectory;
+            return connectedUser.AccountID.ToString("000000") + @"\" + connectedUser.ID.ToString("00000") + @"\" + InvoiceAttachmentsDirectory + @"\";
         }
 
         private string getUserSupplierRelatedDocumentDirectory()
         {
             EnsureUserDirsExists();
 
-            string currentDirectory = connectedUser.AccountID.ToString("000000") + @"\" + connectedUser.ID.ToString("00000") + @"\" + SupplierRelatedDocumentsDirectory + @"\";
-
-            return currentDirectory;
+            return connectedUser.AccountID.ToString("000000") + @"\" + connectedUser.ID.ToString("00000") + @"\" + SupplierRelatedDocumentsDirectory + @"\";
         }
 
         private string getInvoiceAttachmentDirectory(int invoiceID)
@@ -234,9 +226,7 @@ namespace obsario.Manager
         {
             EnsureUserDirsExists();
 
-            string currentDirectory = connectedUser.AccountID.ToString("000000") + @"\";
-
-            return currentDirectory;
+            return connectedUser.AccountID.ToString("000000") + @"\";
         }
         #endregion
 

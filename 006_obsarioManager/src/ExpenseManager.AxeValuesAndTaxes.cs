@@ -22,7 +22,7 @@ namespace obsario.Manager
         /// </summary>
         private string getAxeSpecificValue(AxeStatusInCategModel item, ExpenseModel expense)
         {
-            var val = item.Axe.CategTypeSpecificCode switch
+            return item.Axe.CategTypeSpecificCode switch
             {
                 "AxeCatSpeVehicule" => expense.AxeVehiculeID?.ToString(),
                 "AxeCatSpeFuelVehicule" => expense.FuelVehiculeID?.ToString(),
@@ -62,7 +62,6 @@ namespace obsario.Manager
                     ? expense.ExpensesAxesValeurs.FirstOrDefault(r => r.AxeID == item.AxeID)?.AxeValeurID?.ToString()
                     : expense.ExpensesAxesValeurs.FirstOrDefault(r => r.AxeID == item.AxeID)?.Value,
             };
-            return val;
         }
 
         private void updateRebillableState(ExpensesAxesValeurModel item, AxeStatusInCategModel st, ExpenseModel expense, List<Tuple<AxeStatusInCategModel, AxeValeurModel>> airs)

@@ -31,12 +31,10 @@ public partial class ExpenseManager : BaseManager, obsario.Manager.IExpenseManag
     {
         // Only "TwentyFourHoursRule" prefers the calculated amount; every other type, and a null
         // calculated amount, falls back to PerDiemAmount.Amount.
-        var result = dailyAllowanceType switch
+        return dailyAllowanceType switch
         {
             "TwentyFourHoursRule" => expensePerdiemAmount.AmountCalculated ?? expensePerdiemAmount.PerDiemAmount.Amount,
             _ => expensePerdiemAmount.PerDiemAmount.Amount
         };
-
-        return result;
     }
 }

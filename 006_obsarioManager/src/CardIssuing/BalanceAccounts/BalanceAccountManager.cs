@@ -346,8 +346,7 @@ namespace obsario.Manager.CardIssuing.BalanceAccounts
 
         public async Task<int> CountBalanceAccountsAsync()
         {
-            var count = await balanceAccountProvider.BalanceAccountLinkedToUserCountAsync();
-            return count;
+            return await balanceAccountProvider.BalanceAccountLinkedToUserCountAsync();
         }
 
         public async Task<BalanceAccountItem> GetByAccountHolderIdAsync(string externalAccountHolderId)

@@ -331,9 +331,7 @@ namespace obsario.Manager.CardIssuing.IssuedCards
         {
             var card = await this.getMyCardAsync(cardId);
             var cardCurrency = this.appManager.GetDevise(card.DeviseID);
-            var result = IssuedCardConfigurationResult.FromModel(card, cardCurrency);
-
-            return result;
+            return IssuedCardConfigurationResult.FromModel(card, cardCurrency);
         }
 
         public async Task<IssuedCardLimitsModel> GetCardLimitsAsync(int cardId)

@@ -71,7 +71,7 @@ namespace obsario.Manager.CardIssuing.IssuedCards
 		{
 			var transaction = await cardTransactionProvider.GetCardTransactionForNotificationAsync(cardTransactionId);
 
-			CardTransactionPaymentDetail cardTransactionPaymentDetail = new CardTransactionPaymentDetail()
+			return new CardTransactionPaymentDetail()
 			{
 				UniqueId = transaction.UniqueId,
 				ValueDate = transaction.TransactionDate,
@@ -84,8 +84,6 @@ namespace obsario.Manager.CardIssuing.IssuedCards
 				PaymentMethodName = transaction.PaymentMethodName,
 				OriginalSigle = transaction.OriginalCurrencySigle
 			};
-
-			return cardTransactionPaymentDetail;
 		}
 
 		/// <summary>

@@ -73,8 +73,7 @@ namespace obsario.Validation
                 Statuses = new List<string> { "EXPIRED_BUDGET", "BUDGET_TO_COME", "IN_PROGRESS" }
             };
 
-            var budgets = budgetManager.GetBudgets(query);
-            return budgets;
+            return budgetManager.GetBudgets(query);
         }
 
         public void Validate(ExpenseModel value, bool delete = false)
