@@ -22,7 +22,7 @@ namespace obsario.Manager
         /// </summary>
         private CreateExpenseTemplate feedTemplateFromSourceExpense(ExpenseModel sourceExpense, ExpenseSplitSliceModel slice, ExpenseCategoryModel sourceCategory, ExpenseCategoryModel targetCategory)
         {
-            UserModel volunteerUser = userProvider.GetUser(sourceExpense.AffectedUserID);
+            UserModel affectedUser = userProvider.GetUser(sourceExpense.AffectedUserID);
             CreateExpenseTemplate ret = new CreateExpenseTemplate();
             ret.Description = sourceExpense.Description;
             ret.DeviseID = sourceExpense.DeviseID;
@@ -31,7 +31,7 @@ namespace obsario.Manager
             ret.ExpenseDate = slice.ExpenseDate;
             ret.Comment = sourceExpense.Comment;
 
-            var rebillableSG = targetCategory.AxeStatus.FirstOrDefault(st => st.Axe.SpecificCode == AxeSpecificCode.Rebillable && st.Axe.CompanyID == volunteerUser.CompanyID);
+            var rebillableSG = targetCategory.AxeStatus.FirstOrDefault(st => st.Axe.SpecificCode == AxeSpecificCode.Rebillable && st.Axe.CompanyID == affectedUser.CompanyID);
             // If the target category forces the rebillable axis to true by default, the flag is
             // left unset so the category's default applies. In every other case, including a
             // category with no rebillable axis, the source value is carried over.
@@ -42,11 +42,11 @@ namespace obsario.Manager
             // This compares the axis default value as a string. Only the exact text "true" lets
             // the category default win, and any other value or a missing axis keeps the source
             // flag.
-            if (targetCategory.AxeStatus.FirstOrDefault(st => st.Axe.SpecificCode == AxeSpecificCode.AbroadExpense && st.Axe.CompanyID == volunteerUser.CompanyID)?.DefaultValue != "true")
+            if (targetCategory.AxeStatus.FirstOrDefault(st => st.Axe.SpecificCode == AxeSpecificCode.AbroadExpense && st.Axe.CompanyID == affectedUser.CompanyID)?.DefaultValue != "true")
             {
                 ret.IsAbroadExpense = sourceExpense.IsAbroadExpense;
             }
-            var reimbursableSG = targetCategory.AxeStatus.FirstOrDefault(st => st.Axe.SpecificCode == AxeSpecificCode.Reimbursable && st.Axe.CompanyID == volunteerUser.CompanyID);
+            var reimbursableSG = targetCategory.AxeStatus.FirstOrDefault(st => st.Axe.SpecificCode == AxeSpecificCode.Reimbursable && st.Axe.CompanyID == affectedUser.CompanyID);
             // This mirrors the rebillable rule, but it checks the forced value instead of the
             // default. A category that forces reimbursable to true keeps its own value.
             if (reimbursableSG == null || reimbursableSG.ForcedReimbursableValue != true)
@@ -65,27 +65,27 @@ namespace obsario.Manager
             switch (targetCategory.Type)
             {
                 case CategoryTypeEnum.Plane:
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFlightEnd && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFlightEnd && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.PlaneArrival = sourceExpense.PlaneArrival;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFlightCompany && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFlightCompany && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.PlaneCompany = sourceExpense.PlaneCompany;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFlightStart && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFlightStart && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.PlaneDeparture = sourceExpense.PlaneDeparture;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFlightNumber && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFlightNumber && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.PlaneFlightNumber = sourceExpense.PlaneFlightNumber;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFlightStartTime && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFlightStartTime && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.PlaneDepartureTime = sourceExpense.PlaneDepartureTime;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFlightEndTime && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFlightEndTime && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.PlaneArrivalTime = sourceExpense.PlaneArrivalTime;
                     }
@@ -95,11 +95,11 @@ namespace obsario.Manager
                     // The fuel volume and mileage are stored as text on the source expense. They
                     // are copied only when they parse as a decimal, so empty or malformed input is
                     // dropped silently instead of failing the split.
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFuelVolume && a.Axe.CompanyID == volunteerUser.CompanyID) && decimal.TryParse(sourceExpense.FuelVolume, out var volume))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFuelVolume && a.Axe.CompanyID == affectedUser.CompanyID) && decimal.TryParse(sourceExpense.FuelVolume, out var volume))
                     {
                         ret.FuelVolume = volume;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFuelCompteur && a.Axe.CompanyID == volunteerUser.CompanyID) && decimal.TryParse(sourceExpense.FuelMileage, out var mileage))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeFuelCompteur && a.Axe.CompanyID == affectedUser.CompanyID) && decimal.TryParse(sourceExpense.FuelMileage, out var mileage))
                     {
                         ret.FuelMileage = mileage;
                     }
@@ -116,54 +116,54 @@ namespace obsario.Manager
                     break;
 
                 case CategoryTypeEnum.CarRent:
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentMarque && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentMarque && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.RentalCarBrand = sourceExpense.RentalCarBrand;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentCompany && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentCompany && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.RentalCarCompany = sourceExpense.RentalCarCompany;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentModel && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentModel && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.RentalCarModel = sourceExpense.RentalCarModel;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentStart && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentStart && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.RentalCarDeparture = sourceExpense.RentalCarDeparture;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentEnd && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentEnd && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.RentalCarArrival = sourceExpense.RentalCarArrival;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentStartTime && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentStartTime && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.RentalCarDepartureTime = sourceExpense.RentalCarDepartureTime;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentEndTime && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeCarRentEndTime && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.RentalCarArrivalTime = sourceExpense.RentalCarArrivalTime;
                     }
                     break;
 
                 case CategoryTypeEnum.Train:
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeTrainEnd && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeTrainEnd && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.TrainArrival = sourceExpense.TrainArrival;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeTrainStart && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeTrainStart && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.TrainDeparture = sourceExpense.TrainDeparture;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeTrainNumTrain && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeTrainNumTrain && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.TrainNumber = sourceExpense.TrainNumber;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeTrainStartTime && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeTrainStartTime && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.TrainDepartureTime = sourceExpense.TrainDepartureTime;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeTrainEndTime && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeTrainEndTime && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.TrainArrivalTime = sourceExpense.TrainArrivalTime;
                     }
@@ -185,7 +185,7 @@ namespace obsario.Manager
                     break;
 
                 case CategoryTypeEnum.Resto:
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeRestoMealType && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeRestoMealType && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         // A missing meal type falls back to 1. This way a visible meal-type field
                         // is never left null on the new expense.
@@ -194,17 +194,17 @@ namespace obsario.Manager
                     break;
 
                 case CategoryTypeEnum.Hotel:
-                    if(targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeHotelTaxAmount && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if(targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeHotelTaxAmount && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.HotelTaxAmount = sourceExpense.HotelTaxAmount;
                     }
                     // The number of nights is text on the source. It is copied only when it parses
                     // as an integer.
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeHotelNbNights && a.Axe.CompanyID == volunteerUser.CompanyID) && int.TryParse(sourceExpense.HotelNights, out var nights))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeHotelNbNights && a.Axe.CompanyID == affectedUser.CompanyID) && int.TryParse(sourceExpense.HotelNights, out var nights))
                     {
                         ret.HotelNights = nights;
                     }
-                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeHotelCheckInDate && a.Axe.CompanyID == volunteerUser.CompanyID))
+                    if (targetCategory.AxeStatus.Exists(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeHotelCheckInDate && a.Axe.CompanyID == affectedUser.CompanyID))
                     {
                         ret.HotelCheckInDate = sourceExpense.HotelCheckInDate;
                     }
@@ -215,7 +215,7 @@ namespace obsario.Manager
             // has no case of its own, and when the types match it receives only the tip.
             if (targetCategory.Type == CategoryTypeEnum.Resto || targetCategory.Type == CategoryTypeEnum.Hotel || targetCategory.Type == CategoryTypeEnum.Taxi)
             {
-                if(targetCategory.AxeStatus.Any(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeTipAmount && a.Axe.CompanyID == volunteerUser.CompanyID))
+                if(targetCategory.AxeStatus.Any(a => a.Status != ParamStatus.Hidden && a.Axe.CategTypeSpecificCode == obsario.Model.CategoryTypeModel.AxeCatSpeTipAmount && a.Axe.CompanyID == affectedUser.CompanyID))
                 {
                     ret.TipAmount = sourceExpense.TipAmount;
                 }

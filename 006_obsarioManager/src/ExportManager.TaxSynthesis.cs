@@ -272,7 +272,7 @@ namespace obsario.Manager
                 Amount = expensesWithoutTax.Sum(e => (e.Expense.AmountTTC??0)* e.CompanyConvertionRate),
                 Rate = 0
             });
-            decimal totalCele = 0;
+            decimal totalBase = 0;
             decimal totalTaxes = 0;
             decimal totalTTc = 0;
             foreach (var t in lstTaxes.OrderByDescending(t => t.Rate))
@@ -280,15 +280,15 @@ namespace obsario.Manager
                 var taxRate = t.Rate;
                 // Tax amounts are rounded away from zero to 2 decimals before display and
                 // totalling. Net bases are not rounded.
-                decimal celeAmount = Math.Round(t.Amount, 2, MidpointRounding.AwayFromZero);
+                decimal roundedAmount = Math.Round(t.Amount, 2, MidpointRounding.AwayFromZero);
                 // For the 0% row the stored amount is the gross, so it serves as both base and
                 // total. Every other row uses the accumulated net base.
-                var TTC = taxRate == 0 ? celeAmount : t.AmountTTC ?? 0;
+                var TTC = taxRate == 0 ? roundedAmount : t.AmountTTC ?? 0;
                 tableTaxRowHeader = tableTax.CreateRow();
                 tableTaxRowHeader.VerticalAlign = PdfStringVerticalAlign.Center;
                 tableTaxRowHeader.Cells(0).Text = taxRate.ToString("0.##%");
                 tableTaxRowHeader.Cells(1).Text = ExtentionsService.Amount(user,dependencyResolver, TTC, reportCurrency);
-                totalCele += TTC;
+                totalBase += TTC;
                 if (taxRate == 0)
                 {
                     // A 0% row shows a dash in place of the tax amount and adds nothing to the tax
@@ -300,11 +300,11 @@ namespace obsario.Manager
                 else
                 {
 
-                    tableTaxRowHeader.Cells(2).Text = ExtentionsService.Amount(user,dependencyResolver, celeAmount, reportCurrency); 
-                    totalTaxes += celeAmount;
+                    tableTaxRowHeader.Cells(2).Text = ExtentionsService.Amount(user,dependencyResolver, roundedAmount, reportCurrency); 
+                    totalTaxes += roundedAmount;
                     // The gross for each rate is the net base plus the rounded tax.
-                    tableTaxRowHeader.Cells(3).Text = ExtentionsService.Amount(user,dependencyResolver, TTC + celeAmount, reportCurrency); 
-                    totalTTc += TTC + celeAmount;
+                    tableTaxRowHeader.Cells(3).Text = ExtentionsService.Amount(user,dependencyResolver, TTC + roundedAmount, reportCurrency); 
+                    totalTTc += TTC + roundedAmount;
                 }
                 tableTax.AddRow(tableTaxRowHeader);
                 tableTaxRowHeader.AutoSize();
@@ -314,7 +314,7 @@ namespace obsario.Manager
             tableTaxRowHeader.Backcolor = PdfRgbColor.LightGray;
             // The footer totals are the sums of the displayed row values, so they match the column
             // contents.
-            tableTaxRowHeader.Cells(1).Text = ExtentionsService.Amount(user,dependencyResolver, totalCele, reportCurrency);
+            tableTaxRowHeader.Cells(1).Text = ExtentionsService.Amount(user,dependencyResolver, totalBase, reportCurrency);
             tableTaxRowHeader.Cells(1).Font = PdfHelper.GetFont(11, true);
             tableTaxRowHeader.Cells(2).Text = ExtentionsService.Amount(user,dependencyResolver, totalTaxes, reportCurrency);
             tableTaxRowHeader.Cells(2).Font = PdfHelper.GetFont(11, true);

@@ -200,7 +200,7 @@ namespace obsario.Manager.CardIssuing.BalanceAccounts
             // without details throws here.
             EntryTransaction2 details = entry.NtryDtls[0].TxDtls[0];
             var cardTransaction = cardTransactions.FirstOrDefault(t => t.ExternalId == details.Refs?.AcctSvcrRef);
-            string makePaymentRefundromationText = BankStatementHelper.GetOperationDescription(this.accountingOperationCardText, this.accountingOperationTransferText, entry, details, cardTransaction);
+            string transactionInformationText = BankStatementHelper.GetOperationDescription(this.accountingOperationCardText, this.accountingOperationTransferText, entry, details, cardTransaction);
 
             StringBuilder bankingOperationSectionStringBuilder = new StringBuilder(CfonbBankingOperationRegisteringCode)
                 .Append(accountInfo) // Account information               23
@@ -208,7 +208,7 @@ namespace obsario.Manager.CardIssuing.BalanceAccounts
                 .Append(operationDate) // Operation date               7
                 .Append(new string(' ', 2)) // Ref (rejections)           2
                 .Append(valueDate) // Value date                      7   
-                .Append(_AdjustString(_FormatTransactionInformation(makePaymentRefundromationText), 31)) // Transaction information              31
+                .Append(_AdjustString(_FormatTransactionInformation(transactionInformationText), 31)) // Transaction information              31
                 .Append(new string(' ', 2)) // Ref (cheque number)        2
                 .Append(new string('0', 7)) // Ref (Fees)                 7
                 .Append(new string(' ', 2)) // Ref (main account")        2
