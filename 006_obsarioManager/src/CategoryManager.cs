@@ -210,7 +210,7 @@ namespace obsario.Manager
             {
                 foreach (var axe in axeProvider.GetAxes(comp.ID, false).Where(x => SpecAxeHelper.IsAxeAvailableForCategory(masterType, result.Type, x.SpecificCode, x.CategTypeSpecific)))
                 {
-                    //Ticket 64289 - Add Devise To Each Categories Axes
+                    //Add Devise To Each Categories Axes
                     result.AxeStatus.Add(new AxeStatusInCategModel() { Status = AxeUsageMode.Optional.ToString(), Axe = axe, AxeID = axe.ID, DeviseID = comp.DeviseID });
                 }
             }
