@@ -3,7 +3,7 @@
 namespace obsario.Resources {
     
     // Keys the callers read that no other piece holds: the slice from DAILY_ALLOWANCE_EXPENSE_EDIT_MESSAGE
-    // to DELETED_USERS is missing from the first commit, and APPROVAL_FILTERS and DESCRIPTION_ME stand nowhere.
+    // to DELETED_USERS is not shipped, and APPROVAL_FILTERS and DESCRIPTION_ME stand nowhere.
     public partial class obsarioApp {
         
         public static string APPROVAL_FILTERS {

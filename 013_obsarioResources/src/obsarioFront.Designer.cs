@@ -5,7 +5,7 @@ namespace obsario.Resources {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
-    // The front-office strings the mobile app reads (LoginViewModel: EmailSent); the first commit
+    // The front-office strings the mobile app reads (LoginViewModel: EmailSent); the shipped code
     // names this class but ships only obsarioFrontv2.
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
