@@ -346,7 +346,7 @@ public sealed partial class ExpenseEditViewModel : BaseViewModel<ExpenseEditView
 
     private void applyNoTax()
     {
-        //Redmine #159495 déclarer les frais à l'étranger
+        //déclarer les frais à l'étranger
         if (categ?.AxeStatus.Any(a => a.Axe.SpecificCode == "AbroadExpense") == true && IsAbroadExpense.GetValueOrDefault()
             || SelectedDevise.ID != company.DeviseID && company.KeepTaxeEvenIfDifferentCurrency != true)
         {
@@ -371,7 +371,6 @@ public sealed partial class ExpenseEditViewModel : BaseViewModel<ExpenseEditView
                 // using the latest rate in effect on the expense date, or today if it has no date.
                 if (oldExpenseTaxes == null || !oldExpenseTaxes.Any() || oldExpenseTaxes.All(t => t.Amount == 0))
                 {
-                    //Redmine #159196
                     //Applique la taxe automatique qui est défini a défaut sur aucune taxe si la saisie des taxes n'a pas été faite dans la saisie
                     if (categ?.TaxAutoCalculationID != null)
                     {
@@ -447,7 +446,7 @@ public sealed partial class ExpenseEditViewModel : BaseViewModel<ExpenseEditView
             .FirstOrDefault(cpm => cpm.PaymentMethodType == paymentMethodType);
     }
 
-    //Redmine #169592 - Compute display state of the "ExceedingOrToReimburse" checkbox depending on the config
+    //Compute display state of the "ExceedingOrToReimburse" checkbox depending on the config
     private void checkExceedingOrToReimburse()
     {
         bool isCompanyDebited = SelectedPaymentMethod != null && SelectedPaymentMethod.IsDebitingCompany;
