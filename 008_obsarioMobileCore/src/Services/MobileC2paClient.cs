@@ -33,8 +33,7 @@ namespace obsario.Mobile.Core.Services
                 Extension = originalFilename
             };
 
-            var res = await client.CheckAsync(request);
-            return res;
+            return await client.CheckAsync(request);
         }
     }
 }

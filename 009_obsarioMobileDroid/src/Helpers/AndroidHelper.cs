@@ -283,8 +283,7 @@ namespace obsario.Mobile.Droid.Helpers
 			canvas.DrawBitmap(avatarBitmap, null,
 				new Android.Graphics.RectF(0, 0, canvas.Width - borderSize, canvas.Height - borderSize), null);
 
-			Drawable drawable = new BitmapDrawable(context.Resources, output);
-			return drawable;
+			return new BitmapDrawable(context.Resources, output);
 		}
 
 		public static void Style(this AndroidX.AppCompat.Widget.SearchView sv)

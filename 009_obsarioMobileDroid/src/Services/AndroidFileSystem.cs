@@ -159,8 +159,7 @@ namespace obsario.Mobile.Droid.Services
         {
             var nativePath = NativePath(path, secure);
 
-            var bytes = await File.ReadAllBytesAsync(nativePath);
-            return bytes;
+            return await File.ReadAllBytesAsync(nativePath);
         }
 
         public string ReadAllText(string path, bool secure = false)

@@ -63,8 +63,7 @@ namespace obsario.Mobile.Droid.Views
         /// Assumes the view is hosted directly in an Activity; the cast throws otherwise.
         /// </summary>
         private Activity getActivity() {
-            var mvxActivity = (Activity)Context;
-            return mvxActivity;
+            return (Activity)Context;
         }
 
         /// <summary>

@@ -85,8 +85,7 @@ namespace obsario.Mobile.Core.Helpers.Expenses
                  ? decimal.One
                  : transaction.OriginalAmount;
             // For example, 110 booked for an original 100 gives a rate of 1.1.
-            var result = euroValue / divider;
-            return result;
+            return euroValue / divider;
         }
 
         private static bool _IsTransactionAndCurrencyMatch(ExpenseModel expense, DeviseModel userDevise, CardTransactionPaymentDetail transaction)

@@ -61,8 +61,7 @@ namespace obsario.Mobile.Core.Helpers.WebAppApiClient
             var response = await this.httpClient.GetAsync($"api/card-issuing/increase-limit-request/for-manager?{requestParameters}");
             response.EnsureSuccessStatusCode();
             var jsonResult = await response.Content.ReadAsStringAsync();
-            var increaseLimitRequestItems = JsonConvert.DeserializeObject<List<IssuedCardLimitIncreaseRequestItem>>(jsonResult);
-            return increaseLimitRequestItems;
+            return JsonConvert.DeserializeObject<List<IssuedCardLimitIncreaseRequestItem>>(jsonResult);
         }
 
         /// <summary>
@@ -73,8 +72,7 @@ namespace obsario.Mobile.Core.Helpers.WebAppApiClient
             var response = await this.httpClient.GetAsync($"api/card-issuing/increase-limit-request/{increaseRequestId}");
             response.EnsureSuccessStatusCode();
             var jsonResult = await response.Content.ReadAsStringAsync();
-            var increaseLimitRequestItems = JsonConvert.DeserializeObject<IssuedCardLimitCurrentAndRequested>(jsonResult);
-            return increaseLimitRequestItems;
+            return JsonConvert.DeserializeObject<IssuedCardLimitCurrentAndRequested>(jsonResult);
         }
 
         public async Task<bool> ApproveIncreaseLimitRequestAsync(IssuedCardLimitIncreaseRequestRequest increaseRequest)

@@ -68,8 +68,7 @@ namespace obsario.Mobile.Core.Services.Authentication
                 return true;
             }
 
-            var res = await RefreshToken();
-            return res;
+            return await RefreshToken();
 
         }
 

@@ -43,9 +43,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
             if (isCategChange && expense?.LinkedCardTransactionPaymentDetail != null)
                 return false;
 
-            var shouldApplyPaymentMethodPrefill = shoudApplyCategoryPaymentMethodPrefill;
-
-            return shouldApplyPaymentMethodPrefill;
+            return shoudApplyCategoryPaymentMethodPrefill;
         }
 
 		private void loadReceipt(bool saveNeeded = false)
@@ -467,9 +465,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 				return null;
 			}
 
-			var ocrResult = ocrATask.Result;
-
-            return ocrResult;
+			return ocrATask.Result;
         }
 
 		private void applyTransaction(BankTransactionModel trans)
