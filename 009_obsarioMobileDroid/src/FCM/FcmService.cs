@@ -64,7 +64,7 @@ namespace obsario.Mobile.Droid.FCM
 		{
 			// Parsing is case-sensitive, so "autosync" does not match AutoSync and falls back to
 			// the default below.
-			if (data != null && data.TryGetValue("Type", out var type) && Enum.TryParse((string)type, false, out PushMessageType pushMessageType))
+			if (data != null && data.TryGetValue("Type", out var type) && Enum.TryParse(type, false, out PushMessageType pushMessageType))
 			{
 				return pushMessageType;
 			}

@@ -52,7 +52,7 @@ namespace obsario.Mobile.Droid.Views.CardIssuing
                 adapter.DesiredWidth = (int)desiredWidth;
 
                 //1.625 aspect ratio for id1 cards
-                double desiredHeight = (float)desiredWidth / 1.625;
+                double desiredHeight = desiredWidth / 1.625;
                 adapter.DesiredHeight = (int)desiredHeight;
 
                 // The side padding lets the neighbouring cards peek in at the edges;
