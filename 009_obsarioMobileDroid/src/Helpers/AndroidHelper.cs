@@ -641,12 +641,12 @@ namespace obsario.Mobile.Droid.Helpers
 				case PictureMode.Gallery:
 					// From API 33 on, picking from the gallery needs no read permission, so none
 					// is asked for.
-					if ((int)Build.VERSION.SdkInt >= 33)
+					if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.Tiramisu)
 						return string.Empty; // Not needed anymore
 
 					return Manifest.Permission.ReadExternalStorage;
 				case PictureMode.PDF:
-					if ((int)Build.VERSION.SdkInt >= 33)
+					if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.Tiramisu)
 						return string.Empty; // Not needed anymore
 
 					return Manifest.Permission.ReadExternalStorage;
@@ -815,7 +815,7 @@ namespace obsario.Mobile.Droid.Helpers
 
                 // Below API 24 the stream-based ExifInterface constructor is unavailable, so no
                 // rotation is tried.
-                if ((int)Build.VERSION.SdkInt < 24)
+                if ((int)Build.VERSION.SdkInt < (int)BuildVersionCodes.N)
 				{
 					return false;
 				}

@@ -135,7 +135,7 @@ namespace obsario.Mobile.Droid.Services
             var act = currentActivity.Activity;
             // API 30 added CurrentWindowMetrics; older releases need the deprecated
             // Display.GetSize path.
-            if ((int)global::Android.OS.Build.VERSION.SdkInt >= 30)
+            if ((int)global::Android.OS.Build.VERSION.SdkInt >= (int)global::Android.OS.BuildVersionCodes.R)
             {
                 return act.WindowManager.CurrentWindowMetrics.Bounds;
             }

@@ -55,7 +55,7 @@ namespace obsario.Mobile.Droid.Views.Main
 				};
 
 				// Notifications
-				if ((int)Android.OS.Build.VERSION.SdkInt >= 33)
+				if ((int)Android.OS.Build.VERSION.SdkInt >= (int)Android.OS.BuildVersionCodes.Tiramisu)
 				{
 					listPermissions.Add(Android.Manifest.Permission.PostNotifications);
 				}

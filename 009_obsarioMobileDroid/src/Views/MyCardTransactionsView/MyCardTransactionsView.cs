@@ -132,7 +132,7 @@ namespace obsario.Mobile.Droid.Views.MyCardTransactionsView
 				Android.Resource.Color.HoloRedLight
 			);
 			// Outline clipping needs API 21; below that the swipe layout keeps square corners.
-			if ((int)Build.VERSION.SdkInt >= 21)
+			if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.Lollipop)
 			{
 				mainContent.OutlineProvider = new TopRoundedOutlineProvider(cornerRadius);
 				mainContent.ClipToOutline = true;

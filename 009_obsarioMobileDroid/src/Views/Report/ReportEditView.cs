@@ -88,7 +88,7 @@ namespace obsario.Mobile.Droid.Views.Report
             styledAttributes.Recycle();
             // Outline providers and ClipToOutline exist only from API 21. Older devices keep
             // square corners.
-            if ((int)Build.VERSION.SdkInt >= 21)
+            if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.Lollipop)
             {
                 refresher.OutlineProvider = new TopRoundedOutlineProvider(topCornerRadius);
                 refresher.ClipToOutline = true;
