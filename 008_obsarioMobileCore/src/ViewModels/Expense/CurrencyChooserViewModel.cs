@@ -107,14 +107,14 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                 return;
             }
 
-            var fct = devises.Where(c => c.Libelle.ToUpper().Contains(_FilterQuery.ToUpper())
+            var matchingDevises = devises.Where(c => c.Libelle.ToUpper().Contains(_FilterQuery.ToUpper())
                                       || c.Sigle.ToUpper().Contains(_FilterQuery.ToUpper())
                                       || c.Code.ToUpper().Contains(_FilterQuery.ToUpper()));
-            var fctfct = fct.OrderBy(c => c.Libelle);
-            var lresult = fctfct.ToList();
+            var sortedDevises = matchingDevises.OrderBy(c => c.Libelle);
+            var filteredDevises = sortedDevises.ToList();
 
             Devises.Clear();
-            foreach (var item in lresult)
+            foreach (var item in filteredDevises)
             {
                 Devises.Add(item);
             }

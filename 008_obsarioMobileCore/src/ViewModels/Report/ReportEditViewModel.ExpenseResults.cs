@@ -310,21 +310,21 @@ namespace obsario.Mobile.Core.ViewModels.Report
 		/// </summary>
 		private void onExpenseEditResultClone(ExpenseEditViewModel.NavigationResult result)
 		{
-			var t = expenseManager.GetExpenseViews(new ExpenseQueryOptions
+			var expenseViews = expenseManager.GetExpenseViews(new ExpenseQueryOptions
 			{
 				IDs = new List<long> { result.ExpenseID },
 				IncludeMetadatas = true
 				});
 			var reportName = report.Name;
-			if(t[0].ReportID == report.ID)
+			if(expenseViews[0].ReportID == report.ID)
 			{
-				var displayExpense = mapExpenseDisplayToViewModel(t[0]);
+				var displayExpense = mapExpenseDisplayToViewModel(expenseViews[0]);
 				_expenses.Insert(0, displayExpense);
 				refreshExpenses();
 			}
 			else
 			{
-				reportName = reportManager.Get(t[0].ReportID).Name;
+				reportName = reportManager.Get(expenseViews[0].ReportID).Name;
 				syncOccured = true;
 			}
 			refreshData();
@@ -341,20 +341,20 @@ namespace obsario.Mobile.Core.ViewModels.Report
 		private void onExpenseEditResultOk(ExpenseEditViewModel.NavigationResult result)
 		{
 			var currExp = _expenses.FirstOrDefault(e => e.ExpenseBase.ID == result.ExpenseID);
-			var w = expenseManager.GetExpenseViews(new ExpenseQueryOptions
+			var expenseViews = expenseManager.GetExpenseViews(new ExpenseQueryOptions
 			{
 				IDs = new List<long> { result.ExpenseID },
 				IncludeMetadatas = true
 			});
 
 			// Nothing changes unless exactly one view comes back for the edited ID.
-			if(w is null || w.Count != 1)
+			if(expenseViews is null || expenseViews.Count != 1)
 				return;
 
 			// The expense now belongs to another report, so it leaves this list.
-			if(w[0].ReportID != report.ID)
+			if(expenseViews[0].ReportID != report.ID)
 			{
-				if(w[0].Type == "PerDiem" && currExp != null)
+				if(expenseViews[0].Type == "PerDiem" && currExp != null)
 				{
 					// For a per-diem, every line sharing its ExpensePerDiemID is removed, since
 					// they move together.
@@ -366,7 +366,7 @@ namespace obsario.Mobile.Core.ViewModels.Report
 				}
 				refreshExpenses();
 				syncOccured = true;
-				var reportName = reportManager.Get(w[0].ReportID)?.Name;
+				var reportName = reportManager.Get(expenseViews[0].ReportID)?.Name;
 
 				// When the report switch started from this screen the toast is shown directly;
 				// otherwise it goes through RunOnView.
@@ -381,14 +381,14 @@ namespace obsario.Mobile.Core.ViewModels.Report
 			}
 			else if(currExp is null)
 			{
-				var displayExpense = mapExpenseDisplayToViewModel(w[0]);
+				var displayExpense = mapExpenseDisplayToViewModel(expenseViews[0]);
 				_expenses.Insert(0, displayExpense);
 				refreshExpenses();
 			}
 			else
 			{
 				// An existing item is updated in place so that views bound to it are refreshed.
-				CoreMapper.MapToExpenseItem(mapExpenseDisplayToViewModel(w[0]), currExp);
+				CoreMapper.MapToExpenseItem(mapExpenseDisplayToViewModel(expenseViews[0]), currExp);
 				currExp.RaiseAllPropertiesChanged();
 			}
 
@@ -516,11 +516,11 @@ namespace obsario.Mobile.Core.ViewModels.Report
 			foreach(var expenseId in expenseIds)
 			{
 				_expenses.RemoveAll(ex => ex.ID == expenseId);
-				var t = expenseManager.GetExpenseViews(new ExpenseQueryOptions { IDs = new List<long> { expenseId } });
-				var uu = t.FirstOrDefault();
-				if(uu != null)
+				var expenseViews = expenseManager.GetExpenseViews(new ExpenseQueryOptions { IDs = new List<long> { expenseId } });
+				var expenseView = expenseViews.FirstOrDefault();
+				if(expenseView != null)
 				{
-					var itemToBeUpdate = mapExpenseDisplayToViewModel(uu);
+					var itemToBeUpdate = mapExpenseDisplayToViewModel(expenseView);
 					_expenses.Add(itemToBeUpdate);
 				}
 			}

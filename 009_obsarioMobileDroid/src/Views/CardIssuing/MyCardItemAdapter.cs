@@ -140,9 +140,9 @@ namespace obsario.Mobile.Droid.Views.CardIssuing
             setFontSize(cvvLabelTV, SmallRatioFactor);
             setMargins(cvvLabelTV, topRatio: 0.05f);
 
-            var exterimaryWarningLabel = view.FindViewById<TextView>(Resource.Id.my_cards_issued_card_external_warning_label);
-            setFontSize(exterimaryWarningLabel, MediumRatioFactor);
-            setMargins(exterimaryWarningLabel, 0.075f);
+            var externalWarningLabel = view.FindViewById<TextView>(Resource.Id.my_cards_issued_card_external_warning_label);
+            setFontSize(externalWarningLabel, MediumRatioFactor);
+            setMargins(externalWarningLabel, 0.075f);
 
             var expiryDateLabelTV = view.FindViewById<TextView>(Resource.Id.my_cards_issued_card_back_expiry_label);
             setFontSize(expiryDateLabelTV, SmallRatioFactor);
