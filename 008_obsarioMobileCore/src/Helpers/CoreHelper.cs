@@ -857,29 +857,29 @@ namespace obsario.Mobile.Core.Helpers
 
             // Building the text is best effort. A failing device probe leaves a partial body and
             // the mail is still composed.
-            StringBuilder flooder = new StringBuilder();
+            StringBuilder mailBody = new StringBuilder();
             try
             {
                 //OBSARIO Version
-                flooder.AppendLine("-----------------------------------");
-                flooder.AppendLine("----------- DEVICE INFO -----------");
-                flooder.AppendLine("-----------------------------------");
-                flooder.AppendLine("OBSARIO Version : " + platformInfo.GetAppVersion());
-                flooder.AppendLine("Platform : " + deviceInfo.Platform);
-                flooder.AppendLine("Brand : " + deviceInfo.Brand);
-                flooder.AppendLine("Model : " + deviceInfo.Model);
-                flooder.AppendLine("OS : " + deviceInfo.OS);
-                flooder.AppendLine("Readable Name : " + deviceInfo.ReadableName);
-                flooder.AppendLine("Unique identifier : " + deviceInfo.UniqueID);
-                flooder.AppendLine("-----------------------------------");
-                flooder.AppendLine("Camera : " + (capability.CameraAvailable() ? "Yes" : "No"));
-                flooder.AppendLine("-----------------------------------");
-                flooder.AppendLine("Connected : " + (connectivity.IsConnected ? "Yes" : "No"));
-                flooder.AppendLine("Cellular : " + (connectivity.IsCellular ? "Yes" : "No"));
-                flooder.AppendLine("Wifi : " + (connectivity.IsWifi ? "Yes" : "No"));
-                flooder.AppendLine("-----------------------------------");
-                flooder.AppendLine("");
-                flooder.AppendLine("");
+                mailBody.AppendLine("-----------------------------------");
+                mailBody.AppendLine("----------- DEVICE INFO -----------");
+                mailBody.AppendLine("-----------------------------------");
+                mailBody.AppendLine("OBSARIO Version : " + platformInfo.GetAppVersion());
+                mailBody.AppendLine("Platform : " + deviceInfo.Platform);
+                mailBody.AppendLine("Brand : " + deviceInfo.Brand);
+                mailBody.AppendLine("Model : " + deviceInfo.Model);
+                mailBody.AppendLine("OS : " + deviceInfo.OS);
+                mailBody.AppendLine("Readable Name : " + deviceInfo.ReadableName);
+                mailBody.AppendLine("Unique identifier : " + deviceInfo.UniqueID);
+                mailBody.AppendLine("-----------------------------------");
+                mailBody.AppendLine("Camera : " + (capability.CameraAvailable() ? "Yes" : "No"));
+                mailBody.AppendLine("-----------------------------------");
+                mailBody.AppendLine("Connected : " + (connectivity.IsConnected ? "Yes" : "No"));
+                mailBody.AppendLine("Cellular : " + (connectivity.IsCellular ? "Yes" : "No"));
+                mailBody.AppendLine("Wifi : " + (connectivity.IsWifi ? "Yes" : "No"));
+                mailBody.AppendLine("-----------------------------------");
+                mailBody.AppendLine("");
+                mailBody.AppendLine("");
             }
             catch { }
 
@@ -888,7 +888,7 @@ namespace obsario.Mobile.Core.Helpers
             {
                 To = "support@expenses.example",
                 Subject = "[BUG REPORT] - ",
-                Body = flooder.ToString()
+                Body = mailBody.ToString()
             });
         }
 
@@ -903,19 +903,19 @@ namespace obsario.Mobile.Core.Helpers
             var connectedUser = ZendaNo.DefaultContainer.Resolve<ConnectedUser>();
 
 
-            var tmpTrace = new StringBuilder();
+            var deviceInfoText = new StringBuilder();
             try
             {
-                tmpTrace.AppendLine("-----------------------------------");
-                tmpTrace.AppendLine("------------ USER INFO ------------");
-                tmpTrace.AppendLine("-----------------------------------");
-                tmpTrace.AppendLine("Mail : " + connectedUser.Mail);
-                tmpTrace.AppendLine("Name : " + connectedUser.DisplayName());
-                tmpTrace.AppendLine("Device : " + deviceInfo.ReadableName);
-                tmpTrace.AppendLine("Platform : " + deviceInfo.Platform);
-                tmpTrace.AppendLine("OBSARIO Version : " + platformInfo.GetAppVersion());
-                tmpTrace.AppendLine("-----------------------------------");
-                tmpTrace.AppendLine();
+                deviceInfoText.AppendLine("-----------------------------------");
+                deviceInfoText.AppendLine("------------ USER INFO ------------");
+                deviceInfoText.AppendLine("-----------------------------------");
+                deviceInfoText.AppendLine("Mail : " + connectedUser.Mail);
+                deviceInfoText.AppendLine("Name : " + connectedUser.DisplayName());
+                deviceInfoText.AppendLine("Device : " + deviceInfo.ReadableName);
+                deviceInfoText.AppendLine("Platform : " + deviceInfo.Platform);
+                deviceInfoText.AppendLine("OBSARIO Version : " + platformInfo.GetAppVersion());
+                deviceInfoText.AppendLine("-----------------------------------");
+                deviceInfoText.AppendLine();
             }
             catch { }
 
@@ -976,7 +976,7 @@ namespace obsario.Mobile.Core.Helpers
                             Auth = auth,
                             Title = title,
                             Message = message,
-                            DeviceInfos = tmpTrace.ToString()
+                            DeviceInfos = deviceInfoText.ToString()
                         }, 10000).ConfigureAwait(false);
                     }
 
@@ -1001,37 +1001,37 @@ namespace obsario.Mobile.Core.Helpers
             var connectivity = ZendaNo.DefaultContainer.Resolve<telveTor.MvvmCross.MvxPlugins.Connectivity.IConnectivity>();
             var mobileManager = ZendaNo.DefaultContainer.Resolve<MobileManager>();
 
-            StringBuilder flooder = new StringBuilder();
+            StringBuilder mailBody = new StringBuilder();
             try
             {
                 //OBSARIO Version
-                flooder.AppendLine("-----------------------------------");
-                flooder.AppendLine("----------- DEVICE INFO -----------");
-                flooder.AppendLine("-----------------------------------");
-                flooder.AppendLine("OBSARIO Version : " + platformInfo.GetAppVersion());
-                flooder.AppendLine("DB Version : " + mobileManager.GetDbVersion().ToString());
-                flooder.AppendLine("Platform : " + deviceInfo.Platform);
-                flooder.AppendLine("Brand : " + deviceInfo.Brand);
-                flooder.AppendLine("Model : " + deviceInfo.Model);
-                flooder.AppendLine("OS : " + deviceInfo.OS);
-                flooder.AppendLine("Readable Name : " + deviceInfo.ReadableName);
-                flooder.AppendLine("Unique identifier : " + deviceInfo.UniqueID);
-                flooder.AppendLine("-----------------------------------");
-                flooder.AppendLine("Camera : " + (capability.CameraAvailable() ? "Yes" : "No"));
-                flooder.AppendLine("-----------------------------------");
-                flooder.AppendLine("Connected : " + (connectivity.IsConnected ? "Yes" : "No"));
-                flooder.AppendLine("Cellular : " + (connectivity.IsCellular ? "Yes" : "No"));
-                flooder.AppendLine("Wifi : " + (connectivity.IsWifi ? "Yes" : "No"));
-                flooder.AppendLine("-----------------------------------");
-                flooder.AppendLine("");
-                flooder.AppendLine("");
+                mailBody.AppendLine("-----------------------------------");
+                mailBody.AppendLine("----------- DEVICE INFO -----------");
+                mailBody.AppendLine("-----------------------------------");
+                mailBody.AppendLine("OBSARIO Version : " + platformInfo.GetAppVersion());
+                mailBody.AppendLine("DB Version : " + mobileManager.GetDbVersion().ToString());
+                mailBody.AppendLine("Platform : " + deviceInfo.Platform);
+                mailBody.AppendLine("Brand : " + deviceInfo.Brand);
+                mailBody.AppendLine("Model : " + deviceInfo.Model);
+                mailBody.AppendLine("OS : " + deviceInfo.OS);
+                mailBody.AppendLine("Readable Name : " + deviceInfo.ReadableName);
+                mailBody.AppendLine("Unique identifier : " + deviceInfo.UniqueID);
+                mailBody.AppendLine("-----------------------------------");
+                mailBody.AppendLine("Camera : " + (capability.CameraAvailable() ? "Yes" : "No"));
+                mailBody.AppendLine("-----------------------------------");
+                mailBody.AppendLine("Connected : " + (connectivity.IsConnected ? "Yes" : "No"));
+                mailBody.AppendLine("Cellular : " + (connectivity.IsCellular ? "Yes" : "No"));
+                mailBody.AppendLine("Wifi : " + (connectivity.IsWifi ? "Yes" : "No"));
+                mailBody.AppendLine("-----------------------------------");
+                mailBody.AppendLine("");
+                mailBody.AppendLine("");
             }
             catch { }
 
             //Erreur
-            flooder.AppendLine("-----------------------------------");
-            flooder.AppendLine("-------------- ERROR -------------");
-            flooder.AppendLine("-----------------------------------");
+            mailBody.AppendLine("-----------------------------------");
+            mailBody.AppendLine("-------------- ERROR -------------");
+            mailBody.AppendLine("-----------------------------------");
             int counter = 0;
             Exception exception = ex;
             // Walks at most 50 inner exceptions, so a looping InnerException chain cannot make the
@@ -1040,13 +1040,13 @@ namespace obsario.Mobile.Core.Helpers
             {
                 if (counter > 0)
                 {
-                    flooder.AppendLine();
-                    flooder.AppendLine("INNER EXCEPTION [" + counter + "] -> ");
+                    mailBody.AppendLine();
+                    mailBody.AppendLine("INNER EXCEPTION [" + counter + "] -> ");
                 }
 
-                flooder.AppendLine(exception.GetType() + " : " + exception.Message);
-                flooder.AppendLine("STACKTRACE :");
-                flooder.AppendLine(exception.StackTrace);
+                mailBody.AppendLine(exception.GetType() + " : " + exception.Message);
+                mailBody.AppendLine("STACKTRACE :");
+                mailBody.AppendLine(exception.StackTrace);
 
                 counter++;
 
@@ -1058,7 +1058,7 @@ namespace obsario.Mobile.Core.Helpers
                 {
                     To = "support@expenses.example",
                     Subject = "[BUG REPORT] - " + ex.GetType() + " : " + ex.Message,
-                    Body = flooder.ToString()
+                    Body = mailBody.ToString()
                 });
         }
 
