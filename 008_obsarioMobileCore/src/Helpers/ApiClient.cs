@@ -180,7 +180,7 @@ namespace obsario.Mobile.Core.Helpers
 					// HttpRequestException with no detail.
 					if (!response.IsSuccessStatusCode)
 					{
-						if ((int)response.StatusCode == 422)
+						if (response.StatusCode == HttpStatusCode.UnprocessableEntity)
 						{
 							JObject jsonObject = JObject.Parse(await response.Content.ReadAsStringAsync());
 
@@ -213,7 +213,7 @@ namespace obsario.Mobile.Core.Helpers
 
 					if (!response.IsSuccessStatusCode)
 					{
-						if ((int)response.StatusCode == 422)
+						if (response.StatusCode == HttpStatusCode.UnprocessableEntity)
 						{
 							JObject jsonObject = JObject.Parse(await response.Content.ReadAsStringAsync());
 
@@ -246,7 +246,7 @@ namespace obsario.Mobile.Core.Helpers
 
 					if (!response.IsSuccessStatusCode)
 					{
-						if ((int)response.StatusCode == 422)
+						if (response.StatusCode == HttpStatusCode.UnprocessableEntity)
 						{
 							JObject jsonObject = JObject.Parse(await response.Content.ReadAsStringAsync());
 
@@ -306,7 +306,7 @@ namespace obsario.Mobile.Core.Helpers
 
 					if (!response.IsSuccessStatusCode)
 					{
-						if ((int)response.StatusCode == 422)
+						if (response.StatusCode == HttpStatusCode.UnprocessableEntity)
 						{
 							JObject jsonObject = JObject.Parse(await response.Content.ReadAsStringAsync());
 
@@ -336,7 +336,7 @@ namespace obsario.Mobile.Core.Helpers
 
 					if (!response.IsSuccessStatusCode)
 					{
-						if ((int)response.StatusCode == 422)
+						if (response.StatusCode == HttpStatusCode.UnprocessableEntity)
 						{
 							JObject jsonObject = JObject.Parse(await response.Content.ReadAsStringAsync());
 

@@ -41,7 +41,7 @@ public class ReportItem : obsarioModel
     /// <summary>
     /// Status codes above 10 count as submitted, so the order of StatusCode values matters.
     /// </summary>
-    public bool IsSubmitted { get { return (int)StatusCode > 10; } }
+    public bool IsSubmitted { get { return (int)StatusCode > (int)StatusCode.Draft; } }
     public Color StatusColor { get; set; }    
     public int Comments { get; set; }
     public bool BlockingAlert { get; set; }
