@@ -338,7 +338,7 @@ namespace Android.Content.Res
     public class AssetManager : Java.Lang.Object
     {
         internal static readonly AssetManager Shared = new AssetManager();
-        // the assets the app ships (009's Assets/, copied beside the program)
+        // the assets the app ships (obsario.Mobile.Droid's Assets/, copied beside the program)
         public static string Root => Path.Combine(AppContext.BaseDirectory, "Assets");
         public Stream Open(string fileName) => File.OpenRead(Path.Combine(Root, fileName));
         public string[] List(string path)

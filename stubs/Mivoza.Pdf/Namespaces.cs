@@ -1,9 +1,9 @@
 // Stand-in for the namespaces of the Mivoza.Pdf SDK whose types the program never calls but names in
-// `using` lines (the SDK core is absent from 021). A namespace is seen from another assembly only
+// `using` lines (the SDK core is absent from Mivoza.Pdf). A namespace is seen from another assembly only
 // through a type it holds, so each one holds an internal marker.
 namespace Mivoza.Pdf.Core
 {
-    /// <summary>Stands in for the SDK's PDF name table: the names the kept 021 files pass on.</summary>
+    /// <summary>Stands in for the SDK's PDF name table: the names the kept Mivoza.Pdf files pass on.</summary>
     internal static class PdfNames
     {
         public const string DeviceRGB = "/DeviceRGB";

@@ -1,7 +1,7 @@
 // Stands in for the backend's processing of the app's sync packages: each package is the list of
 // manager calls the app logged (class, method, JSON arguments). The arguments are read with the
-// manager interface's parameter types (011) and written to the user's database through the
-// provider's own mapper (SourceMapper, 010) or provider (DocumentProvider); a new report gets the account's next number and a submitted
+// manager interface's parameter types (obsario) and written to the user's database through the
+// provider's own mapper (SourceMapper, obsario.Mobile.Provider) or provider (DocumentProvider); a new report gets the account's next number and a submitted
 // report enters its approval workflow.
 using System;
 using System.Collections;

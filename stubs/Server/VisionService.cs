@@ -1,6 +1,6 @@
 // Stands in for the backend's receipt reading service ({Services}/vision): "scan" reads the picture
 // the app sends (base64) with Tesseract, the text recognizer the device stand-in also hands on to,
-// and deduces the receipt's amount, date, currency and taxes with the app's own smart scan (005)
+// and deduces the receipt's amount, date, currency and taxes with the app's own smart scan (obsario.common.SmartScan)
 // and OCR settings, with the currencies and tax rates the request gives; "trace" records the scans
 // the device made itself.
 using System;

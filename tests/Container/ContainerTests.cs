@@ -23,7 +23,7 @@ public class ContainerTests
     }
 
     /// <summary>
-    /// The managers registered as 009 Setup registers them (the host's ManagerDb), then 008's own
+    /// The managers registered as obsario.Mobile.Droid Setup registers them (the host's ManagerDb), then obsario.Mobile.Core's own
     /// DCRegistration.Register, as Setup calls it. No two of the app's classes point at each other
     /// through [InjectField] fields, so there is no field cycle to resolve here.
     /// </summary>
@@ -34,18 +34,18 @@ public class ContainerTests
         var c = host.Db.Container;
         DCRegistration.Register(c);
 
-        // 006: constructor injection with the providers DCRegistration registers
+        // obsario.Manager: constructor injection with the providers DCRegistration registers
         var periods = c.Resolve<IExpensePeriodManager>();
         Assert.Same(c.Resolve<IExpenseProvider>(), field(periods, "expenseProvider"));
         Assert.Same(c.Resolve<ICategoryProvider>(), field(periods, "categoryProvider"));
         Assert.Same(c, ((IDCObject)periods).DC);
 
-        // 010: [InjectField] fields of a provider
+        // obsario.Mobile.Provider: [InjectField] fields of a provider
         var categories = c.Resolve<ICategoryProvider>();
         Assert.Same(c.Resolve<IDbProvider>(), field(categories, "dbProvider"));
         Assert.Same(c.Resolve<ConnectedUser>(), field(categories, "connectedUser"));
 
-        // 008: view models registered by name as singletons, their [InjectField] managers shared
+        // obsario.Mobile.Core: view models registered by name as singletons, their [InjectField] managers shared
         var edit = c.Resolve<FavTripEditViewModel>();
         var list = c.Resolve<FavTripListViewModel>();
         Assert.Same(edit, c.Resolve<FavTripEditViewModel>());

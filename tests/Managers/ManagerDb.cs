@@ -11,9 +11,9 @@ using E = obsario.Mobile.Provider.DbEntities;
 namespace obsario.Tests.Managers;
 
 /// <summary>
-/// A database file made by SQLiteSchema.Create, the 006 managers registered as 009 Setup
-/// registers them and the 010 providers as 008 DCRegistration does. Services of the app and
-/// platform parts (008/009), which this build lacks, answer defaults.
+/// A database file made by SQLiteSchema.Create, the obsario.Manager managers registered as obsario.Mobile.Droid Setup
+/// registers them and the obsario.Mobile.Provider providers as obsario.Mobile.Core DCRegistration does. Services of the app and
+/// platform parts (obsario.Mobile.Core, obsario.Mobile.Droid), which this build lacks, answer defaults.
 /// </summary>
 public sealed class ManagerDb : IDisposable
 {
@@ -25,7 +25,7 @@ public sealed class ManagerDb : IDisposable
     public ManagerDb()
     {
         SQLiteSchema.Create(Path, 178);
-        // As the app does at start (008 App) and at sign-in (CoreHelper).
+        // As the app does at start (obsario.Mobile.Core App) and at sign-in (CoreHelper).
         obsario.Mobile.Provider.AutoMapper.DefaultMapper.Initialize();
         MobileCacheProvider.ClearAllCachedData();
         Container = ZendaNo.Install<DCCoreInstanceCreator>(null);
@@ -35,7 +35,7 @@ public sealed class ManagerDb : IDisposable
         c.Register<In2fContext>().LifestyleSingleton().ConstructedBy(() => new MobileContext(new ObsarioContextOptions { Platform = obsarioPlatform.ANDROID }) { MobileDeviceID = DeviceID });
         c.Register<IGlobalSettingsService>().ImplementedBy<GlobalSettingsService>().LifestyleSingleton();
 
-        // 009 Setup
+        // obsario.Mobile.Droid Setup
         c.Register<ISyncManager>().ImplementedBy<SyncManager>();
         c.Register<IUserManager>().ImplementedBy<UserManager>().LifestyleSingleton();
         c.Register<IAppManager>().ImplementedBy<AppManager>().LifestyleSingleton();
@@ -67,7 +67,7 @@ public sealed class ManagerDb : IDisposable
         c.Register<obsario.Validation.BusinessLogic>().LifestyleSingleton();
         c.Register<obsario.common.Services.C2paClient>().LifestyleSingleton();
 
-        // 008 DCRegistration: the services the managers take, and the 010 providers
+        // obsario.Mobile.Core DCRegistration: the services the managers take, and the obsario.Mobile.Provider providers
         c.Register<obsario.common.Services.DrawableInfoService>().LifestyleSingleton();
         c.Register<obsario.common.Services.CacheService>().LifestyleSingleton();
         c.Register<ISyncTransaction>().ImplementedBy<SyncLogTransaction>().LifestylePerCall();

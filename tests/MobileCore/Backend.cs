@@ -11,7 +11,7 @@ namespace obsario.Tests.MobileCore;
 
 /// <summary>
 /// The backend stand-in on 127.0.0.1, in process, and the phone signed in to it: its token, the
-/// base URLs the app reads, and a new network handler per client (009 HttpClientHandlerFactory).
+/// base URLs the app reads, and a new network handler per client (obsario.Mobile.Droid HttpClientHandlerFactory).
 /// </summary>
 sealed class Backend : IAsyncDisposable
 {

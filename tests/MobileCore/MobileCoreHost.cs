@@ -16,7 +16,7 @@ namespace obsario.Tests.MobileCore;
 /// <summary>
 /// The managers' test database and container, with what the screens take besides: the
 /// MvvmCross stand-in (IoC, dispatcher, loader) with the app's NavigationService, and the
-/// registrations of 008 DCRegistration. Platform services of 009 (trace, secure view, file
+/// registrations of obsario.Mobile.Core DCRegistration. Platform services of obsario.Mobile.Droid (trace, secure view, file
 /// system, platform info) answer defaults.
 /// </summary>
 public sealed class MobileCoreHost : IDisposable

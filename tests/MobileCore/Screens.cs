@@ -16,7 +16,7 @@ static class Screens
     public static MobileCoreHost Open()
     {
         var host = new MobileCoreHost();
-        // The phone's part (009 Setup): offline, no camera, scan or analytics at hand.
+        // The phone's part (obsario.Mobile.Droid Setup): offline, no camera, scan or analytics at hand.
         phone<IConnectivity>(host);
         phone<telveTor.MvvmCross.MvxPlugins.Analytics.IAnalyticsService>(host);
         phone<obsario.common.SmartScan.ISmartScanService>(host);

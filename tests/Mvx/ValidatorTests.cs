@@ -17,7 +17,7 @@ using E = obsario.Mobile.Provider.DbEntities;
 namespace obsario.Tests.Mvx;
 
 /// <summary>
-/// The favourite trips screens of 008 as the app opens them: the list through 008's
+/// The favourite trips screens of obsario.Mobile.Core as the app opens them: the list through obsario.Mobile.Core's
 /// NavigationService on the MvvmCross stand-in, the editor for a result from the list.
 /// </summary>
 [Collection("ZendaNo.DefaultContainer")]
@@ -30,7 +30,7 @@ public class ValidatorTests
         // The app keeps one context for the process (CoreHelper.Context): this container hands that one out.
         var context = CoreHelper.Context;
         c.Register<In2fContext>().LifestyleSingleton().ConstructedBy(() => context);
-        // 009's connectivity plugin, which this build lacks: offline, so no sync starts.
+        // obsario.Mobile.Droid's connectivity plugin, which this build lacks: offline, so no sync starts.
         var offline = DispatchProxy.Create<IConnectivity, ManagerDb.DefaultAnswers>();
         c.Register<IConnectivity>().LifestyleSingleton().ConstructedBy(() => offline);
         var files = DispatchProxy.Create<IFileSystemService, MemoryFiles>();
@@ -50,7 +50,7 @@ public class ValidatorTests
     }
 
     /// <summary>
-    /// 009's file system service, which this build lacks: files kept in memory.
+    /// obsario.Mobile.Droid's file system service, which this build lacks: files kept in memory.
     /// </summary>
     public class MemoryFiles : ManagerDb.DefaultAnswers
     {

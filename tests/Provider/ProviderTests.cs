@@ -11,8 +11,8 @@ using E = obsario.Mobile.Provider.DbEntities;
 namespace obsario.Tests.Provider;
 
 /// <summary>
-/// A database file made by SQLiteSchema.Create and the 010 providers registered the way 008
-/// DCRegistration and 009 Setup register them.
+/// A database file made by SQLiteSchema.Create and the obsario.Mobile.Provider providers registered the way obsario.Mobile.Core
+/// DCRegistration and obsario.Mobile.Droid Setup register them.
 /// </summary>
 public sealed class ProviderDb : IDisposable
 {
@@ -26,14 +26,14 @@ public sealed class ProviderDb : IDisposable
     public ProviderDb()
     {
         SQLiteSchema.Create(Path, 178);
-        // As 008 App does at start.
+        // As obsario.Mobile.Core App does at start.
         obsario.Mobile.Provider.AutoMapper.DefaultMapper.Initialize();
         Container = ZendaNo.Install<DCCoreInstanceCreator>(null);
         Container.Register<IDbProvider>().LifestyleSingleton().ConstructedBy(() => new SQLiteDbProvider(() => Path));
         Container.Register<ConnectedUser>().LifestyleSingleton().ConstructedBy(() => new ConnectedUser { ID = UserID, AccountID = AccountID, CompanyID = CompanyID, Culture = "en" });
         Container.Register<In2fContext>().LifestyleSingleton().ConstructedBy(() => new MobileContext(new ObsarioContextOptions()) { MobileDeviceID = DeviceID });
         Container.Register<ITraceService>().LifestyleSingleton().ConstructedBy(() => Tracer);
-        // The managers (006) are not part of this test build: IAppManager answers defaults.
+        // The managers (obsario.Manager) are not part of this test build: IAppManager answers defaults.
         Container.Register<IAppManager>().LifestyleSingleton().ConstructedBy(() => DispatchProxy.Create<IAppManager, DefaultAnswers>());
         Container.Register<ISyncTransaction>().ImplementedBy<SyncLogTransaction>().LifestylePerCall();
         Container.Register<IApplicationProvider>().ImplementedBy<ApplicationProvider>().LifestyleSingleton();

@@ -32,7 +32,7 @@ namespace obsario.Tests.Server;
 
 /// <summary>
 /// The backend stand-in (stubs/Server) running on 127.0.0.1 and the app talking to it: its web
-/// service clients (008) sign in, download the initial database and sync; its data layer (010)
+/// service clients (obsario.Mobile.Core) sign in, download the initial database and sync; its data layer (obsario.Mobile.Provider)
 /// opens the database, logs the app's calls into sync packages and runs the packages the server
 /// sends back. The manager's side is the web app API, called as the manager's phone would.
 /// </summary>
@@ -54,7 +54,7 @@ public sealed class ServerSyncTests : IAsyncLifetime
         baseUrl = backend.Urls.First().TrimEnd('/');
         dbPath = Path.Combine(dataDir, "OBSARIO_app.db");
 
-        // The app's registrations of its data layer and web service clients (008 DCRegistration, 009 Setup).
+        // The app's registrations of its data layer and web service clients (obsario.Mobile.Core DCRegistration, obsario.Mobile.Droid Setup).
         if (obsario.Mobile.Provider.AutoMapper.DefaultMapper.Mapper == null)
             obsario.Mobile.Provider.AutoMapper.DefaultMapper.Initialize();
         app = ZendaNo.Install<DCCoreInstanceCreator>(null);

@@ -24,7 +24,7 @@ namespace obsario.Tests.SmartScan;
 
 /// <summary>
 /// Receipts scanned by the smart scan service of the Android app as its Setup registers it
-/// (009 GoogleMobileVisionSmartScanService): the app is launched with its assets installed, a
+/// (obsario.Mobile.Droid GoogleMobileVisionSmartScanService): the app is launched with its assets installed, a
 /// signed-in user's database holds the VAT rates and currency, and the text recognizer hands on
 /// to tesseract.
 /// </summary>

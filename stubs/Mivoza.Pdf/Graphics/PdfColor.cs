@@ -1,5 +1,5 @@
 // Stand-in for the Mivoza.Pdf SDK's colour, colour space, brush, pen and point types: the bases the
-// kept 021 files (PdfRgbColor, PdfRgbColorSpace) derive from, and what the program draws with.
+// kept Mivoza.Pdf files (PdfRgbColor, PdfRgbColorSpace) derive from, and what the program draws with.
 using PdfSharpCore.Drawing;
 
 namespace Mivoza.Pdf.Graphics
