@@ -24,9 +24,9 @@ namespace Mivoza.Pdf.Annotations
                     if (cosCrossSection != null)
                     {
                         var crossSection = new Pdf3DCrossSection(cosCrossSection);
-                        // Add goes through InsertItem, which finds the dictionary already in /SA
-                        // and does not insert it twice.
-                        Add(crossSection);
+                        // base.InsertItem so that loading does not write back into /SA, which
+                        // already holds the dictionary.
+                        base.InsertItem(this.Count, crossSection);
                     }
                 }
             }
