@@ -43,9 +43,7 @@ namespace Mivoza.Pdf.Annotations
             if (collection == null)
             {
                 collection = new PdfCosArray();
-                // Stored under PdfNames.Saturation while the read above is "/SA"; other members
-                // use PdfNames.SA.
-                this.cosDictionary[PdfNames.Saturation] = collection;
+                this.cosDictionary[PdfNames.SA] = collection;
             }
             // Items whose dictionary is already in the array are ignored entirely, not added to
             // the collection.
