@@ -1,7 +1,10 @@
 using obsario.Mobile.Core;
+using obsario.Mobile.Core.ViewModels.CardIssuing;
 using obsario.Mobile.Core.ViewModels.Main;
+using obsario.Mobile.Droid.Views.Main;
 using MvvmCross.Platforms.Android.Presenters;
 using MvvmCross.Views;
+using Plugin.Fingerprint;
 using telveTor.MvvmCross.Preference;
 using Xunit;
 
@@ -29,5 +32,29 @@ public class SettingsTests
         main.NavigateToSettings.Execute();
         var again = (SettingsViewModel)await ServerAppHost.ScreenAsync<SettingsViewModel>(settings);
         Assert.Equal(switched, ServerAppHost.Preference<MvxBooleanPreference>(again.Preferences, "OCR_ENABLED").Value);
+    }
+
+    /// <summary>
+    /// When Android recreates the main screen (a rotation) it restores the profile page's preference fragment
+    /// through its parameterless constructor: the restored fragment shows the profile's preferences again.
+    /// </summary>
+    [Fact]
+    public async Task ProfilePreferencesShowInTheFragmentAndroidRestores()
+    {
+        await using var host = await ServerAppHost.StartAsync();
+        var main = await host.SignInAsync();
+        main.NavigateToMyCards.Execute(null);
+        var cards = (MyCardsViewModel)await ServerAppHost.ScreenAsync<MyCardsViewModel>();
+        await Screens.Until(() => CrossFingerprint.Pending != null);
+        CrossFingerprint.Pending.Touch();
+        await Screens.Until(() => !cards.Loading);
+        cards.AvatarClick.Execute(null);
+        var account = (MyAccountViewModel)await ServerAppHost.ScreenAsync<MyAccountViewModel>();
+
+        var restored = new MyAccountViewFragment();
+        ((AndroidX.Fragment.App.FragmentActivity)Android.App.ActivityThread.Current).SupportFragmentManager.BeginTransaction()
+            .Add(obsario.Mobile.Droid.Resource.Id.root_container, restored, restored.GetType().ToString()).Commit();
+
+        Assert.Equal(account.Preferences.Count(), restored.Preferences.Count(p => p is MvxPreferenceCategory));
     }
 }

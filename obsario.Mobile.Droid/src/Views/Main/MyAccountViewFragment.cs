@@ -1,3 +1,4 @@
+using System.Linq;
 using obsario.Mobile.Core.ViewModels.Main;
 using telveTor.MvvmCross.Droid.Preference;
 using telveTor.MvvmCross.Preference;
@@ -18,10 +19,13 @@ namespace obsario.Mobile.Droid.Views.Main
         }
 
 		/// <summary>
-		/// Returns null when no MyAccountViewModel is set, as after the parameterless constructor.
+		/// Restored through the parameterless constructor, the fragment takes the view model of the
+		/// MyAccountView page it is shown in.
 		/// </summary>
 		protected override IMvxPreferenceGroup OnRequestPreferenceGroup()
 		{
+			if (ViewModel == null)
+				ViewModel = Activity.SupportFragmentManager.Fragments.OfType<MyAccountView>().FirstOrDefault()?.ViewModel;
 			var viewModel = ViewModel as MyAccountViewModel;
 
             return viewModel?.Preferences;
