@@ -32,10 +32,10 @@ namespace obsario.Mobile.Droid.Views.Expense
 			var recyclerView = FindViewById<MvxRecyclerView>(Resource.Id.recyclerView);
 			var pBar = FindViewById<ProgressBar>(Resource.Id.pBar);
 
-			// Setup runs off the UI thread; every view change is posted back with RunOnUiThread.
+			// Setup and every other view change are posted back to the UI thread with RunOnUiThread.
 			Task.Run(() =>
 			{
-				loadActivity(recyclerView);
+				RunOnUiThread(() => loadActivity(recyclerView));
 				RunOnUiThread(() =>
 				{
 					// Starts transparent then fades in over 250 ms once the grid is ready,
