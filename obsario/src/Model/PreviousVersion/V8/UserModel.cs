@@ -51,9 +51,8 @@ namespace obsario.Model.PreviousVersion.V8
         public string PhoneNumberPro { get; set; }
 
         /// <summary>
-        /// Password and SecuritySalt are sync fields, so they are sent to synced clients.
+        /// Password and SecuritySalt have no SyncEntityField, so they are not sent to synced clients.
         /// </summary>
-        [SyncEntityField]
         public string Password { get; set; }
 
         [SyncEntityField]
@@ -212,7 +211,6 @@ namespace obsario.Model.PreviousVersion.V8
 		[SyncEntityField]
 		public string CPAccountForProNonReimbursable { get; set; }
 
-		[SyncEntityField]
 		public string SecuritySalt { get; set; }
 
 		[SyncEntityField]
