@@ -12,12 +12,13 @@ namespace obsario.Model
     public class ExpenseMetadataModel : obsarioModel
     {
         [SyncEntityField]
+        [SyncEntityIdentifier]
         [SyncEntityReference(typeof(ExpenseModel))]
         public long ExpenseID { get; set; }
 
         /// <summary>
-        /// Key is the only identifier and is not combined with ExpenseID, so the same key on two
-        /// expenses gives the same sync identifier.
+        /// Key is combined with ExpenseID in the identifier, so the same key on two expenses gives
+        /// two sync identifiers.
         /// </summary>
         [SyncEntityField]
         [SyncEntityIdentifier]
