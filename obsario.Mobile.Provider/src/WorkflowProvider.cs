@@ -93,7 +93,7 @@ namespace obsario.Mobile.Provider
         public List<WorkflowStepModel> GetSteps(int reportTypeID, int profileID, int companyID)
         {
             //Step 1 : récupérer le workflowID associé à ReportTypeID dans la table d'association
-            int wID = dbProvider.Get().Table<ExpenseReportTypeWfProfile>().Where(wfp => wfp.ExpenseReportTypeID == reportTypeID && wfp.CompanyID == companyID && wfp.UserProfileID == profileID).FirstOrDefault().WorkflowID;
+            int wID = dbProvider.Get().Table<ExpenseReportTypeWfProfile>().Where(wfp => wfp.ExpenseReportTypeID == reportTypeID && wfp.CompanyID == companyID && wfp.UserProfileID == profileID).FirstOrDefault()?.WorkflowID ?? 0;
 
             //Step 2 : récupérer tous les steps (WorkflowStepModel) associés au WorkflowID
             List<WorkflowStepModel> steps = new List<WorkflowStepModel>();
@@ -107,8 +107,8 @@ namespace obsario.Mobile.Provider
                 steps.Add(workflowStepModel);
             }
 
-            // Empty list when the workflow has no steps; a missing ReportTypeWf row fails earlier,
-            // because FirstOrDefault returns null before WorkflowID is read.
+            // Empty list when the workflow has no steps, or when no ReportTypeWf row names one
+            // (wID is then 0, as for a row that names no workflow).
             return steps;
         }
 

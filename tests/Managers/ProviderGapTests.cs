@@ -40,4 +40,16 @@ public class ProviderGapTests
 
         Assert.Equal(new UserModel { Mail = "alan@example.test", FirstName = "Alan", LastName = "Turing" }.DisplayName(), expenses.GetExpense(expense.ID).CheckUserName);
     }
+
+    [Fact]
+    public void Report_type_not_open_to_the_profile_has_no_workflow_steps()
+    {
+        using var m = new ManagerDb();
+        // The seed opens the report type to profile 1 only.
+        m.Seed();
+        var workflows = m.Resolve<IWorkflowManager>();
+
+        Assert.Empty(workflows.GetWorkflowSteps(ManagerDb.ReportTypeID, 2, ManagerDb.CompanyID, "MissionOrders"));
+        Assert.Equal("WORKFLOW_ERROR_NOT_FOUND", Assert.Throws<obsario.Exceptions.obsarioException>(() => workflows.GetWorkflowSteps(ManagerDb.ReportTypeID, 2, ManagerDb.CompanyID, "Reports")).MessageTradCode);
+    }
 }
