@@ -182,14 +182,14 @@ public class ExpensePeriodManager : BaseManager, IExpensePeriodManager
         }
 
         var limits = cat.Limits;
-        // A double limit means more than one non-alert limit. In that case a non-alert limit with
-        // period "Expense" must exist, or First throws.
+        // A double limit means more than one non-alert limit. Its per-expense cap is the
+        // non-alert limit with period "Expense", or 0 (no cap) when there is none.
         bool doubleLimit = limits.Count(l => !l.IsAlert) > 1;
 
         decimal expenseLimitAmount = 0;
         if (doubleLimit)
         {
-            expenseLimitAmount = limits.First(l => !l.IsAlert && l.Period == "Expense").Amount;
+            expenseLimitAmount = limits.FirstOrDefault(l => !l.IsAlert && l.Period == "Expense")?.Amount ?? 0;
         }
 
         // TakeWhile stops at the first expense that fails the test, so the list order decides

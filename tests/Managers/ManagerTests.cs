@@ -120,6 +120,23 @@ public class ManagerTests
     }
 
     [Fact]
+    public async Task Monthly_and_yearly_blocking_limits_without_a_per_expense_limit_give_the_totals_before_an_expense()
+    {
+        using var m = new ManagerDb();
+        m.Seed();
+        var report = newReport(m);
+        var expenses = m.Resolve<IExpenseManager>();
+        CreateExpenseTemplate on(int month, decimal amount) => new CreateExpenseTemplate { ExpenseType = "Expense", DeviseID = ManagerDb.Euro, AmountTTC = amount, IsReimbursable = true, ExpenseDate = new DateTime(2024, month, 10, 12, 0, 0) };
+        expenses.Save(await expenses.CreateExpense(ManagerDb.UserID, report.ID, 1, on(1, 40m)));
+        expenses.Save(await expenses.CreateExpense(ManagerDb.UserID, report.ID, 1, on(3, 30m)));
+        var categ = new ExpenseCategoryModel { ID = 1, Limits = new List<ExpenseCategoryLimitModel> { new ExpenseCategoryLimitModel { Period = "Monthly", Amount = 500m }, new ExpenseCategoryLimitModel { Period = "Yearly", Amount = 3000m } } };
+
+        var info = m.Resolve<IExpensePeriodManager>().GetPeriodAmounts(categ, await expenses.CreateExpense(ManagerDb.UserID, report.ID, 1, on(3, 20m)));
+
+        Assert.Equal((30m, 70m), (info.MonthAmount, info.YearAmount));
+    }
+
+    [Fact]
     public async Task Forfeit_category_sets_the_amount_from_its_unit_price_and_quantity_in_company_currency()
     {
         using var m = new ManagerDb();
