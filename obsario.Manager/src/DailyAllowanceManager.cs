@@ -992,13 +992,16 @@ namespace obsario.Manager
                         {
                             var globalStayDuration = stayDuration[stayStep.SelectedPlace.ID];
 
-                            // The folded time goes to the first non-foreign stay of the same day.
-                            // The stay is then flagged Excluded, so it only shows up in the
-                            // comment durations and gets no rate.
+                            // The folded time goes to the first non-foreign stay of the same day,
+                            // when the day has one. The stay is then flagged Excluded, so it only
+                            // shows up in the comment durations and gets no rate.
                             if (stayStep.IsForeignPlace && globalStayDuration <= maxHourForDay)
                             {
                                 var previousStaysStay = stay.Value.FirstOrDefault(s => s.IsForeignPlace == false);
-                                previousStaysStay.Duration += stayStep.Duration;
+                                if (previousStaysStay is object)
+                                {
+                                    previousStaysStay.Duration += stayStep.Duration;
+                                }
                                 stayStep.Excluded = true;
                             }
                         }

@@ -99,6 +99,35 @@ public class DailyAllowanceTests
         Assert.Contains(DateTime.Today.AddHours(18).ToString(), min.Message);
     }
 
+    /// <summary>
+    /// A calendar-day trip from France through Germany with two hours in Belgium on the day spent wholly
+    /// abroad: the short stay earns no rate, and each day pays Germany's full rate.
+    /// </summary>
+    [Fact]
+    public void CalendarDayTripWithAShortStayOnADayAbroadPaysEachDay()
+    {
+        using var m = new ManagerDb();
+        m.Seed();
+        var db = m.Db;
+        db.Insert(new E.PerDiem { ID = 1, AccountID = ManagerDb.AccountID, UniqueID = "pd-1", Name = "France", AppliesFrom = new DateTime(2000, 1, 1), MultipleRegionSameDayPriority = "LonguestStay", DeviseID = ManagerDb.Euro, Type = DailyAllowanceType.CalendarDayRule, HostPlaceID = 1 });
+        db.Insert(new E.PerDiemCompanyAffected { ID = 1, PerDiemID = 1, CompanyID = ManagerDb.CompanyID });
+        db.Insert(new E.PerDiemVariable { ID = 1, PerDiemID = 1, Name = "Day", Type = "Rate", UniqueID = "pdv-1", RatesApplyPlaceType = "OnAllPlaces" });
+        foreach (var (id, place, amount) in new[] { (1, "FR", 20m), (2, "DE", 40m), (3, "BE", 50m) })
+        {
+            db.Insert(new E.PerDiemPlace { ID = id, PlaceID = place, Name = place, UniqueID = "pdp-" + place });
+            db.Insert(new E.PerDiemAmount { ID = id, PerDiemVariableID = 1, PerDiemPlaceID = id, Amount = amount, UniqueID = "pda-" + place, DeviseID = ManagerDb.Euro });
+        }
+        var report = ManagerTests.newReport(m);
+        var start = new DateTime(2024, 5, 6);
+        // Hours from the first midnight: each step's start and its border crossing.
+        var steps = new[] { ("FR", 8, 10), ("DE", 10, 34), ("BE", 34, 36), ("DE", 36, 66), ("FR", 68, 0) }
+            .Select((s, i) => new ExpensePerDiemStepModel { StepOrder = i, UniqueID = "step-" + i, PlaceID = s.Item1, AddressComponent = "[]", Date = start.AddHours(s.Item2), BorderCrossingDate = s.Item3 > 0 ? start.AddHours(s.Item3) : null }).ToList();
+
+        var days = m.Resolve<IDailyAllowanceManager>().CalculateExpenses(new DailyAllowanceTypeSelected { Type = DailyAllowanceType.CalendarDayRule, HostPlaceID = 1 }, ManagerDb.UserID, report.ID, 1, new List<ExpensePerDiemModel> { new ExpensePerDiemModel { ExpensePerDiemSteps = steps } });
+
+        Assert.Equal(new[] { (start, 40m), (start.AddDays(1), 40m), (start.AddDays(2), 40m) }, days.Select(d => (d.Expense.ExpenseDate.Value, d.Expense.AmountTTC.Value)));
+    }
+
     [Fact]
     public void DeletedPerDiemExpensesComeBackAsDeleted()
     {
