@@ -1126,8 +1126,14 @@ namespace obsario.Manager
 
                         var perDiemAmountDuration = totalListP;
 
+                        // A day where no stay earns a rate gets no expense.
+                        if (!listP.Any())
+                        {
+                            continue;
+                        }
+
                         // The expense is attached to the first step of the highest-priority
-                        // candidate. If listP is empty, First throws.
+                        // candidate.
                         var newExpense = createExpense(perDiemAmountDuration.First().Steps.Select(s => s.UniqueID).First(), currentPerDiem.DeviseID, company.DeviseID, stay.Key, company.ID, category, user, report);
 
                         newExpense.Rates = new List<ExpensePerDiemVariableAmountModel>();

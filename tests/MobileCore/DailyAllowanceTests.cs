@@ -100,33 +100,42 @@ public class DailyAllowanceTests
     }
 
     /// <summary>
-    /// A calendar-day trip from France through Germany with two hours in Belgium on the day spent wholly
-    /// abroad: the short stay earns no rate, and each day pays Germany's full rate.
+    /// A calendar-day scheme hosted in France (a day rate of 20 there, 40 in Germany, 50 in Belgium, for trips over
+    /// tripMinimum seconds) worked out for the trip's steps: place, start and border crossing (0: none) in hours from
+    /// the first midnight. Gives each day's date and amount.
     /// </summary>
-    [Fact]
-    public void CalendarDayTripWithAShortStayOnADayAbroadPaysEachDay()
+    static List<(DateTime, decimal)> calendarDays(long? tripMinimum, params (string place, int start, int crossing)[] trip)
     {
         using var m = new ManagerDb();
         m.Seed();
         var db = m.Db;
         db.Insert(new E.PerDiem { ID = 1, AccountID = ManagerDb.AccountID, UniqueID = "pd-1", Name = "France", AppliesFrom = new DateTime(2000, 1, 1), MultipleRegionSameDayPriority = "LonguestStay", DeviseID = ManagerDb.Euro, Type = DailyAllowanceType.CalendarDayRule, HostPlaceID = 1 });
         db.Insert(new E.PerDiemCompanyAffected { ID = 1, PerDiemID = 1, CompanyID = ManagerDb.CompanyID });
-        db.Insert(new E.PerDiemVariable { ID = 1, PerDiemID = 1, Name = "Day", Type = "Rate", UniqueID = "pdv-1", RatesApplyPlaceType = "OnAllPlaces" });
+        db.Insert(new E.PerDiemVariable { ID = 1, PerDiemID = 1, Name = "Day", Type = "Rate", UniqueID = "pdv-1", RatesApplyPlaceType = "OnAllPlaces", RatesGlobalTripMinimumLast = tripMinimum });
         foreach (var (id, place, amount) in new[] { (1, "FR", 20m), (2, "DE", 40m), (3, "BE", 50m) })
         {
             db.Insert(new E.PerDiemPlace { ID = id, PlaceID = place, Name = place, UniqueID = "pdp-" + place });
             db.Insert(new E.PerDiemAmount { ID = id, PerDiemVariableID = 1, PerDiemPlaceID = id, Amount = amount, UniqueID = "pda-" + place, DeviseID = ManagerDb.Euro });
         }
         var report = ManagerTests.newReport(m);
-        var start = new DateTime(2024, 5, 6);
-        // Hours from the first midnight: each step's start and its border crossing.
-        var steps = new[] { ("FR", 8, 10), ("DE", 10, 34), ("BE", 34, 36), ("DE", 36, 66), ("FR", 68, 0) }
-            .Select((s, i) => new ExpensePerDiemStepModel { StepOrder = i, UniqueID = "step-" + i, PlaceID = s.Item1, AddressComponent = "[]", Date = start.AddHours(s.Item2), BorderCrossingDate = s.Item3 > 0 ? start.AddHours(s.Item3) : null }).ToList();
+        var steps = trip.Select((s, i) => new ExpensePerDiemStepModel { StepOrder = i, UniqueID = "step-" + i, PlaceID = s.place, AddressComponent = "[]", Date = Day.AddHours(s.start), BorderCrossingDate = s.crossing > 0 ? Day.AddHours(s.crossing) : null }).ToList();
 
         var days = m.Resolve<IDailyAllowanceManager>().CalculateExpenses(new DailyAllowanceTypeSelected { Type = DailyAllowanceType.CalendarDayRule, HostPlaceID = 1 }, ManagerDb.UserID, report.ID, 1, new List<ExpensePerDiemModel> { new ExpensePerDiemModel { ExpensePerDiemSteps = steps } });
-
-        Assert.Equal(new[] { (start, 40m), (start.AddDays(1), 40m), (start.AddDays(2), 40m) }, days.Select(d => (d.Expense.ExpenseDate.Value, d.Expense.AmountTTC.Value)));
+        return days.Select(d => (d.Expense.ExpenseDate.Value, d.Expense.AmountTTC.Value)).ToList();
     }
+
+    static readonly DateTime Day = new DateTime(2024, 5, 6);
+
+    /// <summary>
+    /// Two hours in Belgium on the day spent wholly in Germany earn no rate, and each day pays Germany's.
+    /// </summary>
+    [Fact]
+    public void CalendarDayTripWithAShortStayOnADayAbroadPaysEachDay() =>
+        Assert.Equal(new[] { (Day, 40m), (Day.AddDays(1), 40m), (Day.AddDays(2), 40m) }, calendarDays(null, ("FR", 8, 10), ("DE", 10, 34), ("BE", 34, 36), ("DE", 36, 66), ("FR", 68, 0)));
+
+    [Fact]
+    public void CalendarDayTripShorterThanTheRateMinimumEarnsNothing() =>
+        Assert.Empty(calendarDays(8 * 3600, ("FR", 8, 10), ("DE", 10, 13), ("FR", 14, 0)));
 
     [Fact]
     public void DeletedPerDiemExpensesComeBackAsDeleted()
