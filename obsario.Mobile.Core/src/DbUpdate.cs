@@ -1474,7 +1474,7 @@ namespace obsario.Mobile.Core
 			// copy the values, drop the old one. The order matters: the copy needs both columns
 			// present.
 			script7_202210.Add("Alter table PlanSubscriptions RENAME COLUMN UserQty TO UserQtyOld;");
-			script7_202210.Add("Alter table PlanSubscriptions ADD UserQty INTEGER NOT NULL;");
+			script7_202210.Add("Alter table PlanSubscriptions ADD UserQty INTEGER NOT NULL DEFAULT 0;");
 			// This copies every row's old value into the new column. The UPDATE has no WHERE
 			// clause, so it touches all rows.
 			script7_202210.Add("UPDATE PlanSubscriptions SET UserQty = UserQtyOld;");
