@@ -292,7 +292,7 @@ namespace obsario.Mobile.Core
 			scriptPerDiem.Add("CREATE INDEX [IX_FK_ExpensePerDiemUser] ON [ExpensePerDiems]([CreationUserID]);");
 			scriptPerDiem.Add("CREATE INDEX [IX_FK_ExpensePerDiemAccount] ON [ExpensePerDiems]([AccountID]);");
 			scriptPerDiem.Add("CREATE INDEX [IX_FK_ExpensePerDiemAffectedUser] ON [ExpensePerDiems]([AffectedUserID]);");
-			scriptPerDiem.Add("CREATE TABLE [ExpensePerDiemSteps](  [ID] INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL,   [UniqueID] NVARCHAR COLLATE NOCASE,   [StepOrder] INTEGER NOT NULL,   [Date] DATETIME NOT NULL,   [PlaceLabel] NVARCHAR NOT NULL COLLATE NOCASE,   [ExpensePerDiemID] INTEGER NOT NULL REFERENCES [ExpensePerDiemSteps]([ID]),   [PlaceID] NVARCHAR NOT NULL COLLATE NOCASE,   [UtcOffset] INTEGER NOT NULL, [Latitude] numeric NOT NULL, [Longitude] numeric NOT NULL, [AddressComponent] nvarchar(765) NOT NULL);");
+			scriptPerDiem.Add("CREATE TABLE [ExpensePerDiemSteps](  [ID] INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL,   [UniqueID] NVARCHAR COLLATE NOCASE,   [StepOrder] INTEGER NOT NULL,   [Date] DATETIME NOT NULL,   [PlaceLabel] NVARCHAR NOT NULL COLLATE NOCASE,   [ExpensePerDiemID] INTEGER NOT NULL REFERENCES [ExpensePerDiems]([ID]),   [PlaceID] NVARCHAR NOT NULL COLLATE NOCASE,   [UtcOffset] INTEGER NOT NULL, [Latitude] numeric NOT NULL, [Longitude] numeric NOT NULL, [AddressComponent] nvarchar(765) NOT NULL);");
 			scriptPerDiem.Add("CREATE INDEX [IX_FK_ExpensePerDiemStepExpensePerDiem] ON [ExpensePerDiemSteps]([ExpensePerDiemID]);");
 			// ExpenseID is nullable here, so a per diem expense row may exist with no Expense
 			// linked yet.

@@ -205,4 +205,26 @@ public class ProviderTests
         Assert.Null(expenses.GetMetadata(1, "RejectDate"));
         Assert.False(dbProvider.InTransaction);
     }
+    /// <summary>
+    /// Upgrade scripts as MobileManager runs them on a local database: the plan's user quantity column is replaced
+    /// keeping its value, and a per diem's step links to its per diem once foreign keys are enforced.
+    /// </summary>
+    [Fact]
+    public void Upgrade_scripts_keep_the_plan_quantity_and_link_per_diem_steps_to_their_per_diem()
+    {
+        using var p = new ProviderDb();
+        p.Container.Register<MobileManager>().LifestyleSingleton();
+        var mobile = p.Container.Resolve<MobileManager>();
+        p.Db.Insert(new E.PlanSubscription { ID = 1, AccountID = ProviderDb.AccountID, UserQty = 12 });
+
+        mobile.RunScript(obsario.Mobile.Core.DbUpdate.Scripts.Single(s => s.Any(l => l.Contains("RENAME COLUMN UserQty"))));
+        Assert.Equal(12, p.Db.ExecuteScalar<int>("select UserQty from PlanSubscriptions where ID = 1"));
+
+        p.Db.Execute("drop table ExpensePerDiemSteps");
+        mobile.RunScript(obsario.Mobile.Core.DbUpdate.Scripts.Single(s => s.Any(l => l.StartsWith("CREATE TABLE [ExpensePerDiemSteps]"))));
+        p.Db.Execute("PRAGMA foreign_keys = ON");
+        p.Db.Insert(new E.ExpensePerDiem { ID = 7, UniqueID = Guid.NewGuid().ToString(), CreationDate = DateTime.Now, CreationUserID = ProviderDb.UserID, AffectedUserID = ProviderDb.UserID, AccountID = ProviderDb.AccountID });
+        p.Db.Execute("insert into ExpensePerDiemSteps (StepOrder, Date, PlaceLabel, ExpensePerDiemID, PlaceID, UtcOffset, Latitude, Longitude, AddressComponent) values (0, ?, 'Lyon', 7, 'Lyon', 0, 45.76, 4.83, '[]')", DateTime.Now);
+        Assert.Equal(7, p.Db.ExecuteScalar<int>("select ExpensePerDiemID from ExpensePerDiemSteps"));
+    }
 }
