@@ -228,7 +228,7 @@ namespace obsario.Mobile.Core.ViewModels.Main
                 });
 
                 current = current.AddMonths(-1);
-            } while (current > firstExpenseDate);
+            } while (current.AddMonths(1) > firstExpenseDate);
 
 
 
