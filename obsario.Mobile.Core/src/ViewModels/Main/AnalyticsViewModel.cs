@@ -148,9 +148,10 @@ namespace obsario.Mobile.Core.ViewModels.Main
 
         /// <summary>
         /// Every assignment reloads the analytics on a background task, even when the same period
-        /// is selected again.
+        /// is selected again; the loads run one after another.
         /// </summary>
         ComboItem _SelectedPeriods;
+        readonly object loadLock = new object();
         public ComboItem SelectedPeriods
         {
             get
@@ -163,7 +164,8 @@ namespace obsario.Mobile.Core.ViewModels.Main
                 _SelectedPeriods = value;
                 Task.Run(() =>
                 {
-                    loadAnalytics();
+                    lock (loadLock)
+                        loadAnalytics();
                 });
                 RaisePropertyChanged(() => SelectedPeriods);
             }
