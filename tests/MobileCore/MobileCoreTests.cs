@@ -112,6 +112,32 @@ public class MobileCoreTests
     }
 
     /// <summary>
+    /// A refused card payment is pushed while Anna edits a report: the notification she taps opens a main screen on
+    /// her transactions, which rebuilds its menu when asked, as any main screen does.
+    /// </summary>
+    [Fact]
+    public async Task MainScreenOpenedByARefusedPaymentRebuildsItsMenuWhenAsked()
+    {
+        await using var host = await ServerAppHost.StartAsync();
+        var first = await host.SignInAsync();
+        var list = (ReportListViewModel)ServerAppHost.Screen;
+        list.NewReport.Execute(null);
+        await ServerAppHost.ScreenAsync<obsario.Mobile.Core.ViewModels.Report.ReportEditViewModel>(list);
+        using (var http = new HttpClient())
+            await http.PostAsync(Firebase.Messaging.FirebaseMessaging.Start(), new StringContent("{\"Type\":\"Notification\",\"Title\":\"Payment refused\",\"Text\":\"TAXI LYON\",\"NotificationType\":\"CardIssuingPaymentRefused\",\"Data\":\"{\\\"UniqueId\\\":\\\"x\\\"}\"}"));
+        var notifications = AndroidX.Core.App.NotificationManagerCompat.From(Android.App.Application.Context);
+        Android.App.Notification refused = null;
+        await Screens.Until(() => { lock (notifications.Shown) refused = notifications.Shown.Values.FirstOrDefault(n => n.Title == "Payment refused"); return refused != null; });
+        refused.ContentIntent.Send();
+        MainViewModel main = null;
+        await Screens.Until(() => (main = Android.App.ActivityThread.Stack.Select(a => (a as MvvmCross.Views.IMvxView)?.ViewModel).OfType<MainViewModel>().LastOrDefault(m => m != first))?.IsViewModelStarted == true);
+
+        var menu = main.MenuItems;
+        MainViewMessenger.RaiseResetMainMenu();
+        Assert.NotSame(menu, main.MenuItems);
+    }
+
+    /// <summary>
     /// The internal mail screen lists the conversation on Anna's expense, under its day, with its last message's time.
     /// </summary>
     [Fact]

@@ -287,14 +287,11 @@ namespace obsario.Mobile.Core.ViewModels.Main
 
         private void SubscribeToEvents()
         {
-            // When the pending link is a refused payment, the method returns before any sync or
-            // messenger handler is attached, yet alreadyStarted is still set; that instance then
-            // never rebuilds its menu after a sync and never reacts to restart, login or settings
-            // messages.
+            // A pending refused-payment link sets alreadyStarted too, and the sync and messenger
+            // handlers below are attached for it as for any other start.
             if (appLinkHandler.HasAppLinkToProcess && appLinkHandler.GetAppLinkType() == "CardIssuingPaymentRefused")
             {
                 alreadyStarted = true;
-                return;
             }
                 
             var syncHandler = DC.Resolve<SyncHandler>();
