@@ -232,11 +232,11 @@ namespace obsario.Manager
 						}
 						else if (isFirstDay)
 						{
-							rates = rates.Where(r => r.RatesApplyOnlyOnFirstDay != true && r.RatesWillNotApplyIfFirstOrLastDayRateApplies != true).ToList();
+							rates = rates.Where(r => r.RatesApplyOnlyOnLastDay != true && r.RatesWillNotApplyIfFirstOrLastDayRateApplies != true).ToList();
 						}
 						else if (isLastDay)
 						{
-							rates = rates.Where(r => r.RatesApplyOnlyOnLastDay != true && r.RatesWillNotApplyIfFirstOrLastDayRateApplies != true).ToList();
+							rates = rates.Where(r => r.RatesApplyOnlyOnFirstDay != true && r.RatesWillNotApplyIfFirstOrLastDayRateApplies != true).ToList();
 						}
 
 						// When several rates qualify, rates not flagged

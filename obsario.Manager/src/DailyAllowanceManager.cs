@@ -534,8 +534,8 @@ namespace obsario.Manager
                         else if (stayIsFirst)
                         {
                             // On the first day, first-day-only rates win when any qualify.
-                            // Otherwise, rates that only apply when no first- or last-day rate
-                            // applies are removed.
+                            // Otherwise, last-day-only rates and rates that only apply when no
+                            // first- or last-day rate applies are removed.
                             var ratesOnFirstDay = selectedRates.Where(r => r.RatesApplyOnlyOnFirstDay == true);
                             if (ratesOnFirstDay.Any())
                             {
@@ -543,7 +543,7 @@ namespace obsario.Manager
                             }
                             else
                             {
-                                selectedRates = selectedRates.Where(r => r.RatesWillNotApplyIfFirstOrLastDayRateApplies != true);
+                                selectedRates = selectedRates.Where(r => r.RatesApplyOnlyOnLastDay != true && r.RatesWillNotApplyIfFirstOrLastDayRateApplies != true);
                             }
                         }
                         else if (stayIsLast)
@@ -555,7 +555,7 @@ namespace obsario.Manager
                             }
                             else
                             {
-                                selectedRates = selectedRates.Where(r => r.RatesWillNotApplyIfFirstOrLastDayRateApplies != true);
+                                selectedRates = selectedRates.Where(r => r.RatesApplyOnlyOnFirstDay != true && r.RatesWillNotApplyIfFirstOrLastDayRateApplies != true);
                             }
                         }
 

@@ -137,6 +137,40 @@ public class DailyAllowanceTests
     public void CalendarDayTripShorterThanTheRateMinimumEarnsNothing() =>
         Assert.Empty(calendarDays(8 * 3600, ("FR", 8, 10), ("DE", 10, 13), ("FR", 14, 0)));
 
+    /// <summary>
+    /// A three-day trip under a classic per diem with a meal rate and a rate kept for the first
+    /// (or the last) day: that rate is paid on its own day only, and the meal rate on the others.
+    /// </summary>
+    [Theory]
+    [InlineData(true, "Day1", "Meal", "Meal")]
+    [InlineData(false, "Meal", "Meal", "Day3")]
+    public void RateKeptForTheFirstOrLastDayIsPaidOnThatDayOnly(bool firstDay, string day1, string day2, string day3)
+    {
+        using var m = new ManagerDb();
+        m.Seed();
+        var db = m.Db;
+        db.Insert(new E.PerDiem { ID = 1, AccountID = ManagerDb.AccountID, UniqueID = "pd-1", Name = "France", AppliesFrom = new DateTime(2000, 1, 1), DeviseID = ManagerDb.Euro, Type = "ClassicRule", LastDayRatePriority = "LonguestStayOfLastDay" });
+        db.Insert(new E.PerDiemCompanyAffected { ID = 1, PerDiemID = 1, CompanyID = ManagerDb.CompanyID });
+        db.Insert(new E.PerDiemPlace { ID = 1, PlaceID = "restOfTheWorld", Name = "Rest of the world", UniqueID = "pdp-1" });
+        db.Insert(new E.PerDiemVariable { ID = 1, PerDiemID = 1, Name = "Meal", Type = "Rate", UniqueID = "pdv-1" });
+        db.Insert(new E.PerDiemVariable { ID = 2, PerDiemID = 1, Name = firstDay ? "Day1" : "Day3", Type = "Rate", UniqueID = "pdv-2", RatesApplyOnlyOnFirstDay = firstDay, RatesApplyOnlyOnLastDay = !firstDay });
+        db.Insert(new E.PerDiemAmount { ID = 1, PerDiemVariableID = 1, PerDiemPlaceID = 1, Amount = 20m, UniqueID = "pda-1", DeviseID = ManagerDb.Euro });
+        db.Insert(new E.PerDiemAmount { ID = 2, PerDiemVariableID = 2, PerDiemPlaceID = 1, Amount = 12m, UniqueID = "pda-2", DeviseID = ManagerDb.Euro });
+        var report = ManagerTests.newReport(m);
+        var start = new DateTime(2026, 3, 2, 8, 0, 0);
+        var trip = new ExpensePerDiemModel { ExpensePerDiemSteps = new List<ExpensePerDiemStepModel>
+        {
+            new ExpensePerDiemStepModel { StepOrder = 0, Date = start, PlaceID = "paris", UniqueID = "s0" },
+            new ExpensePerDiemStepModel { StepOrder = 1, Date = start.AddDays(1).AddHours(2), PlaceID = "lyon", UniqueID = "s1" },
+            new ExpensePerDiemStepModel { StepOrder = 2, Date = start.AddDays(2).AddHours(10), PlaceID = "paris", UniqueID = "s2" },
+        } };
+
+        var expenses = m.Resolve<IDailyAllowanceManager>().CalculateExpenses(new DailyAllowanceTypeSelected { Type = "ClassicRule" }, ManagerDb.UserID, report.ID, 1, new List<ExpensePerDiemModel> { trip });
+
+        Assert.Equal(new[] { (start.Date, day1), (start.Date.AddDays(1), day2), (start.Date.AddDays(2), day3) },
+            expenses.Select(e => (e.Expense.ExpenseDate.Value.Date, e.Rates.Single().PerDiemVariable.Name)).OrderBy(e => e.Item1));
+    }
+
     [Fact]
     public void DeletedPerDiemExpensesComeBackAsDeleted()
     {
