@@ -32,10 +32,10 @@ namespace obsario.Manager
             var categ = expenseProvider.GetCategory(model.CategoryID);
 
             EstimatedDistancerRequest r = null;
-            ExpensePeopleModel ep = null;
-            // ep stays null when the expense has no people, so the Road branch below dereferences
-            // it and needs ExpensePeople to be set.
-            if (model.ExpensePeople != null) ep = model.ExpensePeople.LastOrDefault();
+            ExpensePeopleModel ep = new ExpensePeopleModel();
+            // As in Edit, with ExpensePeople null or empty the sub-category keeps the new model's
+            // default value.
+            if (model.ExpensePeople != null && model.ExpensePeople.Any()) ep = model.ExpensePeople.LastOrDefault();
 
             // Only Road categories build a distance request; for other categories r stays null and
             // AddExpense gets no estimate.
