@@ -89,7 +89,8 @@ namespace obsario.Manager
                 }
                 else
                 {
-                    var pdff = new PdfFile(new FileStream(nfo.Path, FileMode.Open, FileAccess.Read));
+                    using var pdfStream = new FileStream(nfo.Path, FileMode.Open, FileAccess.Read);
+                    var pdff = new PdfFile(pdfStream);
                     // Every page of the source PDF is extracted up front, so content[i] lines up
                     // with page i of the loop below.
                     var content = pdff.ExtractPageContent(0, pdff.PageCount - 1);

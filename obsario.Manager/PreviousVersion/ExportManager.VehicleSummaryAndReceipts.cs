@@ -345,7 +345,8 @@ namespace obsario.Manager
 				{
 					// PDF receipts are drawn straight onto newly added pages. The returned table
 					// stays empty for them, so drawing it adds nothing.
-					PdfFile doc2 = new PdfFile(new System.IO.FileStream(nfo.Path, System.IO.FileMode.Open, System.IO.FileAccess.Read));
+					using System.IO.FileStream pdfStream = new System.IO.FileStream(nfo.Path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+					PdfFile doc2 = new PdfFile(pdfStream);
 					PdfPageContent[] contents = doc2.ExtractPageContent(0, doc2.PageCount - 1);
 					for (int i = 0; i < doc2.PageCount; i++)
 					{

@@ -99,7 +99,7 @@ namespace obsario.Manager
                 }
                 else
                 {
-                    var PdfFileStream = fileStorage.ReadStream(nfo.Path);
+                    using var PdfFileStream = fileStorage.ReadStream(nfo.Path);
 
                     using (var memStream = new MemoryStream())
                     {

@@ -381,7 +381,7 @@ namespace obsario.Manager
                 }
                 else
                 {
-                    Stream stream = fileStorage.ReadStream(nfo.Path);
+                    using Stream stream = fileStorage.ReadStream(nfo.Path);
                     // The storage stream is copied into memory and rewound so PdfFile reads it
                     // from position 0.
                     using (var mstream = new System.IO.MemoryStream())

@@ -69,6 +69,46 @@ public class ReportJobTests
         await Screens.Until(() => report.ReportAdvanceAmount == 200m);
     }
 
+    /// <summary>
+    /// A report whose expense has a PDF receipt, exported to PDF: the export takes in the
+    /// receipt's page and afterwards nothing holds the receipt file open.
+    /// </summary>
+    [Fact]
+    public async Task ReportExportedToPdfTakesInItsPdfReceiptAndLetsGoOfTheFile()
+    {
+        using var host = Screens.Open();
+        var files = System.Reflection.DispatchProxy.Create<obsario.Services.IFileSystemService, NativeFiles>();
+        host.Db.Container.Register<obsario.Services.IFileSystemService>().LifestyleSingleton().ConstructedBy(() => files);
+        var receipt = Path.Combine(Path.GetTempPath(), "obsario_receipt_" + Guid.NewGuid().ToString("N") + ".pdf");
+        var receiptPdf = new Mivoza.Pdf.PdfFixedDocument();
+        receiptPdf.Pages.Add().Graphics.DrawString("Taxi Gare de Lyon", new Mivoza.Pdf.Graphics.PdfStandardFont(Mivoza.Pdf.Graphics.PdfStandardFontFace.Helvetica, 12), new Mivoza.Pdf.Graphics.PdfBrush(), 50, 50);
+        using (var file = File.Create(receipt))
+            receiptPdf.Save(file);
+        var report = ManagerTests.newReport(host.Db);
+        var expenses = host.Db.Resolve<IExpenseManager>();
+        var expense = expenses.Save(await expenses.CreateExpense(ManagerDb.UserID, report.ID, 1, new CreateExpenseTemplate { ExpenseType = "Expense", DeviseID = ManagerDb.Euro, AmountTTC = 31.2m, ExpenseDate = DateTime.Today }))[0];
+        host.Db.Db.Insert(new E.Document { ID = "doc-1", Filename = receipt, Type = "Pdf", UploadDate = DateTime.Now });
+        host.Db.Db.Insert(new E.Receipt { ID = 1, ExpenseID = expense.ID, Size = "Full", Document_ID = "doc-1" });
+
+        var exports = host.Db.Resolve<IExportManager>();
+        // No collection runs until the file is opened again, so only the export itself can have let go of it.
+        Assert.True(GC.TryStartNoGCRegion(200_000_000));
+        var export = Assert.Single(exports.GetPDFReports(new List<int> { report.ID }));
+        using (File.Open(receipt, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+        if (System.Runtime.GCSettings.LatencyMode == System.Runtime.GCLatencyMode.NoGCRegion)
+            GC.EndNoGCRegion();
+
+        using var pdf = UglyToad.PdfPig.PdfDocument.Open(((MemoryStream)export.Stream).ToArray());
+        Assert.Contains("Taxi Gare de Lyon", string.Join(" ", pdf.GetPages().Select(p => p.Text)));
+        File.Delete(receipt);
+    }
+
+    /// <summary>obsario.Mobile.Droid's file system service, which this build lacks: a path is its own native path.</summary>
+    public class NativeFiles : ManagerDb.DefaultAnswers
+    {
+        protected override object Invoke(System.Reflection.MethodInfo method, object[] args) => method.Name == "NativePath" ? args[0] : base.Invoke(method, args);
+    }
+
     static void confirm() => UserDialogs.Host.OpenDialogs.Last(d => d.Kind == DialogKind.Confirm).Press(0);
 
     static StatusCode status(MobileCoreHost host, long reportID) =>
