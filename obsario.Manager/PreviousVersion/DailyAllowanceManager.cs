@@ -209,15 +209,15 @@ namespace obsario.Manager
 									stayOfReference = stay.Last();
 									break;
 								case "LatestPlaceOfTheDayBefore":
-									// This needs a group for the previous calendar day. First
-									// throws when daysStays has none.
-									stayOfReference = daysStays.First(d => d.Key.Date == stay.Key.Date.AddDays(-1)).Last();
+									// With no group for the previous calendar day (a one-day
+									// trip), the last day's own stays are used instead.
+									stayOfReference = (daysStays.FirstOrDefault(d => d.Key.Date == stay.Key.Date.AddDays(-1)) ?? stay).Last();
 									break;
 								case "LonguestStayOfLastDay":
 									stayOfReference = stay.OrderByDescending(s => s.Duration).First();
 									break;
 								default: //"LonguestStayOfTheDayBefore":
-									stayOfReference = daysStays.First(d => d.Key.Date == stay.Key.Date.AddDays(-1)).OrderByDescending(s => s.Duration).First();
+									stayOfReference = (daysStays.FirstOrDefault(d => d.Key.Date == stay.Key.Date.AddDays(-1)) ?? stay).OrderByDescending(s => s.Duration).First();
 									break;
 							}
 						}
