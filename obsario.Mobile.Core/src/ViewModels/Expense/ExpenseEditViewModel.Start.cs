@@ -581,9 +581,8 @@ namespace obsario.Mobile.Core.ViewModels.Expense
             {
                 if (forcedPmId == 0)
                 {
-                    // asPayment is read without a null check, so a new expense needs a category
-                    // that has the payment method axe.
-                    if (asPayment.Status != AxeStatus.Hidden.ToString() || asPayment.Axe.ApplyDefaultAxeValueIfStatusHidden == true)
+                    // A category without the payment method axe prefills no method.
+                    if (asPayment != null && (asPayment.Status != AxeStatus.Hidden.ToString() || asPayment.Axe.ApplyDefaultAxeValueIfStatusHidden == true))
                     {
                         if (asPayment.PrefillType != null && asPayment.PrefillType != PrefillType.Nothing.ToString())
                         {
