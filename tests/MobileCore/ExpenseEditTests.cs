@@ -65,6 +65,29 @@ public class ExpenseEditTests
     }
 
     /// <summary>
+    /// The screen loads (its title set last) for a new expense in a category without the payment
+    /// method field, and for a stored expense without a category.
+    /// </summary>
+    [Fact]
+    public async Task ExpenseOpensWithoutPaymentMethodFieldOrCategory()
+    {
+        using var host = new MobileCoreHost();
+        seedAxes(host.Db);
+        host.Db.Db.Execute("delete from AxeStatusInCategs where AxeID = 1");
+        var report = ManagerTests.newReport(host.Db);
+
+        var vm = await openNewExpense(host, report.ID);
+        Assert.EndsWith(" - HOTEL", vm.Title);
+
+        host.Db.Db.Insert(new E.Expense { ID = 5, ExpenseReportID = report.ID, ExpenseReportTypeID = ManagerDb.ReportTypeID, UniqueID = Guid.NewGuid().ToString(), AffectedUserID = ManagerDb.UserID, ExpenseDate = DateTime.Today, AmountTTC = 20m, DeviseID = ManagerDb.Euro, ImputCompanyDeviseID = ManagerDb.Euro, UserDeviseID = ManagerDb.Euro, UserDeviseConvRate = 1, Reference = "E5" });
+        vm = new ExpenseEditViewModel();
+        vm.Prepare();
+        vm.Prepare(new ExpenseEditViewModel.NavigationParameter { ExpenseID = 5, ReportID = (int)report.ID });
+        await vm.Initialize();
+        Assert.Equal("E5", vm.Title);
+    }
+
+    /// <summary>
     /// A tax line of 120 at 20 % holds 20 of tax; changing its rate to 10 % takes the tax and the net amount
     /// out of the same 120 again, and typing a tax of 12 gives the gross and net amounts of that tax.
     /// </summary>

@@ -287,7 +287,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
             // is recomputed as (true, false) only for non-Time expenses with a reimbursable method
             // and vehicle; outside that case a non-reimbursable method gives (false, false).
             // Everything else gives (null, false), meaning no default.
-            var reimbursableAxe = categ.AxeStatus.FirstOrDefault(i => i.Axe.SpecificCode == "Reimbursable");
+            var reimbursableAxe = categ?.AxeStatus.FirstOrDefault(i => i.Axe.SpecificCode == "Reimbursable");
 
             if (reimbursableAxe != null)
             {
@@ -323,7 +323,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 		}
 
         private bool isPaymentMethodReimbursable() =>
-             SelectedPaymentMethod is null || categ.Type == "Km"
+             SelectedPaymentMethod is null || categ?.Type == "Km"
                                             || !(SelectedPaymentMethod.IsPro 
                                             && SelectedPaymentMethod.IsDebitingCompany);
 

@@ -450,7 +450,7 @@ public sealed partial class ExpenseEditViewModel : BaseViewModel<ExpenseEditView
     private void checkExceedingOrToReimburse()
     {
         bool isCompanyDebited = SelectedPaymentMethod != null && SelectedPaymentMethod.IsDebitingCompany;
-        bool showExceedingOrToReimburseCheckbox = categ.AxeStatus.Any(st => st.Axe.SpecificCode == "ExceedingOrToReimburse" && st.Status != "Hidden");
+        bool showExceedingOrToReimburseCheckbox = categ != null && categ.AxeStatus.Any(st => st.Axe.SpecificCode == "ExceedingOrToReimburse" && st.Status != "Hidden");
         // The checkbox only shows for a company-debiting payment method when the category does not
         // hide it; when hidden, it is also cleared so no stale value is saved.
         ShowExceedingOrToReimburse = isCompanyDebited && showExceedingOrToReimburseCheckbox;
@@ -490,7 +490,7 @@ public sealed partial class ExpenseEditViewModel : BaseViewModel<ExpenseEditView
 
     private bool receiptIsMandatory()
     {
-        AxeStatusInCategModel axeInCategory = categ.AxeStatus.FirstOrDefault(st => st.Axe.SpecificCode == "Receipt");
+        AxeStatusInCategModel axeInCategory = categ?.AxeStatus.FirstOrDefault(st => st.Axe.SpecificCode == "Receipt");
         if (axeInCategory == null || axeInCategory.Status != "Mandatory")
         {
             return false;

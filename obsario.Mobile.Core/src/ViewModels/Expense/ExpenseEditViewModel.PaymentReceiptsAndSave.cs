@@ -68,7 +68,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
             }
             else
             {
-                var commentAxeStatus = categ.AxeStatus
+                var commentAxeStatus = categ?.AxeStatus
                     .FirstOrDefault(st => st.Axe.SpecificCode == "Comment");
                 ShowComment = commentAxeStatus != null && commentAxeStatus.Status != "Hidden";
             }

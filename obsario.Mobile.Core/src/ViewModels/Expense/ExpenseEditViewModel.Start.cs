@@ -375,8 +375,8 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                 else
                 {
                     tracer.Warning($"No category defined for expense {expense.ID}");
-                    // A null categ is logged, but the unconditional categ.AxeLimits read below
-                    // throws on it.
+                    // A null categ is logged, and the steps below that read the category skip
+                    // it.
                     categ = null;
                 }
 
@@ -450,8 +450,8 @@ namespace obsario.Mobile.Core.ViewModels.Expense
             // The user's memberships are loaded only when some forfeit or limit is granted to
             // members. The user's own ID is added so a grant made directly to the user also
             // matches.
-            if (categ.AxeLimits.Any(al => al.ExpenseCategoryAxeValeurForfeits.Any(avf => avf.AxeValeurGrantings.Any()))
-                || categ.AxeLimits.Any(al => al.ExpenseCategoryAxeValeurLimits.Any(avf => avf.AxeValeurGrantings.Any())))
+            if (categ?.AxeLimits != null && (categ.AxeLimits.Any(al => al.ExpenseCategoryAxeValeurForfeits.Any(avf => avf.AxeValeurGrantings.Any()))
+                || categ.AxeLimits.Any(al => al.ExpenseCategoryAxeValeurLimits.Any(avf => avf.AxeValeurGrantings.Any()))))
             {
                 userMemberships = DC.Resolve<IUserManager>().GetMemberships(expense.AffectedUserID);
                 userMemberships.Add(expense.AffectedUserID);
@@ -488,7 +488,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
             var autoCommentByFields = appManager.GetAccountParam(new AccountParamQueryOptions { AccountID = connectedUser.AccountID, Key = "AutoCommentByFields" });
             // Auto-comment needs the account parameter set to "1" and a category whose German
             // translation is "zeit". The fields are then found by their German names.
-            if (autoCommentByFields != null && (string)autoCommentByFields == "1"
+            if (autoCommentByFields != null && (string)autoCommentByFields == "1" && categ != null
                 && appManager.Translate(categ.TradCode, culture: "de")?.ToLower() == "zeit")
             {
                 foreach (var axestatus in categ.AxeStatus.Where(axestatut => axestatut.Axe.SpecificCode == null && axestatut.Status != AxeStatus.Hidden.ToString()))
@@ -520,13 +520,13 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                 }
             }
 
-            var vehiculeAxeStatus = categ.AxeStatus.FirstOrDefault(s => s.Axe.CategTypeSpecificCode == AxeCatSpecificCode.AxeCatSpeRoadVehicule);
-            var receiptStatus = categ.AxeStatus.FirstOrDefault(s => s.Axe.SpecificCode == AxeSpecificCode.Receipt)?.Status;
-            var descriptionStatus = categ.AxeStatus.FirstOrDefault(s => s.Axe.SpecificCode == AxeSpecificCode.Description)?.Status;
-            var amountStatus = categ.AxeStatus.FirstOrDefault(s => s.Axe.SpecificCode == AxeSpecificCode.AmountTTC)?.Status;
-            var taxStatus = categ.AxeStatus.FirstOrDefault(s => s.Axe.SpecificCode == AxeSpecificCode.Tax)?.Status;
-            asPayment = categ.AxeStatus.FirstOrDefault(s => s.Axe.SpecificCode == AxeSpecificCode.PaymentMethod);
-            var dateStatus = categ.AxeStatus.FirstOrDefault(s => s.Axe.SpecificCode == AxeSpecificCode.Date)?.Status;
+            var vehiculeAxeStatus = categ?.AxeStatus.FirstOrDefault(s => s.Axe.CategTypeSpecificCode == AxeCatSpecificCode.AxeCatSpeRoadVehicule);
+            var receiptStatus = categ?.AxeStatus.FirstOrDefault(s => s.Axe.SpecificCode == AxeSpecificCode.Receipt)?.Status;
+            var descriptionStatus = categ?.AxeStatus.FirstOrDefault(s => s.Axe.SpecificCode == AxeSpecificCode.Description)?.Status;
+            var amountStatus = categ?.AxeStatus.FirstOrDefault(s => s.Axe.SpecificCode == AxeSpecificCode.AmountTTC)?.Status;
+            var taxStatus = categ?.AxeStatus.FirstOrDefault(s => s.Axe.SpecificCode == AxeSpecificCode.Tax)?.Status;
+            asPayment = categ?.AxeStatus.FirstOrDefault(s => s.Axe.SpecificCode == AxeSpecificCode.PaymentMethod);
+            var dateStatus = categ?.AxeStatus.FirstOrDefault(s => s.Axe.SpecificCode == AxeSpecificCode.Date)?.Status;
 
             // The main section is shown when at least one of its axes is not hidden. An axe
             // missing from the category gives null, which counts as shown.
@@ -565,7 +565,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                 createOptionalGroupedVariables();
             }
 
-            var axeAppliedRate = _AxeSpecifics.FirstOrDefault(s => s.AxeStatus.Axe.CategTypeSpecificCode == AxeCatSpecificCode.AxeCatSpeAppliedRate);
+            var axeAppliedRate = _AxeSpecifics?.FirstOrDefault(s => s.AxeStatus.Axe.CategTypeSpecificCode == AxeCatSpecificCode.AxeCatSpeAppliedRate);
             if (!string.IsNullOrEmpty(axeAppliedRate?.Value))
             {
                 axeAppliedRate.Value = appManager.Translate(axeAppliedRate.Value);
