@@ -171,6 +171,44 @@ public class DailyAllowanceTests
             expenses.Select(e => (e.Expense.ExpenseDate.Value.Date, e.Rates.Single().PerDiemVariable.Name)).OrderBy(e => e.Item1));
     }
 
+    /// <summary>
+    /// The analytics step of a new per diem whose category asks for a mission order link and has a
+    /// number field: a negative number, then the missing link, keep the screen open; once both are
+    /// right its expense takes them.
+    /// </summary>
+    [Fact]
+    public async Task PerDiemAnalyticsAreReturnedOnlyWithoutErrors()
+    {
+        using var host = Screens.Open();
+        host.Db.Db.Insert(new E.Axe { ID = 10, Type = "DecimalInput", TradCode = "NIGHTS", RankOrder = 1, CompanyID = ManagerDb.CompanyID, UniqueID = Guid.NewGuid().ToString() });
+        host.Db.Db.Insert(new E.AxeStatusInCateg { ID = 10, AxeID = 10, ExpenseCategoryID = 1, Status = "Optional" });
+        host.Db.Db.Execute("update ExpenseCategories set ExpensesLinkedToMissionOrder = ? where ID = 1", "Mandatory");
+        obsario.Mobile.Core.Helpers.CoreHelper.Context.Me.Account.MissionOrderActivated = true;
+        var expense = new ExpenseModel { ID = 1, ExpenseDate = DateTime.Today, ExpensesAxesValeurs = new List<ExpensesAxesValeurModel>() };
+        var step = new ExpensePerDiemStepModel { Date = DateTime.Today, ExpensePerDiemExpenses = new List<ExpensePerDiemExpenseModel> { new ExpensePerDiemExpenseModel { Expense = expense } } };
+        var key = Guid.NewGuid().ToString();
+        // The result screen hands the per diems over through the app's TempCache.
+        typeof(obsario.Mobile.Core.Helpers.CoreHelper).Assembly.GetType("obsario.Mobile.Core.Helpers.TempCache").GetMethod("Push", new[] { typeof(string), typeof(object), typeof(string) })
+            .Invoke(null, new object[] { key, new List<ExpensePerDiemModel> { new ExpensePerDiemModel { ExpensePerDiemSteps = new List<ExpensePerDiemStepModel> { step } } }, "" });
+        DailyAllowanceExpenseEditAnalyticsViewModel.NavigationResult returned = null;
+        await Screens.Navigation.NavigateAsync<DailyAllowanceExpenseEditAnalyticsViewModel, DailyAllowanceExpenseEditAnalyticsViewModel.NavigationParameter, DailyAllowanceExpenseEditAnalyticsViewModel.NavigationResult>(
+            new DailyAllowanceExpenseEditAnalyticsViewModel.NavigationParameter { CategoryID = 1, ExpensePerDiemsCacheKey = key }, r => returned = r);
+        var analytics = await Screens.Started<DailyAllowanceExpenseEditAnalyticsViewModel>();
+        var nights = Assert.Single(analytics.AxeComplementaires);
+
+        nights.Value = "-2";
+        analytics.Validate.Execute(null);
+        nights.Value = "2";
+        analytics.Validate.Execute(null);
+        Assert.Null(returned);
+
+        analytics.MissionOrderLink.Update(null, null, null, null, new ExpenseMissionOrderModel { ID = 7 });
+        analytics.Validate.Execute(null);
+        await Screens.Until(() => returned != null);
+        Assert.Equal(obsario.Mobile.Core.ViewModels.ViewModelResult.Ok, returned.Result);
+        Assert.Equal(("2", 7L), (expense.ExpensesAxesValeurs.Single().Value, expense.ExpensePreApprovedByExpenseID));
+    }
+
     [Fact]
     public void DeletedPerDiemExpensesComeBackAsDeleted()
     {

@@ -112,6 +112,13 @@ namespace obsario.Mobile.Core.ViewModels.Expense
             {
                 return new MvxCommand(() =>
                 {
+                    // Nothing is returned while a rule other than a warning fails, such as a
+                    // negative number or a missing mandatory mission order link.
+                    if (AllErrors.HasAnyRealError())
+                    {
+                        return;
+                    }
+
                     addAnalyticsToPerDiemExpenses();
                     addMissionOrderLinkToPerdiemExpenses();
 
@@ -288,7 +295,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                 // passes.
                 if (category?.ExpensesLinkedToMissionOrder == $"Mandatory")
                 {
-                    AddValidationFor(MissionOrderLink, m => m.IsMissionOrderLinked);
+                    AddValidationFor(MissionOrderLink, m => m.IsMissionOrderLinked).Required(false);
                 }
             }
 
