@@ -161,4 +161,36 @@ public class ExpenseEditTests
 
         Assert.Equal(("25", "0"), (rate.UserDesiredAmount, rate.UserConvRate));
     }
+
+    /// <summary>
+    /// A dollar expense of 100: on its exchange-rate screen a negative or cleared rate is refused
+    /// with the rate's error; a rate of 0.5 goes back to the expense, which is saved with it.
+    /// </summary>
+    [Fact]
+    public async Task RateScreenReturnsOnlyAPositiveRate()
+    {
+        using var host = Screens.Open();
+        seedAxes(host.Db);
+        var report = ManagerTests.newReport(host.Db);
+
+        var vm = await openNewExpense(host, report.ID);
+        vm.SelectedDevise = new ExpenseEditViewModel.ExpenseDeviseModel(host.Db.Resolve<IAppManager>().Devises.First(d => d.ID == 2));
+        vm.AmountTTC = "100";
+        vm.EditExchangeRate.Execute(null);
+        var rate = await Screens.Started<ExchangeRateEditViewModel>();
+
+        foreach (var typed in new[] { "-1", "" })
+        {
+            rate.UserConvRate = typed;
+            rate.Save.Execute(null);
+            Assert.NotNull(rate.UserConvRateErrors);
+        }
+        Assert.Same(rate, Screens.Current<ExchangeRateEditViewModel>());
+
+        rate.UserConvRate = "0.5";
+        rate.Save.Execute(null);
+        vm.Save.Execute(null);
+        var saved = Assert.Single(host.Db.Resolve<IExpenseManager>().GetExpenses(new ExpenseQueryOptions { ReportID = (int)report.ID }));
+        Assert.Equal(0.5m, saved.UserDeviseConvRate);
+    }
 }

@@ -3,6 +3,7 @@ using MvvmCross.Commands;
 using obsario.common.Helpers;
 using obsario.Manager;
 using obsario.Mobile.Core.Helpers;
+using obsario.Mobile.Core.ValidationRules;
 using obsario.Model;
 using obsario.Provider;
 using obsario.Resources;
@@ -259,12 +260,17 @@ namespace obsario.Mobile.Core.ViewModels.Expense
         #region Action
 
         /// <summary>
+        /// A shown rate that is empty or not positive keeps the screen open with its error.
         /// When user and company currency labels match, the user rate is also returned as the
         /// company rate. Unparsable text yields 0. Without a cache key the result is Cancel.
         /// </summary>
         public virtual ICommand Save =>
         new MvxCommand(() =>
         {
+            EnableValidation();
+            if (AllErrors.HasAnyRealError())
+                return;
+
             var result = new NavigationResult
             {
                 Result = string.IsNullOrEmpty(Param.ExpenseCacheKey) ? ViewModelResult.Cancel : ViewModelResult.Ok,
