@@ -115,6 +115,34 @@ public class ExpenseEditTests
     }
 
     /// <summary>
+    /// A category taxed at 20 %: picking that fixed rate for an expense of 120 keeps the 20 of tax it
+    /// shows, and the expense is saved with that line, not as a foreign expense.
+    /// </summary>
+    [Fact]
+    public async Task FixedTaxRateIsSavedWithItsTax()
+    {
+        using var host = Screens.Open();
+        seedAxes(host.Db);
+        host.Db.Db.Insert(new E.TaxType { ID = 1, TradCode = "VAT_20", Activated = true, ExpenseReportTypeID = ManagerDb.ReportTypeID, UniqueID = Guid.NewGuid().ToString() });
+        host.Db.Db.Insert(new E.TaxRate { ID = 1, AppliesFrom = new DateTime(2020, 1, 1), Rate = 0.2m, TaxTypeID = 1 });
+        host.Db.Db.Insert(new E.ExpenseCategTaxType { ID = 1, TaxTypeID = 1, ExpenseCategoryID = 1 });
+        var report = ManagerTests.newReport(host.Db);
+
+        var vm = await openNewExpense(host, report.ID);
+        vm.AmountTTC = "120";
+        vm.EditTaxe.Execute(null);
+        var taxes = await Screens.Started<TaxeEditViewModel>();
+        taxes.SelectedMode = taxes.Modes.Single(m => m.Rate == 0.2m);
+        taxes.Save.Execute(null);
+        vm.Save.Execute(null);
+
+        var saved = Assert.Single(host.Db.Resolve<IExpenseManager>().GetExpenses(new ExpenseQueryOptions { ReportID = (int)report.ID }));
+        Assert.NotEqual(true, saved.IsForeignExpense);
+        var tax = Assert.Single(saved.ExpenseTaxes);
+        Assert.Equal((0.2m, 20m), (tax.Rate, tax.Amount));
+    }
+
+    /// <summary>
     /// A blocking per-expense limit of 100: 150 typed gives the blocking message and 100 to be
     /// reimbursed; 80 clears both.
     /// </summary>

@@ -546,10 +546,11 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 			// and fixed-rate modes, saving goes ahead even if some lines have errors.
 			if (AllErrors.HasAnyRealError() && ShowAdvanced) return;
 
-			expense.IsForeignExpense = !ShowAdvanced;
+			expense.IsForeignExpense = SelectedMode.Rate == -2;
 
-			// The stored taxes are always cleared, and only the advanced mode writes lines back.
-			// Foreign and fixed-rate modes therefore save no tax lines.
+			// The stored taxes are always cleared. The advanced mode writes its lines back and a
+			// fixed-rate mode one line at its rate, with the tax it shows; the foreign mode saves
+			// no tax lines.
 			expense.ExpenseTaxes.Clear();
 			if (SelectedMode.Rate == -1)
 				foreach (var taxItem in Taxes)
@@ -563,6 +564,14 @@ namespace obsario.Mobile.Core.ViewModels.Expense
 							Amount = taxItem.Taxe.ToDecimal().GetValueOrDefault()
 						});
 				}
+			else if (SelectedMode.Rate > decimal.Zero)
+				expense.ExpenseTaxes.Add(new ExpenseTaxeModel
+				{
+					ExpenseID = expense.ID,
+					AmountTTC = expense.AmountTTC,
+					Rate = SelectedMode.Rate,
+					Amount = (expense.AmountTTC.GetValueOrDefault() / (1 + SelectedMode.Rate) * SelectedMode.Rate).Fix(2)
+				});
 
 			ReturnResult(new NavigationResult { Result = ViewModelResult.Ok });
 		}
