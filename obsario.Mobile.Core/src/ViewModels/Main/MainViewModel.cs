@@ -287,13 +287,6 @@ namespace obsario.Mobile.Core.ViewModels.Main
 
         private void SubscribeToEvents()
         {
-            // A pending refused-payment link sets alreadyStarted too, and the sync and messenger
-            // handlers below are attached for it as for any other start.
-            if (appLinkHandler.HasAppLinkToProcess && appLinkHandler.GetAppLinkType() == "CardIssuingPaymentRefused")
-            {
-                alreadyStarted = true;
-            }
-                
             var syncHandler = DC.Resolve<SyncHandler>();
             alreadyStarted = true;
 
