@@ -42,6 +42,11 @@ public class PdfPanel : PdfFlowable
         foreach (var flowable in Items)
         {
             flowable.Parent = this;
+            // A child with no width inherits the panel's width, before it is measured.
+            if (flowable.Width == 0)
+            {
+                flowable.Width = Width;
+            }
             if (option.HasFlag(PdfFlowableDrawOption.Draw))
             {
                 // Measures each child first and starts a new page if it would overflow the content
@@ -52,11 +57,6 @@ public class PdfPanel : PdfFlowable
                     document.NewPage();
                     y = document.FlowY;
                 }
-            }
-            // A child with no width inherits the panel's width.
-            if (flowable.Width == 0)
-            {
-                flowable.Width = Width;
             }
             var h = flowable.OnDraw(document, x + Left, y, option);
             // When drawing, each child returns the next Y position, which chains into the

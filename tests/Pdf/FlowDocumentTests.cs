@@ -82,6 +82,27 @@ public class FlowDocumentTests
     }
 
     [Fact]
+    public void A_block_too_tall_at_its_panel_width_moves_whole_to_the_next_page()
+    {
+        var ms = report(doc =>
+        {
+            doc.Draw(new PdfSpace(730));
+            var panel = new PdfPanel { Width = 150 };
+            var block = new PdfPanel();
+            block.Items.Add(new PdfText("Hotel night in Lyon with breakfast and parking included"));
+            block.Items.Add(new PdfText("Taxi from the railway station to the hotel in the old town"));
+            panel.Items.Add(block);
+            doc.Draw(panel);
+        });
+
+        using var pdf = PigDocument.Open(ms.ToArray());
+        // The block is three lines a text at 150 points, too tall for the 52 points left on the first page.
+        var second = string.Join(" ", pdf.GetPage(2).GetWords().Select(w => w.Text));
+        Assert.Contains("Hotel", second);
+        Assert.Contains("Taxi", second);
+    }
+
+    [Fact]
     public void Pictures_taken_for_a_receipt_become_one_page_each()
     {
         using var doc = new PdfFlowDocument();
