@@ -961,9 +961,8 @@ namespace obsario.Mobile.Core
 			List<string> script72_12 = new List<string>();
 			script72_12.Add("ALTER TABLE [ExpenseCategories] ADD [CanBeSplitted] bit  NULL;");
 			script72_12.Add("ALTER TABLE [Expenses] ADD  [CreatedFromExpenseID] bigint  NULL REFERENCES [Expenses]([ID]);");
-			// Both split columns reference Expenses, not ExpenseCategories. Any foreign key check
-			// on them runs against expense IDs.
-			script72_12.Add("CREATE TABLE [ExpenseCategorieDefaultSplits]([ID] INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL, [ExpenseCategoryParentID] INTEGER NOT NULL REFERENCES [Expenses]([ID]), [ExpenseCategoryIDToSplit] INTEGER NOT NULL REFERENCES [Expenses]([ID]), [Order] SMALLINT NOT NULL);");
+			// Both split columns hold expense category IDs and reference ExpenseCategories.
+			script72_12.Add("CREATE TABLE [ExpenseCategorieDefaultSplits]([ID] INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL, [ExpenseCategoryParentID] INTEGER NOT NULL REFERENCES [ExpenseCategories]([ID]), [ExpenseCategoryIDToSplit] INTEGER NOT NULL REFERENCES [ExpenseCategories]([ID]), [Order] SMALLINT NOT NULL);");
 			_scripts.Add(script72_12);
 
 			// ----------------------------------
@@ -1325,7 +1324,7 @@ namespace obsario.Mobile.Core
 
 			// ReservedAmount defaults to 0. SequenceNumber and JustificationStatus are NOT NULL
 			// with no default and must be supplied.
-			script72_131.Add("CREATE TABLE [CardTransactions] ( [Id] INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL, [UniqueID] NVARCHAR (255) NOT NULL, [Reference] NVARCHAR (255) NOT NULL, [ExternalID] NVARCHAR (255) NOT NULL, [CreationDate] DATETIME NOT NULL, [Source] NVARCHAR (255) NOT NULL, [Amount] DECIMAL (18, 2) NULL, [ReceivedDate] DATETIME NULL, [AuthorizationDate] DATETIME NULL, [ValueDate] DATETIME NULL, [Status] NVARCHAR (255) NOT NULL, [Description] NVARCHAR (255) NULL, [OriginalAmount] DECIMAL (18, 2) NULL, [OriginalDeviseID] BIGINT NULL REFERENCES [Devises]([ID]), [Category] NVARCHAR (255) NULL, [Direction] NVARCHAR (255) NULL, [Type] NVARCHAR (255) NULL, [MCC] NVARCHAR (255) NULL, [MerchantID] NVARCHAR (255) NULL, [MerchantName] NVARCHAR (255) NULL, [MerchantCity] NVARCHAR (255) NULL, [MerchantCountry] NVARCHAR (255) NULL, [MerchantPostalCode] NVARCHAR (255) NULL, [SequenceNumber] BIGINT NOT NULL, [ExpenseID] BIGINT NULL REFERENCES [Expenses]([ID]), [JustificationStatus] NVARCHAR (255) NOT NULL, [IssuedCardId] INT NOT NULL REFERENCES [IssuedCard]([ID]), [BalanceAccountId] INT NOT NULL, [DeviseID] BIGINT NOT NULL REFERENCES [Devises]([ID]), [ReservedAmount] DECIMAL (18, 2) DEFAULT ((0)) NOT NULL ); ");
+			script72_131.Add("CREATE TABLE [CardTransactions] ( [Id] INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL, [UniqueID] NVARCHAR (255) NOT NULL, [Reference] NVARCHAR (255) NOT NULL, [ExternalID] NVARCHAR (255) NOT NULL, [CreationDate] DATETIME NOT NULL, [Source] NVARCHAR (255) NOT NULL, [Amount] DECIMAL (18, 2) NULL, [ReceivedDate] DATETIME NULL, [AuthorizationDate] DATETIME NULL, [ValueDate] DATETIME NULL, [Status] NVARCHAR (255) NOT NULL, [Description] NVARCHAR (255) NULL, [OriginalAmount] DECIMAL (18, 2) NULL, [OriginalDeviseID] BIGINT NULL REFERENCES [Devises]([ID]), [Category] NVARCHAR (255) NULL, [Direction] NVARCHAR (255) NULL, [Type] NVARCHAR (255) NULL, [MCC] NVARCHAR (255) NULL, [MerchantID] NVARCHAR (255) NULL, [MerchantName] NVARCHAR (255) NULL, [MerchantCity] NVARCHAR (255) NULL, [MerchantCountry] NVARCHAR (255) NULL, [MerchantPostalCode] NVARCHAR (255) NULL, [SequenceNumber] BIGINT NOT NULL, [ExpenseID] BIGINT NULL REFERENCES [Expenses]([ID]), [JustificationStatus] NVARCHAR (255) NOT NULL, [IssuedCardId] INT NOT NULL REFERENCES [IssuedCards]([Id]), [BalanceAccountId] INT NOT NULL, [DeviseID] BIGINT NOT NULL REFERENCES [Devises]([ID]), [ReservedAmount] DECIMAL (18, 2) DEFAULT ((0)) NOT NULL ); ");
 
 			_scripts.Add(script72_131);
 

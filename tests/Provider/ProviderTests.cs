@@ -207,10 +207,11 @@ public class ProviderTests
     }
     /// <summary>
     /// Upgrade scripts as MobileManager runs them on a local database: the plan's user quantity column is replaced
-    /// keeping its value, and a per diem's step links to its per diem once foreign keys are enforced.
+    /// keeping its value, and a per diem's step, a category's default split and a card transaction link to their
+    /// parent rows once foreign keys are enforced.
     /// </summary>
     [Fact]
-    public void Upgrade_scripts_keep_the_plan_quantity_and_link_per_diem_steps_to_their_per_diem()
+    public void Upgrade_scripts_keep_the_plan_quantity_and_link_rows_to_their_parent_tables()
     {
         using var p = new ProviderDb();
         p.Container.Register<MobileManager>().LifestyleSingleton();
@@ -220,11 +221,21 @@ public class ProviderTests
         mobile.RunScript(obsario.Mobile.Core.DbUpdate.Scripts.Single(s => s.Any(l => l.Contains("RENAME COLUMN UserQty"))));
         Assert.Equal(12, p.Db.ExecuteScalar<int>("select UserQty from PlanSubscriptions where ID = 1"));
 
-        p.Db.Execute("drop table ExpensePerDiemSteps");
-        mobile.RunScript(obsario.Mobile.Core.DbUpdate.Scripts.Single(s => s.Any(l => l.StartsWith("CREATE TABLE [ExpensePerDiemSteps]"))));
+        foreach (var table in new[] { "ExpensePerDiemSteps", "ExpenseCategorieDefaultSplits", "CardTransactions" })
+        {
+            p.Db.Execute("drop table " + table);
+            mobile.RunScript(obsario.Mobile.Core.DbUpdate.Scripts.Single(s => s.Any(l => l.StartsWith("CREATE TABLE [" + table + "]"))));
+        }
         p.Db.Execute("PRAGMA foreign_keys = ON");
         p.Db.Insert(new E.ExpensePerDiem { ID = 7, UniqueID = Guid.NewGuid().ToString(), CreationDate = DateTime.Now, CreationUserID = ProviderDb.UserID, AffectedUserID = ProviderDb.UserID, AccountID = ProviderDb.AccountID });
         p.Db.Execute("insert into ExpensePerDiemSteps (StepOrder, Date, PlaceLabel, ExpensePerDiemID, PlaceID, UtcOffset, Latitude, Longitude, AddressComponent) values (0, ?, 'Lyon', 7, 'Lyon', 0, 45.76, 4.83, '[]')", DateTime.Now);
         Assert.Equal(7, p.Db.ExecuteScalar<int>("select ExpensePerDiemID from ExpensePerDiemSteps"));
+        p.Db.Insert(new E.ExpenseCategory { ID = 5, Type = "Fuel" });
+        p.Db.Insert(new E.ExpenseCategory { ID = 6, Type = "Toll" });
+        p.Db.Insert(new E.ExpenseCategorieDefaultSplit { ExpenseCategoryParentID = 5, ExpenseCategoryIDToSplit = 6 });
+        p.Db.Insert(new E.Devise { ID = 1, Code = "EUR", Sigle = "€", Libelle = "Euro", CodeISO = "978" });
+        p.Db.Insert(new E.IssuedCard { Id = 3, CardHolderName = "Anna", Status = "Active" });
+        p.Db.Execute("insert into CardTransactions (UniqueID, Reference, ExternalID, CreationDate, Source, Status, SequenceNumber, JustificationStatus, IssuedCardId, BalanceAccountId, DeviseID) values ('t1', 'r1', 'e1', ?, 'Card', 'Booked', 1, 'Missing', 3, 1, 1)", DateTime.Now);
+        Assert.Equal(3, p.Db.ExecuteScalar<int>("select IssuedCardId from CardTransactions"));
     }
 }
