@@ -156,7 +156,7 @@ namespace obsario.Manager
 				// below, so those thresholds share the same unit as Duration.
 				double globalTripTime = daysStays.Sum(stay => stay.Sum(s => s.Duration));
 				int index = 0;
-				IGrouping<DateTime, TripStay> lastDay = daysStays.Last();
+				IGrouping<DateTime, TripStay> lastDay = daysStays.LastOrDefault();
 				foreach (IGrouping<DateTime, TripStay> stay in daysStays)
 				{
 					// This takes the per diem with the latest AppliesFrom on or before the day; on
@@ -807,7 +807,7 @@ namespace obsario.Manager
 					expensePerDiemExpense.AdditionalReimbursmentVariable = null;
 				}
 
-				expensePerDiemExpense.Rate.PerDiemAmountID = expensePerDiemExpense.Rate.PerDiemAmount.ID;
+				expensePerDiemExpense.Rate.PerDiemAmountID = expensePerDiemExpense.Rate.PerDiemAmount?.ID ?? expensePerDiemExpense.Rate.PerDiemAmountID;
 				expensePerDiemExpense.Rate.PerDiemVariable = null;
 			}
 

@@ -431,7 +431,7 @@ namespace obsario.Manager
 
                 var iteration = 0;
 
-                var last = stayDates.Last();
+                var last = stayDates.LastOrDefault();
                 foreach (var stay in stayDates)
                 {
                     // For each date, the scheme used is the one with the latest AppliesFrom on or
@@ -887,12 +887,12 @@ namespace obsario.Manager
                     } while (currentDate < limitDate);
                 }
 
-                var firstStay = stays.First();
-                var lastStay = stays.Last();
+                var firstStay = stays.FirstOrDefault();
+                var lastStay = stays.LastOrDefault();
 
                 // Under the calendar-day rule a trip must begin and end at the host place.
                 // Otherwise an error is raised, naming the host place.
-                if (firstStay.IsForeignPlace || lastStay.IsForeignPlace)
+                if (firstStay?.IsForeignPlace == true || lastStay?.IsForeignPlace == true)
                 {
                     throw new obsarioException(obsarioErrorCode.Exception, CodeTradAPP.DailyAllowance.DAILY_ALLOWANCE_TWENTY_FOUR_HOURS_START_END_ERROR, new Dictionary<string, string> { { "countryName", firstStay.HostPlaceName } }) { AppTradCode = true };
                 }

@@ -137,6 +137,19 @@ public class DailyAllowanceTests
     public void CalendarDayTripShorterThanTheRateMinimumEarnsNothing() =>
         Assert.Empty(calendarDays(8 * 3600, ("FR", 8, 10), ("DE", 10, 13), ("FR", 14, 0)));
 
+    [Fact]
+    public void TripWithASingleStepEarnsNothing()
+    {
+        Assert.Empty(calendarDays(null, ("FR", 8, 0)));
+
+        using var m = new ManagerDb();
+        m.Seed();
+        var report = ManagerTests.newReport(m);
+        var trip = new ExpensePerDiemModel { ExpensePerDiemSteps = new List<ExpensePerDiemStepModel> { new ExpensePerDiemStepModel { StepOrder = 0, Date = Day.AddHours(8), PlaceID = "paris", UniqueID = "s0" } } };
+
+        Assert.Empty(m.Resolve<IDailyAllowanceManager>().CalculateExpenses(new DailyAllowanceTypeSelected { Type = "ClassicRule" }, ManagerDb.UserID, report.ID, 1, new List<ExpensePerDiemModel> { trip }));
+    }
+
     /// <summary>
     /// A three-day trip under a classic per diem with a meal rate and a rate kept for the first
     /// (or the last) day: that rate is paid on its own day only, and the meal rate on the others.
