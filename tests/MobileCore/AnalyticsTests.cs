@@ -12,7 +12,7 @@ public class AnalyticsTests
     /// <summary>
     /// The statistics screen offers the six-month period holding the user's first expense, the 15th of the last month
     /// of the period before the current one, and the current period lists each category once, however quickly the user
-    /// picks periods.
+    /// picks periods; a drawing of the category chart under way while the periods reload keeps the entries it was given.
     /// </summary>
     [Fact]
     public async Task PeriodsReachTheFirstExpenseAndEachCategoryIsListedOnce()
@@ -30,10 +30,13 @@ public class AnalyticsTests
         await Screens.Until(() => screen.CategValues?.Count == 2 && !screen.Loading);
 
         Assert.Equal(current.AddMonths(-6).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture), screen.Periods.First().UniqueID);
+        using var drawing = screen.ExpensePerCategoryChart.Entries.GetEnumerator();
+        Assert.True(drawing.MoveNext());
         screen.SelectedPeriods = screen.Periods.First();
         screen.SelectedPeriods = screen.Periods.Last();
         await Screens.Until(() => !screen.Loading);
         await Task.Delay(1000);
         Assert.Equal(2, screen.CategValues.Count);
+        Assert.True(drawing.MoveNext());
     }
 }

@@ -346,8 +346,8 @@ namespace obsario.Mobile.Core.ViewModels.Main
             var sw = System.Diagnostics.Stopwatch.StartNew();
 
 
-            // The query is deferred, so it runs when the chart reads Entries on the UI thread, not
-            // here.
+            // Taken into a list here, so the chart reading Entries on the UI thread never walks
+            // CategValues while a reload clears or fills it.
             var entries = CategValues.Where(c => c.Checked).Select(v =>
             {
                 SKColor color;
@@ -362,7 +362,7 @@ namespace obsario.Mobile.Core.ViewModels.Main
                 {
                     Color = color,
                     };
-            });
+            }).ToList();
 
             InvokeOnMainThread(() =>
             {
