@@ -116,7 +116,6 @@ namespace obsario.Mobile.Core.ViewModels.Main
             get { return _ExpensePerMonthChart; }
             set
             {
-                _ExpensePerMonthChart = value;
                 this.SetProperty(ref _ExpensePerMonthChart, value, nameof(ExpensePerMonthChart));
             }
         }
@@ -126,7 +125,6 @@ namespace obsario.Mobile.Core.ViewModels.Main
             get { return _ExpensePerCategoryChart; }
             set
             {
-                _ExpensePerCategoryChart = value;
                 this.SetProperty(ref _ExpensePerCategoryChart, value, nameof(ExpensePerCategoryChart));
             }
         }
