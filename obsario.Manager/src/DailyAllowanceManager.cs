@@ -1071,7 +1071,12 @@ namespace obsario.Manager
                                     // If amount is null, it means that there are no placeID setted
                                     if (stayStep.SelectedPlace is object)
                                     {
-                                        amount = perDiemVariable.PerDiemAmounts.First(a => a.PerDiemPlaceID == stayStep.SelectedPlace.ID);
+                                        // A rate that does not price the selected place is skipped.
+                                        amount = perDiemVariable.PerDiemAmounts.FirstOrDefault(a => a.PerDiemPlaceID == stayStep.SelectedPlace.ID);
+                                        if (amount is null)
+                                        {
+                                            continue;
+                                        }
                                     }
 
                                     listP.Add(new PerDiemAmountDuration { Steps = stayStep.Steps, Rate = perDiemVariable, Amount = amount, IsForeignPlace = stayStep.IsForeignPlace, Duration = stayStep.Duration });
@@ -1200,7 +1205,7 @@ namespace obsario.Manager
                                     arate.Activated = true;
                                 }
 
-                                var amount = tmp.PerDiemAmounts.First();
+                                var amount = tmp.PerDiemAmounts.FirstOrDefault();
                                 if (amount is object)
                                 {
                                     arate.PerDiemAmount = amount;
@@ -1233,7 +1238,7 @@ namespace obsario.Manager
                                 tmp.PerDiemAmounts.RemoveAll(a => a.PerDiemPlaceID != rate.PerDiemAmount.PerDiemPlaceID);
                                 arate.PerDiemVariable = tmp;
 
-                                var amount = tmp.PerDiemAmounts.First();
+                                var amount = tmp.PerDiemAmounts.FirstOrDefault();
                                 if (amount is object)
                                 {
                                     arate.PerDiemAmount = amount;
@@ -1376,6 +1381,12 @@ namespace obsario.Manager
                         newExpense.DeductionRatioLimit = currentPerDiem.DeductionRatioLimit;
 
                         newExpense.Rates = getCorrespondingRates(tripSplitted, perDiemVariables, globalTripDuration);
+
+                        // A trip where no piece earns a rate gets no expense.
+                        if (!newExpense.Rates.Any())
+                        {
+                            continue;
+                        }
 
                         var amount = 0.0m;
                         foreach (var rate in newExpense.Rates)
@@ -1571,12 +1582,18 @@ namespace obsario.Manager
             foreach (var stay in dayStays)
             {
                 // A null minimum defaults to -1, so it is always met, since durations are never
-                // negative. The first rate in sorted order that meets all three minimums wins.
+                // negative. The first rate in sorted order that meets all three minimums and prices
+                // this piece's place wins.
                 var perDiemVariable = selectedRates.FirstOrDefault(r => stay.Duration > r.RatesDailyMinimumLast.GetValueOrDefault(-1) &&
                             singleTripDuration > r.RatesSingleTripMinimumLast.GetValueOrDefault(-1) &&
-                            globalTripDuration > r.RatesGlobalTripMinimumLast.GetValueOrDefault(-1));
-                // First throws when the chosen rate has no amount for this piece's place.
-                var amount = perDiemVariable?.PerDiemAmounts.First(pda => pda.PerDiemPlaceID == stay.SelectedPlace.ID);
+                            globalTripDuration > r.RatesGlobalTripMinimumLast.GetValueOrDefault(-1) &&
+                            r.PerDiemAmounts.Exists(pda => pda.PerDiemPlaceID == stay.SelectedPlace.ID));
+                // A piece where no rate qualifies earns no rate line.
+                var amount = perDiemVariable?.PerDiemAmounts.FirstOrDefault(pda => pda.PerDiemPlaceID == stay.SelectedPlace.ID);
+                if (amount is null)
+                {
+                    continue;
+                }
                 var newRate = new ExpensePerDiemVariableAmountModel
                 {
                     UniqueID = context.NewGuid(),
@@ -1613,7 +1630,7 @@ namespace obsario.Manager
                         arate.Activated = true;
                     }
 
-                    var deductionAmount = tmp.PerDiemAmounts[0];
+                    var deductionAmount = tmp.PerDiemAmounts.FirstOrDefault();
                     if (deductionAmount is object)
                     {
                         arate.PerDiemAmount = deductionAmount;

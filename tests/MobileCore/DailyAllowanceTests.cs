@@ -100,16 +100,17 @@ public class DailyAllowanceTests
     }
 
     /// <summary>
-    /// A calendar-day scheme hosted in France (a day rate of 20 there, 40 in Germany, 50 in Belgium, for trips over
-    /// tripMinimum seconds) worked out for the trip's steps: place, start and border crossing (0: none) in hours from
-    /// the first midnight. Gives each day's date and amount.
+    /// A scheme of the given rule hosted in France (a day rate of 20 there, 40 in Germany, 50 in Belgium, for trips over
+    /// tripMinimum seconds; and, unless null, a variable of type beOnly priced 5 in Belgium only, over a 1 h minimum)
+    /// worked out for the trip's steps: place, start and border crossing (0: none) in hours from the first midnight.
+    /// Gives each expense's date and amount.
     /// </summary>
-    static List<(DateTime, decimal)> calendarDays(long? tripMinimum, params (string place, int start, int crossing)[] trip)
+    static List<(DateTime, decimal)> allowanceDays(string rule, long? tripMinimum, string beOnly, params (string place, int start, int crossing)[] trip)
     {
         using var m = new ManagerDb();
         m.Seed();
         var db = m.Db;
-        db.Insert(new E.PerDiem { ID = 1, AccountID = ManagerDb.AccountID, UniqueID = "pd-1", Name = "France", AppliesFrom = new DateTime(2000, 1, 1), MultipleRegionSameDayPriority = "LonguestStay", DeviseID = ManagerDb.Euro, Type = DailyAllowanceType.CalendarDayRule, HostPlaceID = 1 });
+        db.Insert(new E.PerDiem { ID = 1, AccountID = ManagerDb.AccountID, UniqueID = "pd-1", Name = "France", AppliesFrom = new DateTime(2000, 1, 1), MultipleRegionSameDayPriority = "LonguestStay", DeviseID = ManagerDb.Euro, Type = rule, HostPlaceID = 1 });
         db.Insert(new E.PerDiemCompanyAffected { ID = 1, PerDiemID = 1, CompanyID = ManagerDb.CompanyID });
         db.Insert(new E.PerDiemVariable { ID = 1, PerDiemID = 1, Name = "Day", Type = "Rate", UniqueID = "pdv-1", RatesApplyPlaceType = "OnAllPlaces", RatesGlobalTripMinimumLast = tripMinimum });
         foreach (var (id, place, amount) in new[] { (1, "FR", 20m), (2, "DE", 40m), (3, "BE", 50m) })
@@ -117,10 +118,15 @@ public class DailyAllowanceTests
             db.Insert(new E.PerDiemPlace { ID = id, PlaceID = place, Name = place, UniqueID = "pdp-" + place });
             db.Insert(new E.PerDiemAmount { ID = id, PerDiemVariableID = 1, PerDiemPlaceID = id, Amount = amount, UniqueID = "pda-" + place, DeviseID = ManagerDb.Euro });
         }
+        if (beOnly != null)
+        {
+            db.Insert(new E.PerDiemVariable { ID = 4, PerDiemID = 1, Name = "BE", Type = beOnly, UniqueID = "pdv-4", RatesApplyPlaceType = "OnAllPlaces", RatesDailyMinimumLast = 3600 });
+            db.Insert(new E.PerDiemAmount { ID = 4, PerDiemVariableID = 4, PerDiemPlaceID = 3, Amount = 5m, UniqueID = "pda-4", DeviseID = ManagerDb.Euro });
+        }
         var report = ManagerTests.newReport(m);
         var steps = trip.Select((s, i) => new ExpensePerDiemStepModel { StepOrder = i, UniqueID = "step-" + i, PlaceID = s.place, AddressComponent = "[]", Date = Day.AddHours(s.start), BorderCrossingDate = s.crossing > 0 ? Day.AddHours(s.crossing) : null }).ToList();
 
-        var days = m.Resolve<IDailyAllowanceManager>().CalculateExpenses(new DailyAllowanceTypeSelected { Type = DailyAllowanceType.CalendarDayRule, HostPlaceID = 1 }, ManagerDb.UserID, report.ID, 1, new List<ExpensePerDiemModel> { new ExpensePerDiemModel { ExpensePerDiemSteps = steps } });
+        var days = m.Resolve<IDailyAllowanceManager>().CalculateExpenses(new DailyAllowanceTypeSelected { Type = rule, HostPlaceID = 1 }, ManagerDb.UserID, report.ID, 1, new List<ExpensePerDiemModel> { new ExpensePerDiemModel { ExpensePerDiemSteps = steps } });
         return days.Select(d => (d.Expense.ExpenseDate.Value, d.Expense.AmountTTC.Value)).ToList();
     }
 
@@ -131,11 +137,26 @@ public class DailyAllowanceTests
     /// </summary>
     [Fact]
     public void CalendarDayTripWithAShortStayOnADayAbroadPaysEachDay() =>
-        Assert.Equal(new[] { (Day, 40m), (Day.AddDays(1), 40m), (Day.AddDays(2), 40m) }, calendarDays(null, ("FR", 8, 10), ("DE", 10, 34), ("BE", 34, 36), ("DE", 36, 66), ("FR", 68, 0)));
+        Assert.Equal(new[] { (Day, 40m), (Day.AddDays(1), 40m), (Day.AddDays(2), 40m) }, allowanceDays(DailyAllowanceType.CalendarDayRule, null, null, ("FR", 8, 10), ("DE", 10, 34), ("BE", 34, 36), ("DE", 36, 66), ("FR", 68, 0)));
 
-    [Fact]
-    public void CalendarDayTripShorterThanTheRateMinimumEarnsNothing() =>
-        Assert.Empty(calendarDays(8 * 3600, ("FR", 8, 10), ("DE", 10, 13), ("FR", 14, 0)));
+    /// <summary>
+    /// The same trip with a Belgium-only variable: where the trip is elsewhere that variable gets no amount and the
+    /// other rates pay as before (the 24-hour rule pays each stay, the Belgium-only rate in Belgium).
+    /// </summary>
+    [Theory]
+    [InlineData(DailyAllowanceType.CalendarDayRule, "Rate", new[] { 40, 40, 40 })]
+    [InlineData(DailyAllowanceType.CalendarDayRule, "Deduction", new[] { 40, 40, 40 })]
+    [InlineData(DailyAllowanceType.CalendarDayRule, "Overnight", new[] { 40, 40, 40 })]
+    [InlineData(DailyAllowanceType.TwentyFourHoursRule, "Rate", new[] { 20, 40, 5, 80, 20 })]
+    [InlineData(DailyAllowanceType.TwentyFourHoursRule, "Deduction", new[] { 20, 40, 50, 80, 20 })]
+    public void VariablePricedOnlyInBelgiumIsLeftOutElsewhere(string rule, string beOnly, int[] amounts) =>
+        Assert.Equal(amounts.Select(a => (decimal)a), allowanceDays(rule, null, beOnly, ("FR", 8, 10), ("DE", 10, 34), ("BE", 34, 36), ("DE", 36, 66), ("FR", 68, 0)).Select(d => d.Item2));
+
+    [Theory]
+    [InlineData(DailyAllowanceType.CalendarDayRule)]
+    [InlineData(DailyAllowanceType.TwentyFourHoursRule)]
+    public void TripShorterThanTheRateMinimumEarnsNothing(string rule) =>
+        Assert.Empty(allowanceDays(rule, 8 * 3600, null, ("FR", 8, 10), ("DE", 10, 13), ("FR", 14, 0)));
 
     [Fact]
     public void TripWithASingleStepEarnsNothing()
