@@ -894,7 +894,7 @@ namespace obsario.Manager
                 // Otherwise an error is raised, naming the host place.
                 if (firstStay?.IsForeignPlace == true || lastStay?.IsForeignPlace == true)
                 {
-                    throw new obsarioException(obsarioErrorCode.Exception, CodeTradAPP.DailyAllowance.DAILY_ALLOWANCE_TWENTY_FOUR_HOURS_START_END_ERROR, new Dictionary<string, string> { { "countryName", firstStay.HostPlaceName } }) { AppTradCode = true };
+                    throw new obsarioException(obsarioErrorCode.PerDiemCalculate, CodeTradAPP.DailyAllowance.DAILY_ALLOWANCE_TWENTY_FOUR_HOURS_START_END_ERROR, new Dictionary<string, string> { { "countryName", firstStay.HostPlaceName } }) { AppTradCode = true };
                 }
 
                 // This counts host-to-foreign transitions. One trip abroad gives 1; leaving
@@ -919,7 +919,7 @@ namespace obsario.Manager
 
                 if (foreignPlaceCount > 1)
                 {
-                    throw new obsarioException(obsarioErrorCode.Exception, CodeTradAPP.DailyAllowance.DAILY_ALLOWANCE_TWENTY_FOUR_HOURS_INTERMEDIATE_STEP_ERROR, new Dictionary<string, string> { { "countryName", firstStay.HostPlaceName } }) { AppTradCode = true };
+                    throw new obsarioException(obsarioErrorCode.PerDiemCalculate, CodeTradAPP.DailyAllowance.DAILY_ALLOWANCE_TWENTY_FOUR_HOURS_INTERMEDIATE_STEP_ERROR, new Dictionary<string, string> { { "countryName", firstStay.HostPlaceName } }) { AppTradCode = true };
                 }
 
                 var stayDates = new Dictionary<DateTime, List<TripStays>>();

@@ -172,6 +172,13 @@ public class DailyAllowanceTests
     }
 
     /// <summary>
+    /// A calendar-day trip starting abroad is refused with the per diem calculation error, the one the trip screen shows.
+    /// </summary>
+    [Fact]
+    public void CalendarDayTripStartingAbroadIsRefusedWithThePerDiemError() =>
+        Assert.Equal(obsario.Exceptions.obsarioErrorCode.PerDiemCalculate, Assert.Throws<obsario.Exceptions.obsarioException>(() => allowanceDays(DailyAllowanceType.CalendarDayRule, null, null, ("DE", 8, 0), ("FR", 12, 0))).ErrorCode);
+
+    /// <summary>
     /// A three-day trip under a classic per diem with a meal rate and a rate kept for the first
     /// (or the last) day: that rate is paid on its own day only, and the meal rate on the others.
     /// </summary>
