@@ -158,18 +158,12 @@ public class DailyAllowanceTests
     public void TripShorterThanTheRateMinimumEarnsNothing(string rule) =>
         Assert.Empty(allowanceDays(rule, 8 * 3600, null, ("FR", 8, 10), ("DE", 10, 13), ("FR", 14, 0)));
 
-    [Fact]
-    public void TripWithASingleStepEarnsNothing()
-    {
-        Assert.Empty(calendarDays(null, ("FR", 8, 0)));
-
-        using var m = new ManagerDb();
-        m.Seed();
-        var report = ManagerTests.newReport(m);
-        var trip = new ExpensePerDiemModel { ExpensePerDiemSteps = new List<ExpensePerDiemStepModel> { new ExpensePerDiemStepModel { StepOrder = 0, Date = Day.AddHours(8), PlaceID = "paris", UniqueID = "s0" } } };
-
-        Assert.Empty(m.Resolve<IDailyAllowanceManager>().CalculateExpenses(new DailyAllowanceTypeSelected { Type = "ClassicRule" }, ManagerDb.UserID, report.ID, 1, new List<ExpensePerDiemModel> { trip }));
-    }
+    [Theory]
+    [InlineData(DailyAllowanceType.ClassicRule)]
+    [InlineData(DailyAllowanceType.CalendarDayRule)]
+    [InlineData(DailyAllowanceType.TwentyFourHoursRule)]
+    public void TripWithASingleStepEarnsNothing(string rule) =>
+        Assert.Empty(allowanceDays(rule, null, null, ("FR", 8, 0)));
 
     /// <summary>
     /// A calendar-day trip starting abroad is refused with the per diem calculation error, the one the trip screen shows.
