@@ -88,6 +88,37 @@ public class ExpenseEditTests
     }
 
     /// <summary>
+    /// A saved fuel expense of vehicle 3 moved to another fuel category, for a user whose default
+    /// vehicle is 9: the fuel vehicle stays 3 and no general vehicle is added.
+    /// </summary>
+    [Fact]
+    public async Task FuelVehicleIsKeptWhenASavedExpenseChangesCategory()
+    {
+        using var host = Screens.Open();
+        seedAxes(host.Db);
+        foreach (var id in new[] { 2, 3 })
+        {
+            host.Db.Db.Insert(new E.ExpenseCategory { ID = id, Activated = true, TradCode = "FUEL" + id, Type = "Fuel", ExpenseReportTypeID = ManagerDb.ReportTypeID, LimitOrForfeitOrNone = "None", CreationDate = DateTime.Now });
+            host.Db.Db.Insert(new E.AxeStatusInCateg { ID = 20 + id, AxeID = 20, ExpenseCategoryID = id, Status = "Optional" });
+        }
+        host.Db.Db.Insert(new E.Axe { ID = 20, TradCode = "VEHICLE", Type = "String", CategTypeSpecific = "Fuel", CategTypeSpecificCode = "AxeCatSpeFuelVehicule", RankOrder = 20, CompanyID = ManagerDb.CompanyID, UniqueID = Guid.NewGuid().ToString() });
+        foreach (var id in new[] { 3, 9 })
+            host.Db.Db.Insert(new E.Vehicule { ID = id, Marque = "CAR" + id, UniqueID = Guid.NewGuid().ToString(), CreationDate = DateTime.Now });
+        CoreHelper.Context.Me.DefaultVehicle = new VehiculeModel { ID = 9 };
+        var report = ManagerTests.newReport(host.Db);
+        host.Db.Db.Insert(new E.Expense { ID = 5, ExpenseCategoryID = 2, ExpenseType = "Expense", FuelVehiculeID = 3, ExpenseReportID = report.ID, ExpenseReportTypeID = ManagerDb.ReportTypeID, UniqueID = Guid.NewGuid().ToString(), AffectedUserID = ManagerDb.UserID, ExpenseDate = DateTime.Today, AmountTTC = 20m, DeviseID = ManagerDb.Euro, ImputCompanyDeviseID = ManagerDb.Euro, UserDeviseID = ManagerDb.Euro, UserDeviseConvRate = 1, Reference = "E5" });
+        var key = Guid.NewGuid().ToString();
+        typeof(CoreHelper).Assembly.GetType("obsario.Mobile.Core.Helpers.TempCache").GetMethod("Push", new[] { typeof(string), typeof(object), typeof(string) })
+            .Invoke(null, new object[] { key, host.Db.Resolve<IExpenseManager>().GetExpense(5), "" });
+
+        await Screens.Navigation.NavigateAsync<ExpenseEditViewModel, ExpenseEditViewModel.NavigationParameter, ExpenseEditViewModel.NavigationResult>(
+            new ExpenseEditViewModel.NavigationParameter { CategoryID = 3, ReportID = (int)report.ID, ExpenseCacheKey = key });
+        var vm = await Screens.Started<ExpenseEditViewModel>();
+
+        Assert.Equal(3, Assert.Single(vm.AxeSpecifics).AxeValeurID);
+    }
+
+    /// <summary>
     /// A tax line of 120 at 20 % holds 20 of tax; changing its rate to 10 % takes the tax and the net amount
     /// out of the same 120 again, and typing a tax of 12 gives the gross and net amounts of that tax.
     /// </summary>

@@ -208,7 +208,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                                     expense.FuelVehiculeID = (context as MobileContext)?.Me.DefaultVehicle?.ID;
                                     item.Valeur.AxeValeurID = (context as MobileContext)?.Me.DefaultVehicle?.ID;
                                 }
-                                else if (expense.AxeVehiculeID == null)
+                                else if (item.AxeStatus.Axe.CategTypeSpecificCode == "AxeCatSpeVehicule" && expense.AxeVehiculeID == null)
                                 {
                                     expense.AxeVehiculeID = (context as MobileContext)?.Me.DefaultVehicle?.ID;
                                     item.Valeur.AxeValeurID = (context as MobileContext)?.Me.DefaultVehicle?.ID;
