@@ -89,20 +89,23 @@ public class ExpenseEditTests
 
     /// <summary>
     /// A saved fuel expense of vehicle 3 moved to another fuel category, for a user whose default
-    /// vehicle is 9: the fuel vehicle stays 3 and no general vehicle is added.
+    /// vehicle is 9: the fuel vehicle stays 3 and no general vehicle is added; from a category
+    /// hiding that field, the new category's specific prefill 5 is shown and stored.
     /// </summary>
-    [Fact]
-    public async Task FuelVehicleIsKeptWhenASavedExpenseChangesCategory()
+    [Theory]
+    [InlineData("Optional", null, 3)]
+    [InlineData("Hidden", "Specific", 5)]
+    public async Task FuelVehicleIsKeptOrPrefilledWhenASavedExpenseChangesCategory(string oldStatus, string prefill, int vehicle)
     {
         using var host = Screens.Open();
         seedAxes(host.Db);
         foreach (var id in new[] { 2, 3 })
         {
             host.Db.Db.Insert(new E.ExpenseCategory { ID = id, Activated = true, TradCode = "FUEL" + id, Type = "Fuel", ExpenseReportTypeID = ManagerDb.ReportTypeID, LimitOrForfeitOrNone = "None", CreationDate = DateTime.Now });
-            host.Db.Db.Insert(new E.AxeStatusInCateg { ID = 20 + id, AxeID = 20, ExpenseCategoryID = id, Status = "Optional" });
+            host.Db.Db.Insert(new E.AxeStatusInCateg { ID = 20 + id, AxeID = 20, ExpenseCategoryID = id, Status = id == 2 ? oldStatus : "Optional", PrefillType = prefill, PrefillAxeValeurID = 5 });
         }
         host.Db.Db.Insert(new E.Axe { ID = 20, TradCode = "VEHICLE", Type = "String", CategTypeSpecific = "Fuel", CategTypeSpecificCode = "AxeCatSpeFuelVehicule", RankOrder = 20, CompanyID = ManagerDb.CompanyID, UniqueID = Guid.NewGuid().ToString() });
-        foreach (var id in new[] { 3, 9 })
+        foreach (var id in new[] { 3, 5, 9 })
             host.Db.Db.Insert(new E.Vehicule { ID = id, Marque = "CAR" + id, UniqueID = Guid.NewGuid().ToString(), CreationDate = DateTime.Now });
         CoreHelper.Context.Me.DefaultVehicle = new VehiculeModel { ID = 9 };
         var report = ManagerTests.newReport(host.Db);
@@ -115,7 +118,9 @@ public class ExpenseEditTests
             new ExpenseEditViewModel.NavigationParameter { CategoryID = 3, ReportID = (int)report.ID, ExpenseCacheKey = key });
         var vm = await Screens.Started<ExpenseEditViewModel>();
 
-        Assert.Equal(3, Assert.Single(vm.AxeSpecifics).AxeValeurID);
+        Assert.Equal(vehicle, Assert.Single(vm.AxeSpecifics).AxeValeurID);
+        vm.Save.Execute(null);
+        Assert.Equal(vehicle, host.Db.Resolve<IExpenseManager>().GetExpense(5).FuelVehiculeID);
     }
 
     /// <summary>

@@ -164,6 +164,7 @@ namespace obsario.Mobile.Core.ViewModels.Expense
                                 AxeValeurID = item.AxeStatus.PrefillAxeValeurID
                             };
                             item.AxeValeurID = item.Valeur.AxeValeurID;
+                            CoreHelper.SetAxeSpecificValue(expense, item.AxeStatus.Axe.CategTypeSpecificCode, item.AxeValeurID);
                             break;
                         case "AxeCatSpeRestoMealType":
                             // Only the values 0, 1 and 2 are accepted from the prefill; anything
