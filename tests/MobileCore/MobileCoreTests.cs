@@ -96,6 +96,7 @@ public class MobileCoreTests
         Assert.Equal(("PI-0002", "Ordered"), (screen.CurrentCard.ExternalId, screen.CurrentCard.Status));
 
         // He activates it: his finger, the card's last four, then the dialog shows his PIN before the activation.
+        var staleProgress = UserDialogs.Host.ShowingProgress;
         screen.ActivateCard.Execute(null);
         await Screens.Until(() => CrossFingerprint.Pending != null);
         CrossFingerprint.Pending.Touch();
@@ -107,6 +108,8 @@ public class MobileCoreTests
         await Screens.Until(() => UserDialogs.Host.OpenDialogs.Any(d => d.Buttons.Contains("ACTIVATE_MY_CARD")));
         var pin = UserDialogs.Host.OpenDialogs.Single(d => d.Buttons.Contains("ACTIVATE_MY_CARD"));
         Assert.Contains("4321", pin.Message);
+        // No progress dialog of the number check is left over the PIN.
+        Assert.Empty(UserDialogs.Host.ShowingProgress.Except(staleProgress));
         pin.Press("ACTIVATE_MY_CARD");
         await Screens.Until(() => screen.CurrentCard.Status == "Activated");
     }

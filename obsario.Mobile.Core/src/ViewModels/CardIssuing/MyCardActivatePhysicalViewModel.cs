@@ -141,11 +141,11 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
                         ReturnResult(result);
                         return;
                     }
-
-                    // Runs inside the progress scope, so the PIN reveal opens its own progress
-                    // dialog on top of this one.
-                    await displayPinAsync();
                 }
+
+                // Runs after the progress scope, so its progress dialog is closed before the PIN
+                // reveal opens its own and the PIN confirmation is shown.
+                await displayPinAsync();
             }
             catch (Exception ex)
             {
