@@ -115,6 +115,43 @@ public class MobileCoreTests
     }
 
     /// <summary>
+    /// Anna's card is closed in the web app while her cards screen shows it active: her suspension is refused, which she
+    /// is told, and the card is not shown suspended; once the card is gone from the server, her reactivation tells her too.
+    /// </summary>
+    [Fact]
+    public async Task CardSuspensionTheServerRefusesIsShownToTheUser()
+    {
+        await using var host = await ServerAppHost.StartAsync();
+        var main = await host.SignInAsync();
+        main.NavigateToMyCards.Execute(null);
+        var screen = (MyCardsViewModel)await ServerAppHost.ScreenAsync<MyCardsViewModel>();
+        await Screens.Until(() => CrossFingerprint.Pending != null);
+        CrossFingerprint.Pending.Touch();
+        await Screens.Until(() => screen.MyCards.Count == 1 && !screen.Loading);
+        using (var server = new SQLite.SQLiteConnection(host.ServerDatabase(101)))
+            server.Execute("update IssuedCards set Status = ? where Id = ?", "Closed", 1);
+
+        var stale = UserDialogs.Host.OpenDialogs;
+        screen.SuspendCard.Execute(null);
+        await Screens.Until(() => UserDialogs.Host.OpenDialogs.Any(d => d.Kind == DialogKind.Confirm));
+        UserDialogs.Host.OpenDialogs.Last(d => d.Kind == DialogKind.Confirm).Press("YES");
+        await Screens.Until(() => UserDialogs.Host.OpenDialogs.Except(stale).Any(d => d.Kind == DialogKind.Alert));
+        var refused = UserDialogs.Host.OpenDialogs.Except(stale).Single(d => d.Kind == DialogKind.Alert);
+        Assert.Contains("Closed", refused.Message);
+        Assert.Equal("Activated", screen.CurrentCard.Status);
+        refused.Press(0);
+
+        stale = UserDialogs.Host.OpenDialogs;
+        using (var server = new SQLite.SQLiteConnection(host.ServerDatabase(101)))
+            server.Execute("delete from IssuedCards where Id = ?", 1);
+        screen.ReactivateCard.Execute(null);
+        await Screens.Until(() => UserDialogs.Host.OpenDialogs.Except(stale).Any());
+        var failed = UserDialogs.Host.OpenDialogs.Except(stale).Single();
+        Assert.Equal("Oops!", failed.Title);
+        failed.Press(1);
+    }
+
+    /// <summary>
     /// A refused card payment is pushed while Anna edits a report: the notification she taps opens a main screen on
     /// her transactions, which rebuilds its menu when asked, as any main screen does.
     /// </summary>

@@ -240,9 +240,27 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
         {
             get
             {
-                // The returned task is not awaited, so exceptions from the check or the suspend
-                // call are not observed here.
-                return new MvxCommand(() => warnActionInProgress(onSuspendCardAsync));
+                // Errors of the check or the suspend call are shown as the cards load shows them.
+                return new MvxCommand(async () =>
+                {
+                    try
+                    {
+                        await warnActionInProgress(onSuspendCardAsync);
+                    }
+                    catch (obsarioException exception)
+                    {
+                        await userDialogs.AlertAsync(new AlertConfig
+                        {
+                            Message = exception.Message,
+                            OkText = appManager.Translate("OK"),
+                            Title = appManager.Translate("ERROR")
+                        });
+                    }
+                    catch (Exception exception)
+                    {
+                        CoreHelper.HandleException(exception);
+                    }
+                });
             }
         }
 
@@ -250,7 +268,26 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
         {
             get
             {
-                return new MvxCommand(() => onReactivateCardAsync());
+                return new MvxCommand(async () =>
+                {
+                    try
+                    {
+                        await onReactivateCardAsync();
+                    }
+                    catch (obsarioException exception)
+                    {
+                        await userDialogs.AlertAsync(new AlertConfig
+                        {
+                            Message = exception.Message,
+                            OkText = appManager.Translate("OK"),
+                            Title = appManager.Translate("ERROR")
+                        });
+                    }
+                    catch (Exception exception)
+                    {
+                        CoreHelper.HandleException(exception);
+                    }
+                });
             }
         }
 
@@ -670,7 +707,9 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
             {
                 using (userDialogs.Progress(new ProgressDialogConfig { Title = string.Empty, AutoShow = true, IsDeterministic = false }))
                 {
-                    await myCardApiClient.SuspendCardAsync(CurrentCard.Id);
+                    var result = await myCardApiClient.SuspendCardAsync(CurrentCard.Id);
+                    if (!result.IsSuccess)
+                        throw new obsarioException(result.Error);
                     CurrentCard.Status = "Suspended";
                 }
             }
@@ -712,7 +751,9 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
             {
                 using (userDialogs.Progress(new ProgressDialogConfig { Title = string.Empty, AutoShow = true, IsDeterministic = false }))
                 {
-                    await myCardApiClient.ReactivateCardAsync(CurrentCard.Id);
+                    var result = await myCardApiClient.ReactivateCardAsync(CurrentCard.Id);
+                    if (!result.IsSuccess)
+                        throw new obsarioException(result.Error);
                     CurrentCard.Status = "Activated";
                 }
             }
