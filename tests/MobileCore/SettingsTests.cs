@@ -36,7 +36,8 @@ public class SettingsTests
 
     /// <summary>
     /// When Android recreates the main screen (a rotation) it restores the profile page's preference fragment
-    /// through its parameterless constructor: the restored fragment shows the profile's preferences again.
+    /// through its parameterless constructor: the restored fragment shows the profile's preferences again, and the
+    /// page's view made again shows the avatar and refreshes it.
     /// </summary>
     [Fact]
     public async Task ProfilePreferencesShowInTheFragmentAndroidRestores()
@@ -56,5 +57,16 @@ public class SettingsTests
             .Add(obsario.Mobile.Droid.Resource.Id.root_container, restored, restored.GetType().ToString()).Commit();
 
         Assert.Equal(account.Preferences.Count(), restored.Preferences.Count(p => p is MvxPreferenceCategory));
+
+        // The page's own view, made again from the saved state, shows the avatar and takes the view model's handlers.
+        var page = restored.Activity.SupportFragmentManager.Fragments.OfType<MyAccountView>().Single();
+        account.GetPermissionFunc = null;
+        var avatar = page.OnCreateView(new Android.Views.LayoutInflater(page.Activity), null, new Android.OS.Bundle())
+            .FindViewById<Android.Views.View>(obsario.Mobile.Droid.Resource.Id.avatar);
+        var drawn = avatar.Background;
+        account.ViewCommand("RefreshAvatar");
+        Assert.IsType<Android.Graphics.Drawables.BitmapDrawable>(drawn);
+        Assert.NotSame(drawn, avatar.Background);
+        Assert.NotNull(account.GetPermissionFunc);
     }
 }

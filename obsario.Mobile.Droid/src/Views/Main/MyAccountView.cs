@@ -22,8 +22,9 @@ namespace obsario.Mobile.Droid.Views.Main
         protected override int ContentViewId => Resource.Layout.fragment_myaccount;
 
         /// <summary>
-        /// The child fragment, avatar and handlers are set up only on first creation; on restore
-        /// the fragment manager restores the child fragment itself.
+        /// The child fragment is added only on first creation; on restore (a rotation) the fragment
+        /// manager restores it itself. The avatar and the view model's handlers are set up for
+        /// every new view.
         /// </summary>
         public override global::Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
@@ -35,36 +36,37 @@ namespace obsario.Mobile.Droid.Views.Main
                 var profileFgt = new MyAccountViewFragment(this.ViewModel);
                 FragmentTransaction transaction = Activity.SupportFragmentManager.BeginTransaction();
                 transaction.Add(Resource.Id.root_container, profileFgt, profileFgt.GetType().ToString()).Commit();
+            }
 
-                // Avatar
-                var typedArray = base.Activity.ObtainStyledAttributes(Resource.Styleable.OBSARIOTheme_Base);
-                // Border colour read from theme attribute index 41, black when unset; the array is
-                // disposed right after reading.
-                var borderColor = typedArray.GetColor(41, Color.ParseColor("#000000"));
-                typedArray.Dispose();
-                View avatar = view.FindViewById<View>(Resource.Id.avatar);
-                // Avatar drawn from the stored avatar id with sizes 128 and 2.
-                avatar.Background = AndroidHelper.CreateAvatarDrawable(Context, borderColor, L.GetAvatar(AppSettings.AvatarID), 128, 2);
+            // Avatar
+            var typedArray = base.Activity.ObtainStyledAttributes(Resource.Styleable.OBSARIOTheme_Base);
+            // Border colour read from theme attribute index 41, black when unset; the array is
+            // disposed right after reading.
+            var borderColor = typedArray.GetColor(41, Color.ParseColor("#000000"));
+            typedArray.Dispose();
+            View avatar = view.FindViewById<View>(Resource.Id.avatar);
+            // Avatar drawn from the stored avatar id with sizes 128 and 2.
+            avatar.Background = AndroidHelper.CreateAvatarDrawable(Context, borderColor, L.GetAvatar(AppSettings.AvatarID), 128, 2);
 
-                // Get Picture Permissions
-                ViewModel.GetPermissionFunc = async (pictureMode) =>
+            // Get Picture Permissions
+            ViewModel.GetPermissionFunc = async (pictureMode) =>
+			{
+                return await AndroidHelper.AskPicturePermission(base.Activity, pictureMode);
+			};
+
+			// Avatar refresh may be requested from a background thread, so the drawable is
+			// rebuilt on the UI thread. The handler replaces the one of a view made before a
+			// rotation, whose activity is gone.
+			ViewModel.ViewCommand = (m) =>
+			{
+				if (m == "RefreshAvatar")
 				{
-                    return await AndroidHelper.AskPicturePermission(base.Activity, pictureMode);
-				};
-
-				// Avatar refresh may be requested from a background thread, so the drawable is
-				// rebuilt on the UI thread.
-				ViewModel.ViewCommand += (m) =>
-				{
-					if (m == "RefreshAvatar")
-					{
-						Activity.RunOnUiThread(() => {
-							avatar.Background = AndroidHelper.CreateAvatarDrawable(Context, borderColor, L.GetAvatar(AppSettings.AvatarID), 128, 2);
-						});
-						
-					}
-				};
-			}
+					Activity.RunOnUiThread(() => {
+						avatar.Background = AndroidHelper.CreateAvatarDrawable(Context, borderColor, L.GetAvatar(AppSettings.AvatarID), 128, 2);
+					});
+					
+				}
+			};
 
 			return view;
 		}
