@@ -1,8 +1,12 @@
+using Acr.UserDialogs;
 using obsario.Mobile.Core;
 using obsario.Mobile.Core.Helpers;
 using obsario.Mobile.Core.ViewModels;
+using obsario.Mobile.Core.ViewModels.CardIssuing;
 using obsario.Mobile.Core.ViewModels.Main;
 using MvvmCross.Commands;
+using Plugin.Fingerprint;
+using telveTor.MvvmCross.Preference;
 using Xunit;
 
 namespace obsario.Tests.MobileCore;
@@ -52,5 +56,33 @@ public class SignInTests
         Assert.IsType<ReportListViewModel>(await ServerAppHost.ScreenAsync<ReportListViewModel>());
         Assert.IsType<MainViewModel>(ServerAppHost.Activity);
         Assert.True(CoreHelper.IsUserConnected());
+    }
+
+    /// <summary>
+    /// On the profile page, an account of another environment is added but that server is out of reach (as every
+    /// environment but the local one is here): the error shows and the signed-in user stays on their own server.
+    /// </summary>
+    [Fact]
+    public async Task AddingAnAccountWhoseServerIsOutOfReachKeepsTheUserOnTheirServer()
+    {
+        await using var host = await ServerAppHost.StartAsync();
+        var main = await host.SignInAsync();
+        main.NavigateToMyCards.Execute(null);
+        var cards = (MyCardsViewModel)await ServerAppHost.ScreenAsync<MyCardsViewModel>();
+        await Screens.Until(() => CrossFingerprint.Pending != null);
+        CrossFingerprint.Pending.Touch();
+        await Screens.Until(() => !cards.Loading);
+        cards.AvatarClick.Execute(null);
+        var account = (MyAccountViewModel)await ServerAppHost.ScreenAsync<MyAccountViewModel>();
+        var stale = UserDialogs.Host.OpenDialogs;
+
+        ServerAppHost.Preference<MvxActionPreference>(account.Preferences, "ADD_NEW_ACCOUNT").Action();
+        await Screens.Until(() => UserDialogs.Host.OpenDialogs.Any(d => d.Kind == DialogKind.Prompt));
+        UserDialogs.Host.OpenDialogs.Single(d => d.Kind == DialogKind.Prompt).Press(0, "david@northwind.test.obsarioqa");
+        for (int i = 0; i < 400 && !UserDialogs.Host.OpenDialogs.Except(stale).Any(d => d.Kind != DialogKind.Prompt); i++)
+            await Task.Delay(50);
+
+        Assert.Equal("local", AppSettings.ServerUrl);
+        Assert.Contains(UserDialogs.Host.OpenDialogs.Except(stale), d => d.Kind != DialogKind.Prompt);
     }
 }

@@ -305,6 +305,7 @@ namespace obsario.Mobile.Core.ViewModels.Main
                 return;
             }
 
+            previousServerUrl = AppSettings.ServerUrl;
             email = _SelectTargetEnvironment(email);
 
             try
@@ -315,6 +316,7 @@ namespace obsario.Mobile.Core.ViewModels.Main
                     authMethod = await sync.GetAuthMethodAsync(email);
                     if (authMethod == null)
                     {
+                        CoreHelper.SwitchToEnvironmentUrl(previousServerUrl);
                         return;
                     }
                 }
@@ -328,12 +330,14 @@ namespace obsario.Mobile.Core.ViewModels.Main
                     password = await askPassword(email);
                     if (string.IsNullOrWhiteSpace(password))
                     {
+                        CoreHelper.SwitchToEnvironmentUrl(previousServerUrl);
                         return;
                     }
                 }
 
                 // The current session is cleared only after every prompt has been answered, so
-                // cancelling the email, auth-method or password step leaves the user signed in.
+                // cancelling the email, auth-method or password step leaves the user signed in, on
+                // the server they were on.
                 await clearCurrentUserSession();
                 using (new SyncDialogNotifier(sync, false))
                 {
@@ -423,6 +427,7 @@ namespace obsario.Mobile.Core.ViewModels.Main
             {
                 return;
             }
+            previousServerUrl = AppSettings.ServerUrl;
             try
             {
                 await clearCurrentUserSession();
@@ -491,11 +496,22 @@ namespace obsario.Mobile.Core.ViewModels.Main
         private int previousRealUserId;
 
         /// <summary>
-        /// Undoes clearCurrentUserSession field by field and then drops the snapshot, so it can run
-        /// only once per clear.
+        /// The server setting before an account's environment was selected.
+        /// </summary>
+        private string previousServerUrl;
+
+        /// <summary>
+        /// Switches back to the previous server, then undoes clearCurrentUserSession field by field
+        /// and drops the snapshot, so it can run only once per clear. A failure before the clear
+        /// (no snapshot yet) only switches back the server.
         /// </summary>
         private async Task restorePreviousUserSession()
         {
+            CoreHelper.SwitchToEnvironmentUrl(previousServerUrl);
+            if (previousUserSession == null)
+            {
+                return;
+            }
             AppSettings.AuthToken = previousUserSession.AuthToken;
             AppSettings.AuthTokenExpirationDatev2 = previousUserSession.AuthTokenExpiration;
             AppSettings.UserID = previousUserSession.UserId;
@@ -510,7 +526,7 @@ namespace obsario.Mobile.Core.ViewModels.Main
         /// Must run before any connect attempt: it snapshots the current session into
         /// previousUserSession, which restorePreviousUserSession and
         /// clearPreviousUserSessionDiskCache both read afterwards. Calling restore without a prior
-        /// clear dereferences a null snapshot.
+        /// clear only switches back the server.
         /// </summary>
         private async Task clearCurrentUserSession()
         {
