@@ -63,12 +63,14 @@ public class ExpenseJobTests
             await Screens.Until(() => step.AutoCompleteItem.AutoCompleteList.Count > 1);
             step.AutoCompleteItem.SelectedObject = step.AutoCompleteItem.AutoCompleteList[1];
         }
-        await Screens.Until(() => map.Distance != "0 KM");
+        // The view sets the route's distance, then its map picture, which Save needs.
+        await Screens.Until(() => map.Distance != "0 KM" && map.MapStream != null);
 
         Assert.Equal("391.5 KM", map.Distance);
         map.Save.Execute(null);
         await ServerAppHost.ScreenAsync<ExpenseEditViewModel>(map);
-        Assert.Equal("391.5", expense.MileageDistance);
+        // The result reaches the expense once its screen is back.
+        await Screens.Until(() => expense.MileageDistance == "391.5");
         await Screens.Until(() => expense.Receipt != null);
     }
 
