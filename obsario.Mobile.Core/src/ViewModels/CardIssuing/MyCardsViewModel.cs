@@ -240,27 +240,7 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
         {
             get
             {
-                // Errors of the check or the suspend call are shown as the cards load shows them.
-                return new MvxCommand(async () =>
-                {
-                    try
-                    {
-                        await warnActionInProgress(onSuspendCardAsync);
-                    }
-                    catch (obsarioException exception)
-                    {
-                        await userDialogs.AlertAsync(new AlertConfig
-                        {
-                            Message = exception.Message,
-                            OkText = appManager.Translate("OK"),
-                            Title = appManager.Translate("ERROR")
-                        });
-                    }
-                    catch (Exception exception)
-                    {
-                        CoreHelper.HandleException(exception);
-                    }
-                });
+                return new MvxCommand(async () => await showErrorsOfAsync(() => warnActionInProgress(onSuspendCardAsync)));
             }
         }
 
@@ -268,26 +248,7 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
         {
             get
             {
-                return new MvxCommand(async () =>
-                {
-                    try
-                    {
-                        await onReactivateCardAsync();
-                    }
-                    catch (obsarioException exception)
-                    {
-                        await userDialogs.AlertAsync(new AlertConfig
-                        {
-                            Message = exception.Message,
-                            OkText = appManager.Translate("OK"),
-                            Title = appManager.Translate("ERROR")
-                        });
-                    }
-                    catch (Exception exception)
-                    {
-                        CoreHelper.HandleException(exception);
-                    }
-                });
+                return new MvxCommand(async () => await showErrorsOfAsync(onReactivateCardAsync));
             }
         }
 
@@ -601,6 +562,30 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
         /// Refreshes the card from the server before the action; a locked card means another action
         /// on it is still pending, so the action is refused with a warning.
         /// </summary>
+        /// <summary>
+        /// Runs a card action and shows its errors as the cards load shows them.
+        /// </summary>
+        async Task showErrorsOfAsync(Func<Task> action)
+        {
+            try
+            {
+                await action();
+            }
+            catch (obsarioException exception)
+            {
+                await userDialogs.AlertAsync(new AlertConfig
+                {
+                    Message = exception.Message,
+                    OkText = appManager.Translate("OK"),
+                    Title = appManager.Translate("ERROR")
+                });
+            }
+            catch (Exception exception)
+            {
+                CoreHelper.HandleException(exception);
+            }
+        }
+
         async Task warnActionInProgress(Func<Task> action)
         {
             if (!isConnected())
