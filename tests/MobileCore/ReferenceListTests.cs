@@ -32,6 +32,8 @@ public class ReferenceListTests
 
         project.Click.Execute(null);
         var picker = await Screens.Started<AxeValeurSelectListViewModel>();
+        // The list is filled on the main thread after the start, as the user sees it appear.
+        await Screens.Until(() => picker.AxeValeurs.Count > 0);
         Assert.Equal(new[] { "Apollo", "Gemini" }, picker.AxeValeurs.Select(v => v.Name));
         picker.ItemSelected.Execute(picker.AxeValeurs[0]);
         Assert.Equal(1, project.AxeValeurID);
@@ -39,6 +41,7 @@ public class ReferenceListTests
 
         phase.Click.Execute(null);
         picker = await Screens.Started<AxeValeurSelectListViewModel>();
+        await Screens.Until(() => picker.AxeValeurs.Count > 0);
         Assert.Equal(new[] { "Apollo 11" }, picker.AxeValeurs.Select(v => v.Name));
     }
 
