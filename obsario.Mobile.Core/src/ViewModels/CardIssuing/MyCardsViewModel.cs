@@ -559,10 +559,6 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
         }
 
         /// <summary>
-        /// Refreshes the card from the server before the action; a locked card means another action
-        /// on it is still pending, so the action is refused with a warning.
-        /// </summary>
-        /// <summary>
         /// Runs a card action and shows its errors as the cards load shows them.
         /// </summary>
         async Task showErrorsOfAsync(Func<Task> action)
@@ -586,6 +582,10 @@ namespace obsario.Mobile.Core.ViewModels.CardIssuing
             }
         }
 
+        /// <summary>
+        /// Refreshes the card from the server before the action; a locked card means another action
+        /// on it is still pending, so the action is refused with a warning.
+        /// </summary>
         async Task warnActionInProgress(Func<Task> action)
         {
             if (!isConnected())
